@@ -1,0 +1,27 @@
+using FilterComponents;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace BDataManager
+{
+    public enum ColumnTypes {Normal, Value, Display}
+
+    /// <summary>
+    /// Unknown stays first so that a default or unset value is never taken for a real source.
+    /// </summary>
+    public enum DataSources { Unknown,
+        [DescriptionAttribute("MicrosoftSqlServer")]
+        SQLServer,
+        [DescriptionAttribute("MicrosoftAccess")]
+        MicrosoftAccess,
+        [DescriptionAttribute("OdbcDsn")]
+        OdbcDsn,
+        [DescriptionAttribute("SQLCompact")]
+        SQLCompact
+    };
+
+   /// <summary>
+   /// Unknown stays first so that an unset value is never taken for a real provider.
+   /// </summary>
+   public enum SQLConnectionTypes { Unknown, SQLClient, OleDB, ODBC , SQLCompact};
+}

@@ -1,0 +1,11 @@
+namespace BDataManager
+{
+    public partial class ConnectionData
+    {
+        #region Interface Methods and Properties
+
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,104 @@
+#region Library Imports...
+using System.ComponentModel;
+#endregion // Library Imports...
+
+namespace ZalriLor
+{
+    public enum LogDataTypes : int
+    {
+        Unknown = 0,
+        Message = 1,
+        Warning = 2,
+        Error = 3
+    } // LogDataTypes
+
+
+    /// <summary>
+    /// Unknown is 11, directly after W7. Adding a newer version in front of it would renumber
+    /// Unknown and change any integer already stored.
+    /// </summary>
+    public enum WindowsVersion : int
+    {
+        NA = 0,       // Not Applicable - Not running Windows
+        W95 = 1,      // Windows 95
+        W98 = 2,      // Windows 98 (various)
+        W98SE = 3,    // Windows 98 Second Edition
+        WMe = 4,      // Windows Me
+        WNT3 = 5,     // Windows NT 3.x
+        WNT4 = 6,     // Windows NT 4.0
+        W2000 = 7,    // Windows 2000
+        WXP = 8,      // Windows XP
+        WVista = 9,   // Windows Vista
+        W7 = 10,      // Windows 7
+        Unknown = 11
+    }
+
+
+    public enum ErrorTypes : int
+    {
+        None = 0,
+        Default = 1,
+        Information = 2,
+        Warning = 3,
+        Critical = 4,
+        Other = 5,
+        /// <summary>
+        /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
+        /// </summary>
+        Emergency = 99
+    }
+
+
+    /// <summary>
+    /// Zero is Unknown, so an unassigned field defaults to Unknown rather than False.
+    /// </summary>
+    public enum TriStateBoolean : int
+    {
+        Unknown = 0,
+        False = 1,
+        True = 2
+    }
+
+
+    public enum EmailEncryptions : int
+    {
+        /// <summary>
+        /// The Description text can be read by reflection for display.
+        /// </summary>
+        [Description("None")] None = 0,
+        [Description("SSL")] SSL = 1
+    }
+
+
+    public enum SimpleTypes : int
+    {
+        Unknown = 0,
+        String = 1,
+        Number = 2,
+        Date = 3,
+        Boolean = 4,
+        Guid = 5,
+        Collection = 6
+    }
+
+
+    public enum StepsTypes : int
+    {
+        Unknown = 0,
+        First = 1,
+        Middle = 2,
+        Last = 3
+    }
+
+
+    public enum Results : int
+    {
+        Unknown = 0,
+        Working = 1,
+        Success = 2,
+        Failure = 3,
+        Error = 4,
+        ErrorOutput = 5,
+        EmptyResult = 6
+    }
+}

@@ -1,0 +1,11 @@
+namespace BDocuments
+{
+    /// <summary>
+    /// Members are implicitly 0, 1, 2; an unset value reads as Normal.
+    /// </summary>
+    public enum DocumentFolderInstanceTypes {
+        Normal, 
+        DynamicParent, 
+        DynamicChild 
+    }
+}

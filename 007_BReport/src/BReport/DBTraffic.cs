@@ -1,0 +1,264 @@
+using System;
+using System.Data;
+
+using ZalriLor;
+using BDataManager;
+using BDataDrawer;
+using RTShared.RTDataSets;
+using RTShared;
+using FilterComponents;
+using Col;
+namespace BReport {
+    /// <summary>
+    /// Static gateway over one shared IDBServer. Every member except CheckIfSPExists and
+    /// DataTreeNodeSave passes _conn on, so Init must run before any of them; until then they
+    /// receive null.
+    /// </summary>
+    public class DBTraffic {
+        static IDBServer _conn;
+        /// <summary>
+        /// A later call replaces the connection for all callers, because _conn is a single static
+        /// field with no locking.
+        /// </summary>
+        public static void Init(IDBServer dbServer) {
+            _conn = dbServer;
+        }
+
+        /// <summary>
+        /// Reports whether stored procedure sp is present on the server described by conn, which is
+        /// separate from the shared connection. Only MS SQL connections are actually queried. Any
+        /// exception, including a null conn, an unreachable server or a scalar that cannot be
+        /// converted, is swallowed and yields false, so false can mean either "missing" or "check
+        /// failed".
+        /// </summary>
+        public static bool CheckIfSPExists(string sp, BDataManager.ConnectionData conn) {
+            bool ret = false;
+            try {
+                if (conn.GetSQLConnectionType() == SQLConnectionTypes.MS_SQL) {
+                    // Built for MS SQL explicitly, matching the branch condition, so the generated
+                    // lookup text is MS SQL syntax.
+                    Command c = Command.Create(Command.CommandTypes.Query, DataType.Query_DataDetail, SQLConnectionTypes.MS_SQL);
+                    c.SetCommandText(StringCommand.SelectSPPresent(sp));
+                    c.AddConnectionData(conn);
+                    // Caching is off so the answer reflects the server's current state rather than
+                    // an earlier lookup.
+                    c.Run(Command.Cache.Off);
+                    object count = c.GetScalar();
+                    // A count of 1 or more counts as present. A null scalar converts to 0 and
+                    // gives false, while DBNull makes Convert throw and also ends in false.
+                    if (Convert.ToInt32(count) > 0)
+                        ret = true;
+                } else {
+                    // Non-MS SQL connection types are never queried and are assumed to have the
+                    // procedure, so callers get true without any server contact.
+                    ret = true;
+                }
+            }
+            catch (Exception) {
+
+            }
+            // Stays false on every path that threw before an assignment.
+            return ret;
+        }
+
+        public static bool ScheduleJobEventDelete(int id) {
+            return ScheduleDrawer.ScheduleJobEventDelete(_conn, id);
+        }
+
+        /// <summary>
+        /// id is passed by reference, so the drawer can write a value back into it, for example the
+        /// key of a newly saved event.
+        /// </summary>
+        public static int ScheduleJobEventSave(ref int id, int jobID, int statusID, int labelID,
+            string subject, string description, DateTime startTime, DateTime endTime, bool allDay,
+            int eventType, string location,
+            string recurrenceInfo, string reminderInfo) {
+            return ScheduleDrawer.ScheduleJobEventSave(_conn, ref id, jobID, statusID, labelID, subject, description, startTime, endTime, allDay, eventType, location, recurrenceInfo, reminderInfo);
+        }
+        public static DataTable ConnectionListGet() {
+            return ConnectionDrawer.ConnectionListGet(_conn);
+        }
+        public static bool ConnectionSave(string name, string data, int id) {
+            return ConnectionDrawer.ConnectionSave(_conn, name, data, id);
+        }
+
+        /// <summary>
+        /// The two ref strings are filled by the drawer; the bool result tells whether that
+        /// happened.
+        /// </summary>
+        public static bool GetSavedConnectionData(ConnectionData cnn, int id, ref string fullConnectionString, ref string displayString) {
+            return DataDrawer.GetSavedConnectionData(_conn, cnn, id, ref fullConnectionString, ref displayString);
+        }
+
+        public static dsMiscData.DocumentFileTypesDataTable DocumentFileTypesGet(ConnectionData connection) {
+            return DocumentDrawer.DocumentFileTypesGet(_conn, connection);
+        }
+        //--------------------DATA TREE---------------------//
+        public static DataTable JobTreeGet(string user, bool refresh, bool adminMode) {
+            return DataTreeDrawer.JobTreeGet(_conn, user, refresh, adminMode);
+        }
+        public static bool DataTreeNodeSave(int parenID, ref int id, string name, string description, bool forReport) {
+            // Unlike its neighbours, this call passes no connection, so it does not use _conn and
+            // does not depend on Init.
+            return RTShared.RTDataSets.dsDataTree.DataTreeNodeSave(parenID, ref id, name, description, forReport);
+        }
+        public static bool DataTreeNodeStatusSet(ref int id, bool status, bool forReport) {
+            return RTShared.RTDataSets.dsDataTree.DataTreeNodeStatusSet(_conn, ref id, status, forReport);
+        }
+        /// <summary>
+        /// dtRet is an out parameter and is assigned by the drawer on every normal return, even
+        /// when the method returns false.
+        /// </summary>
+        public static bool JobDataGet(int jobID, int userID, ref string jobData, ref DateTime lastModified, ref int permissions, out dsMiscData.ReportDataDataTable dtRet) {
+            return DataJobDrawer.JobDataGet(_conn, jobID, userID, ref jobData, ref lastModified, ref permissions, out dtRet);
+        }
+        public static int JobDataSave(int jobID, string jobName, string jobDescription, string xmlData, int parent, bool isActive) {
+            return DataJobDrawer.JobDataSave(_conn, jobID, jobName, jobDescription, xmlData, parent, isActive);
+        }
+
+        public static DataTable JobsListGet(int userID, bool adminMode) {
+            return DataJobDrawer.JobsListGet(_conn, userID, adminMode);
+        }
+        /// <summary>
+        /// fileTypes is passed by reference, so its value can be both read and replaced by the
+        /// drawer.
+        /// </summary>
+        public static dsJournalData JournalDataGet(int id, int userID, DateTime dateFrom, DateTime dateTo, int status, int flags, bool showDetails, ref string fileTypes) {
+            return DataJournalDrawer.JournalDataGet(_conn, id, userID, dateFrom, dateTo, status, flags, showDetails, ref fileTypes);
+        }
+        public static int JournalErrorAdd(int journalID, Exception ex) {
+            return DataJournalDrawer.JournalErrorAdd(_conn, journalID, ex);
+        }
+        public static int JournalRecordUpdate(int journalID) {
+            return DataJournalDrawer.JournalRecordUpdate(_conn, journalID);
+        }
+        /// <summary>
+        /// error is passed by reference; check it together with the returned int when the add
+        /// fails.
+        /// </summary>
+        public static int JournalRecordAdd(int id, int sourceType,
+            int userID, string xmlParameters,
+            int jobJournalID, int scheduledByID,
+              ref string error
+              ) {
+            return DataJournalDrawer.JournalRecordAdd(_conn, id, sourceType, userID, xmlParameters, jobJournalID, scheduledByID, ref error);
+        }
+
+        public static BListCollection LastJournalRecordParametersGet(int userID, int ownerID, RTShared.ParametersOwnerTypeList ownerTypeID) {
+            // Goes to a static method on the journal dataset instead of a drawer, but still uses
+            // the shared connection.
+            return RTShared.RTDataSets.dsJournalData.JournalRecordParameterValuesGet(_conn, userID, ownerID, ownerTypeID);
+        }
+
+        public static bool NodeParentSet(int id, int parentID, bool isJob) {
+            return RTShared.RTDataSets.dsDataTree.NodeParentSet(_conn, id, parentID, isJob);
+        }
+        //--------------------PARAMETERS--------------------//
+        public static dsMiscData.ParameterMaskListDataTable ParameterMaskListGet() {
+            return ParameterMaskDrawer.ParameterMaskListGet(_conn);
+        }
+
+        /// <summary>
+        /// internal, so only this assembly can read templates directly. The ref parameters receive
+        /// the template header, and the dataset holds the rest.
+        /// </summary>
+        internal static dsParameterTemplateData ParameterTemplateGet(int id, ref string name, ref string xmlData, ref DateTime created, ref int ownerID, ref int ownerTypeID) {
+            return ParameterTemplateDrawer.ParameterTemplateGet(_conn, id, ref name, ref xmlData, ref created, ref ownerID, ref ownerTypeID);
+        }
+
+        /// <summary>
+        /// isPublic and isActive are ints here, whereas the list query takes TriStateBoolean
+        /// filters.
+        /// </summary>
+        internal static bool ParameterTemplateSave(int id, int userID, int ownerID, string xmlData, string name, string description, int isPublic, int isActive, ParametersOwnerTypeList ownerTypeID) {
+            return ParameterTemplateDrawer.ParameterTemplateSave(_conn, id, userID, ownerID, xmlData, name, description, isPublic, isActive, ownerTypeID);
+        }
+        public static dsMiscData.ParameterTemplatesListDataTable ParameterTemplateListGet(int userID, TriStateBoolean isActive, TriStateBoolean isPublic, int ownerID, RTShared.ParametersOwnerTypeList ownerTypeID, bool forEdit, bool showEmptyItem) {
+            return ParameterTemplateDrawer.ParameterTemplateListGet(_conn, userID, isActive, isPublic, ownerID, ownerTypeID, forEdit, showEmptyItem);
+        }
+
+        internal static bool ParameterTemplateDelete(int id) {
+            return ParameterTemplateDrawer.ParameterTemplateDelete(_conn, id);
+        }
+        //--------------------REPORT--------------------//
+
+        public static bool ReportDataGet(int reportID, int userID, ref string reportName, ref string reportType, ref int parentID, ref bool isActive, ref string description, ref string reportPath, ref string reportData, ref int outputType, ref DateTime lastModified, ref int permissions) {
+            return ReportDataDrawer.ReportDataGet(_conn, reportID, userID, ref reportName, ref reportType, ref parentID, ref isActive, ref description, ref reportPath, ref reportData, ref outputType, ref lastModified, ref permissions);
+        }
+
+        public static int ReportDataSave(int reportID, string reportName, string reportType, bool hasPath, string reportDescription,
+            string xmlData, int reportDefaultOutputFormat, int parent, bool isActive,
+            string path, string xmlPermissions
+            ) {
+            return ReportDataDrawer.ReportDataSave(_conn, reportID, reportName, reportType, hasPath, reportDescription, xmlData, reportDefaultOutputFormat, parent, isActive, path, xmlPermissions);
+        }
+
+        public static dsMiscData.RoleReportPermissionsDataTable ReportPermissionsGet(int reportID) {
+            return ReportPermissionsDrawer.ReportPermissionsGet(_conn, reportID);
+        }
+        public static DataTable ReportsListGet(int userID, bool adminMode) {
+            return ReportDataDrawer.ReportsListGet(_conn, userID, adminMode);
+        }
+
+        public static dsMiscData.ReportTreeDataTable ReportTreeGet(string user, bool refresh, bool forReport, bool adminMode) {
+            return ReportTreeDrawer.ReportTreeGet(_conn, user, refresh, forReport, adminMode);
+        }
+        
+        public static bool RoleGet(int roleID, ref string name, ref dsMiscData.RolePermissionsDataTable permissionTable) {
+            return RoleDrawer.RoleGet(_conn, roleID, ref name, ref permissionTable);
+        }
+        public static DataTable RoleListGet(int roleID) {
+            return RoleDrawer.RoleListGet(_conn, roleID);
+        }
+        public static bool RoleSave(int roleID, string name, string permissionsXML) {
+            return RoleDrawer.RoleSave(_conn, roleID, name, permissionsXML);
+        }
+
+        /// <summary>
+        /// id and error are passed by reference, so the drawer can report a key or a message back
+        /// to the caller.
+        /// </summary>
+        public static bool SecurityTemplateSave(string name, string xml, int type, ref int id, ref string error) {
+            return SecurityTemplateDrawer.SecurityTemplateSave(_conn, name, xml, type, ref id, ref error);
+        }
+        public static DataTable SecurityTemplatesGet(int type) {
+            return SecurityTemplateDrawer.SecurityTemplatesGet(_conn, type);
+        }
+        //--------------------TAG--------------------//
+        public static DataTable TagAllDataListGet() {
+            return TagDrawer.TagAllDataListGet(_conn);
+        }
+
+        public static dsMiscData.TagDataTable TagListGet(ParameterTypes type, bool showEmpty) {
+            return TagDrawer.TagListGet(_conn, type, showEmpty);
+        }
+        /// <summary>
+        /// Same shape as SecurityTemplateSave: id and error can be written back by the drawer.
+        /// </summary>
+        public static bool TagSave(string name, int type, ref int id, ref string error) {
+            return TagDrawer.TagSave(_conn, name, type, ref id, ref error);
+        }
+        public static BListCollection TagsDataGet(string xml) {
+            return RTShared.RTDataSets.dsTag.TagsDataGet(_conn, xml);
+        }
+        //--------------------USER--------------------//
+        public static dsUser UserGet(ref int userID, ref string firstName, ref string lastName, ref string loginName, ref string password, ref string email, bool getRoles, bool getPermissions) {
+            return DataUserDrawer.UserGet(_conn, ref userID, ref firstName, ref lastName, ref loginName, ref password, ref email, getRoles, getPermissions);
+        }
+        public static DataTable UserListGet(int userID) {
+            return UserDrawer.UserListGet(_conn, userID);
+        }
+        public static dsUser.RolesDataTable UserRolesGet(int userID) {
+            return DataUserDrawer.UserRolesGet(_conn, userID);
+        }
+        //--------------------WORKSTATION--------------------//
+
+        public static int WorkstationIDGet(string name) {
+            return WorkstationDrawer.WorkstationIDGet(_conn, name);
+        }
+        // -------------------- PARAMETER --------------------//
+        public static RTShared.RTDataSets.dsMiscData.DescriptionListDataTable ParameterTypesListGet(bool showHidden, bool showComplex) {
+            return ParameterListDrawer.ParameterTypesListGet(_conn, showHidden, showComplex);
+        }
+    }
+}

@@ -1,0 +1,284 @@
+using System.ComponentModel;
+using ZalriLor;
+
+namespace BReport
+{
+  #region ExecutionModes
+  /// <summary>
+  /// List of tasks that report execution performs.
+  /// </summary>
+  public enum ExecutionModes
+  {
+    /// <summary>Executes everything.</summary>
+    Normal = 0,
+    /// <summary>Executes all unit tests.</summary>
+    Test
+  }
+  #endregion
+
+  #region SendToActions
+  /// <summary>
+  /// List of sent to BPrint actions. 
+  /// </summary>
+  public enum SendToActions
+  {
+    /// <summary>Preview to screen.</summary>     
+    Screen = 0,
+    /// <summary>Preview to printer.</summary> 
+    Printer
+  }
+  #endregion
+
+  #region FastFormat
+  /// <summary>
+  /// Fast format type.
+  /// </summary>
+  public enum FastFormats
+  {
+    /// <summary>Default. </summary> 
+    Default = 0,
+    /// <summary>Text.</summary>
+    Text = 1,
+    /// <summary>Date.</summary>
+    Date = 2,
+    /// <summary>DateTime.</summary>
+    DateTime = 3,
+    /// <summary>Double.</summary>
+    Double = 4,
+    /// <summary>Integer.</summary>
+    Integer = 5,
+    /// <summary>Currency.</summary>
+    Currency = 6
+  }
+  #endregion
+
+  #region IgnorePropertyList
+  /// <summary>
+  /// List of ignore property types.
+  /// </summary>
+  public enum IgnorePropertyList
+  {
+    /// <summary>None</summary>
+    NA = 0,   
+    /// <summary>Parameters</summary>
+    Parameters
+  }
+  #endregion
+
+
+  /// <summary>
+  /// Defines how and from where report object is created.
+  /// </summary>
+  public enum ReportOrigins {
+    /// <summary>
+    /// Instantiate report from file.
+    /// </summary>
+    File = 0,
+    /// <summary>
+    /// Instantiate report from script.
+    /// </summary>
+    Script = 1,
+    /// <summary>
+    /// Instantiate internal report.
+    /// </summary>
+    Internal = 2,
+    /// <summary>
+    /// Instantiate report from the report server.
+    /// </summary>
+    Server = 3
+  }
+
+  /// <summary>
+  /// Defines the status of the report.
+  /// </summary>
+  public enum Status {
+    /// <summary>
+    /// Report status unknown.
+    /// </summary>
+    Unknown = 0,
+    /// <summary>
+    /// Report is initialized.
+    /// </summary>
+    Initialized = 1,
+    /// <summary>
+    /// Report is ready.
+    /// </summary>
+    Ready = 2
+  }
+
+  /// <summary>
+  /// Defines Report execution mode.
+  /// </summary>
+  public enum Modes
+  {
+    /// <summary>
+    /// Report is in editing mode.
+    /// </summary>
+    Edit = 0,
+    /// <summary>
+    /// Report loaded mode.
+    /// </summary>
+    Load = 1,
+    /// <summary>
+    /// Report is in execution process. 
+    /// </summary>
+    Run = 2
+  }
+
+
+  /// <summary>
+  /// List of journal statuses.
+  /// </summary>
+  public enum JournalStatus
+  {
+    /// <summary>Unknown</summary>     
+    Unknown=0,
+    /// <summary>Running</summary>     
+    [Description("Running")]
+    Running=0x00000002,
+    /// <summary>Error</summary>     
+    [Description("Error")]
+    Error=0x000000004,
+    /// <summary>Success</summary>     
+    [Description("Succes")]
+    Success=0x00000008
+  }
+
+  /// <summary>
+  /// List of report layout item types.
+  /// </summary>
+  public enum ReportLayoutItemTypes
+  {
+    /// <summary>Grid control.</summary>     
+    Grid = 1,
+    /// <summary>Pivot control.</summary>     
+    Pivot = 2,
+    /// <summary>Chart control.</summary>     
+    Chart = 4
+  }
+
+  #region Permissions
+  /// <summary>
+  /// List of fixed permissions for report server an report manager.
+  /// </summary>
+  public enum FixedPermissions
+  {
+    /// <summary>Report add permission.</summary>    
+    [Description("Add")]
+    ReportAdd = 1001,
+    /// <summary>Report edit permission.</summary>    
+    [Description("Edit")]
+    ReportEdit = 1002,
+    /// <summary>Report disable permission.</summary>    
+    [Description("Disable")]
+    ReportDisable = 1003,
+    /// <summary>Report delete permission.</summary>    
+    [Description("Delete")]
+    ReportDelete = 1004,
+    /// <summary>Report run permission.</summary>    
+    [Description("Run")]
+    ReportRun = 1005,
+    /// <summary>Job add permission.</summary>    
+    [Description("Add")]
+    JobAdd = 1006,
+    /// <summary>Job edit permission.</summary>    
+    [Description("Edit")]
+    JobEdit = 1007,
+    /// <summary>Job disable permission.</summary>    
+    [Description("Disable")]
+    JobDisable = 1008,
+    /// <summary>Job delete permission.</summary>      
+    [Description("Delete")]
+    JobDelete = 1009,
+    /// <summary>Job run permission.</summary>    
+    [Description("Run")]
+    JobRun = 1010,
+    /// <summary>Schedule add permission.</summary>    
+    [Description("Add")]
+    ScheduleAdd = 1011,
+    /// <summary>Schedule edit permission.</summary>      
+    [Description("Edit")]
+    ScheduleEdit = 1012,
+    /// <summary>Schedule disable permission.</summary>      
+    [Description("Disable")]
+    ScheduleDisable = 1013,
+    /// <summary>Schedule delete permission.</summary>      
+    [Description("Delete")]
+    ScheduleDelete = 1014,    
+    /// <summary>Document folder add permission.</summary>     
+    [Description("Add")]
+    DocumentFolderAdd = 1015,
+    /// <summary>Document folder edit permission.</summary>     
+    [Description("Edit")]
+    DocumentFolderEdit = 1016,
+    /// <summary>Document folder disable permission.</summary>     
+    [Description("Disable")]
+    DocumentFolderDisable = 1017,
+    /// <summary>Document folder delete permission.</summary>     
+    [Description("Delete")]
+    DocumentFolderDelete = 1018,
+    /// <summary>Documents add permission.</summary>     
+    [Description("Add")]
+    DocumentsAdd = 1019,
+    /// <summary>Document edit permission.</summary>     
+    [Description("Edit")]
+    DocumentsEdit = 1020,
+    /// <summary>Document delete permission.</summary>     
+    [Description("Delete")]
+    DocumentsDelete = 1021,
+    /// <summary>Document annotate permission.</summary>                  
+    [Description("Annotate")]
+    DocumentsAnnotate = 1022,
+    /// <summary>Document tag add permission.</summary>     
+    [Description("Add")]
+    DocumentsAddTags = 1023,
+    /// <summary>Document tag delete permission.</summary>     
+    [Description("Delete")]
+    DocumentsDeleteTags = 1024,
+    /// <summary>Document notes add permission.</summary>     
+    [Description("Add")]
+    DocumentsAddNotes = 1025,
+    /// <summary>Document notes edit permission.</summary>     
+    [Description("Edit")]
+    DocumentsEditNotes = 1026,
+    /// <summary>Document notes delete permission.</summary>     
+    [Description("Delete")]
+    DocumentsDeleteNotes = 1027,
+    /// <summary>Impersonate user permissions.</summary>     
+    [Description("Impersonate User")]
+    ImpersonateUser = 1028,
+
+    /// <summary>Manage users permission.</summary>     
+    [Description("Manage Users")]
+    ManageUsers = 10000,
+    /// <summary>Manage roles permission.</summary>     
+    [Description("Manage Roles")]
+    ManageRoles = 10001,
+    /// <summary>Change email settings permission.</summary>     
+    [Description("Change Email Settings")]
+    ChangeEmailSettings = 10002,
+    /// <summary>Change document settings permission.</summary>     
+    [Description("Change Document Settings")]
+    ChangeDocumentSettings = 10003,
+  }
+  #endregion
+
+  #region PermissionValueList
+  /// <summary>
+  /// List of available values for report and job server permissions.
+  /// </summary>
+  public enum PermissionValueList
+  {
+    /// <summary>Not allowed.</summary>    
+    [Description("Not Allowed")]
+    NotAllowed = 0,
+    /// <summary>Allowed.</summary>    
+    [Description("Allowed")]
+    Allowed = 1,
+    /// <summary>Not Set.</summary>
+    [Description("Not Set")]
+    NotSet = 3
+  }
+  #endregion
+
+}

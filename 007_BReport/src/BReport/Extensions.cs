@@ -1,0 +1,638 @@
+using System;
+using System.Collections;
+using BReport.Expressions;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using BReport.Jobs;
+using FilterComponents = BFilter.FilterComponents;
+using BReport.Interfaces;
+
+namespace BReport
+{
+	public static class Extensions
+	{
+
+		/// <summary>
+		/// Returns defaultValue for any value Convert.ToInt32 rejects, such as non-numeric text or
+		/// overflow. Null converts to 0 and is not treated as a failure.
+		/// </summary>
+		public static int ToInt(this object data, int defaultValue)
+		{
+			int num;
+			int result;
+			try
+			{
+				num = Convert.ToInt32(data);
+				result = num;
+				return result;
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInDevelopmentOrInInstallation, "", false, false);
+				num = defaultValue;
+			}
+			result = num;
+			return result;
+		}
+
+		/// <summary>
+		/// Outputs 0 and Undefined when the owner is neither a ReportBase nor a Job, including when
+		/// it is null.
+		/// </summary>
+		public static void GetIParametersOwnerData(this IParametersOwner owner, out int id, out RTShared.ParametersOwnerTypeList type)
+		{
+			id = 0;
+			type = RTShared.ParametersOwnerTypeList.Undefined;
+			try
+			{
+				if (owner is ReportBase)
+				{
+					ReportBase reportBase = owner as ReportBase;
+					id = reportBase.VersionId;
+					type = RTShared.ParametersOwnerTypeList.ReportVersion;
+				}
+				else if (owner is Job)
+				{
+					Job job = owner as Job;
+					id = job.JobId;
+					type = RTShared.ParametersOwnerTypeList.Job;
+				}
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInDevelopmentOrInInstallation, "", false, false);
+			}
+		}
+
+		public static BSource.Domain GetAppDomain(this BSource.ISourceCodeOwner owner, string fileName, bool recompile)
+		{
+			BSource.Domain domain = null;
+			try
+			{
+				owner.GetAppDomain(ref domain, fileName, recompile);
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+			return domain;
+		}
+
+
+		/// <summary>
+		/// A domain that is already present is reused unless recompile is set. Otherwise a new one
+		/// is built from the owner's source code. If the result is false, the domain passed in is
+		/// marked Dirty and appDomain is set to null.
+		/// </summary>
+		public static bool GetAppDomain(this BSource.ISourceCodeOwner owner, ref BSource.Domain appDomain, string fileName, bool recompile)
+		{
+			bool result;
+			try
+			{
+				bool flag = false;
+				if (appDomain != null && !recompile)
+				{
+					flag = true;
+				}
+				else if (owner.GetSourceCode() != null)
+				{
+					BSource.Domain domain = new BSource.Domain();
+					string fileName2 = System.IO.Path.Combine(ZalriLor.GlobalDefinitions.GetFirstDataDirectory(), "BExternalAssemblies");
+					// The domain name is the data directory, then BExternalAssemblies, then
+					// fileName, with "BReportUserCode" appended directly.
+					domain.Name = string.Concat(System.IO.Path.Combine(fileName2, fileName), "BReportUserCode");
+					domain.SourceCodeManager = owner.GetSourceCode();
+					domain.SourceCodeManager.SetFileExtent(ZalriLor.FileExtValues.GetCSharp());
+					flag = domain.GenerateAssembly(domain.SourceCodeManager.FileExtent, recompile);
+					if (flag)
+					{
+						appDomain = domain;
+					}
+				}
+				// Also covers a null source code on a recompile request: the stale domain is
+				// dropped instead of being kept.
+				if (!flag && appDomain != null)
+				{
+					appDomain.Dirty = true;
+					appDomain = null;
+				}
+				result = flag;
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Fills ConditionsCodeResolved for this condition's expressions, then recurses into child
+		/// conditions. It always returns false, and errors are swallowed.
+		/// </summary>
+		public static bool ResolveCondition(this BFilter.Conditions.Condition condition, BDocuments.DocumentFolder documentFolder, ElleNex.ResolveTypes resolveType)
+		{
+			try
+			{
+				if (condition.Expression != null)
+				{
+					for (int i = 0; i < condition.Expression.Conditions.Count; i++)
+					{
+						string e = condition.Expression.Conditions[i].ToString();
+						ElleNex.FormulaHelper formulaHelper = new ElleNex.FormulaHelper();
+						formulaHelper.DocumentFolder = documentFolder;
+						formulaHelper.DataObject = documentFolder.GetDataObject();
+						ElleNex.FormulaHelper formulaHelper2 = formulaHelper;
+						// BeforeClone resolves through the HTML style resolver. Every other
+						// resolve type uses the formula helper directly.
+						if (resolveType == ElleNex.ResolveTypes.BeforeClone)
+						{
+							condition.Expression.ConditionsCodeResolved[i] = ElleNex.BHtmlStyles.Resolve(e, formulaHelper2.GetHtmlResolveData(), formulaHelper2.GetEvaluateData());
+						}
+						else
+						{
+							condition.Expression.ConditionsCodeResolved[i] = formulaHelper2.Resolve(e);
+						}
+						formulaHelper2 = null;
+					}
+				}
+				if (condition.Condition != null)
+				{
+					for (int j = 0; j < condition.Condition.Count; j++)
+					{
+						bool flag = condition.Condition[j].ResolveCondition(documentFolder, resolveType);
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Returns an empty string when an error is recorded. When no IfExist is configured, the
+		/// name comes only from the directory and extension, and the formatted file name is not
+		/// used.
+		/// </summary>
+		public static string EvaluateFileName(this ElleNex.LocalFileData data, BSource.Domain app, bool lockFile, bool tempFile, string fileExtension, DataTable edt, bool createNewFile)
+		{
+			string result = "";
+			try
+			{
+				if (edt == null)
+				{
+					edt = DataTable.Create();
+				}
+				// The directory and name formulas are registered in the table before being
+				// formatted, so their placeholders can be resolved.
+				edt.AddOrSet(data.RelativeDirectory, true, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddOrSet(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddOrSet(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
+				string text = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
+				string text2 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
+				string text3 = ZalriLor.StringExtensions.IsWhiteSpace(fileExtension) ? data.FileExtension : fileExtension;
+				if (createNewFile)
+				{
+					bool forceExistingFileName = false;
+					bool flag = true;
+					if (data.IfExist != null)
+					{
+						flag = false;
+						switch (data.IfExist.IfExist)
+						{
+							case ElleNex.IfExist.IfExistAction.Overwrite:
+								forceExistingFileName = true;
+								break;
+							case ElleNex.IfExist.IfExistAction.Merge:
+							{
+								string file = BDocuments.FormulaFormatter.FormatFileName(data.LocalFileName, edt);
+								break;
+							}
+						}
+					}
+					if (flag || data.DeliveryType == ElleNex.DeliveryFileTypes.ExternalUploadAutomaticNaming || tempFile)
+					{
+						result = ZalriLor.FilesGlobalDefinitions.BuildLocalDownloadFile2(text2, text3);
+					}
+					else
+					{
+						result = ZalriLor.FilesGlobalDefinitions.BuildLocalDownloadFile(text, text2, text3, "", forceExistingFileName);
+					}
+				}
+				else
+				{
+					result = ZalriLor.FilesGlobalDefinitions.BuildLocalUploadFile(text, text2, text3);
+				}
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+			}
+			return result;
+		}
+
+		public static bool UploadFile(this DalviRex.SharePointFileData data, BSource.Domain app, string existingFile, bool moveExistingFile, DataTable edt, out string createdFileName)
+		{
+			bool result = false;
+			createdFileName = "";
+			try
+			{
+				if (edt == null)
+				{
+					edt = DataTable.Create();
+				}
+				// Only full Compression zips here. Any other mode uploads existingFile as given.
+				if (data.Compress.Compression == ElleNex.Compress.Compression.Compression)
+				{
+					createdFileName = data.EvaluateFileName(app, true, true, "", edt, true);
+					if (!ZalriLor.StringExtensions.IsWhiteSpace(createdFileName))
+					{
+						result = ZalriLor.FilesGlobalDefinitions.MoveDownloadedFileToUploadFile(existingFile, createdFileName, !moveExistingFile);
+						if (result)
+						{
+							string text = data.EvaluateFileName(app, true, true, ZalriLor.FileExtValues.get_ZIP(), edt, true);
+							string text2 = createdFileName;
+							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.ZIPPassword, createdFileName);
+							if (result)
+							{
+								existingFile = text;
+								// On a successful zip, both the upload source and the returned
+								// name become the zip file. On a failed zip, the original
+								// existingFile is still uploaded.
+								createdFileName = existingFile;
+							}
+							bool deleteTempFile = ZalriLor.FilesGlobalDefinitions.DeleteTempFile(text2);
+						}
+					}
+				}
+				edt.AddOrSet(data.RelativeDirectory, true, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddOrSet(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddOrSet(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				IDictionary<string, object> dictionary = new Dictionary<string, object>();
+				using (IEnumerator<FilterComponents.Parameter> enumerator = data.Parameters.GetEnumerator())
+				{
+					while (enumerator.MoveNext())
+					{
+						FilterComponents.Parameter current = enumerator.Current;
+						if (current.Enabled)
+						{
+							// The CalculateValue result is ignored. Values[0] is read anyway, so a
+							// parameter whose value list ends up empty throws here and is caught
+							// and recorded below.
+							bool flag = CalculateValue(current, data.Parameters, app, edt.Values);
+							dictionary[current.Name] = current.Values[0];
+						}
+					}
+				}
+				edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
+				string text3 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
+				// The upload name must contain "{0}". If it lacks one, it is prefixed, once before
+				// SubSite is added and checked again after.
+				if (!ZalriLor.StringExtensions.Contains(text3, "{0}"))
+				{
+					text3 = ZalriLor.StringExtensions.Concat("{0}", text3);
+				}
+				text3 = ZalriLor.StringExtensions.Concat(data.SubSite, text3);
+				if (!ZalriLor.StringExtensions.Contains(text3, "{0}"))
+				{
+					text3 = ZalriLor.StringExtensions.Concat("{0}", text3);
+				}
+				string text4 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
+				BDataManager.FileProcess.UploadToSharePointServer(data, text3, text4, existingFile, dictionary, data.IfExist, data.KeepFileNameWhenUploading);
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+			}
+			// The result reflects only the move and zip steps. It stays false when no compression
+			// is set, even if the upload runs.
+			return result;
+		}
+
+		/// <summary>
+		/// Fills parameter.Values from the configured source. Every source except ConstantValue
+		/// clears the values first. Returns false when an error is recorded, for example when a
+		/// referenced parameter name is missing.
+		/// </summary>
+		public static bool CalculateValue(this FilterComponents.Parameter parameter, FilterComponents.Parameters parameters, BSource.Domain app, System.Data.DataRow values)
+		{
+			bool result = false;
+			try
+			{
+				switch (parameter.ValueSource)
+				{
+				case FilterComponents.Parameter.ValueSourceTypes.ConstantValue:
+					parameter.SetValueInValues(true);
+					break;
+				case FilterComponents.Parameter.ValueSourceTypes.UserCode:
+					parameter.Values.Clear();
+					if (!ZalriLor.StringExtensions.IsWhiteSpace(Convert.ToString(parameter.AssociatedValuesContainer.Value)))
+					{
+						object codeResult = BSource.SourceExtensions.CreateAndGetProperty(app, Convert.ToString(parameter.AssociatedValuesContainer.Value));
+						parameter.Values.Add(codeResult);
+						if (parameter.DefaultValue == null)
+						{
+							parameter.DefaultValue = BSource.SourceExtensions.GetDataDefaultValue(app, Convert.ToString(parameter.AssociatedValuesContainer.Value));
+						}
+					}
+					break;
+				case FilterComponents.Parameter.ValueSourceTypes.ReportProperties:
+				{
+					parameter.Values.Clear();
+					if (parameters == null)
+					{
+						// When no collection is given, the parameter's own owning collection is
+						// searched for the referenced name.
+						parameters = parameter.Owner as FilterComponents.Parameters;
+					}
+					if (parameters != null)
+					{
+						string text = Convert.ToString(parameter.AssociatedValuesContainer.Value);
+						if (!parameters.Contains(text))
+						{
+							throw new ApplicationException(BSystemsRS.S(23341) + text);
+						}
+						for (int i = 0; i < parameters[text].Values.Count; i++)
+						{
+							parameter.Values.Add(parameters[text].Values[i]);
+						}
+						if (parameter.DefaultValue == null)
+						{
+							parameter.DefaultValue = parameters[text].DefaultValue;
+						}
+					}
+					break;
+				}
+				case FilterComponents.Parameter.ValueSourceTypes.SubreportParametersID:
+				{
+					parameter.Values.Clear();
+					// This always replaces any collection that was passed in, because parent
+					// parameters must come from the owner. A parameter with no owning collection
+					// throws and is caught below.
+					parameters = parameter.Owner as FilterComponents.Parameters;
+					FilterComponents.Parameters parameters3 = parameters.GetParentParameters();
+					if (parameters3 != null)
+					{
+						string text2 = Convert.ToString(parameter.AssociatedValuesContainer.Value);
+						if (!parameters3.Contains(text2))
+						{
+							throw new ApplicationException(BSystemsRS.S(23341) + text2);
+						}
+						for (int j = 0; j < parameters3[text2].Values.Count; j++)
+						{
+							parameter.Values.Add(parameters3[text2].Values[j]);
+						}
+					}
+					break;
+				}
+				case FilterComponents.Parameter.ValueSourceTypes.FromDataFlow:
+					parameter.Values.Clear();
+					parameter.Values.Add(values[Convert.ToString(parameter.AssociatedValuesContainer.Value)]);
+					break;
+				case FilterComponents.Parameter.ValueSourceTypes.FileProcessorActualFile:
+					parameter.Values.Clear();
+					switch (Convert.ToString(parameter.AssociatedValuesContainer.Value).Trim())
+					{
+						case "FileProcessLocal":
+							parameter.Values.Add(null);
+							break;
+						case "LocalFileA":
+						{
+							if (parameters == null)
+							{
+								parameters = parameter.Owner as FilterComponents.Parameters;
+							}
+							bool flag = false;
+							if (parameters != null && parameters.Owner != null && parameters.Owner is IParametersOwner)
+							{
+								IParametersOwner owner = parameters.Owner as IParametersOwner;
+								ArrayList associatedValues = null;
+								// The flag is set whenever the owner is found, even if it supplies
+								// no values. A null value is added only when no owner exists.
+								if (owner.GetAssociatedValues(parameter.ParameterId, ref associatedValues))
+								{
+									parameter.SetAssociatedValues(associatedValues);
+								}
+								flag = true;
+							}
+							if (!flag)
+							{
+								parameter.Values.Add(null);
+							}
+							break;
+						}
+					}
+					break;
+				}
+				if (parameter.Values != null)
+				{
+					// The first value is copied into the typed value only for BDataManager
+					// parameters that have at least one value.
+					if (parameter.Values.Count > 0 && parameter is BDataManager.Parameter)
+					{
+						BDataManager.ParameterExtensions.SetValue((BDataManager.Parameter)parameter, parameter.Values[0]);
+					}
+				}
+				result = true;
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.Unknown, "", false, true);
+			}
+			return result;
+		}
+
+		public static bool CreateFileName(this ElleNex.LocalFileData data, BSource.Domain app, string existingFile, bool moveExistingFile, DataTable edt, out string createdFileName)
+		{
+			bool result = false;
+			createdFileName = "";
+			try
+			{
+				// Any compression setting other than NoCompression builds a temp-file name,
+				// because the moved file is then only an input to zipping.
+				createdFileName = data.EvaluateFileName(app, true, data.Compress.Compression != ElleNex.Compress.Compression.NoCompression, "", edt, true);
+				if (!ZalriLor.StringExtensions.IsWhiteSpace(createdFileName))
+				{
+					result = ZalriLor.FilesGlobalDefinitions.MoveDownloadedFileToUploadFile(existingFile, createdFileName, !moveExistingFile);
+					if (result)
+					{
+						if (data.Compress.Compression == ElleNex.Compress.Compression.Compression)
+						{
+							// The zip name is built as a non-temp file with the ZIP extension. It
+							// is what the caller receives in createdFileName and what is stored in
+							// LocalFileName.
+							string text = data.EvaluateFileName(app, true, false, ZalriLor.FileExtValues.get_ZIP(), edt, true);
+							string tempFile = createdFileName;
+							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.ZIPPassword, createdFileName);
+							if (result)
+							{
+								createdFileName = text;
+							}
+							// The unzipped intermediate file is deleted even when zipping fails.
+							// In that case createdFileName still names the deleted file and the
+							// method returns false.
+							bool deleteTempFile = ZalriLor.FilesGlobalDefinitions.DeleteTempFile(tempFile);
+						}
+					}
+				}
+				if (result)
+				{
+					// LocalFileName changes only on success, so a failed run leaves the earlier
+					// name in place.
+					data.LocalFileName = createdFileName;
+				}
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+			}
+			return result;
+		}
+
+		public static string ParseAndEvaluate(this BDataManager.ValueFromFunction vf, DataTable edt)
+		{
+			string result = "";
+			try
+			{
+				if (vf != null)
+				{
+					if (vf.ValueSource == FilterComponents.Parameter.ValueSourceTypes.ConstantValue)
+					{
+						string text = vf.Expression;
+						foreach (Col.BListItem current in Col.BExtensions.GetAsBListCollection(FilterComponents.Parameter.ValueSourceTypes.ConstantValue))
+						{
+							// Each constant value name has its '¬' characters swapped for soft
+							// hyphens before matching, so the separator regex does not match
+							// inside those names.
+							text = text.Replace(Convert.ToString(current.Value), ZalriLor.StringExtensions.Replace_Character(current.Value, '¬', '\u00AD', false));
+						}
+						string pattern = ZalriLor.GlobalDefinitions.SeparationSymbol("«", '«', '»');
+						Regex regex = ZalriLor.GlobalDefinitions.CreateRegExForPlaceToSubstituteConstantParameters(pattern);
+						MatchCollection matchCollection = regex.Matches(text);
+						// The matches were found in the escaped copy but are applied to the raw
+						// expression. This assumes the escaping swaps one character for one
+						// character, so offsets line up between the two strings.
+						text = vf.Expression;
+						if (matchCollection != null && matchCollection.Count > 0)
+						{
+							// Matches are replaced from last to first so that replacing one match
+							// cannot shift the Index of the earlier matches still to be replaced.
+							for (int i = matchCollection.Count - 1; i > -1; i--)
+							{
+								Match match = matchCollection[i];
+								string text2 = BDocuments.FormulaFormatter.RemoveSeparationSymbolsToSubstituteConstantParameters(text, match.Index, match.Length);
+								// A placeholder is looked up in the table only when it is not
+								// cached yet. After this, ContainValues is expected to hold the
+								// key, because the indexer below is used without a check.
+								if (edt.ContainValues == null || !edt.ContainValues.Contains(text2))
+								{
+									DataTableExtensions.GetParametersValues(edt, text2, false, ElleNex.ResolveTypes.BeforeClone, vf.DefaultValue);
+								}
+								edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
+								ZalriLor.StringExtensions.ReplaceAt(ref text, match.Index, match.Length, edt.ContainValues[text2].Value, "", "");
+							}
+						}
+						result = text;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Job parameters exist only for a report that runs as a JobStep. In all other cases this
+		/// returns null.
+		/// </summary>
+		public static FilterComponents.Parameters GetParentParameters(this FilterComponents.Parameters parameters)
+		{
+			FilterComponents.Parameters result = null;
+			try
+			{
+				if (parameters.Owner != null)
+				{
+					if (parameters.Owner is ReportBase)
+					{
+						ReportBase reportBase = parameters.Owner as ReportBase;
+						if (reportBase != null && reportBase.JobStepOwner != null && reportBase.JobStepOwner is JobStep)
+						{
+							JobStep jobStep = reportBase.JobStepOwner as JobStep;
+							result = jobStep.Job.Parameters;
+						}
+					}
+				}
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Returns an empty string when the source gives null, when the source is
+		/// FileProcessorActualFile, or when an error is recorded.
+		/// </summary>
+		public static string Evaluate(this BDataManager.ValueFromFunction vf, DataTable edt)
+		{
+			string result = "";
+			try
+			{
+				if (vf != null)
+				{
+					object obj = null;
+					switch (vf.ValueSource)
+					{
+						case FilterComponents.Parameter.ValueSourceTypes.ConstantValue:
+							// Expressions wrapped in parameter separators are resolved through the
+							// table. Plain text is returned literally.
+							if (ZalriLor.FilesGlobalDefinitions.IsSeparationSymbolForParameter(vf.Expression))
+							{
+								if (edt.ContainValues == null || !edt.ContainValues.Contains(vf.Expression))
+								{
+									DataTableExtensions.GetParametersValues(edt, vf.Expression, false, ElleNex.ResolveTypes.BeforeClone, vf.DefaultValue);
+								}
+								edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
+								obj = edt.ContainValues[vf.Expression].Value;
+							}
+							else
+							{
+								obj = vf.Expression;
+							}
+							break;
+						case FilterComponents.Parameter.ValueSourceTypes.UserCode:
+							obj = BSource.SourceExtensions.CreateAndGetProperty(edt.App, vf.Expression);
+							break;
+						case FilterComponents.Parameter.ValueSourceTypes.ReportProperties:
+							obj = edt.Parameters[vf.Expression].Values[0];
+							break;
+						case FilterComponents.Parameter.ValueSourceTypes.FromDataFlow:
+							obj = edt.Values[vf.Expression];
+							break;
+						case FilterComponents.Parameter.ValueSourceTypes.FromQueryToDataBase:
+							obj = edt.Variables[vf.Expression].Value;
+							break;
+						case FilterComponents.Parameter.ValueSourceTypes.FileProcessorActualFile:
+							break;
+						default:
+							obj = vf.Value;
+							break;
+					}
+					if (obj != null)
+					{
+						result = Convert.ToString(obj);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+			}
+			return result;
+		}
+	}
+}

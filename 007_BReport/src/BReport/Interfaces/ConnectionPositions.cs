@@ -1,0 +1,15 @@
+namespace BReport.Interfaces
+{
+  /// <summary>
+  /// Defines where the report connection is set.
+  /// </summary>
+  public enum ConnectionPositions
+  {
+    /// <summary>No connection.</summary>
+    None = 0,
+    /// <summary>Connection is set on the report type.</summary>
+    ReportType = 1,
+    /// <summary>Connection is set on the report.</summary>
+    Report = 2
+  }
+}

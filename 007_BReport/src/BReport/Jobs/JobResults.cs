@@ -1,0 +1,17 @@
+namespace BReport.Jobs
+{
+  /// <summary>
+  /// List of results
+  /// </summary>
+  public enum JobResults
+  {  
+    /// <summary>Unknown. </summary>     
+    Unknown=0,
+    /// <summary>Success. </summary>     
+    Success=1,
+    /// <summary>Failure. </summary>     
+    Failure,
+    /// <summary>Interupted. </summary>     
+    Interupted
+  }
+}

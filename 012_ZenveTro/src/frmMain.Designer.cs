@@ -1,0 +1,14 @@
+namespace ZenveTro
+{
+    sealed partial class frmMain
+    {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace RTShared
+{
+	#region Enum : ParametersOwnerTypeList
+	/// <summary>
+	/// Values match Activities where they overlap, Reports being 2 here against 1 there, so the two
+	/// enums must not be cast into each other.
+	/// </summary>
+	public enum ParametersOwnerTypeList
+	{
+		Unknown	= 0,
+		Report	= 2,
+		Job		= 4
+	}
+	#endregion
+}
