@@ -6,7 +6,7 @@ using ZalriLor;
 /// Static helpers for files and paths. Most of them report failure through the return value rather
 /// than by throwing.
 /// </summary>
-public sealed class BFile
+public sealed partial class BFile
 {
     /// <summary>
     /// Initializes a new instance of the <see cref="BFile"/> class.

@@ -207,7 +207,7 @@ namespace BSource
             {
                 if (this._crc32 != 0)
                 {
-                    if (this._crc32 != Crc32.Compute(this.Text))
+                    if (this._crc32 != ZalriLor.Algorithms.CRC32.Get(this.Text))
                     {
                         this.Version = new Version(
                             this.Version.Major,
@@ -303,7 +303,7 @@ namespace BSource
                         XMLTokens.Language, 0);
                     this.Text = Global.GetAttributeTokenString(node,
                         XMLTokens.Text, "");
-                    this.CRC32 = Crc32.Compute(this.Text);
+                    this.CRC32 = ZalriLor.Algorithms.CRC32.Get(this.Text);
 
                     // get usings
                     this.CompilerParameters.ReferencedAssemblies.Clear();

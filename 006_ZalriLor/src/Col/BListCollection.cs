@@ -92,6 +92,35 @@ namespace Col
 			return res;
 		}
 
+		public bool ContainsKey( string key )
+		{
+			return Contains( key );
+		}
+
+		public BListItemExtendedProperties ItemByStringKey( string key )
+		{
+			return new BListItemExtendedProperties( this[key] );
+		}
+
+		/// <summary>
+		/// Removes the item stored under the key of the given item
+		/// </summary>
+		public new bool Remove( BListItem item )
+		{
+			return Remove( item.Text );
+		}
+
+		/// <summary>
+		/// Returns the key of the first item whose Value equals the value, or null
+		/// </summary>
+		public string GetKeyByValue( object value )
+		{
+			foreach(BListItem item in this)
+				if(Equals( item.Value, value ))
+					return item.Text;
+			return null;
+		}
+
 		public BListItem[] GetArray() {
 			BListItem[] rez = null;
 			try {
@@ -185,6 +214,16 @@ namespace Col
 		/// Переопределённый метод, возвращающий строковое представление объекта - значение свойства Text
 		/// </summary>
 		/// <returns>Строковое предаставление объекта</returns>
+		public object Key
+		{
+			get { return _text; }
+		}
+
+		public object OriginalItem
+		{
+			get { return this; }
+		}
+
 		public override string ToString()
 		{
 			string res = "";

@@ -85,7 +85,7 @@ namespace Security
             IntPtr tokenHandle = new IntPtr(0);
             IntPtr dupeTokenHandle = new IntPtr(0);
 
-            string userName = domainUser.User;
+            string userName = domainUser.UserName;
             string domain = domainUser.Domain;
             string password = domainUser.Password;
 
@@ -153,7 +153,7 @@ namespace Security
 
                 // Success is judged only by the user name, without the domain, compared
                 // case-sensitively.
-                IsImpersonated = (((Environment.UserName == this.DomainUser.User)));
+                IsImpersonated = (((Environment.UserName == this.DomainUser.UserName)));
                 isStarted = IsImpersonated;
             }
             catch (Exception)

@@ -97,7 +97,7 @@ namespace ZalriLor
         }
     }
 
-    public static class Extensions
+    public static partial class Extensions
     {
         /// <summary>
         /// A null list or an index past the end gives valueIfNull. A null element or a negative

@@ -101,7 +101,7 @@ namespace ZalriLor
                     }
 
                     stllog = stllog + type.ToString().PadRight(7, ' ') + ", " + data;
-                    bool Iresult = _LogFile.Add(stllog, false);
+                    bool Iresult = _LogFile.WriteToLogFile(stllog, false);
                 }
             }
             catch (Exception ex)

@@ -125,7 +125,7 @@ namespace ZalriLor
                     {
                         _LogFile = new Log(_LogFileName);
                     }
-                    bool logedToFile = _LogFile.AddToFile(log, silentMode);
+                    bool logedToFile = _LogFile.WriteToLogFile(log, silentMode);
                     //handle alert which is to be displayed to the user
                     if (type != default(ErrorTypes))
                     {

@@ -698,7 +698,7 @@ namespace ZalriLor
 			{
 
 				ZalriLor.Algorithms.CRC32 CRC32 = new ZalriLor.Algorithms.CRC32();
-				result = CRC32.ComputeChecksum(data);
+				result = CRC32.GetCrc32(data);
 				CRC32 = null;
 
 			}
@@ -1149,7 +1149,7 @@ namespace ZalriLor
 
 				string temp = "";
 
-				if ((data is Enum))
+				if ((data is System.Enum))
 				{
 					int code = Functions.ToInt(data);
 					temp = code.ToString();
@@ -1788,7 +1788,7 @@ namespace ZalriLor
 				result = type.ToString();
 				if ((Functions.GetPosInString(result, "System.") > -1))
 				{
-					result = Functions.GetFrom(result, 6);
+					result = Functions.GetFrom(result, 7);
 				}
 
 
@@ -2303,7 +2303,7 @@ namespace ZalriLor
 		}
 
 		/// <summary>
-		/// Returns the highest parent that the direct parent reports through GetLastTypeParent, and
+		/// Returns the highest parent that the direct parent reports through GetTopParent, and
 		/// falls back to the direct parent when that is null. When the parent does not implement
 		/// IParent, that parent itself is returned.
 		/// </summary>
@@ -2316,10 +2316,10 @@ namespace ZalriLor
 			{
 
 				//Go to last parent in the hierarchy that is not the parent:
-				if (obj.Parent is IParent)
+				if (obj.ParentObject is IParent)
 				{
-					IParent parent = (IParent)obj.Parent;
-					result = parent.GetLastTypeParent();
+					IParent parent = (IParent)obj.ParentObject;
+					result = parent.GetTopParent();
 					if (result == null)
 					{
 						result = parent;
@@ -2327,7 +2327,7 @@ namespace ZalriLor
 				}
 				else
 				{
-					result = obj.Parent;
+					result = obj.ParentObject;
 				}
 
 			}
@@ -2352,15 +2352,15 @@ namespace ZalriLor
 
 			try
 			{
-				if (obj.Parent != null)
+				if (obj.ParentObject != null)
 				{
-					if (type.IsAssignableFrom(obj.Parent.GetType()))
+					if (type.IsAssignableFrom(obj.ParentObject.GetType()))
 					{
-						lastParent = obj.Parent;
+						lastParent = obj.ParentObject;
 					}
-					if (obj.Parent is IParent)
+					if (obj.ParentObject is IParent)
 					{
-						result = ZalriLor.Functions.GetLastTypeParentObject(((IParent)(obj.Parent)), type, ref lastParent);
+						result = ZalriLor.Functions.GetLastTypeParentObject(((IParent)(obj.ParentObject)), type, ref lastParent);
 					}
 				}
 
@@ -2385,17 +2385,17 @@ namespace ZalriLor
 
 			try
 			{
-				if (obj.Parent != null)
+				if (obj.ParentObject != null)
 				{
-					if (type.IsAssignableFrom(obj.Parent.GetType()))
+					if (type.IsAssignableFrom(obj.ParentObject.GetType()))
 					{
-						result = obj.Parent;
+						result = obj.ParentObject;
 					}
 					else
 					{
-						if (obj.Parent is IParent)
+						if (obj.ParentObject is IParent)
 						{
-							result = ZalriLor.Functions.GetFirstTypeParentObject(((IParent)(obj.Parent)), type);
+							result = ZalriLor.Functions.GetFirstTypeParentObject(((IParent)(obj.ParentObject)), type);
 						}
 					}
 
@@ -2422,18 +2422,18 @@ namespace ZalriLor
 
 			try
 			{
-				if (obj.Parent != null)
+				if (obj.ParentObject != null)
 				{
-					System.Type objType = obj.Parent.GetType();
+					System.Type objType = obj.ParentObject.GetType();
 					if (objType.ToString().EndsWith(type) || objType.AssemblyQualifiedName.EndsWith(type))
 					{
-						result = obj.Parent;
+						result = obj.ParentObject;
 					}
 					else
 					{
-						if (obj.Parent is IParent)
+						if (obj.ParentObject is IParent)
 						{
-							result = ZalriLor.Functions.GetFirstTypeParentObject(((IParent)(obj.Parent)), type);
+							result = ZalriLor.Functions.GetFirstTypeParentObject(((IParent)(obj.ParentObject)), type);
 						}
 					}
 
@@ -2474,7 +2474,7 @@ namespace ZalriLor
 						if (parent is IParent)
 						{
 							result = parent;
-							parent = ((IParent)parent).Parent;
+							parent = ((IParent)parent).ParentObject;
 							continueLoop = parent is T;
 						}
 					}
@@ -2517,7 +2517,7 @@ namespace ZalriLor
 						if (parent is IParent)
 						{
 							result = parent;
-							parent = ((IParent)parent).Parent;
+							parent = ((IParent)parent).ParentObject;
 							continueLoop = !(parent is T);
 						}
 					}

@@ -42,6 +42,7 @@ namespace ZalriLor
         Warning = 3,
         Critical = 4,
         Other = 5,
+        Temporary = 6,
         /// <summary>
         /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
         /// </summary>

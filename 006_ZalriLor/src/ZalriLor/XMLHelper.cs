@@ -97,7 +97,7 @@ namespace ZalriLor
                 {
                     // Types whose GetXtype result falls outside these five cases leave s empty, so
                     // no attribute is written for them.
-                    switch (value.GetType().GetXtype())
+                    switch (value.GetType().GetMajorType())
                     {
                         case Extensions.MajorTypes.NumberInt:
                             // The cast unboxes value as an int, so a numeric type that GetXtype
@@ -168,7 +168,7 @@ namespace ZalriLor
                 string s = "";
                 if (value != null)
                 {
-                    switch (value.GetType().GetXtype())
+                    switch (value.GetType().GetMajorType())
                     {
                         case Extensions.MajorTypes.NumberInt:
                             if ((int)value != 0)

@@ -875,7 +875,7 @@ namespace ZalriLor
 			}
             catch(Exception ex)
 			{
-                Errors.Show(ex, ErrorTypes.Information, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Information, "", false, false);
 			}
 			return value;
         }
@@ -903,7 +903,7 @@ namespace ZalriLor
 			}
             catch(Exception ex)
 			{
-                Errors.Show(ex, ErrorTypes.Default, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Default, "", false, false);
 			}
             return found;
         }
@@ -977,7 +977,7 @@ namespace ZalriLor
                 // In silent mode, failures are only reported through the false return value.
                 if(!silentMode)
                 {
-                    Errors.Show(ex, ErrorTypes.Information, "", false, false);
+                    Errors.Handle(ex, ErrorTypes.Information, "", false, false);
                 }
 			}
             return success;
