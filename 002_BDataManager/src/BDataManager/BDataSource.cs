@@ -4,10 +4,11 @@ using System.Data;
 using System.Data.SqlClient;
 using ZalriLor;
 using ZalriLor.Interfaces;
-using ZalriLor.Extensions;
-using FilterComponents.Parameter;
+using static ZalriLor.Extensions;
+using static FilterComponents.Parameter;
 using FilterComponents.Resolver;
 using BDataManager.Interfaces;
+using BSource;
 
 namespace BDataManager
 {
@@ -76,7 +77,7 @@ namespace BDataManager
                 // a plain parameter string.
                 ITableColumnsOwner cmnd = DataSource as ITableColumnsOwner;
                 if (cmnd != null)
-                    idFound = cmnd.CheckMember();
+                    idFound = cmnd.HasInputForID;
                 return idFound;
             }
         }
@@ -97,10 +98,10 @@ namespace BDataManager
                 ITableColumnsOwner provider = DataSource as ITableColumnsOwner;
                 if (provider != null)
                 {
-                    if (provider.TableColumns != null)
+                    if (provider.ResultColumns != null)
                     {
-                        value = provider.TableColumns.SelectValueMember;
-                        display = provider.TableColumns.SelectDisplayMember;
+                        value = provider.ResultColumns.SelectValueMember;
+                        display = provider.ResultColumns.SelectDisplayMember;
                     }
                 }
             }
@@ -122,9 +123,9 @@ namespace BDataManager
                 ITableColumnsOwner provider = DataSource as ITableColumnsOwner;
                 if (provider != null)
                 {
-                    if (provider.TableColumns != null)
+                    if (provider.ResultColumns != null)
                     {
-                        col = provider.TableColumns;
+                        col = provider.ResultColumns;
                     }
                 }
             }
@@ -154,7 +155,7 @@ namespace BDataManager
                 {
                     Command comm = DataSource as Command;
                     if (comm != null)
-                        connProperty = comm.CommandText.PrepareConnection(password,
+                        connProperty = comm.Connection.PrepareConnection(password,
                               connectionToSavedConnectionsDatabase,
                               forcePrepare);
                 }

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using FilterComponents.Parameter;
+using static FilterComponents.Parameter;
 using ZalriLor;
-using ZalriLor.Extensions;
+using static ZalriLor.Extensions;
 
 namespace BDataManager
 {

@@ -16,7 +16,7 @@ namespace BDataManager
     /// ordered by OrderIndex.
     /// </summary>
     [TypeConverter(typeof(PropertySorter))]
-    public class ColumnData : IAttachedFunctionOwner, IIdentifiedMember, IOrdered, IXMLSupport, ICloneable, IComparable
+    public partial class ColumnData : IAttachedFunctionOwner, IIdentifiedMember, IOrdered, IXMLSupport, ICloneable, IComparable
     {
         #region Variables
 

@@ -11,7 +11,7 @@ using System.Xml;
 using BDataDrawer;
 using ZalriLor;
 using ZalriLor.Interfaces;
-using FilterComponents.Parameter;
+using static FilterComponents.Parameter;
 using BDataManager.Interfaces;
 using BDataManager.My;
 

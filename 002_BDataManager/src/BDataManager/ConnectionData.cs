@@ -723,7 +723,7 @@ namespace BDataManager
                 // than a field name.
                 if ((property & Validations.ValidConnection) == Validations.ValidConnection)
                 {
-                    if (!internalConnectionTest())
+                    if (!ConnectionStringTest())
                     {
                         returnvalue.Message="Cannot connect to database";
                         returnvalue.AddErrorType(defaultErrorType);
@@ -771,7 +771,7 @@ namespace BDataManager
                             returnvalue.IsValid(this._server, "Server", defaultErrorType);
                             returnvalue.IsValid(this._database, "Database", defaultErrorType);
                         }
-                        if (!internalConnectionTest())
+                        if (!ConnectionStringTest())
                         {
                             returnvalue.Message = "Cannot connect to database";
                             returnvalue.AddErrorType(defaultErrorType);
@@ -780,7 +780,7 @@ namespace BDataManager
                     case DataSources.MicrosoftAccess:
                         returnvalue.IsValid(this._displayString, "Displaystring", defaultErrorType);
                         returnvalue.IsValid(this._server, "Server", defaultErrorType);
-                        if (!internalConnectionTest())
+                        if (!ConnectionStringTest())
                         {
                             returnvalue.Message = "Cannot connect to database";
                             returnvalue.AddErrorType(defaultErrorType);

@@ -84,6 +84,14 @@ namespace BDataManager {
             get { return _data; }
             set { _data = value; }
         }
+        public Parameter.ValueSourceTypes ValueSourceType {
+            get { return _type; }
+            set { _type = value; }
+        }
+        public object FunctionData {
+            get { return _data; }
+            set { _data = value; }
+        }
         /// <summary>
         /// For example, a source whose type name is "X" with data "abc" gets the key "Xabc". Null
         /// data adds nothing, so the key is just the type name.
@@ -193,6 +201,10 @@ namespace BDataManager {
             get { return _valueType; }
             set { _valueType = value; }
         }        
+        public Parameter.ValueSourceTypes ValueType {
+            get { return _valueType; }
+            set { _valueType = value; }
+        }
         public string ReturnType {
             get { return _returnType; }
             set { _returnType = value; }
@@ -216,6 +228,10 @@ namespace BDataManager {
                 ZalriLor.ZalriLor.Instance.VerifyStaticDataInsurance(ref _imid);
                 return _imid;
             }
+            set { _imid = value; }
+        }
+        public Guid Imid {
+            get { return _imid; }
             set { _imid = value; }
         }
         #endregion Property Guide

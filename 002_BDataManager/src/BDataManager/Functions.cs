@@ -9,11 +9,12 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using ZalriLor;
 using ZalriLor.Interfaces;
-using ZalriLor.Extensions;
+using static ZalriLor.Extensions;
 using BDataManager.Interfaces;
 using FilterComponents;
-using FilterComponents.Parameter;
+using static FilterComponents.Parameter;
 using FilterComponents.Resolver;
+using BSource;
 namespace BDataManager
 {
     /// <summary>

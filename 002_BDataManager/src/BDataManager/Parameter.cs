@@ -19,7 +19,7 @@ namespace BDataManager
     /// Query parameter that keeps its value in the first slot of the inherited RowValue list and
     /// can be turned into a SqlClient, OleDb or ODBC parameter.
     /// </summary>
-    public class Parameter : FilterComponents.Parameter, IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport
+    public partial class Parameter : FilterComponents.Parameter, IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport
     {
         /// <summary>
         /// Defaults to SQLClient; only the explicit-type constructors and the driver-parameter

@@ -15,6 +15,7 @@ namespace BDataManager
     {
         private Parameters _parameters;
         private MatchCollection _matches;
+        public MatchCollection Splitters { get { return _matches; } }
 
         public SQLParameterParser(string sql, SQLConnectionTypes type)
         {

@@ -1,9 +1,9 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using ZalriLor;
-using ZalriLor.Extensions;
+using static ZalriLor.Extensions;
 using FilterComponents;
-using FilterComponents.Parameter;
+using static FilterComponents.Parameter;
 using FilterComponents.Resolver;
 namespace BDataManager
 {

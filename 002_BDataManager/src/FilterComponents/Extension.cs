@@ -83,7 +83,7 @@ namespace FilterComponents {
         public static ParameterTypes GetParameterType(this Type type)
         {
             // Relies on the numeric values of ParameterTypes lining up with ZalriLor major types.
-            return (ParameterTypes)type.GetBypeMajorType().TryParseInt();
+            return (ParameterTypes)type.GetMajorType().TryParseInt();
         }
         
         /// <summary>
@@ -94,7 +94,7 @@ namespace FilterComponents {
         public static Type GetMaxSystemType(this ParameterTypes type)
         {
             ZalriLor.Extensions.MajorTypes majorType = (ZalriLor.Extensions.MajorTypes)type.TryParseInt();
-            return ZalriLor.Extensions.GetTypeOfMajorType(majorType);
+            return ZalriLor.Extensions.GetMaxSystemType(majorType);
         }
 
         /// <summary>

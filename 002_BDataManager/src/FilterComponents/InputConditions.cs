@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using ZalriLor;
+using ZalriLor.Interfaces;
 using System.Xml;
 
 namespace FilterComponents

@@ -43,6 +43,17 @@ namespace ZalriLor
         Critical = 4,
         Other = 5,
         Temporary = 6,
+        Error = 7,
+        Fatal = 8,
+        /// <summary>
+        /// Kinds named by the data layer (BDataManager, BEvents): application, XML and data
+        /// errors; NoError is None and FATAL is Fatal.
+        /// </summary>
+        App = 9,
+        XML = 10,
+        Data = 11,
+        NoError = None,
+        FATAL = Fatal,
         /// <summary>
         /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
         /// </summary>

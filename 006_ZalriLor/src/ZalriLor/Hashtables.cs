@@ -149,7 +149,7 @@ namespace ZalriLor
     /// <summary>
     /// Marker characters used by ValueParser to find variables inside text.
     /// </summary>
-    public class Constants
+    public partial class Constants
     {
         public const char Start = '«';
         public const char End = '»';

@@ -7,7 +7,7 @@ namespace ZalriLor
     /// <summary>
     /// Custom ValidationError used to set errors and type to text box
     /// </summary>
-    public class ValidationError
+    public partial class ValidationError
     {
 
         /// <summary>

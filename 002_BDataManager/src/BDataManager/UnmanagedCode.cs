@@ -1,0 +1,65 @@
+using System;
+using System.Data.Common;
+using System.Data.SqlClient;
+
+namespace BDataManager
+{
+    /// <summary>
+    /// Connection handling and the encryption of saved connection strings.
+    /// </summary>
+    public static class UnmanagedCode
+    {
+        public static void SafeCloseConnection(DbConnection connection)
+        {
+            try
+            {
+                if (connection != null && connection.State != System.Data.ConnectionState.Closed)
+                    connection.Close();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static void SafeDisposeConnection(DbConnection connection)
+        {
+            try
+            {
+                if (connection != null)
+                    connection.Dispose();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static SqlConnection GetNewSqlConnection(string connectionString)
+        {
+            return new SqlConnection(connectionString);
+        }
+
+        public static string Encrypt(string data, string password)
+        {
+            return ZalriLor.Encrypt.AES.Encrypt(data, password);
+        }
+
+        public static string Decrypt(string data, string password)
+        {
+            return ZalriLor.Encrypt.AES.Decrypt(data, password);
+        }
+
+        public static void MakeValid(ref Guid imid)
+        {
+            if (imid == Guid.Empty)
+                imid = Guid.NewGuid();
+        }
+
+        /// <summary>
+        /// The name the saved connections of this program are kept under.
+        /// </summary>
+        public static string GetApplicationID()
+        {
+            return AppDomain.CurrentDomain.FriendlyName;
+        }
+    }
+}
