@@ -34,14 +34,12 @@ public static partial class Global
 
     public static string GetAttributeTokenString(XmlNode node, string name, string defaultValue)
     {
-        XmlAttribute attribute = node.Attributes == null ? null : node.Attributes[name];
-        return attribute == null ? defaultValue : attribute.Value;
+        return ZalriLor.XMLHelper.GetAttributeValue(node, name, defaultValue);
     }
 
     public static int GetAttributeTokenInt(XmlNode node, string name, int defaultValue)
     {
-        int value;
-        return int.TryParse(GetAttributeTokenString(node, name, null), out value) ? value : defaultValue;
+        return ZalriLor.XMLHelper.GetAttributeValue(node, name, defaultValue);
     }
 
     /// <summary>

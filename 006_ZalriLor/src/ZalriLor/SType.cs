@@ -151,14 +151,12 @@ namespace ZalriLor
     {
         public static string GetXmlAttribute(System.Xml.XmlNode node, string name, string defaultValue)
         {
-            System.Xml.XmlAttribute attribute = node.Attributes == null ? null : node.Attributes[name];
-            return attribute == null ? defaultValue : attribute.Value;
+            return XMLHelper.GetAttributeValue(node, name, defaultValue);
         }
 
         public static int GetXmlAttribute(System.Xml.XmlNode node, string name, int defaultValue)
         {
-            int value;
-            return int.TryParse(GetXmlAttribute(node, name, null), out value) ? value : defaultValue;
+            return XMLHelper.GetAttributeValue(node, name, defaultValue);
         }
 
         public static bool GetXmlAttribute(System.Xml.XmlNode node, string name, bool defaultValue)
