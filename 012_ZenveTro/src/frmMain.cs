@@ -145,7 +145,7 @@ namespace ZenveTro {
         private DevExpress.XtraGrid.GridControl gridActivities;
         private DevExpress.XtraGrid.Views.Grid.GridView gridViewActivities;
         private DevExpress.Utils.ImageCollection imageCollectionStatus;
-        private RTShared.DataSets.dsMiscData dsMiscData;
+        private RTShared.RTDataSets.dsMiscData dsMiscData;
         private DevExpress.XtraGrid.Columns.GridColumn colId;
         private DevExpress.XtraGrid.Columns.GridColumn colName;
         private DevExpress.XtraGrid.Columns.GridColumn colStatus;

@@ -72,7 +72,7 @@ namespace RTShared
 		#region Constants
 		bool					DBSettingsDataSave(string id, string xml);
 		string					DBSettingsDataGet(string id);
-		DataSets.dsMiscData.SettingsDataTable DBAllSettingsDataGet();
+		RTDataSets.dsMiscData.SettingsDataTable DBAllSettingsDataGet();
 		#endregion
 
 		#region Stamp

@@ -80,7 +80,7 @@ namespace BDataDrawer
 			}
 			catch(Exception ex)
 			{
-				BSystem.WriteErrorLog(ex, ZalriLor.ErrorTypes.FATAL, "", false, false);
+				Errors.Handle(ex, ZalriLor.ErrorTypes.FATAL, "", false, false);
 			}
 		}
 

@@ -100,8 +100,8 @@ namespace BDataManager
                 {
                     if (provider.ResultColumns != null)
                     {
-                        value = provider.ResultColumns.SelectValueMember;
-                        display = provider.ResultColumns.SelectDisplayMember;
+                        value = provider.ResultColumns.ValueMember;
+                        display = provider.ResultColumns.DisplayMember;
                     }
                 }
             }
@@ -199,7 +199,7 @@ namespace BDataManager
                         // PrepareConnection also reads connection details from CommandText.
                         commandTemp.ConnectionString = command.CommandText;
                         bool check = commandTemp.Prepare();
-                        object data = commandTemp.ExecuteProvider();
+                        object data = commandTemp.Execute();
                         if (data is DataSet)
                             dt = ((DataSet)data).Tables[0];
                         else if (data is DataTable)
@@ -226,7 +226,7 @@ namespace BDataManager
                 // A DataSource that is not an ITableColumnsOwner makes owner null, which throws
                 // here; the exception is logged and the width gathered so far is returned without
                 // applying minWidth.
-                foreach (ColumnData item in owner.TableColumns)
+                foreach (ColumnData item in owner.ResultColumns)
                 {
                     // A CellWidth of -1 or less means no fixed width, so that column adds nothing;
                     // for widths 100, -1 and 50 with minWidth 200, the sum 150 is raised to 200.
@@ -269,14 +269,14 @@ namespace BDataManager
                             // The name and connection set through the internal ConnectionName and
                             // Connection setters are handed to the command, so they have to be set
                             // before this call.
-                            DataSource = Command.XMLNodeSet(nNode, password, options, proName, proConnectionData);
+                            DataSource = new Command(nNode, password, options, proName, proConnectionData);
                         }
                         break;
                     case DataSourceTypes.DiscreteValues:
                         nNode = nNode[ConstantsResolver.XMLCommandContent];
                         if (nNode != null)
                         {
-                            BDiscreteValuesTable dt = BDiscreteValuesTable.XMLNodeSet(nNode, password, options);
+                            BDiscreteValuesTable dt = new BDiscreteValuesTable(nNode, password, options);
                             DataSource = dt;
                         }
                         break;

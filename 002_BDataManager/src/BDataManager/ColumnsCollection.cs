@@ -14,7 +14,7 @@ namespace BDataManager
     /// Columns keyed by "Parent.Name", or by Name alone when UseParentInKey is off or the parent is
     /// empty.
     /// </summary>
-    public class ColumnsCollection : KeyedCollection<string, ColumnData>, IXMLSupport
+    public partial class ColumnsCollection : KeyedCollection<string, ColumnData>, IXMLSupport
     {
         private string _strGroup;
         private bool _useParentInKey = true;
@@ -121,7 +121,7 @@ namespace BDataManager
             }
             catch (Exception ex)
             {
-                Message.Notify(ex, ErrorTypes.Error, "", true, true);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, true);
             }
             return added;
         }
@@ -182,7 +182,7 @@ namespace BDataManager
             }
             catch (Exception ex)
             {
-                Message.Notify(ex, ErrorTypes.Error, "", true, true);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, true);
             }
             return added;
         }
@@ -260,7 +260,7 @@ namespace BDataManager
             }
             catch (Exception ex)
             {
-                Message.Notify(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return rtn;
         }
@@ -280,7 +280,7 @@ namespace BDataManager
             }
             catch (Exception ex)
             {
-                Message.Notify(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return added;
         }

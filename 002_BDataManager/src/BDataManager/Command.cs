@@ -25,7 +25,7 @@ namespace BDataManager
     /// locally in memory. I.e. data that does not change often and is likely to be used in a multitude of functions
     /// within a program can be saved and used repeatedly without the need to reissue the command.
     /// </summary>
-    public class Command : IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport, ITableColumnsOwner, IDisposable
+    public partial class Command : IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport, ITableColumnsOwner, IDisposable
     {
         /// <summary>
         /// Defines the way database command are executed
@@ -184,7 +184,7 @@ namespace BDataManager
                     XmlNode xcn = node.AppendChild(Connection.XMLNodeGet(xmlDoc, My.Literals.Connection, password, 2));
                 }
                 else if (Connection != null)
-                    changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, Literals.SQLType, EnumProcessing.GetXMLString(Connection.ConnectionType));
+                    changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, Literals.SQLType, EnumProcessing.GetXMLString(Connection.Type));
                 else
                     changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, Literals.SQLType, EnumProcessing.GetXMLString(SQLConnectionType));
                  
@@ -224,26 +224,26 @@ namespace BDataManager
                 xet = XMLProcessing.GetChildNode(node, My.Literals.Connection);
                 if (null != xet)
                 {
-                    _Connection = ConnectionData.XMLNodeSet(xet, password);
+                    _Connection = new ConnectionData(xet, password);
                     ConnectionData.AddFailEvent(_Connection, this);
                     // The connection is tested at load time with the supporting password and
                     // connection data set by the constructor, so those must be assigned before
                     // this method runs. The test result is not used.
                     bool value = _Connection.TestConnection(_supPassword, _supConnectionData, false);
-                    _SQLConnectionType = _Connection.ConnectionType;
+                    _SQLConnectionType = _Connection.Type;
                 }
                 else
                     _SQLConnectionType = (SQLConnectionTypes) XMLProcessing.GetAttributeText(node, Literals.SQLType, 1);
                 // A new parameter collection replaces any existing one, even when the XML has no
                 // Parameters node.
-                _colParameters = Parameters.Factory(_SQLConnectionType);
+                _colParameters = new Parameters(_SQLConnectionType);
                 xet = XMLProcessing.GetChildNode(node, Literals.Parameters);
                 if (null != xet)
                 {
                     Parameters.AddFailEvent(_colParameters, this);
                     var value = _colParameters.XMLNodeSet(xet, password, options);
                 } 
-                _colResultColumns = ColumnsCollection.Factory();
+                _colResultColumns = new ColumnsCollection();
                 xet = XMLProcessing.GetChildNode(node, My.Literals.ResultColumns);
                 if (null != xet)
                 {
@@ -494,7 +494,7 @@ namespace BDataManager
         public bool RetrieveParameters()
         {
             bool RetrieveParametersRet = false;
-            switch (this.Connection.ConnectionType)
+            switch (this.Connection.Type)
             {
                 case SQLConnectionTypes.SQLClient:
                     {
@@ -549,7 +549,7 @@ namespace BDataManager
                 Miscellaneous.DisposeIfPossible(this._colResultColumns);
                 if (dt != null)
                 {
-                    this._colResultColumns = ColumnsCollection.Factory();
+                    this._colResultColumns = new ColumnsCollection();
                     // A single table's column list is marked not modifiable.
                     this._colResultColumns.Modifiable = false;
                     foreach (DataColumn dc in dt.Columns)
@@ -598,7 +598,7 @@ namespace BDataManager
                 Miscellaneous.DisposeIfPossible(this._colResultColumns);
                 if (ds != null)
                 {
-                    this._colResultColumns = ColumnsCollection.Factory();
+                    this._colResultColumns = new ColumnsCollection();
                     // The list is modifiable only when the result spans more than one table.
                     this._colResultColumns.Modifiable = (ds.Tables.Count > 1);
                     foreach (DataTable dt in ds.Tables)
@@ -734,7 +734,7 @@ namespace BDataManager
                     // in Values only.
                     if (p.Values != null)
                     {
-                        if (p.Values.Count > 0) tempCommand.Parameters.FindByName(p.Name).Value = p.Values[0];
+                        if (p.Values.Count > 0) tempCommand.Parameters.GetFirstWithName(p.Name).Value = p.Values[0];
                     }
                 }
                 retVal = true;
@@ -1039,7 +1039,7 @@ namespace BDataManager
             // An empty connection string is only accepted when the caller has supplied a live
             // connection through SQLConnection. Otherwise nothing can be executed and false is
             // returned.
-            if (this.Connection.GetConnectionString("").Trim() == "")
+            if (this.Connection.GetConnectionString(false).Trim() == "")
             {
                 if (!connInMemory)
                 {
@@ -1050,7 +1050,7 @@ namespace BDataManager
             // the type given to the constructor.
             SQLConnectionTypes cntType = SQLConnectionTypes.SQLClient;
             if (this.Connection != null)
-                cntType = this.Connection.ConnectionType;
+                cntType = this.Connection.Type;
             switch (cntType)
             {
                 case SQLConnectionTypes.SQLClient:
@@ -1092,7 +1092,7 @@ namespace BDataManager
             // Each provider method repeats this guard because it may be entered with an empty
             // connection string only when a connection object was supplied.
             bool connectionInCommand = this.SQLConnection != null;
-            if (this.Connection.GetConnectionString("").Trim() == "")
+            if (this.Connection.GetConnectionString(false).Trim() == "")
             {
                 if (!connectionInCommand)
                 {
@@ -1342,8 +1342,8 @@ namespace BDataManager
                         if (id == "")
                             id = GetIdentifier(command);
                         // Entries expire after CacheTimeout minutes, 60 unless changed.
-                        cacheData = Data.NewInstance(this.CacheTimeout);
-                        bool value = cacheData.SaveCacheItem(data, id, returns);
+                        cacheData = Data.GetInstance(this.CacheTimeout);
+                        bool value = cacheData.AddItem(data, id, returns);
                         break;
                     }
                 }
@@ -1369,8 +1369,8 @@ namespace BDataManager
                         // connection string. The same query with different values, or against
                         // another database, gets a separate entry.
                         id = GetIdentifier(command);
-                        cacheData = Data.NewInstance(CacheTimeout);
-                        DataItem cacheInstance = cacheData.GetCacheItem(id, returns);
+                        cacheData = Data.GetInstance(CacheTimeout);
+                        DataItem cacheInstance = cacheData[id, returns];
                         if (cacheInstance != null)
                         {
                             switch (returns) 
@@ -1380,19 +1380,19 @@ namespace BDataManager
                                     // Cached tables and datasets are handed back as stored, not
                                     // copied, so a caller changing them changes what later cache
                                     // hits return.
-                                    data = (DataSet)cacheInstance.Value;
+                                    data = (DataSet)cacheInstance.Data;
                                     break;
                                 }
                                 case DataType.DataTable:
                                 {
-                                    data = (DataTable)cacheInstance.Value;
+                                    data = (DataTable)cacheInstance.Data;
                                     break;
                                 }
                                 // Unreachable in practice, because the outer switch only admits
                                 // DataSet and DataTable.
                                 case DataType.Reader:
                                 {
-                                    data = (SqlDataReader)cacheInstance.Value;
+                                    data = (SqlDataReader)cacheInstance.Data;
                                     break;
                                 }
                             }
@@ -1424,7 +1424,7 @@ namespace BDataManager
         {
             bool connInCommand = this.SQLConnection != null;
 
-            if (this.Connection.GetConnectionString("").Trim() == "")
+            if (this.Connection.GetConnectionString(false).Trim() == "")
             {
                 if (!connInCommand)
                 {
@@ -1640,7 +1640,7 @@ namespace BDataManager
             ref object data)
         {
             bool connectionInCommand = this.SQLConnection != null;
-            if (this.Connection.GetConnectionString("").Trim() == "")
+            if (this.Connection.GetConnectionString(false).Trim() == "")
             {
                 if (!connectionInCommand)
                 {

@@ -67,7 +67,7 @@ namespace BDataManager
 		{
 			// The name is read only when the item is added, so renaming a stored command leaves it
 			// under its old key.
-			return item.Name;
+			return item.Key;
 		}
 		#endregion
 

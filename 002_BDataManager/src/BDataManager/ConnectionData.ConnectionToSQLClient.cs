@@ -24,14 +24,14 @@ namespace BDataManager
                 // The procedure schema query runs through a Command bound to this connection with
                 // the cache disabled, so each call reads the server again.
                 Command aCmd = new Command(Command.CommandTypes.Text, BDataDrawer.DataType.DataTable, SQLConnectionTypes.SQLClient);
-                aCmd.CommandString = c.GetProcedureSchemaCommand;
-                aCmd.ParentConnection = this;
-                aCmd.UseCache = Command.Cache.DoNotUse;
+                aCmd.CommandText = c.GetProcedureSchemaCommand;
+                aCmd.Connection = this;
+                aCmd.CacheAction = Command.Cache.DoNotUse;
 
                 bool rcTmp = false;
                 // The success flag is ignored. When execution reports failure, the table is
                 // returned as it stands, possibly empty. Only SqlException is rethrown here.
-                rcTmp = aCmd.ExecuteDataTable(false, tmpProCols);
+                rcTmp = aCmd.Execute(false, tmpProCols);
             }
             catch (SqlException)
             {

@@ -24,7 +24,7 @@ namespace BDataManager
         /// </summary>
         protected override string GetKeyForItem(ConnectionData item)
         {
-            return item.ConnectionID;
+            return item.ConnectionID.ToString();
         }
         #region IDisposable Members
 

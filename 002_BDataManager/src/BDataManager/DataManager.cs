@@ -45,7 +45,7 @@ namespace BDataManager {
                         // clears the collection.
                         this.Add(vs);
                     } catch (Exception ex) {
-                        ZalriLor.ZalriLor.Instance.LogError(ex);
+                        ZalriLor.Core.Instance.LogError(ex);
                         this.Clear();
                         break;
                     }
@@ -112,12 +112,12 @@ namespace BDataManager {
                 this.Data = null;
                 this.Type = (Parameter.ValueSourceTypes)ZalriLor.XLink.GetXMLAttributeInt(nNode, "Type", 0);
                 if (this.Type != Parameter.ValueSourceTypes.NoValue ||
-                    (options & (int)ZalriLor.ZalriLor.XMLSupportOptions.ProcessingForSystemTables) ==
-                    (int)ZalriLor.ZalriLor.XMLSupportOptions.ProcessingForSystemTables) {
+                    (options & (int)ZalriLor.Core.XMLSupportOptions.ProcessingForSystemTables) ==
+                    (int)ZalriLor.Core.XMLSupportOptions.ProcessingForSystemTables) {
                     // This option keeps the node from supplying anything: the source is reset to
                     // NoValue with no data.
-                    if ((options & (int)ZalriLor.ZalriLor.XMLSupportOptions.DontUpdateOnlyDropSourceAndType) ==
-                        (int)ZalriLor.ZalriLor.XMLSupportOptions.DontUpdateOnlyDropSourceAndType) {
+                    if ((options & (int)ZalriLor.Core.XMLSupportOptions.DontUpdateOnlyDropSourceAndType) ==
+                        (int)ZalriLor.Core.XMLSupportOptions.DontUpdateOnlyDropSourceAndType) {
                         this.Data = null;
                         this.Type = Parameter.ValueSourceTypes.NoValue;
                     } else {
@@ -139,15 +139,15 @@ namespace BDataManager {
                 // A NoValue source is written as a bare element with no Type and no content,
                 // except when writing system tables. This mirrors the reading rule.
                 if (this.Type != Parameter.ValueSourceTypes.NoValue ||
-                    (options & (int)ZalriLor.ZalriLor.XMLSupportOptions.ProcessingForSystemTables) ==
-                    (int)ZalriLor.ZalriLor.XMLSupportOptions.ProcessingForSystemTables) {
+                    (options & (int)ZalriLor.Core.XMLSupportOptions.ProcessingForSystemTables) ==
+                    (int)ZalriLor.Core.XMLSupportOptions.ProcessingForSystemTables) {
                     ZalriLor.XLink.SetXMLAttribute(xmlDoc, ref returnValue, "Type", ZalriLor.XLink.GetEnumName(this.Type));
                     // NullNvl is applied to Data before the CDATA section is written, so a null
                     // Data does not go into it directly.
                     ZalriLor.XLink.SetXMLCDataSection(returnValue, this.Data.NullNvl());
                 }
             } catch(Exception ex) {
-                ZalriLor.ZalriLor.Instance.LogError(ex);
+                ZalriLor.Core.Instance.LogError(ex);
             }
             return returnValue;
         }
@@ -218,14 +218,14 @@ namespace BDataManager {
         {
             // Resolves _value through the global variable collection using the attached variable
             // source, rather than returning the raw text.
-            return ZalriLor.ZalriLor.Instance.VariableCollection.GetVariableValueAsString(_value, _variableSource);
+            return ZalriLor.Core.Instance.VariableCollection.GetVariableValueAsString(_value, _variableSource);
         }
         #endregion PUBLIC-PROPERTIES
         #region Property Guide
         public Guid IMID {
             get {
                 // The verify call receives _imid by ref before it is returned.
-                ZalriLor.ZalriLor.Instance.VerifyStaticDataInsurance(ref _imid);
+                ZalriLor.Core.Instance.VerifyStaticDataInsurance(ref _imid);
                 return _imid;
             }
             set { _imid = value; }

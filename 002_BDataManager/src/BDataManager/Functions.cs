@@ -101,7 +101,7 @@ namespace BDataManager
                         // Style 120 in CONVERT expects the text as yyyy-mm-dd hh:mi:ss, so the
                         // string produced by GetSQLDate has to follow that layout.
                         DateTime dt = (DateTime)value.DefaultValue(0);
-                        strValue = string.Format("CONVERT(DATETIME,'{0}', 120)", dt.GetSQLDate(false));
+                        strValue = string.Format("CONVERT(DATETIME,'{0}', 120)", Functions.GetSQLDate(dt, false));
                         break;
                     case ParameterTypes.NumberDbl:
                         strValue = value.ToStringDB();
@@ -224,12 +224,12 @@ namespace BDataManager
                     #pragma warning disable 219
                     IParent parent = (IParent)owner;
                     #pragma warning restore 219
-                    if (parent.Parent != null)
+                    if (parent.ParentObject != null)
                     {
                         // The search starts at the owner's parent and never at the owner, so an
                         // owner that is itself an IConnectionOwner does not supply its own
                         // connection.
-                        System.Object currParent = parent.Parent;
+                        System.Object currParent = parent.ParentObject;
                         bool cnnOwner = currParent is IConnectionOwner;
                         // Walks up the chain until it finds an IConnectionOwner, or reaches an
                         // object that has no parent.
@@ -237,7 +237,7 @@ namespace BDataManager
                         {
                             if (currParent is IParent)
                             {
-                                currParent = ((IParent)currParent).Parent;
+                                currParent = ((IParent)currParent).ParentObject;
                                 cnnOwner = currParent is IConnectionOwner;
                             }
                             else

@@ -285,14 +285,7 @@ namespace BDataManager
         /// </summary>
         public static object GetValue(string text, DbType type)
         {
-            Type target = BUtility.DbTypeToType(type);
-            if (target == typeof(string))
-                return text;
-            if (string.IsNullOrEmpty(text))
-                return DBNull.Value;
-            if (target == typeof(Guid))
-                return new Guid(text);
-            return Convert.ChangeType(text, target, System.Globalization.CultureInfo.InvariantCulture);
+            return FilterComponents.Extension.GetXMLValue(text, type);
         }
     }
 
@@ -425,6 +418,11 @@ namespace BDataManager
             bool changed = node.GetAttribute(name) != (value ?? "");
             node.SetAttribute(name, value ?? "");
             return changed;
+        }
+
+        public static bool AddOrUpdateAttribute(XmlDocument xmlDoc, ref XmlElement node, Guid imid)
+        {
+            return AddOrUpdateAttribute(xmlDoc, ref node, XLink.IdentificationAttribute, imid.ToString());
         }
 
         public static XmlElement AddOrUpdateChildNode(XmlDocument xmlDoc, ref XmlElement node, string name, string value, bool asCData)
@@ -576,6 +574,24 @@ namespace BDataManager
             BSource.ErrorManager.AddMessage(ex, type);
             if (rethrow)
                 throw ex;
+        }
+    }
+
+    public static class Reflect
+    {
+        public static Type CreateType(string typeName)
+        {
+            return Type.GetType(typeName, true);
+        }
+
+        public static object CreateObjectInstance(Type type)
+        {
+            return Activator.CreateInstance(type);
+        }
+
+        public static object InvokeMember(Type type, string name, BindingFlags flags, Binder binder, object target, object[] args)
+        {
+            return type.InvokeMember(name, flags, binder, target, args);
         }
     }
 

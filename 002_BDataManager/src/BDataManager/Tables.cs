@@ -45,7 +45,7 @@ namespace BDataManager {
                 this.Order = _column.GetColumnOrder();
                 _systemType = col.GetColumnType();
             } catch (Exception ex) {
-                ZalriLor.ZalriLor.Instance.LogError(ex);
+                ZalriLor.Core.Instance.LogError(ex);
             }
         }
         #endregion Construction
@@ -115,7 +115,7 @@ namespace BDataManager {
                 _column.SetFormat(this.Format);
                 _column.SetColumnOrder(this.Order);
             } catch (Exception ex) {
-                ZalriLor.ZalriLor.Instance.LogError(ex);
+                ZalriLor.Core.Instance.LogError(ex);
             }
             return returnValue;
         }
@@ -161,12 +161,12 @@ namespace BDataManager {
                 this.TableName = DefaultName;
                 ColumnData col1 = (ColumnData)this.AddColumn(ValueColumnName, idType, true, cDefaultWidth, ColumnTypes.Value, "", false);
                 ColumnData col2 = (ColumnData)this.AddColumn("Display", typeof(string), false, 200, ColumnTypes.Display, "", true);
-                bool success = this.ResultColumns.DeclareDataColumnPiece(ValueColumnName, ColumnTypes.Value);
-                success = this.ResultColumns.DeclareDataColumnPiece("Display", ColumnTypes.Display);
+                bool success = this.ResultColumns.SetColumnType(ValueColumnName, ColumnTypes.Value);
+                success = this.ResultColumns.SetColumnType("Display", ColumnTypes.Display);
                 // The row is created but never added to Rows.
                 DataRow row = NewRow();
             } catch(Exception e) {
-                ZalriLor.ZalriLor.Instance.LogError(e);
+                ZalriLor.Core.Instance.LogError(e);
             }
         }
         public BDiscreteValuesTable() {
@@ -175,7 +175,7 @@ namespace BDataManager {
                 this.TableName = DefaultName;
                 DataRow row = NewRow();
             } catch (Exception e) {
-                ZalriLor.ZalriLor.Instance.LogError(e);
+                ZalriLor.Core.Instance.LogError(e);
             }
         }
         #endregion Construction
@@ -206,7 +206,7 @@ namespace BDataManager {
                     returnValue = true;
                 }
             } catch (Exception ex) {
-                ZalriLor.ZalriLor.Instance.LogError(ex);
+                ZalriLor.Core.Instance.LogError(ex);
             }
             return returnValue;
         }
@@ -226,7 +226,7 @@ namespace BDataManager {
                     returnValue.SetColumnFunction(columnType);
                     returnValue.SetFormat(format);
                     returnValue.SetIsVisibleColumn(visible);
-                    bool success = ResultColumns.Add(returnValue);
+                    bool success = ResultColumns.AddItem(returnValue);
                     DataColumn dc = null;
                     dc = new DataColumn(name, type);
                     dc.Unique = isUnique;
@@ -235,7 +235,7 @@ namespace BDataManager {
                     throw new ZalriLor.Exceptions.BColumnName(BSystemManagementSupport.Instance.GetResourceStringAsFormat("CollectionContainsX", name));
                 }
             } catch (Exception ex) {
-                ZalriLor.ZalriLor.Instance.LogError(ex);
+                ZalriLor.Core.Instance.LogError(ex);
             }
             return returnValue;
         }
@@ -253,7 +253,7 @@ namespace BDataManager {
                     returnValue = true;
                 }
             } catch (Exception ex) {
-                ZalriLor.ZalriLor.Instance.LogError(ex);
+                ZalriLor.Core.Instance.LogError(ex);
             }
             return returnValue;
         }
@@ -284,7 +284,7 @@ namespace BDataManager {
                     Rows.InsertAt(returnValue, index + adder);
                 }
             } catch (Exception ex) {
-                ZalriLor.ZalriLor.Instance.LogError(ex);
+                ZalriLor.Core.Instance.LogError(ex);
             }
             return returnValue;
         }
@@ -302,7 +302,7 @@ namespace BDataManager {
             XmlElement returnValue = null;
             try {
                 returnValue = xmlDoc.CreateElement(name);
-                ColumnData cdata = ResultColumns.GetColumnByFunction(ColumnTypes.Value);
+                ColumnData cdata = ResultColumns.GetColumn(ColumnTypes.Value);
                 if (cdata != null) {
                     // The test is on the column name, not its type, and once set the flag is never
                     // cleared here.

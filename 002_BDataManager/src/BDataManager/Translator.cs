@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using App.Singletons;
 using BDataDrawer;
+using ZalriLor;
 
 namespace BDataManager
 {
@@ -177,13 +178,13 @@ namespace BDataManager
             {
                 // A scalar command returns only the first column of the first row from the query.
                 cmdTT = new Command(Command.CommandTypes.Text, BDataDrawer.DataType.Scalar, SQLConnectionTypes.SQLClient);
-                cmdTT.SetText("SELECT [Value] FROM DataManager.SystemParameters WHERE [Name] = 'TableTranslations' AND [Index] = @Index");
+                cmdTT.CommandText = "SELECT [Value] FROM DataManager.SystemParameters WHERE [Name] = 'TableTranslations' AND [Index] = @Index";
                 // The index is sent as a parameter, not spliced into the SQL text.
-                cmdTT.AddParameter("@Index", nonObfuscatedIdentifier);
-                cmdTT.SetConnection(cn);
+                cmdTT.Parameters.Add("@Index", System.Data.SqlDbType.VarChar, System.Data.ParameterDirection.Input, 0, nonObfuscatedIdentifier);
+                cmdTT.Connection = cn;
                 // The cache is bypassed so the setting is read fresh from the database on each
                 // call.
-                cmdTT.SetCacheMode(Command.Cache.DoNotUse);
+                cmdTT.CacheAction = Command.Cache.DoNotUse;
                 ttres = cmdTT.Execute();
 
                 if (ttres.TryConvert(ref translationValue, 0))

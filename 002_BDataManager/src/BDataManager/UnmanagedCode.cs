@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Data.SqlClient;
+using Microsoft.Data.ConnectionUI;
 
 namespace BDataManager
 {
@@ -38,6 +39,20 @@ namespace BDataManager
             return new SqlConnection(connectionString);
         }
 
+        public static DataConnectionDialog GetNewDataConnectionDialog()
+        {
+            return new DataConnectionDialog();
+        }
+
+        /// <summary>
+        /// The data sources the wizard offers: SQL Server and ODBC.
+        /// </summary>
+        public static void SetRegisteredDataSource(DataConnectionDialog dialog)
+        {
+            dialog.DataSources.Add(DataSource.SqlDataSource);
+            dialog.DataSources.Add(DataSource.OdbcDataSource);
+        }
+
         public static string Encrypt(string data, string password)
         {
             return ZalriLor.Encrypt.AES.Encrypt(data, password);
@@ -50,8 +65,7 @@ namespace BDataManager
 
         public static void MakeValid(ref Guid imid)
         {
-            if (imid == Guid.Empty)
-                imid = Guid.NewGuid();
+            ZalriLor.Core.Instance.VerifyStaticDataInsurance(ref imid);
         }
 
         /// <summary>

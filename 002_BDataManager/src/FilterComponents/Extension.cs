@@ -24,7 +24,7 @@ namespace FilterComponents {
                     } else {
                         if (parameter.Source != null) {
                             if (parameter.Source is BDataManager.Interfaces.IMultivalueSupport) {
-                                returnValue = ((BDataManager.Interfaces.IMultivalueSupport)parameter.Source).MultivalueScenario;
+                                returnValue = ((BDataManager.Interfaces.IMultivalueSupport)parameter.Source).DefaultMultivalueScenario;
                             } else if (parameter.Source is FilterComponents.Parameters) {
                                 if (parameter.Parameters() != null) {
                                     returnValue = MultivalueScenarios.Array;
@@ -41,7 +41,7 @@ namespace FilterComponents {
 
         public static object GetXMLValue(this string value, DbType type)
         {
-            return value.GetXMLValue(type.GetSystemType());
+            return value.GetXMLValue(BDataManager.BUtility.DbTypeToType(type));
         }
 
         public static object GetDefaultValue(this ParameterTypes type) {
@@ -263,15 +263,15 @@ namespace FilterComponents {
                 //Birden çok tablo söz konusu ise
                 if (ds.Tables.Count > 1) {
                     //Eğer link-tablosu daha önceden gönderilmediyse
-                    if (!ds.Tables.Contains(ZalriLor.ZalriLor.SystemTableName)) {
+                    if (!ds.Tables.Contains(ZalriLor.Core.SystemTableName)) {
                         DataTable dt = new DataTable();
                         dt.Columns.Add(new DataColumn("Name", typeof(string)));
                         DataColumn dc = new DataColumn("ParentRelation", typeof(int));
                         dt.Columns.Add(dc);
-                        dt.TableName = ZalriLor.ZalriLor.SystemTableName;
+                        dt.TableName = ZalriLor.Core.SystemTableName;
                         DataRow row = dt.NewRow();
                         row["ParentRelation"] = 1;
-                        row["Name"] = ZalriLor.ZalriLor.SystemColumnName;
+                        row["Name"] = ZalriLor.Core.SystemColumnName;
                         dt.Rows.Add(row);
                         //Tabloya ekle
                         ds.Tables.Add(dt);

@@ -107,6 +107,23 @@ namespace FilterComponents
         /// </summary>
         public RowValue RowValue { get; set; }
 
+        /// <summary>
+        /// The value in the first slot of RowValue (null when there is none).
+        /// </summary>
+        public object Value
+        {
+            get { return RowValue != null && RowValue.Count > 0 ? RowValue[0] : null; }
+            set
+            {
+                if (RowValue == null)
+                    RowValue = new RowValue();
+                if (RowValue.Count > 0)
+                    RowValue[0] = value;
+                else
+                    RowValue.Add(value);
+            }
+        }
+
         public List<object> Values { get; set; } = new List<object>();
         public List<object> DefaultValues { get; set; } = new List<object>();
         public object DefaultValue { get; set; }
@@ -178,7 +195,12 @@ namespace FilterComponents
 
         public Guid IMID
         {
-            get { return _imid; }
+            get
+            {
+                // An identity is given on first read, as the other IMID holders do.
+                ZalriLor.Core.Instance.VerifyStaticDataInsurance(ref _imid);
+                return _imid;
+            }
             set { _imid = value; }
         }
 
@@ -287,6 +309,14 @@ namespace FilterComponents
     {
         None = 0,
         Multivalue = 1,
+    }
+
+    /// <summary>
+    /// The system type of a ValuesList parameter: a list of values.
+    /// </summary>
+    [Serializable]
+    public class BValuesList : List<object>
+    {
     }
 
     /// <summary>

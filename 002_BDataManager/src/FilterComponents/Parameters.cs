@@ -13,7 +13,7 @@ namespace FilterComponents
     /// Class provides a dynamic list that carries a list of variables
     /// </summary>
     [Serializable]
-    public class Parameters : KeyedCollection<string, Parameter>, IAttachedFunctionOwner, IBListCollection, IParent, IXMLSupport, ICloneable, IDisposable
+    public partial class Parameters : KeyedCollection<string, Parameter>, IAttachedFunctionOwner, IBListCollection, IParent, IXMLSupport, ICloneable, IDisposable
     {
         /// <summary>
         /// Kept as a plain object so any owner can be attached, and it is passed on unchanged to

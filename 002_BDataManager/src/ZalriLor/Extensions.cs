@@ -14,6 +14,41 @@ namespace ZalriLor
     public static partial class Extensions
     {
         /// <summary>
+        /// The text of an XML value converted to the type (DBNull for empty text of a non-text type).
+        /// </summary>
+        public static object GetXMLValue(this string value, Type type)
+        {
+            if (type == null || type == typeof(string))
+                return value;
+            if (string.IsNullOrEmpty(value))
+                return DBNull.Value;
+            if (type == typeof(Guid))
+                return new Guid(value);
+            return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The value, or the default when it is null or DBNull.
+        /// </summary>
+        public static object DefaultValue(this object value, object defaultValue)
+        {
+            return value == null || value == DBNull.Value ? defaultValue : value;
+        }
+
+        public static void DisposeAndReset(this DataTable table)
+        {
+            table.Clear();
+            table.Dispose();
+        }
+
+        public static void DisposeAndReset(this DataSet set)
+        {
+            set.Clear();
+            set.Tables.Clear();
+            set.Dispose();
+        }
+
+        /// <summary>
         /// The Description text of an enum value; defaultValue (or the name when null) without one.
         /// </summary>
         public static string DescriptionData<T>(this T value, string defaultValue) where T : struct

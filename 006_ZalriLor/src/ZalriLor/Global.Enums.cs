@@ -90,7 +90,8 @@ namespace ZalriLor
         Date = 3,
         Boolean = 4,
         Guid = 5,
-        Collection = 6
+        Collection = 6,
+        FreeText = 7
     }
 
 
