@@ -68,7 +68,7 @@ namespace BDataManager {
     /// <summary>
     /// One value source: a source type plus its untyped data, read from and written to XML.
     /// </summary>
-    public class BValueSource : ZalriLor.Interfaces.IXMLSupport {
+    public partial class BValueSource : ZalriLor.Interfaces.IXMLSupport {
         private Parameter.ValueSourceTypes _type;
         private object _data;
         #region Constructor
@@ -159,7 +159,7 @@ namespace BDataManager {
     /// A value taken from a variable or function expression, identified by IMID, and saved as XML
     /// attributes.
     /// </summary>
-    public class ValueFromFunction : ZalriLor.Interfaces.IAttachedFunctionOwner, ZalriLor.Interfaces.IIdentifiedMember, ZalriLor.Interfaces.IXMLSupport, ICloneable {
+    public partial class ValueFromFunction : ZalriLor.Interfaces.IAttachedFunctionOwner, ZalriLor.Interfaces.IIdentifiedMember, ZalriLor.Interfaces.IXMLSupport, ICloneable {
         //Value-type
         private Parameter.ValueSourceTypes _valueType;
         //Value

@@ -14,7 +14,7 @@ namespace FilterComponents
     /// BDataManager.Parameter derives from it and adds the database side.
     /// </summary>
     [Serializable]
-    public class Parameter : IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport, IComparable, ICloneable, IDisposable
+    public partial class Parameter : IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport, IComparable, ICloneable, IDisposable
     {
         /// <summary>
         /// Where the value of a parameter comes from. The code names some values in two ways;
