@@ -11,7 +11,7 @@ namespace BSource
     /// <summary>
     /// CodeNamespace is the heart of BSource.  It contains the code of a BSource assembly.
     /// </summary>
-    public class CodeNamespace : ZalriLor.Interfaces.IXMLSupport, System.ICloneable
+    public partial class CodeNamespace : ZalriLor.Interfaces.IXMLSupport, System.ICloneable
     {
         protected Language _language;
         protected CompilerErrorCollection _errors;

@@ -4,10 +4,8 @@ using NLog;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-using Col = BDataManager.CollectionsD;
 using BDataManager;
 using Microsoft.SqlServer.Server;
-using RTShared.DataSets;
 using RTShared.RTDataSets;
 
 namespace BSQL
@@ -27,7 +25,7 @@ namespace BSQL
       {
       }
 
-      static private Logger _logger = LogHelper.GetLogger();
+      static private Logger _logger = LogManager.GetCurrentClassLogger();
       static private object _lockObject = null;
       /// <summary>
       /// This is the last schedule stamp seen by IsScheduleChanged. It is static, so every DB
@@ -45,13 +43,13 @@ namespace BSQL
          try
          {
             // Until this succeeds, GetConnectionData returns null for every command in this class.
-            _myConnection = ConnectionData.FromString(connectionString);
+            _myConnection = new ConnectionData(connectionString);
          }
          catch (Exception ex)
          {
             // A bad connection string is displayed, not thrown, and any earlier connection stays
             // in use.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
       }
 
@@ -246,7 +244,7 @@ namespace BSQL
             // The host name is put into a SQL string literal, so each single quote is doubled to
             // keep the literal closed. For example, a'b is sent as a''b. A null host name is sent
             // as an empty string.
-            Process_Comm.SetText(oComm, String.Format("Select Count(*) From {0} Where Workstation = '{1}'", Process_Meta.GetMetaStructureNameWithRecursion(10), (ZalriLor.GlobalConstants.HostName ?? String.Empty).Replace("'", "''")));
+            Process_Comm.SetText(oComm, String.Format("Select Count(*) From {0} Where Workstation = '{1}'", Process_Meta.GetMetaStructureNameWithRecursion(10), (ZalriLor.Functions.GetComputerName() ?? String.Empty).Replace("'", "''")));
             Process_Comm.SetConnectionForCommand(oComm, this.GetConnectionData());
             Process_Comm.SetCacheType(oComm, Command.Cache.DontControl);
 
@@ -552,7 +550,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // Errors are displayed, not thrown, so a failure returns null.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
 
          return retVal;
@@ -589,7 +587,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // Errors are displayed, not thrown, so a failure returns false.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }
@@ -652,7 +650,7 @@ namespace BSQL
          {
             // Errors are displayed and not thrown. The id then keeps its value from before the
             // call.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }
@@ -943,9 +941,9 @@ namespace BSQL
       /// <summary>
       /// BS048 Loads all settings for qctual machine
       /// </summary>
-      public RTShared.DataSets.dsMiscData.SettingsDataTable DBAllSettingsDataGet()
+      public RTShared.RTDataSets.dsMiscData.SettingsDataTable DBAllSettingsDataGet()
       {
-         RTShared.DataSets.dsMiscData.SettingsDataTable dt = Process_MiscData.SettingsDataTableCreate();
+         RTShared.RTDataSets.dsMiscData.SettingsDataTable dt = Process_MiscData.SettingsDataTableCreate();
          try
          {
             BDataManager.Command oCom = Process_Data.CreateCommand(BDataManager.Command.CommandTypes.View, BDataDrawer.DataType.Table, BDataManager.SQLConnectionTypes.Internal);
@@ -960,7 +958,7 @@ namespace BSQL
             // On failure this returns null, not an empty table, and only a caption is shown
             // instead of the exception.
             dt = null;
-            ErrorHelper.DisplayError(Process_Text.GetCaption("Naloading mash ups setting... Failed!!"), ZalriLor.ErrorTypes.Error);
+            Global.ShowException(new Exception(Process_Text.GetCaption("Naloading mash ups setting... Failed!!")), ZalriLor.ErrorTypes.Error);
          }
 
          return dt;
@@ -1159,7 +1157,7 @@ namespace BSQL
                   Parameter sourceIn = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@SourceType", SqlDbType.Int, ParameterDirection.Input, 0, sourceType);
                   Parameter parentIn = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@ParentDependenceID", SqlDbType.Int, ParameterDirection.Input, 0, parentJournalID);
                   Parameter userIn = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@UserID", SqlDbType.Int, ParameterDirection.Input, 0, userID);
-                  Parameter wsIn = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@Workstation", SqlDbType.VarChar, ParameterDirection.Input, 50, ZalriLor.GlobalConstants.HostName);
+                  Parameter wsIn = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@Workstation", SqlDbType.VarChar, ParameterDirection.Input, 50, ZalriLor.Functions.GetComputerName());
                   Parameter xmlIn = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@XmlParameters", SqlDbType.Xml, ParameterDirection.Input, 0, xmlParameters);
                   Parameter scheduledByIn = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@ScheduledByUserID", SqlDbType.Int, ParameterDirection.Input, 0, scheduledByID);
                   Parameter journalOut = Process_Param.CreateParameter(Process_Comm.GetParameterCollection(oCom), "@JournalID", SqlDbType.Int, ParameterDirection.Output, 0, 0);
@@ -1273,7 +1271,7 @@ namespace BSQL
          {
             retVal = 0;
             // Errors are displayed, not thrown, and 0 is returned.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }
@@ -1385,7 +1383,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // A failed save is displayed and returns 0 instead of throwing.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
             retVal = 0;
          }
          return retVal;
@@ -1495,7 +1493,7 @@ namespace BSQL
          {
             retVal = false;
             // The exception is displayed, not thrown, and false is returned.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }
@@ -1741,7 +1739,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // A failed save is displayed and returns 0 instead of throwing.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
             retVal = 0;
          }
          return retVal;
@@ -1800,7 +1798,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // The exception is displayed, not thrown, and false is returned.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
             retVal = false;
          }
          return retVal;
@@ -1851,7 +1849,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // The exception is displayed, not thrown, and false is returned.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
             retVal = false;
          }
          return retVal;
@@ -2027,7 +2025,7 @@ namespace BSQL
          }
          catch (Exception ex)
          {
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }
@@ -2139,7 +2137,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // Errors are displayed, and the table, possibly partly filled, is still returned.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }
@@ -2307,7 +2305,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // Errors are displayed, and the table created above is returned whatever it holds.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return dtRetVal;
       }
@@ -2427,7 +2425,7 @@ namespace BSQL
          catch (Exception ex)
          {
             retVal = false;
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }
@@ -2493,7 +2491,7 @@ namespace BSQL
          catch (Exception ex)
          {
             // Errors are displayed, and the table created above is returned whatever it holds.
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return dt;
       }
@@ -2565,7 +2563,7 @@ namespace BSQL
          }
          catch (Exception ex)
          {
-            ErrorHelper.DisplayError(ex, ZalriLor.ErrorTypes.Error);
+            Global.ShowException(ex, ZalriLor.ErrorTypes.Error);
          }
          return retVal;
       }

@@ -17,7 +17,7 @@ namespace BSQLCE
     /// results, set output parameters for row counts and identity values, and build result column
     /// lists.
     /// </summary>
-    public class Command : IDisposable
+    public partial class Command : IDisposable
     {
         private DataType _returns;
         private CommandTypes _type;
@@ -94,7 +94,7 @@ namespace BSQLCE
             }
             catch (Exception exception)
             {
-                Holders.SingletonHolder265.ave(exception, ErrorTypes.Critical, "", false, false);
+                Errors.Handle(exception, ErrorTypes.Critical, "", false, false);
             }
             return flag;
         }
@@ -568,7 +568,7 @@ namespace BSQLCE
             }
             catch (Exception exception)
             {
-                Holders.SingletonHolder265.ave(exception, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(exception, ErrorTypes.Warning, "", false, false);
             }
         }
 
@@ -972,7 +972,7 @@ namespace BSQLCE
             }
             catch (Exception exception)
             {
-                Holders.SingletonHolder265.ave(exception, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(exception, ErrorTypes.Warning, "", false, false);
             }
             return flag;
         }

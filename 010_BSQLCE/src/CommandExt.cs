@@ -9,7 +9,7 @@ using BDataManager;
 
 namespace BSQLCE
 {
-    public class CommandExt
+    public partial class CommandExt
     {
         #region declarations
 
@@ -334,7 +334,15 @@ namespace BSQLCE
         {          
             None,
             ID,
-            Rowcount
+            Rowcount,
+            Id = ID,
+            Identity = ID,
+            ScopeIdentity = ID,
+            AtStart = ID,
+            AtEnd = ID,
+            STATEMENT = ID,
+            SIMPLE_ARRAY = ID,
+            RowCount = Rowcount
         }
         #endregion
 

@@ -15,13 +15,13 @@ namespace BSQLCE
             try {
                 var e = new SqlCeParameter();
                 e.ParameterName = parameter.Name;
-                switch (parameter.DataType) {
+                switch (parameter.DBType) {
                 #region Bug in the sql managed ce dbtype enumeration.
                     // AnsiString and Xml are both sent as String, because the Compact provider
                     // does not accept those text types.
                     case System.Data.DbType.AnsiString: e.DbType = System.Data.DbType.String; break;
                     case System.Data.DbType.Xml: e.DbType = System.Data.DbType.String; break;
-                    default: e.DbType = parameter.DataType; break;
+                    default: e.DbType = parameter.DBType; break;
                 #endregion
                 }
                 e.Size = parameter.Size;

@@ -592,7 +592,7 @@ insert into JobJournal (UserID,JobJournalID,DateCreated,ScheduledByID)");
                       {
                           case FilterComponents.ParameterTypes.Date:
                               sbins.Append ("insert into JobJournalParameterToDateTime (JobJournalParametersID,Value)");
-                              objectValue = Common.ToDate (parameterValue);
+                              objectValue = ZalriLor.Functions.ToDate (parameterValue);
                               break;
                           case FilterComponents.ParameterTypes.DateList:
                               sbins.Append ("insert into JobJournalParameterToDateTimeList(JobJournalParametersID,Value)");
@@ -604,7 +604,7 @@ insert into JobJournal (UserID,JobJournalID,DateCreated,ScheduledByID)");
                               break;
                           case FilterComponents.ParameterTypes.Double:
                               sbins.Append ("insert into JobJournalParameterToDouble (JobJournalParametersID,Value)");
-                              objectValue = Common.ToDouble (parameterValue);
+                              objectValue = ZalriLor.Functions.ToDouble (parameterValue);
                               break;
                           case FilterComponents.ParameterTypes.StringList:
                               sbins.Append ("insert into JobJournalParameterToStringList (JobJournalParametersID,Value)");
@@ -634,7 +634,7 @@ insert into JobJournal (UserID,JobJournalID,DateCreated,ScheduledByID)");
           {
               // The message goes back through error. A return of 0 tells the caller the journal
               // was not written.
-              error = Common.ErrorMessage (ex);
+              error = ex.GetMessage ();
               result = 0;
               if (cetx != null)
                   cetx.Rollback ();

@@ -33,7 +33,7 @@ namespace BSQLCE
                 }
                 lock (licenseHandle)
                 {
-                    using (Command command = BDataManager.BDataManager.CommandGet(Command.CommandTypes.Text, DataType.JOURNAL, SQLConnectionTypes.Primary))
+                    using (Command command = CommandExt.NewCommand(Command.CommandTypes.Text, DataType.JOURNAL, SQLConnectionTypes.Primary))
                     {
                         command.SetCommandText(ScriptsSQL.Prepare(EmbeddedResources.GetString(43979)));
                         command.SetConnection(CommandExt.OpenConnection());
@@ -44,14 +44,14 @@ namespace BSQLCE
                         SQLParameters.Set(command.SQLParameters, "@_psourceJournalID", SqlDbType.Int, ParameterDirection.Input, 0, parentJournalID);
                         SQLParameters.Set(command.SQLParameters, "@_pUserID", SqlDbType.Int, ParameterDirection.Input, 0, userID);
                         // The station is recorded as this machine's name, sized to 50 characters.
-                        SQLParameters.Set(command.SQLParameters, "@_pStationID", SqlDbType.VarChar, ParameterDirection.Input, 50, GlobalTools.GetMachineName());
+                        SQLParameters.Set(command.SQLParameters, "@_pStationID", SqlDbType.VarChar, ParameterDirection.Input, 50, ZalriLor.Functions.GetComputerName());
                         SQLParameters.Set(command.SQLParameters, "@_pXmlParameters", SqlDbType.Xml, ParameterDirection.Input, 0, xmlParameters);
                         SQLParameters.Set(command.SQLParameters, "@_pScheduledByID", SqlDbType.Int, ParameterDirection.Input, 0, scheduledByID);
                         SQLParameters.Set(command.SQLParameters, "@_pjournalID", SqlDbType.Int, ParameterDirection.Output, 0, 0);
                         command.Execute();
                         // A null or non-numeric output value becomes 0, the same value returned on
                         // failure.
-                        num = GlobalTools.ObjectToInt32(SQLParameters.GetValue(command.SQLParameters, "@_pjournalID"), 0);
+                        num = SQLParameters.GetValue(command.SQLParameters, "@_pjournalID").ToInt();
                     }
                 }
             }
@@ -78,7 +78,7 @@ namespace BSQLCE
                 lock (licenseHandle)
                 {
                     int[] numArray;
-                    string errorText = GlobalTools.ErrorFormat(ex);
+                    string errorText = Errors.GetExceptionAsXML(ex);
                     CommandExt.ExecuteInsert("INSERT INTO SQLBSQLCeExecErrors (JournalID, ErrorText) VALUES (@p1, @p2);", null, null, CommandExt.InsertResult.STATEMENT, out numArray, new object[] { journalID, errorText });
                     num = numArray[0];
                 }
@@ -113,7 +113,7 @@ namespace BSQLCE
                     if (array[0] > 0)
                     {
                         ArrayList list = CommandExt.ExecuteList("SELECT [OutputTypeID] FROM [CFGJournalOutput] WHERE JournalID = @p1", null, null, new object[] { date, journalID });
-                        num = GlobalTools.ObjectToInt32(list, 0, 0);
+                        num = Utils.GetIntFromObject(list, 0, 0);
                     }
                 }
             }
@@ -122,7 +122,7 @@ namespace BSQLCE
                 // Unlike the two journal methods above, this failure is also passed to the common
                 // error handler before 0 is returned.
                 num = 0;
-                GlobalCommon.ProcessError(exception1, ErrorTypes.Technical, string.Empty, false, false);
+                Errors.Handle(exception1, ErrorTypes.Technical, string.Empty, false, false);
             }
             return num;
         }
@@ -145,14 +145,14 @@ namespace BSQLCE
                 builder.AppendLine(EmbeddedResources.GetString(44902));
                 builder.AppendLine(EmbeddedResources.GetString(45074));
                 builder.AppendLine(EmbeddedResources.GetString(45276));
-                Command command = BDataManager.BDataManager.CommandGet(Command.CommandTypes.Text, DataType.EXECUTE, SQLConnectionTypes.Primary);
+                Command command = CommandExt.NewCommand(Command.CommandTypes.Text, DataType.EXECUTE, SQLConnectionTypes.Primary);
                 try
                 {
                     command.SetCommandText(builder.ToString());
                     command.SetConnection(CommandExt.OpenConnection());
                     SQLParameters.Set(command.SQLParameters, "@_pUserID", SqlDbType.Int, ParameterDirection.Input, 0, userID);
                     SQLParameters.Set(command.SQLParameters, "@_pAdminMode", SqlDbType.Bit, ParameterDirection.Input, 0, adminMode);
-                    bool flag1 = LibraryCoreDatabase.ExecuteSqlDataAdapterFill(command, false, table);
+                    bool flag1 = CommandExt.FillTableFromCommand(command, false, table);
                 }
                 finally
                 {
@@ -178,7 +178,7 @@ namespace BSQLCE
             dsMiscData.ReportTreeDataTable table = new dsMiscData.ReportTreeDataTable();
             try
             {
-                Command command = BDataManager.BDataManager.CommandGet(Command.CommandTypes.Text, DataType.EXECUTE, SQLConnectionTypes.Primary);
+                Command command = CommandExt.NewCommand(Command.CommandTypes.Text, DataType.EXECUTE, SQLConnectionTypes.Primary);
                 try
                 {
                     string sql = "";
@@ -199,7 +199,7 @@ namespace BSQLCE
                     SQLParameters.Set(command.SQLParameters, "@_pAdminMode", SqlDbType.Bit, ParameterDirection.Input, 0, adminMode);
                     // The refresh flag is turned into 0 or 1 and used as the cache mode value.
                     command.SetCache((Command.Cache)Convert.ToInt32(refresh));
-                    bool filled = LibraryCoreDatabase.ExecuteSqlDataAdapterFill(command, false, table);
+                    bool filled = CommandExt.FillTableFromCommand(command, false, table);
                 }
                 finally
                 {
@@ -256,7 +256,7 @@ namespace BSQLCE
                         ArrayList typeValues = CommandExt.ExecuteList(EmbeddedResources.GetString(46744), connection, transaction, new object[] { reportType });
                         // -1 is the fallback when no type row matches, so it can be told apart
                         // from a real ID and triggers creating the type.
-                        reportTypeID = GlobalTools.ObjectToInt32(typeValues, 0, -1);
+                        reportTypeID = Utils.GetIntFromObject(typeValues, 0, -1);
                         if (reportTypeID == -1)
                         {
                             CommandExt.ExecuteInsert(EmbeddedResources.GetString(46876), connection, transaction, CommandExt.InsertResult.STATEMENT, out ids, new object[] { reportType });
@@ -294,7 +294,7 @@ namespace BSQLCE
                     }
                     else
                     {
-                        folderID = GlobalTools.ObjectToInt32(folderValues, 0, 0);
+                        folderID = Utils.GetIntFromObject(folderValues, 0, 0);
                     }
                     // Both a found folder and a new one must have an ID of at least 1; anything
                     // else aborts the save and rolls back the report and type rows written so far.
@@ -376,27 +376,27 @@ namespace BSQLCE
                         // list for that slot.
                         foreach (XmlNode node in permissionsNode.ChildNodes)
                         {
-                            int principalID = GlobalTools.XmlAttributeToInt32(node, EmbeddedResources.GetString(7036), 0);
-                            AppendValuesByKind(GlobalTools.XmlAttributeToInt32(node, EmbeddedResources.GetString(48733), -1), principalID, ref allFirst, ref allowedFirst, ref deniedFirst);
-                            AppendValuesByKind(GlobalTools.XmlAttributeToInt32(node, EmbeddedResources.GetString(48736), -1), principalID, ref allSecond, ref allowedSecond, ref deniedSecond);
-                            AppendValuesByKind(GlobalTools.XmlAttributeToInt32(node, EmbeddedResources.GetString(48739), -1), principalID, ref allThird, ref allowedThird, ref deniedThird);
-                            AppendValuesByKind(GlobalTools.XmlAttributeToInt32(node, EmbeddedResources.GetString(48742), -1), principalID, ref allFourth, ref allowedFourth, ref deniedFourth);
+                            int principalID = XMLHelper.GetAttributeValue(node, EmbeddedResources.GetString(7036), 0);
+                            AppendValuesByKind(XMLHelper.GetAttributeValue(node, EmbeddedResources.GetString(48733), -1), principalID, ref allFirst, ref allowedFirst, ref deniedFirst);
+                            AppendValuesByKind(XMLHelper.GetAttributeValue(node, EmbeddedResources.GetString(48736), -1), principalID, ref allSecond, ref allowedSecond, ref deniedSecond);
+                            AppendValuesByKind(XMLHelper.GetAttributeValue(node, EmbeddedResources.GetString(48739), -1), principalID, ref allThird, ref allowedThird, ref deniedThird);
+                            AppendValuesByKind(XMLHelper.GetAttributeValue(node, EmbeddedResources.GetString(48742), -1), principalID, ref allFourth, ref allowedFourth, ref deniedFourth);
                         }
                         // Each list is built as "id" plus separator for every entry, so the
                         // trailing separator is cut off before the lists are formatted into SQL,
                         // e.g. "3,7," becomes "3,7" if the separator is a comma.
-                        GlobalTools.TrimEndString(ref allowedFirst, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref allowedSecond, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref allowedThird, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref allowedFourth, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref deniedFirst, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref deniedSecond, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref deniedThird, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref deniedFourth, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref allFirst, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref allSecond, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref allThird, EmbeddedResources.GetString(7044), false);
-                        GlobalTools.TrimEndString(ref allFourth, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allowedFirst, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allowedSecond, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allowedThird, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allowedFourth, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref deniedFirst, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref deniedSecond, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref deniedThird, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref deniedFourth, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allFirst, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allSecond, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allThird, EmbeddedResources.GetString(7044), false);
+                        Utils.RemoveLastSeparator(ref allFourth, EmbeddedResources.GetString(7044), false);
                         // An empty list is replaced by a fixed placeholder so the formatted
                         // statements below never get an empty value where a list is expected.
                         if (string.IsNullOrEmpty(allFirst))
@@ -507,7 +507,7 @@ namespace BSQLCE
                 }
                 catch (Exception exception1)
                 {
-                    GlobalCommon.ProcessError(exception1, ErrorTypes.Technical, string.Empty, false, false);
+                    Errors.Handle(exception1, ErrorTypes.Technical, string.Empty, false, false);
                     // On failure the caller gets 0, never a partly saved report's ID, because the
                     // transaction is rolled back.
                     result = 0;
@@ -565,7 +565,7 @@ namespace BSQLCE
                 {
                     string sqlConnectionDataGet = "";
                     sqlConnectionDataGet = string.Concat(sqlConnectionDataGet, EmbeddedResources.GetString(50402));
-                    using (Command command = BDataManager.BDataManager.CommandGet(Command.CommandTypes.Text, DataType.CONFIGURATION, SQLConnectionTypes.Primary))
+                    using (Command command = CommandExt.NewCommand(Command.CommandTypes.Text, DataType.CONFIGURATION, SQLConnectionTypes.Primary))
                     {
                         command.SetCache(Command.Cache.NONE);
                         command.SetCommandText(sqlConnectionDataGet);
@@ -581,7 +581,7 @@ namespace BSQLCE
                 }
                 catch (Exception exception1)
                 {
-                    GlobalCommon.ProcessError(exception1, ErrorTypes.Technical, string.Empty, false, false);
+                    Errors.Handle(exception1, ErrorTypes.Technical, string.Empty, false, false);
                 }
             }
             finally

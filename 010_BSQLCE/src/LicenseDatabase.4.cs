@@ -96,7 +96,7 @@ namespace BSQLCE
             catch (Exception ex)
             {
                 Return = false;
-                Global.CreateExceptionString(ex, 
+                Errors.Handle(ex, 
                                             ErrorTypes.Error, 
                                             "", 
                                             false, 
@@ -421,7 +421,7 @@ namespace BSQLCE
                 C = CommandExt.OpenConnection();
                 // All statements up to Commit share connection C and transaction T, so a throw
                 // anywhere rolls back the job row, its JSON and every level change together.
-                C.TransactionStart();
+                BSTM.TransactionManager.Prepare(C);
                 T = C.BeginTransaction();
                 int[] RC;
                 string Query = "SELECT JobType FROM dbo.Job WHERE (JobID = @jobID)";
@@ -651,7 +651,7 @@ namespace BSQLCE
                     T.Rollback();
                 }
 
-                Global.CreateExceptionString(ex, 
+                Errors.Handle(ex, 
                                             ErrorTypes.Error, 
                                             "", 
                                             false, 
@@ -665,7 +665,7 @@ namespace BSQLCE
                 // connection is never left holding an open transaction.
                 if (C != null)
                 {
-                    C.TransactionEnd();
+                    BSTM.TransactionManager.Unprepare(C);
                     C.Dispose();
 
                 }
@@ -737,7 +737,7 @@ namespace BSQLCE
             {
                 //Start the transaction
                 C = CommandExt.OpenConnection();
-                C.TransactionStart();
+                BSTM.TransactionManager.Prepare(C);
                 logger.Trace("DB.JobDataGet: Started trans");
                 string q = "SELECT j.JobID, j.JobJSON, j.CreatedOn as LastModified ";
                 q += "FROM dbo.Job j ";
@@ -786,7 +786,7 @@ namespace BSQLCE
             }
             catch (Exception ex)
             {
-                Global.CreateExceptionString(ex, 
+                Errors.Handle(ex, 
                                             ErrorTypes.Error, 
                                             "", 
                                             false, 
@@ -798,7 +798,7 @@ namespace BSQLCE
 
                 if (C != null)
                 {
-                    C.TransactionEnd();
+                    BSTM.TransactionManager.Unprepare(C);
                     C.Dispose();
 
                 }
@@ -850,7 +850,7 @@ namespace BSQLCE
             }
             catch (Exception ex)
             {
-                Global.CreateExceptionString(ex, 
+                Errors.Handle(ex, 
                                             ErrorTypes.Error, 
                                             "", 
                                             false, 

@@ -25,7 +25,7 @@ namespace BSQLCE
                     int isDuplicate = 0;
                     var cmd = new Command(Command.CommandTypes.Text, DataType.Reader, SQLConnectionTypes.SQLCE);
                     cmd.CommandText = "TagGet";
-                    cmd.Connection = CommandExt.OpenConnection();
+                    cmd.SQLConnection = CommandExt.OpenConnection();
                     cmd.Parameters.Add("@id", SqlDbType.Int, ParameterDirection.Input, 0, id);
                     cmd.Parameters.Add("@value", SqlDbType.VarChar, ParameterDirection.Input, 200, name);
                     rd1 = (SqlCeDataReader)cmd.Execute();
@@ -35,7 +35,7 @@ namespace BSQLCE
                         if (rd1.Read()) {
                             // A value that cannot be read as an int leaves isDuplicate at 0, so
                             // the tag is inserted rather than updated.
-                            try { isDuplicate = DataBase.GetValue<int>(rd1, 0); }
+                            try { isDuplicate = Global.ConvertValue<int>(rd1[0]); }
                             catch (Exception) { }
                         }
                     }
@@ -49,7 +49,7 @@ namespace BSQLCE
                     #region Save record
 
                     cmd = new Command(Command.CommandTypes.Text, DataType.NonQuery, SQLConnectionTypes.SQLCE);
-                    cmd.Connection = CommandExt.OpenConnection();
+                    cmd.SQLConnection = CommandExt.OpenConnection();
                     if (0 < isDuplicate) {
                         cmd.CommandText = "TagUpdateSingleValue";
                     }
@@ -69,7 +69,7 @@ namespace BSQLCE
                     #endregion
                 }
                 catch (Exception exception) {
-                    ErrorLog.Add(exception, ErrorTypes.Error, "", false, false);
+                    Errors.Handle(exception, ErrorTypes.Error, "", false, false);
                 }
             }
             finally {

@@ -95,7 +95,7 @@ VALUES
             catch (Exception ex)
             {
                 // Other exceptions are reported and swallowed, and rc stays false.
-                ErrorHandler.ProcessError(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             finally
             {
@@ -103,7 +103,7 @@ VALUES
                 {
                     // The connection is unprepared before it is disconnected, the reverse of the
                     // order in which it was opened and prepared.
-                    TransactionManager.Unprepare(con);
+                    BSTM.TransactionManager.Unprepare(con);
                     CommandExt.SQLCEDisconnect(con);
                 }
             }
@@ -122,7 +122,7 @@ WHERE
     SecurityTemplates.SecurityTemplateTypeID = ?
 ";
                 command.SQLText = _sql;
-                command.Connection = CommandExt.OpenConnection();
+                command.SQLConnection = CommandExt.OpenConnection();
                 // The parameter is created on the command, and FillDataTable reads it from there,
                 // which is why the local p1 is never used again.
                 Parameter p1 = ParameterFactory.Create(command.NewParameter(), "SecurityTemplateTypeID", System.Data.SqlDbType.Int, System.Data.ParameterDirection.Input, 0, type);
@@ -282,7 +282,7 @@ WHERE
 SELECT FileTypeID, FileTypeExtension FROM FileTypes ORDER BY FileTypeID";
                     sql = string.Concat(sql, AppGlobal.LastError("latest_69323"));
                     cmd.SQLText = sql;
-                    cmd.Connection = CommandExt.OpenConnection();
+                    cmd.SQLConnection = CommandExt.OpenConnection();
                     bool bflag = cmd.FillDataTable(mData, "");
                 }
             }
@@ -290,7 +290,7 @@ SELECT FileTypeID, FileTypeExtension FROM FileTypes ORDER BY FileTypeID";
             {
                 // Errors are reported and swallowed, so the caller gets an empty table rather than
                 // an exception.
-                ErrorHandler.ProcessError(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return mData;
         }
@@ -397,7 +397,7 @@ WHERE TreeNodeID = ?
             {
                 if (con != null)
                 {
-                    TransactionManager.Unprepare(con);
+                    BSTM.TransactionManager.Unprepare(con);
                     CommandExt.SQLCEDisconnect(con);
                 }
             }
@@ -431,7 +431,7 @@ WHERE TreeNodeID = ?
                     sb.Append(AppGlobal.LastError("latest_70551"));
                     sb.Append(AppGlobal.LastError("latest_70707"));
                     cmd.SQLText = sb.ToString();
-                    cmd.Connection = CommandExt.OpenConnection();
+                    cmd.SQLConnection = CommandExt.OpenConnection();
                     Parameter ShowHiddenParameter = ParameterFactory.Create(cmd.NewParameter(), "?ShowHidden", System.Data.SqlDbType.Bit, System.Data.ParameterDirection.Input, 0, showHidden);
                     Parameter ShowComplexParameter = ParameterFactory.Create(cmd.NewParameter(), "?ShowComplex", System.Data.SqlDbType.Bit, System.Data.ParameterDirection.Input, 0, showComplex);
                     bool bflag = cmd.FillDataTable(mData, "");
@@ -440,7 +440,7 @@ WHERE TreeNodeID = ?
             catch (Exception ex)
             {
                 // Errors are swallowed here; an empty table can mean a failure as well as no rows.
-                ErrorHandler.ProcessError(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return mData;
         }
@@ -548,7 +548,7 @@ WHERE RoleID = ?
             {
                 if (con != null)
                 {
-                    TransactionManager.Unprepare(con);
+                    BSTM.TransactionManager.Unprepare(con);
                     CommandExt.SQLCEDisconnect(con);
                 }
             }
@@ -591,7 +591,7 @@ WHERE RoleID = ?
             {
                 // Errors are reported and swallowed; the caller sees only false.
                 rc = false;
-                ErrorHandler.ProcessError(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return rc;
         }
@@ -619,7 +619,7 @@ WHERE RoleID = ?
                     cmd.SQLText = sb.ToString();
 
                     Parameter ReportIDParameter = ParameterFactory.Create(cmd.NewParameter(), AppGlobal.LastError("latest_51312"), System.Data.SqlDbType.Int, System.Data.ParameterDirection.Input, 0, reportID);
-                    cmd.Connection = CommandExt.OpenConnection();
+                    cmd.SQLConnection = CommandExt.OpenConnection();
                     bool bflag = cmd.FillDataTable(false, mData);
                 }
             }
@@ -646,7 +646,7 @@ WHERE RoleID = ?
                     sql = string.Concat(sql, AppGlobal.LastError("latest_74006"));
                     sql = string.Concat(sql, AppGlobal.LastError("latest_74262"));
                     cmd.SQLText = sql;
-                    cmd.Connection = CommandExt.OpenConnection();
+                    cmd.SQLConnection = CommandExt.OpenConnection();
 
                     Parameter TagTypeParameter = ParameterFactory.Create(cmd.NewParameter(), AppGlobal.LastError("latest_74307"), System.Data.SqlDbType.Int, System.Data.ParameterDirection.Input, 0, Convert.ToInt32(type));
                     Parameter IncludeEmptyItems = ParameterFactory.Create(cmd.NewParameter(), "includeempty", System.Data.SqlDbType.Bit, System.Data.ParameterDirection.Input, 0, showEmpty);
@@ -657,7 +657,7 @@ WHERE RoleID = ?
             {
                 // Errors are reported and swallowed; the returned table may be empty because of a
                 // failure.
-                ErrorHandler.ProcessError(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return mData;
         }
@@ -673,7 +673,7 @@ WHERE RoleID = ?
                 sb.Append(AppGlobal.LastError("latest_74614"));
                 Command cmd = DataFactory.CreateCommand(Command.CommandTypes.Text, DataType.Data, SQLConnectionTypes.SQLCE);
                 cmd.SQLText = sb.ToString();
-                cmd.Connection = CommandExt.OpenConnection();
+                cmd.SQLConnection = CommandExt.OpenConnection();
                 cmd.CacheBehavior = Command.Cache.None;
                 bool bflag = cmd.FillDataTable(false, mData);
             }
@@ -713,7 +713,7 @@ WHERE RoleID = ?
                 foreach (DataRow dr in dt.Rows)
                 {
                     // Each result row becomes one list item, keyed by its type column as a string.
-                    Col.BListItem item = list.Create(dr[AppGlobal.LastError("latest_7036")].ToString(), dr[AppGlobal.LastError("latest_74913")], dr[AppGlobal.LastError("latest_74928")]);
+                    Col.BListItem item = list.Add(dr[AppGlobal.LastError("latest_7036")].ToString(), dr[AppGlobal.LastError("latest_74913")], dr[AppGlobal.LastError("latest_74928")]);
                 }
             }
             catch (Exception)

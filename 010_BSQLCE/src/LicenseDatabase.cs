@@ -3,6 +3,7 @@ using BDataManager;
 using Col;
 using NLog;
 using RTShared;
+using RTDataSets = RTShared.RTDataSets;
 using System;
 using System.Collections;
 using System.Data;
@@ -680,11 +681,11 @@ namespace BSQLCE
 
         ArrayList bl = CommandExt.ExecuteList("SELECT [name] , [data] , [last_modified_date] , [last_modified_by_id] , [flags] FROM [parameter_templates] WHERE [id] = @p1", conn, null, templateID);
 
-        name = ArrayListValueHelper.GetString(bl, 1, string.Empty);
-        data = ArrayListValueHelper.GetString(bl, 2, string.Empty);
-        lastModifiedDate = ArrayListValueHelper.GetDatetime(bl, 3, DateTime.MinValue);
-        lastModifiedByID = ArrayListValueHelper.GetInt(bl, 4, 0);
-        flags = ArrayListValueHelper.GetInt(bl, 5, 0);
+        name = Utils.GetStringFromObject(bl, 0, string.Empty);
+        data = Utils.GetStringFromObject(bl, 1, string.Empty);
+        lastModifiedDate = bl.GetDateSafe(2, DateTime.MinValue);
+        lastModifiedByID = Utils.GetIntFromObject(bl, 3, 0);
+        flags = Utils.GetIntFromObject(bl, 4, 0);
 
         #endregion
 
@@ -882,7 +883,7 @@ namespace BSQLCE
         else
         {
           ArrayList bl = CommandExt.ExecuteList("SELECT COUNT([id]) FROM [parameter_templates] WHERE [id] = @p1", conn, tx, templateID);
-          if (ArrayListValueHelper.GetInt(bl, 0, 0) > 0)
+          if (Utils.GetIntFromObject(bl, 0, 0) > 0)
           {
             sbQuery.Clear();
             sbQuery.AppendLine("UPDATE [parameter_templates] SET [name] = @p1 , [data] = @p2 , [last_modified_date] = GETDATE() , [last_modified_by_id] = @p3 , [flags] = @p4 WHERE [id] = @p5");
@@ -1038,7 +1039,7 @@ namespace BSQLCE
 
             ArrayList bl = CommandExt.ExecuteList("SELECT [parameter_template_id] FROM [parameter_template_processes] WHERE [parameter_template_id] = @p1 AND [process_id] = @p2", conn, tx, templateID, ownerID);
 
-            if (ArrayListValueHelper.GetInt(bl, 0, 0) == 0)
+            if (Utils.GetIntFromObject(bl, 0, 0) == 0)
             {
               CommandExt.ExecuteInsert("INSERT INTO [parameter_template_processes] ([process_id] , [parameter_template_id]) VALUES ( @p1 , @p2)", conn, tx, CommandExt.InsertResult.None, out i, ownerID, templateID);
             }
@@ -1049,7 +1050,7 @@ namespace BSQLCE
 
             ArrayList bl = CommandExt.ExecuteList("SELECT [parameter_template_id] FROM [parameter_template_reports] WHERE [parameter_template_id] = @p1 AND [report_id] = @p2", conn, tx, templateID, ownerID);
 
-            if (ArrayListValueHelper.GetInt(bl, 0, 0) == 0)
+            if (Utils.GetIntFromObject(bl, 0, 0) == 0)
             {
               CommandExt.ExecuteInsert("INSERT INTO [parameter_template_reports] ([report_id] , [parameter_template_id]) VALUES ( @p1 , @p2)", conn, tx, CommandExt.InsertResult.None, out i, ownerID, templateID);
             }

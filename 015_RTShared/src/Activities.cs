@@ -12,7 +12,15 @@ namespace RTShared
 		Reports		= 1,
 		Jobs		= 2,
 		Schedule	= 4,
-		Documents	= 8
+		Documents	= 8,
+		// Names the local store (BSQLCE) uses for a folder of the report tree and of the other (job) tree.
+		ReportTreeNodeUpdate	= Reports,
+		DataTreeNodeUpdate	= Jobs,
+		// Names the SQL Server store (BSQL) uses to pick the tree a folder belongs to: jobs, reports
+		// and the data definitions.
+		JobsSave	= Jobs,
+		ReportsSave	= Reports,
+		DataDefinition	= 16
 	}
 	#endregion
 }

@@ -11,7 +11,10 @@ namespace RTShared
 	{
 		Unknown	= 0,
 		Report	= 2,
-		Job		= 4
+		Job		= 4,
+		// Names the local store (BSQLCE) uses: a job is a process there, and None is Unknown.
+		Process	= Job,
+		None	= Unknown
 	}
 	#endregion
 }

@@ -210,6 +210,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.DotNet.Dom
             return found;
         }
 
+        /// <summary>Removes an assembly added before; false when it was not there.</summary>
+        public bool RemoveExternalReference(string assemblyName) => references.Remove(assemblyName);
+
         private void AddName(string name)
         {
             if (!string.IsNullOrEmpty(name) && !references.Contains(name)) references.Add(name);

@@ -10,13 +10,27 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Dynamic
 {
     public class DynamicSyntaxLanguage : SyntaxLanguage
     {
-        public DynamicSyntaxLanguage() : base("Dynamic") { }
+        public DynamicSyntaxLanguage() : base("Dynamic") { AddStyles(); }
 
         /// <param name="key">The language key.</param>
         /// <param name="secure">Kept for callers; no effect here.</param>
-        public DynamicSyntaxLanguage(string key, bool secure) : base(key) { Secure = secure; }
+        public DynamicSyntaxLanguage(string key, bool secure) : base(key) { Secure = secure; AddStyles(); }
 
         public bool Secure { get; }
+
+        private void AddStyles()
+        {
+            HighlightingStyles.Add(new HighlightingStyle("CommentStyle", "Comment", System.Drawing.Color.Green, System.Drawing.Color.Empty));
+            HighlightingStyles.Add(new HighlightingStyle("StringStyle", "String", System.Drawing.Color.Maroon, System.Drawing.Color.Empty));
+        }
+
+        /// <summary>Comments and strings (as the generic scanner finds them) get their own colour.</summary>
+        public override HighlightingStyle GetHighlightingStyle(IToken token)
+        {
+            if (token != null && token.IsComment) return HighlightingStyles["CommentStyle"];
+            if (token != null && token.ID == GenericScanner.String) return HighlightingStyles["StringStyle"];
+            return base.GetHighlightingStyle(token);
+        }
     }
 
     /// <summary>A dynamic language whose outlining comes from <see cref="GetTokenOutliningAction"/>.</summary>

@@ -56,6 +56,7 @@ namespace DevExpress.XtraBars
             {
                 if (glyph != null) return glyph;
                 var imgs = Manager?.Images as ImageCollection;
+                if (Manager?.Images is ImageList list) return imageIndex >= 0 && imageIndex < list.Images.Count ? list.Images[imageIndex] : null;
                 return imgs != null && imageIndex >= 0 && imageIndex < imgs.Images.Count ? imgs.Images[imageIndex] : null;
             }
         }
@@ -120,7 +121,15 @@ namespace DevExpress.XtraBars
 
     public class BarStaticItem : BarItem
     {
+        public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
+        public StringAlignment TextAlignment { get; set; } = StringAlignment.Center;
         protected internal override ToolStripItem CreateView(BarItemLink link) => new ToolStripLabel();
+        protected internal override void UpdateView(ToolStripItem v)
+        {
+            base.UpdateView(v);
+            v.TextAlign = TextAlignment == StringAlignment.Near ? ContentAlignment.MiddleLeft : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+            if (AutoSize == BarStaticItemSize.None && Width > 0) { v.AutoSize = false; v.Width = Width; }
+        }
     }
 
     /// <summary>An item with an in-place editor (a combo box when the editor has items).</summary>
@@ -185,6 +194,7 @@ namespace DevExpress.XtraBars
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string keyTip, bool beginGroup, bool visible, bool mostRecentlyUsed, int width)
             : this(item, beginGroup) { Width = userDefine == BarLinkUserDefines.Width ? width : 0; Visible = visible; }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item, false) { }
         public BarItem Item { get; }
         public bool BeginGroup { get; }
         public bool Visible { get; } = true;
@@ -208,6 +218,7 @@ namespace DevExpress.XtraBars
         public bool AllowCollapse { get; set; } public bool AllowDelete { get; set; } public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowRename { get; set; } public bool DisableClose { get; set; } public bool DisableCustomization { get; set; }
         public bool DrawDragBorder { get; set; } = true; public bool UseWholeRow { get; set; } public bool MultiLine { get; set; }
+        public bool DrawSizeGrip { get; set; }
     }
 
     /// <summary>A toolbar; shown as a ToolStrip once its manager is initialized.</summary>
@@ -222,6 +233,7 @@ namespace DevExpress.XtraBars
         public int DockCol { get; set; }
         public int DockRow { get; set; }
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
+        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
         public StandaloneBarDockControl StandaloneBarDockControl { get; set; }
         public Point FloatLocation { get; set; }
         public int Offset { get; set; }
@@ -304,6 +316,9 @@ namespace DevExpress.XtraBars
         public Bar StatusBar { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
+        public Docking.DockManager DockManager { get; set; }
+        public bool ShowCloseButton { get; set; }
+        public bool ShowFullMenus { get; set; }
         public event ItemClickEventHandler ItemClick;
         internal void RaiseItemClick(BarItem item, BarItemLink link) => ItemClick?.Invoke(this, new ItemClickEventArgs(item, link));
         public void BeginInit() => init++;
@@ -356,7 +371,7 @@ namespace DevExpress.XtraBars
 namespace DevExpress.XtraBars.Docking
 {
     /// <summary>Dock layout manager; the layout saved is the form's control bounds by name.</summary>
-    public class DockManager : Component, ISupportInitialize
+    public partial class DockManager : Component, ISupportInitialize
     {
         public DockManager() { }
         public DockManager(IContainer container) : this() { container?.Add(this); }

@@ -605,7 +605,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A ListBox whose Items is an editor item collection kept in step with the box.</summary>
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         public ListBoxControl()
         {
@@ -618,6 +618,8 @@ namespace DevExpress.XtraEditors
         }
         public new ListBoxItemCollection Items { get; }
         public object StyleController { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     /// <summary>A SplitContainer whose two sides are SplitGroupPanels.</summary>

@@ -42,6 +42,8 @@ namespace DevExpress.XtraGrid
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
         public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
         public bool UseEmbeddedNavigator { get; set; }
+        public object MenuManager { get; set; }
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
         public new object DataSource
         {
             get => base.DataSource;
@@ -120,6 +122,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowSort { get; set; } = true;
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
+        public bool FixedWidth { get; set; }
     }
     public class OptionsColumnFilter { public bool AllowFilter { get; set; } = true; }
 
@@ -341,7 +344,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowFooter { get; set; }
         public bool ShowVertLines { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
+        public DefaultBoolean ShowHorizontalLines { get; set; } = DefaultBoolean.Default;
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool RowAutoHeight { get; set; }
     }
+    /// <summary>The appearances of a grid view's parts.</summary>
+    public class GridViewAppearances { public AppearanceObject Row { get; } = new AppearanceObject(); }
 
     /// <summary>A table view of the grid control's DataGridView.</summary>
     public class GridView : ColumnView
@@ -361,6 +370,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public string PreviewFieldName { get; set; } = "";
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
@@ -602,6 +613,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetRow(int rowHandle) => IsValid(rowHandle) ? Dgv.Rows[rowHandle].DataBoundItem : null;
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
+        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(FocusedRowHandle, fieldName);
         public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
         public int GetRowHandle(int listSourceRowIndex) => listSourceRowIndex;
         public int GetDataSourceRowIndex(int rowHandle) => rowHandle;

@@ -53,7 +53,7 @@ namespace DevExpress.XtraTab
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
         XtraTabPage last;
         public XtraTabControl() { TabPages = new XtraTabPageCollection(this); Appearance = new AppearanceObject(this); }
@@ -62,7 +62,23 @@ namespace DevExpress.XtraTab
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }
+        DefaultBoolean showTabHeader = DefaultBoolean.Default;
+        /// <summary>False hides the tab headers (the pages are switched from code).</summary>
+        public DefaultBoolean ShowTabHeader
+        {
+            get => showTabHeader;
+            set
+            {
+                showTabHeader = value;
+                bool hide = value == DefaultBoolean.False;
+                base.Appearance = hide ? TabAppearance.FlatButtons : TabAppearance.Normal;
+                SizeMode = hide ? TabSizeMode.Fixed : TabSizeMode.Normal;
+                ItemSize = hide ? new Size(0, 1) : Size.Empty;
+            }
+        }
         public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
+        public void BeginInit() { }
+        public void EndInit() { }
         public event TabPageChangedEventHandler SelectedPageChanged;
         protected override void OnSelectedIndexChanged(EventArgs e)
         {

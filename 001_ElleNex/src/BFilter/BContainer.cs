@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ZalriLor;
 using ElleNex;
-using BResources.UI;
-using BDataManager.SharePointClient;
 using FilterComponents;
 
 namespace BFilter
@@ -206,7 +204,7 @@ namespace BFilter
                 // item matches, including when the panel is empty.
                 foreach (Item item in this.Controls)
                 {
-                    if (item.ParameterName == key)
+                    if (item.Parameter.ParameterName == key)
                     {
                         Param = item;
                         break;
@@ -260,7 +258,7 @@ namespace BFilter
             }
             catch (Exception ex)
             {
-                ErrorBox.Show(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return strResult;
         }
@@ -298,9 +296,9 @@ namespace BFilter
             // A list box item takes the height of its inner list instead of the requested height.
             // That height then becomes the row height, even when it is lower than taller items
             // already in the row.
-            if (((Item)cntr).ItemControlType == ItemControlType.ListBox)
+            if (((Item)cntr).ControlType == ItemControlType.ListBox)
             {
-                cntrHeight = ((Item)cntr).ListControl.Height;
+                cntrHeight = ((Item)cntr).ValueControl.Height;
                 cntr.SetBounds(_intCurrentLeft, _intCurrentTop + this.AutoScrollPosition.Y, cntrWidth, cntrHeight);
                 _intCurrentMaxHeight = cntrHeight;
             }
@@ -331,24 +329,22 @@ namespace BFilter
             // Variable-Werte/Beschriftung des Controls initialisieren
             this.InitControl(cntrItem, intWidth, height);
             // Variablen-Events einbinden
-            cntrItem.ItemFormulaButtonClick += new FormulaButtonEventHandler(item_FormulaButtonClick);
+            cntrItem.FormulaButtonClick += new FormulaButtonEventHandler(item_FormulaButtonClick);
             // Prepare actions are passed on through an inline delegate. Unlike the other events,
             // no protected handler method is used.
-            cntrItem.ItemFormulaPrepareAction += delegate(object sender, BFormulaProperties.PropertyActions action, object value)
+            cntrItem.FormulaButtonPrepareAction += delegate(object sender, BFormulaProperties.PropertyActions action, object value)
             {
                 if (ItemFormulaPrepareAction != null)
                 {
                     ItemFormulaPrepareAction(sender, action, value);
                 }
             };
-            cntrItem.ItemCheckedChanged += new ValueEventHandler(item_ItemCheckedChanged);
-            // These item events are assigned with "=", not subscribed with "+=". Any handler set
-            // on the item earlier is replaced.
-            cntrItem.LabelMouseDown = new EventHandler(item_LabelMouseDown);
-            cntrItem.ItemInternalValueChange = new EventHandler(item_InternalValueChange);
-            cntrItem.ItemInternalEnter = new EventHandler(item_InternalEnter);
-            cntrItem.ItemControlEnter = new EventHandler(item_ControlEnter);
-            cntrItem.ItemControlLeave = new EventHandler(item_ControlLeave);
+            cntrItem.CheckedChanged += new ValueEventHandler(item_ItemCheckedChanged);
+            cntrItem.LabelMouseDown += new EventHandler(item_LabelMouseDown);
+            cntrItem.InternalValueChange += new EventHandler(item_InternalValueChange);
+            cntrItem.InternalEnter += new EventHandler(item_InternalEnter);
+            cntrItem.ControlEnter += new EventHandler(item_ControlEnter);
+            cntrItem.ControlLeave += new EventHandler(item_ControlLeave);
 
             this.IsRelativeMode = blnTmp;
             // Variable auch der VariabelCollection hinzufügen

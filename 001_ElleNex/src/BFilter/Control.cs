@@ -7,7 +7,7 @@ namespace BFilter
     /// <summary>
     /// Holds control data 
     /// </summary>
-    public class ItemControl : Control, ZalriLor.Interfaces.IBaseKeyOwner, IKnownControl
+    public partial class ItemControl : Control, ZalriLor.Interfaces.IBaseKeyOwner, IKnownControl
     {
         /// <summary>
         /// The value of the given item 
@@ -170,7 +170,7 @@ namespace BFilter
             {
                 // The value is converted to the current Type when it is assigned, so Type must be
                 // set before Value. Changing Type later does not reconvert the stored value.
-                _objValue = BFilter.Functions.ConvertValue(value, _enType);
+                _objValue = DataCaster.Cast(value, _enType);
             }
         }
         #region IBaseKeyOwner Members
@@ -215,11 +215,11 @@ namespace BFilter
             _objOwner = owner;
             // The spacing is copied once from a BContainer parent. For any other parent both
             // distances stay 0 unless set later.
-            if (_objOwner.ParentGroup is BFilter.BContainer)
+            if (_objOwner.Owner is BFilter.BContainer)
             {
-                BContainer pc = (BContainer)_objOwner.ParentGroup;
-                _intInterControlOffset = pc.ControlsHorizontalDistance;
-                _intVerticalDistance = pc.ControlsVerticalDistance;
+                BContainer pc = (BContainer)_objOwner.Owner;
+                _intInterControlOffset = pc.InternalControlOffset;
+                _intVerticalDistance = pc.VerticalDistance;
             }
         }
 
@@ -379,9 +379,9 @@ namespace BFilter
                 if (height <= 0)
                     height = cntl.Height;
                 if (left < 0)
-                    left = _objOwner.LeftNextControl;
+                    left = _objOwner.CurrentLeft;
                 if (top < 0)
-                    top = _objOwner.TopCurrent;
+                    top = _objOwner.CurrentTop;
 
                 // Width is clipped so the control ends one offset before the owner's right edge.
                 // For example, an owner 300 wide with left 100 and offset 5 caps width at 195, and
@@ -393,10 +393,10 @@ namespace BFilter
                 // Hidden controls do not take up horizontal space, so the next control starts
                 // where this one would have.
                 if (cntl.Visible)
-                    _objOwner.LeftNextControl = left + width + _intInterControlOffset;
+                    _objOwner.CurrentLeft = left + width + _intInterControlOffset;
 
                 if (newRowAfter)
-                    _objOwner.TopNextControl = (top + height + _intVerticalDistance);
+                    _objOwner.CurrentTop = (top + height + _intVerticalDistance);
 
                 switch (itemControl.ControlType)
                 {

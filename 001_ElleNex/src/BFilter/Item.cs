@@ -7,15 +7,12 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using ZalriLor;
-using ZalriLor.Extensions;
+using static ZalriLor.Extensions;
 using BDataManager;
+using Parameter = FilterComponents.Parameter;
 using ZalriLor.Interfaces;
-using BFilter.DataManager.Extentions;
 using ElleNex;
 using FilterComponents;
-using DataManagerEx;
-using Resources;
-using BLogic.BFilter.DataManager;
 
 namespace BFilter
 {
@@ -103,7 +100,7 @@ namespace BFilter
         /// <summary>
         /// TYpe of values source
         /// </summary>
-        protected SourceType _enValuesSourceType;
+        protected FilterComponents.Parameter.DataSourceTypes _enValuesSourceType;
 
         /// <summary>
         /// Type of visual control for choose, enter value
@@ -183,7 +180,7 @@ namespace BFilter
 
                 this.Parameter = parameter;
 
-                this._tpValueType = this.Parameter.VType;
+                this._tpValueType = this.Parameter.DataType;
                 this._enVisualType = parameter.VisualType;
 
                 // Suellenex must exist before AddTitle, which registers the title in _subitems.
@@ -192,7 +189,7 @@ namespace BFilter
 
                 if (this._owner != null)
                 {
-                    this._intTitleWidth = this._owner.TitleWidth;
+                    this._intTitleWidth = this._owner.CaptionWidth;
                     this._intItemHeight = this._owner.ItemHeight;
                 }
 
@@ -277,14 +274,14 @@ namespace BFilter
                             if (conditions != null)
                             {
                                 // Если длина текста может быть задана
-                                if (conditions.MaxLength > 0)
+                                if (!string.IsNullOrEmpty(conditions.Mask))
                                 {
                                     // Устанавливаем маску
-                                    txtTb.textbox.Properties.Mask.EditMask = conditions.EditMask;
+                                    txtTb.Properties.Mask.EditMask = conditions.Mask;
                                     // Устанавливаем тип маски
-                                    txtTb.textbox.Properties.Mask.MaskType = (DevExpress.XtraEditors.Mask.MaskType)conditions.MaskType;
+                                    txtTb.Properties.Mask.MaskType = (DevExpress.XtraEditors.Mask.MaskType)conditions.Type;
                                     // Устанавливаем использование маски и для пустой тоже
-                                    txtTb.textbox.Properties.Mask.UseMaskAsDisplayFormat = true;
+                                    txtTb.Properties.Mask.UseMaskAsDisplayFormat = true;
                                 }
                             }
 
@@ -405,7 +402,7 @@ namespace BFilter
 
                 this.Parameter = parameter;
 
-                this._tpValueType = this.Parameter.VType;
+                this._tpValueType = this.Parameter.DataType;
                 this._enVisualType = parameter.VisualType;
 
                 if (this._subitems == null)
@@ -416,7 +413,7 @@ namespace BFilter
                 if (this._owner != null && this._owner is BContainer)
                 {
                     containerOwner = (BContainer)this._owner;
-                    this._intTitleWidth = containerOwner.TitleWidth;
+                    this._intTitleWidth = containerOwner.CaptionWidth;
                     this._intItemHeight = containerOwner.ItemHeight;
                 }
 
@@ -444,10 +441,10 @@ namespace BFilter
                             {
 
                                 // Получаем имя колонки для внутреннего и внешнего имени
-                                parameter.DataSource.ComponentData.GetCorrespondingKeyValueDataColumns(out strExternalName, out strInternalName);
+                                parameter.DataSource.GetMembers(ref strExternalName, ref strInternalName);
 
                                 // Check if need to add a textfield for InternalName
-                                useInternalName = parameter.DataSource.ComponentData.UseInternalName;
+                                useInternalName = parameter.DataSource.HasInputForID;
 
                                 try
                                 {
@@ -456,11 +453,11 @@ namespace BFilter
                                     // without a data source.
                                     if (parameter.SelectionCondition == null ||
                                         parameter.SelectionCondition.Length == 0)
-                                        dt = (System.Data.DataTable)parameter.DataSource.ComponentData.CurrentTable;
+                                        dt = parameter.DataSource.GetDataTable();
                                 }
                                 catch (Exception ex)
                                 {
-                                    Log.ShowErrorMessage(ex, ErrorTypes.Error, Strings.SetComboSource, false, false);
+                                    Errors.Handle(ex, ErrorTypes.Error, Strings.SetComboSource, false, false);
                                 }
 
 
@@ -502,13 +499,13 @@ namespace BFilter
 
                             {
                                 ElleNex.BCheckboxLookUp clSrc = new ElleNex.BCheckboxLookUp();
-                                clSrc.ControlSource.NullText = "";
+                                clSrc.Properties.NullText = "";
                                 clSrc.Visible = false;
                                 clSrc.Enabled = !isReadOnly;
 
                                 clSrc.MultivalueScenario = parameter.MultivalueScenario;
 
-                                clSrc.ValueChanged += new EventHandler(OnValueChange);
+                                clSrc.EditValueChanged += new EventHandler(OnValueChange);
                                 clSrc.Enter += new EventHandler(OnControlEnter);
                                 clSrc.Leave += new EventHandler(OnControlLeave);
 
@@ -520,12 +517,12 @@ namespace BFilter
                                     // needExternalName becomes false when the storage exposes one
                                     // column or fewer. In that case the code text box is hidden,
                                     // and the value editor is not shifted right.
-                                    bool blnNewValue = clSrc.SetSource(dt, "", strExternalName, strInternalName);
-                                    BDataManager.Interfaces.ITableColumnsOwner itCo = parameter.DataSource.ComponentData.PreferredStorage as BDataManager.Interfaces.ITableColumnsOwner;
+                                    bool blnNewValue = clSrc.SetDataSource(dt, "", strExternalName, strInternalName);
+                                    BDataManager.Interfaces.ITableColumnsOwner itCo = parameter.DataSource.DataSource as BDataManager.Interfaces.ITableColumnsOwner;
                                     if (itCo != null)
                                     {
-                                        clSrc.TableColumns = itCo.TableColumns;
-                                        needExternalName = itCo.TableColumns.Count > 1;
+                                        clSrc.SetLayoutFromResultColumns(itCo.ResultColumns);
+                                        needExternalName = itCo.ResultColumns.Count > 1;
                                     }
                                 }
 
@@ -534,11 +531,11 @@ namespace BFilter
                             else
                             {
                                 ElleNex.BLookUp clSrc = new ElleNex.BLookUp();
-                                clSrc.ControlSource.NullText = "";
+                                clSrc.Properties.NullText = "";
                                 clSrc.Visible = false;
                                 clSrc.Enabled = !isReadOnly;
 
-                                clSrc.ValueChanged += new EventHandler(OnValueChange);
+                                clSrc.EditValueChanged += new EventHandler(OnValueChange);
                                 clSrc.Enter += new EventHandler(OnControlEnter);
                                 clSrc.Leave += new EventHandler(OnControlLeave);
 
@@ -553,11 +550,11 @@ namespace BFilter
 
                                     clSrc.SetSource();
                                     clSrc.RefreshSource();
-                                    BDataManager.Interfaces.ITableColumnsOwner itCo = parameter.DataSource.ComponentData.PreferredStorage as BDataManager.Interfaces.ITableColumnsOwner;
+                                    BDataManager.Interfaces.ITableColumnsOwner itCo = parameter.DataSource.DataSource as BDataManager.Interfaces.ITableColumnsOwner;
                                     if (itCo != null)
                                     {
-                                        clSrc.TableColumns = itCo.TableColumns;
-                                        needExternalName = itCo.TableColumns.Count > 1;
+                                        clSrc.SetLayoutFromResultColumns(itCo.ResultColumns);
+                                        needExternalName = itCo.ResultColumns.Count > 1;
                                     }
                                 }
                                 this._cntrValueControl = clSrc;
@@ -681,7 +678,7 @@ namespace BFilter
 
                 this.Parameter = parameter;
 
-                this._tpValueType = this.Parameter.VType;
+                this._tpValueType = this.Parameter.DataType;
                 this._enVisualType = parameter.VisualType;
 
                 if (this._subitems == null)
@@ -692,7 +689,7 @@ namespace BFilter
                 if (this._owner != null && this._owner is BContainer)
                 {
                     containerOwner = (BContainer)this._owner;
-                    this._intTitleWidth = containerOwner.TitleWidth;
+                    this._intTitleWidth = containerOwner.CaptionWidth;
                     this._intItemHeight = containerOwner.ItemHeight;
                 }
 
@@ -762,7 +759,7 @@ namespace BFilter
         /// <returns></returns>
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            bool result = FormulaControl.SetValueSource(this, data, type);
+            bool result = ElleNex.Functions.SetValueSource(this, data, type);
             return result;
         }
         BValueSource _vs;
@@ -914,7 +911,7 @@ namespace BFilter
             }
             catch (Exception ex)
             {
-                Log.ShowErrorMessage(ex, ErrorTypes.Error, Strings.GetValueErrorMessage, false, false);
+                Errors.Handle(ex, ErrorTypes.Error, Strings.GetValueErrorMessage, false, false);
             }
 
             return value;
@@ -1094,7 +1091,7 @@ namespace BFilter
                                     BLookUp source = (BLookUp)this._cntrValueControl;
                                     try
                                     {
-                                        object NonEmptyRow = Utility.GetNonEmptyRow(source.ControlSource.ComponentData.CurrentTable, source.ControlSource.ComponentData.ValueField);
+                                        object NonEmptyRow = Utility.GetNonEmptyRow(source.Properties.DataSource as DataTable, source.ValueField);
                                         // Try to cast the value to the runtime type of the first
                                         // non-empty value in the lookup's value field, so the type
                                         // matches what the table holds. If the table is empty or
@@ -1114,7 +1111,7 @@ namespace BFilter
                                 else if ((this._cntrValueControl is BCheckboxLookUp))
                                 {
                                     BCheckboxLookUp clSrc = (BCheckboxLookUp)this._cntrValueControl;
-                                    clSrc.SetCheckedValues(this._objValue);
+                                    clSrc.Value = this._objValue;
                                 }
                                 break;
                             #endregion
@@ -1409,7 +1406,7 @@ namespace BFilter
         }
         public string NormalKey
         {
-            get { return this._strKey.NormalKey(); }
+            get { return ZalriLor.Functions.GetNormalKey(this._strKey); }
         }
 
         #endregion
@@ -1429,7 +1426,7 @@ namespace BFilter
         /// <summary>
         /// Type of values source
         /// </summary>
-        public SourceType ValuesSourceType
+        public FilterComponents.Parameter.DataSourceTypes ValuesSourceType
         {
             get { return this._enValuesSourceType; }
             set { this._enValuesSourceType = value; }
@@ -1697,7 +1694,7 @@ namespace BFilter
             }
             catch (Exception ex)
             {
-                Log.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
         #endregion
@@ -2049,7 +2046,7 @@ namespace BFilter
             }
             catch (Exception ex)
             {
-                Log.ShowErrorMessage(ex, ErrorTypes.Information, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Information, "", false, false);
             }
 
             return result;
@@ -2126,7 +2123,7 @@ namespace BFilter
         public void AddAdditionalControl(System.Windows.Forms.Control control, string key)
         {
             // Up and down margin
-            int spaceY = (this._owner.ItemsSpaceY);
+            int spaceY = (this._owner.VerticalDistance);
             int maxWidth = 0;
             int titleLocationLeft = 0;
             // Hide control
@@ -2399,7 +2396,7 @@ namespace BFilter
             }
             catch (Exception ex)
             {
-                Log.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
 
             return ctrl;
@@ -2535,7 +2532,7 @@ namespace BFilter
                             externCode = "";
                             internalCode = "";
 
-                            this.Parameter.DataSource.ComponentData.GetCorrespondingKeyValueDataColumns(out externCode, out internalCode);
+                            this.Parameter.DataSource.GetMembers(ref externCode, ref internalCode);
 
                             externCodeEmpty = string.IsNullOrEmpty(externCode);
                             internalCodeEmpty = string.IsNullOrEmpty(internalCode);
@@ -2569,9 +2566,9 @@ namespace BFilter
                         idLookup.SetSource();
                         idLookup.RefreshSource();
 
-                        BDataManager.Interfaces.ITableColumnsOwner tcs = this.Parameter.DataSource.ComponentData.PreferredStorage as BDataManager.Interfaces.ITableColumnsOwner;
+                        BDataManager.Interfaces.ITableColumnsOwner tcs = this.Parameter.DataSource.DataSource as BDataManager.Interfaces.ITableColumnsOwner;
                         if (tcs != null)
-                            idLookup.TableColumns = tcs.TableColumns;
+                            idLookup.SetLayoutFromResultColumns(tcs.ResultColumns);
                     }
 
                 }

@@ -71,7 +71,7 @@ namespace BFilter
             }
             catch (Exception ex)
             {
-                ZalriLor.Errors.HandleError(ex, ZalriLor.ErrorTypes.Local);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Local, "", false, false);
             }
             return ret;
         }

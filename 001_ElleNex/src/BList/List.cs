@@ -5,7 +5,6 @@ using System.Xml;
 
 using ZalriLor;
 using ZalriLor.Interfaces;
-using BResources.Annotations;
 
 namespace BList
 {
@@ -75,9 +74,7 @@ namespace BList
 
         public void MoveItem(string key, bool up)
         {
-            // IndexOfKey is not shown in this file; the swap below assumes it returns a valid
-            // position for the key.
-            int index = this.IndexOfKey(key);
+            int index = this.GetIndex(key);
             int curpos = this[index].Index;
             int newpos = 0;
 

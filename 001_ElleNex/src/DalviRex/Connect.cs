@@ -127,7 +127,7 @@ namespace DalviRex
                 Col.BListItem item = cbAuthentication.SelectedItem as Col.BListItem;
                 if (item != null)
                 {
-                    result = (ConnectionData.AuthenticationModeList)item.Id;
+                    result = (ConnectionData.AuthenticationModeList)item.Value;
                 }
 
                 return result;

@@ -99,8 +99,8 @@ namespace DalviRex
 
             Parameters = new FilterComponents.Parameters(this);
             History = new History();
-            History.HistoryType = History.HistoryTypes.KeepForever;
-            History.KeepVersions = 1;
+            History.Type = History.HistoryTypes.KeepForever;
+            History.RunsToKeep = 1;
 
             IfExist = new IfExist();
             IfExist.Action = IfExist.IfExistAction.FindFirstFree;
@@ -160,7 +160,7 @@ namespace DalviRex
                 frmConnection dialog = new frmConnection();
                 try
                 {
-                    dialog.SharePoint = this;
+                    dialog.SharePointData = this;
                     dialog.ShowDialog();
                 }
                 finally
@@ -300,7 +300,7 @@ namespace DalviRex
             }
             catch (Exception ex)
             {
-                ErrorBox.Show(ex, ErrorTypes.Internal, "", false, true);
+                Errors.Handle(ex, ErrorTypes.Internal, "", false, true);
             }
 
             DisposeClientContext(ref Ctx);
@@ -471,12 +471,12 @@ namespace DalviRex
 
                 if (result)
                 {
-                    this.List = XmlOp.GetString(node, "List", "");
+                    this.List = ZalriLor.XmlSerialization.LoadValueFromXML(node, "List", "");
 
                     // connection
                     this.ConnectionData = new ConnectionData();
                     {
-                        XmlNode connectionNode = XmlOp.GetNode(node, "ConnectionData");
+                        XmlNode connectionNode = BDataManager.XMLProcessing.GetChildNode(node, "ConnectionData");
                         if (connectionNode != null)
                         {
                             bool @out = this.ConnectionData.XMLNodeSet(connectionNode, password, options);
@@ -487,7 +487,7 @@ namespace DalviRex
                     // Parameters
                     this.Parameters = this.DefaultParameters;
                     {
-                        XmlNode parametersNode = XmlOp.GetNode(node, "Parameters");
+                        XmlNode parametersNode = BDataManager.XMLProcessing.GetChildNode(node, "Parameters");
                         if (parametersNode != null)
                         {
                             bool @out = this.Parameters.XMLNodeSet(parametersNode, password, options);
@@ -496,7 +496,7 @@ namespace DalviRex
 
                     // IfExist
                     {
-                        XmlNode ifExistNode = XmlOp.GetNode(node, "IfExist");
+                        XmlNode ifExistNode = BDataManager.XMLProcessing.GetChildNode(node, "IfExist");
                         if (ifExistNode != null)
                         {
                             // IfExist is replaced only when the node is present. Otherwise the

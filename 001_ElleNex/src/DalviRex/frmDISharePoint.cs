@@ -97,9 +97,9 @@ namespace DalviRex
 		{
 			get 
 			{
-				// The ID is initialised lazily on first read through CGlobal.FormInitialization,
+				// The ID is initialised lazily on first read through CommonFunctions.GenerateIMID,
 				// so callers can read it before anything has assigned it.
-				CGlobal.FormInitialization(ref _imid);
+				CommonFunctions.GenerateIMID(ref _imid);
 				return _imid; 
 			}
 			set { _imid = value; }
@@ -147,12 +147,12 @@ namespace DalviRex
 					// The folder picker shares this form's SharePointData and filter container, so
 					// it browses with the current connection and filters. The text fields change
 					// only on OK.
-					frm.SharePointData = this.SharePointData;
-					frm.FilterContainer = filterContainer;
+					frm.SharePoint = this.SharePointData;
+					frm.FieldsContainer = filterContainer;
 					if (frm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 					{
-						txtFolderPath.Text = frm.FolderPath;
-						txtFolderName.Text = frm.FolderName;
+						txtFolderPath.Text = frm.SelectedFolderFullPath;
+						txtFolderName.Text = frm.SelectedFolder;
 					}
 				}
 				finally
@@ -178,7 +178,7 @@ namespace DalviRex
 			// Parameters added this way never allow null.
 			FilterComponents.Parameter parm4 = new FilterComponents.Parameter();
 			parm4.Name = tittle;
-			parm4.Type = type;
+			parm4.DataType = type;
 			parm4.AllowNull = false;
 			parameters.Add(parm4);
 		}
@@ -195,14 +195,14 @@ namespace DalviRex
 
 					if (this.SharePointData != null)
 					{
-						if (this.SharePointData.SiteConnectionData != null)
+						if (this.SharePointData.ConnectionData != null)
 						{
 							// The folder panel is enabled only for a connected site. Any other
 							// result, including null data or a null connection, clears the
 							// connection text and disables the panel.
-							if (this.SharePointData.IsSiteConnected)
+							if (this.SharePointData.HasValidConnection())
 							{
-								txtSiteConn.Text = this.SharePointData.SiteConnectionData.ConnectionName;
+								txtSiteConn.Text = this.SharePointData.ConnectionData.ConnectionName;
 								SetPanelEnable(true);
 								return;
 							}
@@ -214,7 +214,7 @@ namespace DalviRex
 			}
 			catch (System.Exception ex)
 			{
-				CException.ShowError(ex, ErrorTypes.Exclamation, "", false, false);
+				Errors.Handle(ex, ErrorTypes.Exclamation, "", false, false);
 			}
 		}
 		/// <summary>
@@ -256,7 +256,7 @@ namespace DalviRex
 			}
 			catch (System.Exception ex)
 			{
-				CException.ShowError(ex, ErrorTypes.Exclamation, "", false, false);
+				Errors.Handle(ex, ErrorTypes.Exclamation, "", false, false);
 			}
 		}
 		private void btnOK_Click(object sender, EventArgs e)
@@ -275,7 +275,7 @@ namespace DalviRex
 			}
 			catch (System.Exception ex)
 			{
-				CException.ShowError(ex, ErrorTypes.Exclamation, "", false, false);
+				Errors.Handle(ex, ErrorTypes.Exclamation, "", false, false);
 			}
 
 		}
@@ -292,17 +292,17 @@ namespace DalviRex
 				string lsSiteConnName = "";
 				if (this.SharePointData != null)
 				{
-					lsSiteConnName = this.SharePointData.SiteUrl;
+					lsSiteConnName = this.SharePointData.Key;
 				}
-				if (CData.Intelligent_FileName_Check(this.ParentDataSource, txtDeliveryName.Text, lsSiteConnName))
+				if (clsFile.IsValidObjectName(this.ParentDataSource, txtDeliveryName.Text, lsSiteConnName))
 				{
 					lfRetData.ErrorType = ErrorTypes.Hand;
-					lfRetData.Message = CGlo.GetValidationErrorForName();
+					lfRetData.Message = BResources.clsValidationErrorStrings.ToBResourceErrorItemType();
 				}
 			}
 			catch (System.Exception ex)
 			{
-				CException.ShowError(ex, ErrorTypes.Exclamation, "", false, false);
+				Errors.Handle(ex, ErrorTypes.Exclamation, "", false, false);
 			}
 			return lfRetData;
 		}
@@ -320,7 +320,7 @@ namespace DalviRex
 				// This reads this.SharePointData, as do the connection copy and the IMID below, so
 				// the property must not be null when OK is pressed. The constructor sets it, and a
 				// connection dialog that returns null would clear it.
-				data.Parameters = CBShared.StandardParameterList_Copy(this.SharePointData.Parameters);
+				data.Parameters = this.SharePointData.Parameters.CloneData();
 				bool filterSet = CBString.FilterList_Set
 				(
 					data.Parameters,
@@ -332,51 +332,51 @@ namespace DalviRex
 				data.Name = txtDeliveryName.Text;
 				if (string.IsNullOrEmpty(txtDeliveryName.Text))
 				{
-					bool nameError = CBErrProv.ok(ref errorProvider, txtDeliveryName, ResourceStrings.Get(28929), ErrorTypes.Hand);
+					bool nameError = ErrorProviderOp.DoCheck(ref errorProvider, txtDeliveryName, ResourceStrings.Get(28929), ErrorTypes.Hand);
 				}
 				else
 				{
-					bool nameOk = CBErrProv.ok(ref errorProvider, txtDeliveryName, "", ErrorTypes.Information);
+					bool nameOk = ErrorProviderOp.DoCheck(ref errorProvider, txtDeliveryName, "", ErrorTypes.Information);
 				}
-				data.FolderPath = CUIntelligent.Replacement_Get(txtFolderPath.Formula, ResolveTypes.ToSave, "");
-				data.FileName = CUIntelligent.Replacement_Get(txtFilename.Formula, ResolveTypes.ToSave, "");
+				data.FolderPath = FormulaHelper.ResolveFormula(txtFolderPath.Formula, ResolveTypes.ToSave, "");
+				data.FileName = FormulaHelper.ResolveFormula(txtFilename.Formula, ResolveTypes.ToSave, "");
 				if (string.IsNullOrEmpty(data.FileName.Trim()))
 				{
-					bool fileNameError = CBErrProv.ok(ref errorProvider, txtFilename, ResourceStrings.Get(28982), ErrorTypes.Hand);
+					bool fileNameError = ErrorProviderOp.DoCheck(ref errorProvider, txtFilename, ResourceStrings.Get(28982), ErrorTypes.Hand);
 				}
 				else
 				{
-					bool fileNameOk = CBErrProv.ok(ref errorProvider, txtFilename, "", ErrorTypes.Information);
+					bool fileNameOk = ErrorProviderOp.DoCheck(ref errorProvider, txtFilename, "", ErrorTypes.Information);
 				}
-				data.SiteConnectionData = CUConnection.SiteConnectionData_Copy(this.SharePointData.SiteConnectionData);
+				data.ConnectionData = CUConnection.SiteConnectionData_Copy(this.SharePointData.ConnectionData);
 				// Every type except Report stores the selected format, and Report stores an empty
 				// string. The Load handler shows the format box only for Job, so other types store
 				// whatever is selected while the box is hidden.
 				if (this.DeliveryListParentType != DeliveryListParentTypes.Report)
 				{
-					data.OutputFormat = CBLControls.BLookUpEdit_ItemTextGet(cboOutputFormat, "");
-					if (string.IsNullOrEmpty(data.OutputFormat))
+					data.FileFormatName = CBLControls.BLookUpEdit_ItemTextGet(cboOutputFormat, "");
+					if (string.IsNullOrEmpty(data.FileFormatName))
 					{
-						bool formatError = CBErrProv.ok(ref errorProvider, cboOutputFormat, ResourceStrings.Get(29033), ErrorTypes.Hand);
+						bool formatError = ErrorProviderOp.DoCheck(ref errorProvider, cboOutputFormat, ResourceStrings.Get(29033), ErrorTypes.Hand);
 					}
 					else
 					{
-						bool formatOk = CBErrProv.ok(ref errorProvider, cboOutputFormat, "", ErrorTypes.Information);
+						bool formatOk = ErrorProviderOp.DoCheck(ref errorProvider, cboOutputFormat, "", ErrorTypes.Information);
 					}
 				}
 				else
 				{
-					data.OutputFormat = "";
+					data.FileFormatName = "";
 				}
 
 				// If nothing is selected, the item code falls back to 1.
 				IfExist.IfExistAction action = (IfExist.IfExistAction)CBLControls.BLookUpEdit_ItemCodeGet(looneIfExists, 1);
-				data.FileIfExist.Action = action;
+				data.IfExist.Action = action;
 				// The worksheet name is stored only for AddAsWorkSheet. For any other action the
 				// previous name is dropped, not kept.
 				if (action == IfExist.IfExistAction.AddAsWorkSheet)
 				{
-					data.FileIfExist.WorkSheetName = CUIntelligent.Replacement_Get(txtWorkSheetName.Formula, ResolveTypes.ToSave, "");
+					data.IfExist.SubName = FormulaHelper.ResolveFormula(txtWorkSheetName.Formula, ResolveTypes.ToSave, "");
 				}
 				
 				action = (IfExist.IfExistAction)CBLControls.BLookUpEdit_ItemCodeGet(loneIfExists2, 1);
@@ -384,52 +384,52 @@ namespace DalviRex
 				
 				if (chkCompress.Checked)
 				{
-					data.Compress.Compression = ElleNex.Compress.Compression.ZIP;
+					data.Compress.Type = ElleNex.Compress.Compression.ZIP;
 					// The password is stored only when both boxes match. On a mismatch both boxes
 					// are flagged and Compress.Password stays unset. An empty pair counts as
 					// matching.
 					if (string.Equals(txtPassword.Text, txtPassword2.Text))
 					{
-						bool passwordOk = CBErrProv.ok(ref errorProvider, txtPassword, "", ErrorTypes.Information);
-						bool password2Ok = CBErrProv.ok(ref errorProvider, txtPassword2, "", ErrorTypes.Information);
+						bool passwordOk = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword, "", ErrorTypes.Information);
+						bool password2Ok = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword2, "", ErrorTypes.Information);
 						data.Compress.Password = txtPassword.Text;
 					}
 					else
 					{
-						bool passwordError = CBErrProv.ok(ref errorProvider, txtPassword, CGlo.InvalidPassword, ErrorTypes.Hand);
-						bool password2Error = CBErrProv.ok(ref errorProvider, txtPassword2, CGlo.InvalidPassword, ErrorTypes.Hand);
+						bool passwordError = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword, CGlo.InvalidPassword, ErrorTypes.Hand);
+						bool password2Error = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword2, CGlo.InvalidPassword, ErrorTypes.Hand);
 					}
 				}
 				else
 				{
-					data.Compress.Compression = ElleNex.Compress.Compression.DoNotUse;
+					data.Compress.Type = ElleNex.Compress.Compression.DoNotUse;
 				}
 				
 				// txtFolderName is disabled and filled only by the folder picker, so an empty
 				// folder name is reported on txtFolderPath, the control the user can act on.
 				if (string.IsNullOrEmpty(txtFolderName.Text))
 				{
-					bool folderError = CBErrProv.ok(ref errorProvider, txtFolderPath, ResourceStrings.Get(29084), ErrorTypes.Hand);
+					bool folderError = ErrorProviderOp.DoCheck(ref errorProvider, txtFolderPath, ResourceStrings.Get(29084), ErrorTypes.Hand);
 				}
 				else
 				{					
-					bool folderOk = CBErrProv.ok(ref errorProvider, txtFolderPath, "", ErrorTypes.Information);
+					bool folderOk = ErrorProviderOp.DoCheck(ref errorProvider, txtFolderPath, "", ErrorTypes.Information);
 				}
 
 				if (string.IsNullOrEmpty(txtSiteConn.Text))
 				{
-					bool siteConnError = CBErrProv.ok(ref errorProvider, txtSiteConn, ResourceStrings.Get(29201), ErrorTypes.Hand);
+					bool siteConnError = ErrorProviderOp.DoCheck(ref errorProvider, txtSiteConn, ResourceStrings.Get(29201), ErrorTypes.Hand);
 				}
 				else
 				{
-					bool siteConnOk = CBErrProv.ok(ref errorProvider, txtSiteConn, "", ErrorTypes.Information);
+					bool siteConnOk = ErrorProviderOp.DoCheck(ref errorProvider, txtSiteConn, "", ErrorTypes.Information);
 				}
 				
 				data.IMID = this.SharePointData.IMID;
 			}
 			catch (System.Exception ex)
 			{
-				CException.ShowError(ex, ErrorTypes.Exclamation, "", false, false);
+				Errors.Handle(ex, ErrorTypes.Exclamation, "", false, false);
 				lfRetData = false;
 				data = null;
 			}
@@ -437,7 +437,7 @@ namespace DalviRex
 			// checked. The earlier checks only set or clear each control's error rather than
 			// returning early, so the user sees every problem at once. The result ignores
 			// lfRetData and also applies after an exception.
-			lfRetData = !CBErrProv.bError(errorProvider);
+			lfRetData = !ErrorProviderOp.HasError(errorProvider);
 			return lfRetData;
 		}
 		private void FillIfExistsLists()
@@ -476,25 +476,25 @@ namespace DalviRex
 				bool settedInit = CUUList.IsInit_Set(this, true);
 				
 				txtDeliveryName.Text = this.SharePointData.Name;
-				txtSiteConn.Text = this.SharePointData.SiteConnectionData.ConnectionName;
+				txtSiteConn.Text = this.SharePointData.ConnectionData.ConnectionName;
 				// Only a valid saved connection unlocks the folder panel. Otherwise it keeps its
 				// designer-disabled state.
-				if (this.SharePointData.SiteConnectionData.IsValid)
+				if (this.SharePointData.ConnectionData.IsValid)
 				{
 					SetPanelEnable(true);
 				}
 				txtFolderName.Text = this.SharePointData.FolderName;
-				bool filterLoaded = CBString.FilterList_Load(this.SharePointData.Parameters, filterContainer, this, "", null, null, null);
-				txtFolderPath.Formula = CUIntelligent.Replacement_Get(data.FolderPath, ResolveTypes.ToShow, "");
-				txtFilename.Formula = CUIntelligent.Replacement_Get(data.FileName, ResolveTypes.ToShow, "");
-				bool formatSet = CBLControls.Relation_ItemIndexSet(cboOutputFormat, data.OutputFormat, true);
+				bool filterLoaded = filterContainer.ApplyParameters(this.SharePointData.Parameters);
+				txtFolderPath.Formula = FormulaHelper.ResolveFormula(data.FolderPath, ResolveTypes.ToShow, "");
+				txtFilename.Formula = FormulaHelper.ResolveFormula(data.FileName, ResolveTypes.ToShow, "");
+				bool formatSet = CBLControls.Relation_ItemIndexSet(cboOutputFormat, data.FileFormatName, true);
 				
-				if (data.FileIfExist != null)
+				if (data.IfExist != null)
 				{
-					bool Operands2 = CBLControls.Relation_ItemIndexSet(looneIfExists, (object)data.FileIfExist.Action, true);
-					if (data.FileIfExist.Action == IfExist.IfExistAction.AddAsWorkSheet)
+					bool Operands2 = CBLControls.Relation_ItemIndexSet(looneIfExists, (object)data.IfExist.Action, true);
+					if (data.IfExist.Action == IfExist.IfExistAction.AddAsWorkSheet)
 					{
-						txtWorkSheetName.Formula = CUIntelligent.Replacement_Get(data.FileIfExist.WorkSheetName, ResolveTypes.ToShow, "");
+						txtWorkSheetName.Formula = FormulaHelper.ResolveFormula(data.IfExist.SubName, ResolveTypes.ToShow, "");
 					}
 				}
 				if (data.FolderIfExist != null)
@@ -505,7 +505,7 @@ namespace DalviRex
 				{
 					// The compression box is only ever checked here, never cleared. The form
 					// starts unchecked, and DataReset clears it.
-					if (data.Compress.Compression == ElleNex.Compress.Compression.ZIP)
+					if (data.Compress.Type == ElleNex.Compress.Compression.ZIP)
 					{
 						chkCompress.Checked = true;
 						txtPassword.Text = data.Compress.Password;
@@ -557,7 +557,7 @@ namespace DalviRex
 			}
 			catch (System.Exception ex)
 			{
-                CException.ShowError(ex, ErrorTypes.Information, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Information, "", false, false);
 			}
 			return lfRetData;
 		}
@@ -738,7 +738,7 @@ namespace DalviRex
 			this.txtFilename.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 			this.txtFilename.BaseText = "";
 			this.txtFilename.DataSource = CFormulaFunctions.FileFunctions_Get();
-			this.txtFilename.ToolbarType = ElleNex.ToolbarTypes.FunctionAndExpression;
+			this.txtFilename.FormulaToolbarType = ElleNex.ToolbarTypes.FunctionAndExpression;
 			this.txtFilename.IMID = new System.Guid(ResourceStrings.Get(23539));
 			this.txtFilename.Location = new System.Drawing.Point(69, 269);
 			this.txtFilename.Name = ResourceStrings.Get(23780);
@@ -746,11 +746,11 @@ namespace DalviRex
 			this.txtFilename.StyleController = this.layoutControl;
 			this.txtFilename.TabIndex = 33;
 			this.txtFilename.Title = ResourceStrings.Get(23645);
-			this.txtFilename.FormulaButtonType = ElleNex.FormulaButonType.Properties;
+			this.txtFilename.UseFormulaButton = ElleNex.FormulaButonType.Properties;
 			this.txtFilename.Values = null;
 			this.txtFilename.ToolbarVisible = false;
 			this.txtFilename.FormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.txtFormula_FormulaButtonClick);
-			this.txtFilename.FormulaPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
+			this.txtFilename.FormulaButtonPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
 			// 
 			// txtFolderName
 			// 
@@ -759,7 +759,7 @@ namespace DalviRex
 			this.txtFolderName.DataSource = CFormulaFunctions.FileFunctions_Get();
 			this.txtFolderName.Enabled = false;
 			this.txtFolderName.FilterList = null;
-			this.txtFolderName.ToolbarType = ElleNex.ToolbarTypes.Function;
+			this.txtFolderName.FormulaToolbarType = ElleNex.ToolbarTypes.Function;
 			this.txtFolderName.IMID = new System.Guid(ResourceStrings.Get(23539));
 			this.txtFolderName.Location = new System.Drawing.Point(70, 89);
 			this.txtFolderName.Name = ResourceStrings.Get(29398);
@@ -767,7 +767,7 @@ namespace DalviRex
 			this.txtFolderName.StyleController = this.layoutControl;
 			this.txtFolderName.TabIndex = 33;
 			this.txtFolderName.Title = ResourceStrings.Get(23645);
-			this.txtFolderName.FormulaButtonType = ElleNex.FormulaButonType.None;
+			this.txtFolderName.UseFormulaButton = ElleNex.FormulaButonType.None;
 			this.txtFolderName.Values = null;
 			this.txtFolderName.ToolbarVisible = false;
 			// 
@@ -777,7 +777,7 @@ namespace DalviRex
 			this.txtFolderPath.BaseText = "";
 			this.txtFolderPath.DataSource = CFormulaFunctions.FolderFunctions_Get();
 			this.txtFolderPath.Enabled = false;
-			this.txtFolderPath.ToolbarType = ElleNex.ToolbarTypes.FunctionAndExpression;
+			this.txtFolderPath.FormulaToolbarType = ElleNex.ToolbarTypes.FunctionAndExpression;
 			this.txtFolderPath.IMID = new System.Guid(ResourceStrings.Get(23539));
 			this.txtFolderPath.Location = new System.Drawing.Point(70, 113);
 			this.txtFolderPath.Name = ResourceStrings.Get(23903);
@@ -785,11 +785,11 @@ namespace DalviRex
 			this.txtFolderPath.StyleController = this.layoutControl;
 			this.txtFolderPath.TabIndex = 32;
 			this.txtFolderPath.Title = ResourceStrings.Get(23645);
-			this.txtFolderPath.FormulaButtonType = ElleNex.FormulaButonType.Properties;
+			this.txtFolderPath.UseFormulaButton = ElleNex.FormulaButonType.Properties;
 			this.txtFolderPath.Values = null;
 			this.txtFolderPath.ToolbarVisible = false;
 			this.txtFolderPath.FormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.txtFormula_FormulaButtonClick);
-			this.txtFolderPath.FormulaPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
+			this.txtFolderPath.FormulaButtonPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
 			// 
 			// txtSiteConn
 			// 
@@ -865,7 +865,7 @@ namespace DalviRex
 			this.txtWorkSheetName.BaseText = "";
 			this.txtWorkSheetName.DataSource = CFormulaFunctions.FileFunctions_Get();
 			this.txtWorkSheetName.Enabled = false;
-			this.txtWorkSheetName.ToolbarType = ElleNex.ToolbarTypes.FunctionAndExpression;
+			this.txtWorkSheetName.FormulaToolbarType = ElleNex.ToolbarTypes.FunctionAndExpression;
 			this.txtWorkSheetName.IMID = new System.Guid(ResourceStrings.Get(23539));
 			this.txtWorkSheetName.Location = new System.Drawing.Point(207, 365);
 			this.txtWorkSheetName.Name = ResourceStrings.Get(23612);
@@ -873,11 +873,11 @@ namespace DalviRex
 			this.txtWorkSheetName.StyleController = this.layoutControl;
 			this.txtWorkSheetName.TabIndex = 31;
 			this.txtWorkSheetName.Title = ResourceStrings.Get(23645);
-			this.txtWorkSheetName.FormulaButtonType = ElleNex.FormulaButonType.Properties;
+			this.txtWorkSheetName.UseFormulaButton = ElleNex.FormulaButonType.Properties;
 			this.txtWorkSheetName.Values = null;
 			this.txtWorkSheetName.ToolbarVisible = false;
 			this.txtWorkSheetName.FormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.txtFormula_FormulaButtonClick);
-			this.txtWorkSheetName.FormulaPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
+			this.txtWorkSheetName.FormulaButtonPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
 			// 
 			// looneIfExists
 			// 
@@ -909,10 +909,10 @@ namespace DalviRex
 			this.filterContainer.Size = new System.Drawing.Size(412, 87);
 			this.filterContainer.TabIndex = 10;
 			this.filterContainer.TopSpace = 6;
-			this.filterContainer.FormulaButtonType = ElleNex.FormulaButonType.Properties;
+			this.filterContainer.UseFormulaButton = ElleNex.FormulaButonType.Properties;
 			this.filterContainer.VerticalSpace = 6;
 			this.filterContainer.FormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.txtFormula_FormulaButtonClick);
-			this.filterContainer.FormulaPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
+			this.filterContainer.FormulaButtonPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
 			// 
 			// layoutControlGroupRoot
 			// 

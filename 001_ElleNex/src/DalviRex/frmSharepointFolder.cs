@@ -210,7 +210,7 @@ namespace DalviRex
                                     parameter.Name = field.Title;
                                     // The SQL type is derived from the field's SharePoint type
                                     // name.
-                                    parameter.SqlType = DatabaseType.ToSqlType(DatabaseType.SharePoint.ToSysType(field.TypeAsString));
+                                    parameter.SqlType = DatabaseType.ToSqlType(SharePointFileData.SharePointToSystemType(field.TypeAsString));
                                     
                                     BFilter.Item item = this.FieldsContainer.AddField(this, parameter, false, false);
                                     if (item != null)
@@ -227,7 +227,7 @@ namespace DalviRex
             }
             catch (Exception ex)
             {
-                ErrorManager.DefaultErrorManager.ShowErrorMessage(ex, ErrorTypes.Exception, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Exception, "", false, false);
             }
             finally
             {

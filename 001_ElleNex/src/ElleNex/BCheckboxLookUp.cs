@@ -28,18 +28,19 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout.Utils;
 using ZalriLor;
 using ZalriLor.Interfaces;
-using ZalriLor.Extensions;
+using static ZalriLor.Extensions;
 using BDataManager;
+using Parameter = FilterComponents.Parameter;
 using FilterComponents;
 using System.Reflection;
-using BFormulaProperties;
+using static ElleNex.BFormulaProperties;
 
 namespace ElleNex
 {
     /// <summary>
     /// This class represents a checkbox lookup control
     /// </summary>
-    public class BCheckboxLookUp : PopupContainerEdit, IAttachedFunctionOwner, IIdentifiedMember, IValueSourceOwner, IFormulaControl
+    public partial class BCheckboxLookUp : PopupContainerEdit, IAttachedFunctionOwner, IIdentifiedMember, IValueSourceOwner, IFormulaControl
     {
         #region Variables definition
         public event FormulaButtonEventHandler FormulaButtonClick;
@@ -84,7 +85,7 @@ namespace ElleNex
             {
                 if (_formulaButton != null)
                 {
-                    _formulaButton.ResizeButton();
+                    _formulaButton.AdjustSize();
                 }
             }
             catch (Exception ex)
@@ -167,7 +168,7 @@ namespace ElleNex
         /// <returns></returns>
         public bool SetValueSource(object data, Parameter.ValueSourceTypes type)
         {
-            return BControlUtils.SetValueSource(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
 
         #endregion
@@ -219,7 +220,7 @@ namespace ElleNex
                 _useFormulaButton = value;
                 // Every assignment hands the current button to AddFormulaButton by reference so it
                 // can be replaced. BackColor is passed at the time of the call.
-                ExtensionMethods.AddFormulaButton(this, _useFormulaButton, ref _formulaButton, new FormulaButtonEventHandler(OnFormulaButtonClick), new FormulaButtonPrepareActionEventHandler(OnFormulaButtonPrepareAction), this.BackColor);
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _formulaButton, new FormulaButtonEventHandler(OnFormulaButtonClick), new FormulaButtonPrepareActionEventHandler(OnFormulaButtonPrepareAction), _toolbarType);
             }
         }
 
@@ -410,7 +411,7 @@ namespace ElleNex
                 }
                 catch (Exception exc)
                 {
-                    Global.ManageError(exc, ErrorTypes.Error, "", false, false);
+                    Errors.Handle(exc, ErrorTypes.Error, "", false, false);
                 }
                 return value;
             }
@@ -583,7 +584,7 @@ namespace ElleNex
             }
             catch (Exception exc)
             {                
-                Global.ManageError(exc, ErrorTypes.Error, "", false, false);
+                Errors.Handle(exc, ErrorTypes.Error, "", false, false);
                 return false;
             }
             return bSuccess;
@@ -656,7 +657,7 @@ namespace ElleNex
             }
             catch (Exception exc)
             {
-                Global.ManageError(exc, ErrorTypes.Error, "", false, false);                
+                Errors.Handle(exc, ErrorTypes.Error, "", false, false);                
             }
         }
 
@@ -683,7 +684,7 @@ namespace ElleNex
             }
             catch (Exception exc)
             {
-                Global.ManageError(exc, ErrorTypes.Error, "", false, false);
+                Errors.Handle(exc, ErrorTypes.Error, "", false, false);
                 return;
             }
         }
@@ -716,7 +717,7 @@ namespace ElleNex
             }
             catch (Exception exc)
             {
-                Global.ManageError(exc, ErrorTypes.Error, "", false, false);
+                Errors.Handle(exc, ErrorTypes.Error, "", false, false);
                 return;
             }
         }
@@ -727,7 +728,7 @@ namespace ElleNex
             if (_formulaButton != null)
             {
 
-                this._formulaButton.ResizeButton();
+                this._formulaButton.AdjustSize();
             }
         }
 

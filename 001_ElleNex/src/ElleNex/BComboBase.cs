@@ -32,7 +32,7 @@ namespace ElleNex
                 // A new container is created when none exists yet. Outside design mode it is also
                 // created whenever the value is not itself a container, so the old container is
                 // not reused.
-                if (_popup == null || !ControlIsInDesignMode() && !(value is DevExpress.XtraBars.PopupControlContainer))
+                if (_popup == null || !this.DesignMode && !(value is DevExpress.XtraBars.PopupControlContainer))
                 {
                     _popup = new DevExpress.XtraBars.PopupControlContainer();
                 }

@@ -162,7 +162,7 @@ namespace ElleNex
                 // Assigning this property rebuilds the formula button through _ft every time. The
                 // button is sized from ButtonWidth, so editor buttons must already be added before
                 // this is set.
-                BFormulaProperties.InitializeFormulaButton(this, _useFormulaButton, ref _ft, new FormulaButtonEventHandler(this.BControl_FormulaButtonClick), new FormulaButtonPrepareActionEventHandler(this.BControl_FormulaButtonPrepareAction), ButtonWidth);
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft, new FormulaButtonEventHandler(this.BControl_FormulaButtonClick), new FormulaButtonPrepareActionEventHandler(this.BControl_FormulaButtonPrepareAction), _toolbarType);
             }
         }
 
@@ -235,7 +235,7 @@ namespace ElleNex
         /// </summary>
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            return BFilterComponent.SetValueSource(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
 
         // Protected methods (4) 
@@ -256,7 +256,7 @@ namespace ElleNex
             {
                 if (_ft != null)
                 {
-                    BFormulaProperties.SetFormulaButtonLocationAndSize(_ft);
+                    _ft?.AdjustSize();
                 }
             }
             catch (System.Exception)
@@ -306,7 +306,7 @@ namespace ElleNex
             // Keeps the formula button glued to the editor when its size changes.
             if (_ft != null)
             {
-                BFormulaProperties.SetFormulaButtonLocationAndSize(_ft);
+                _ft?.AdjustSize();
             }
         }
 

@@ -309,7 +309,7 @@ namespace ElleNex
             // model; it is skipped when a DataSource was set before Load.
             if (this.DataSource == null)
             {   // No table has been assigned - create a default one.
-                if (!TheBDataManager.IsInDesignMode(this))
+                if (!this.DesignMode)
                 {    // Only do if we are not in design mode.
                     DataSource = new BDiscreteValuesTable(typeof(int));
                 }
@@ -434,7 +434,7 @@ namespace ElleNex
                     if (this.DataSource.Columns.Contains(column_name))
                     {
                         string new_name = DbColumnCheck(this_ConditionColumn.Name);
-                        if (!TheBDataManager.IsInDesignMode(this))
+                        if (!this.DesignMode)
                         {
                             // A rename is detected by comparing the cleaned name with the stored
                             // name; the duplicate check uses the focused column's field name.

@@ -99,7 +99,7 @@ namespace ElleNex
         private UnboundColumnType GetUnboundType(Type type)
         {
             UnboundColumnType unbound = UnboundColumnType.Object;
-            switch (FilterComponents.ParameterHelper.GetParameterType(type))
+            switch (FilterComponents.Extension.GetParameterType(type))
             {
                 case FilterComponents.ParameterTypes.Boolean:
                     return UnboundColumnType.Boolean;
@@ -147,18 +147,18 @@ namespace ElleNex
                 // closes with OK.
                 this.view.Columns["col_Result"].UnboundExpression = this.editorForm.Expression;
                 frmExpressionTest test = new frmExpressionTest {
-                    Table = this.table,
+                    DataTable = this.table,
                     GridView = this.view
                 };
-                test.NeedReasculate += new RecalculateEventHandler(this.OnNeedRecalculate);
+                test.RecalculateValues += new RecalculateEventHandler(this.OnNeedRecalculate);
                 DialogResult result = test.ShowDialog(this.editorForm);
                 // Detached after the modal dialog returns, so the handler runs only while this
                 // test is open.
-                test.NeedReasculate -= new RecalculateEventHandler(this.OnNeedRecalculate);
+                test.RecalculateValues -= new RecalculateEventHandler(this.OnNeedRecalculate);
             }
             catch (Exception exception)
             {
-                ErrorReporter.Report(exception, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(exception, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -167,12 +167,12 @@ namespace ElleNex
             try
             {
                 // The test result is the value of row handle 0 only.
-                e.Value = this.GetValue(0);
-                e.Handled = true;
+                e.Result = this.GetValue(0);
+                e.IsCalculated = true;
             }
             catch (Exception exception)
             {
-                ErrorReporter.Report(exception, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(exception, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 

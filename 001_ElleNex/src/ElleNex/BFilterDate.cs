@@ -362,7 +362,7 @@ namespace ElleNex {
             } catch (Exception ex) {
                 // A value that fails to deserialize is reported and an empty description is
                 // returned instead of an exception.
-                new BError(ex, ZalriLor.ErrorTypes.Missing, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Missing, "", false, false);
             }
 
             return strQueryValue;
@@ -519,7 +519,7 @@ namespace ElleNex {
 
                 myRelativeValue = MyGlobal.RelativeDateSerialize(relDate);
             } catch (Exception ex) {
-                new BError(ex, ZalriLor.ErrorTypes.Missing, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Missing, "", false, false);
             }
             return myRelativeValue;
         }
@@ -550,7 +550,7 @@ namespace ElleNex {
 
         // Sets the ValueSource of the underlying filtercomponent
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type) {
-            return VariableFunctions.SetValueSource(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
 
         #endregion

@@ -205,7 +205,7 @@ namespace ElleNex
 			}
 			catch (System.Exception ex ) 
 			{
-				ZalriLor.UIProcessing.ShowMessageForError ( ex,ZalriLor.ErrorTypes.Unknown);
+				ZalriLor.Errors.Handle ( ex,ZalriLor.ErrorTypes.Unknown, "", false, false);
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace ElleNex
 			}
 			catch (System.Exception ex ) 
 			{
-				ZalriLor.UIProcessing.ShowMessageForError ( ex,ZalriLor.ErrorTypes.Unknown);
+				ZalriLor.Errors.Handle ( ex,ZalriLor.ErrorTypes.Unknown, "", false, false);
 			}
 		}
 

@@ -877,7 +877,7 @@ namespace ElleNex
 			}
 			catch (System.Exception ex ) 
 			{
-				ZalriLor.UIProcessing.ShowMessageForError ( ex,ZalriLor.ErrorTypes.Unknown);
+				ZalriLor.Errors.Handle ( ex,ZalriLor.ErrorTypes.Unknown, "", false, false);
 			}
 			return intMax;
 		}

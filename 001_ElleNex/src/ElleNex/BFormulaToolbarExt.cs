@@ -18,7 +18,7 @@ namespace ElleNex
     /// corner and shows a popup of formula buttons when the mouse nears the right edge. Clicks are
     /// reported through FormulaButtonClick.
     /// </summary>
-    public class BFormulaToolbarExt : DevExpress.XtraEditors.XtraUserControl, IFormulaButton
+    public partial class BFormulaToolbarExt : DevExpress.XtraEditors.XtraUserControl, IFormulaButton
     {
 
 
@@ -490,7 +490,7 @@ namespace ElleNex
 
                 if ( FormulaButtonClick != null )
                 {
-                    FormulaButtonClick( sender, Globals.CompareString.Get( sender ) );
+                    FormulaButtonClick( sender, new FormulaButtonEventArgs( sender ) );
                 }
             }
             catch ( Exception exp )
@@ -590,7 +590,7 @@ namespace ElleNex
 
                 _cntrFormulaEditor = cntr;
 
-                _shape = new UI.BShape();
+                _shape = new Shape();
                 _shape.ForeColor = ColorSkinDefaults.cllSkinHeaderBackground;
                 _shape.BackColor = ColorSkinDefaults.cllSkinHeaderBackground;
                 _shape.Size = new System.Drawing.Size( cMarkSize, cMarkSize );

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Runtime.InteropServices;
-using BFormulaProperties;
+using static ElleNex.BFormulaProperties;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using BDataManager;
@@ -51,7 +51,7 @@ namespace ElleNex
                     #region painting
                     if (this._ft != null)
                     {
-                        g1.SafePaintButtonPosition(_ft);
+                        _ft?.AdjustSize();
                     }
                     #endregion
                 }
@@ -77,7 +77,7 @@ namespace ElleNex
 
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            return g2.SetValueSource(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
 
         #endregion
@@ -121,7 +121,7 @@ namespace ElleNex
                 // Replaces or removes the attached button for the new type, passing _ft by ref so
                 // the helper can swap the instance; handlers forward its events as coming from
                 // this editor.
-                g12.SetFormulaButtonType(this, _useFormulaButton, ref _ft, new FormulaButtonEventHandler(_ft_FormulaButtonClick), new FormulaButtonPrepareActionEventHandler(ControlButton_FormulaPrepareAction), this.Parent);
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft, new FormulaButtonEventHandler(_ft_FormulaButtonClick), new FormulaButtonPrepareActionEventHandler(ControlButton_FormulaPrepareAction), _toolbarType);
             }
         }
 
@@ -177,7 +177,7 @@ namespace ElleNex
             get
             {
                 // The ID is created on first read if still unset, so reading IMID can change it.
-                g1.SafeCheckAndCreateIMID(ref _imid);
+                ZalriLor.Functions.InitIMID(ref _imid);
 
                 return _imid;
             }
@@ -205,7 +205,7 @@ namespace ElleNex
             {
                 // Repaints the attached button after a resize so it follows the editor's new
                 // bounds.
-                g.Safe_Repaint(this._ft);
+                this._ft?.RefreshMarker();
             }
         }
 

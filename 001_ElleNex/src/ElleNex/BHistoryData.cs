@@ -10,7 +10,7 @@ namespace ElleNex
 	/// <summary>
 	/// Panel for choosing how long run history is kept, with four radio options in one group.
 	/// </summary>
-	public class BHistoryData : DevExpress.XtraEditors.XtraUserControl
+	public partial class BHistoryData : DevExpress.XtraEditors.XtraUserControl
 	{
 		DevExpress.XtraEditors.CheckEdit[] cbCBs;
 

@@ -2,7 +2,7 @@ using System;
 using DevExpress.XtraEditors;
 using System.Collections.ObjectModel;
 using ZalriLor.Interfaces;
-using BFormulaProperties;
+using static ElleNex.BFormulaProperties;
 using BDataManager;
 
 using ZalriLor;
@@ -67,7 +67,7 @@ namespace ElleNex
                 _useFormulaButton = value;
                 // Reconnects the button on every set. The button is placed relative to the current
                 // Parent, so set this after the control has been added to its container.
-                FormulaFacility.ConnectFormulaButton(this, _useFormulaButton, ref formulaButton, new FormulaButtonEventHandler(FormulaButtonClick_), new FormulaButtonPrepareActionEventHandler(FormulaButtonPrepareActionAction), this.Parent);
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref formulaButton, new FormulaButtonEventHandler(FormulaButtonClick_), new FormulaButtonPrepareActionEventHandler(FormulaButtonPrepareActionAction), _toolbarType);
             }
         }
         /// <summary>
@@ -144,7 +144,7 @@ namespace ElleNex
             base.OnResize(e);
             if (formulaButton != null)
             {
-                FormulaFacility.PlaceFormulaButton(formulaButton); 
+                formulaButton?.AdjustSize(); 
             }
         }
     }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ElleNex;
 using BDataManager;
 using ZalriLor;
-using BFormulaProperties;
+using static ElleNex.BFormulaProperties;
 using ZalriLor.Interfaces;
 
 
@@ -16,7 +16,7 @@ namespace ElleNex
     /// <summary> (translated from Hebrew) The BLookUp class is a lookup editor. BLookUp inherits from the LookUpEdit control
     ///</summary>
 
-    public class BLookUp : LookUpEdit,IAttachedFunctionOwner, IIdentifiedMember, IValueSourceOwner, IFormulaControl
+    public partial class BLookUp : LookUpEdit,IAttachedFunctionOwner, IIdentifiedMember, IValueSourceOwner, IFormulaControl
     {
         #region Members
 
@@ -97,7 +97,7 @@ namespace ElleNex
                 {
                     if (_ft != null)
                     {
-                        _ft.RefreshButtonValue();
+                        _ft.RefreshMarker();
                     }
                 }
                 catch (Exception)
@@ -128,7 +128,7 @@ namespace ElleNex
 
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            return ControlsAttributesHandling.SetValueSource(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
 
         #endregion 
@@ -204,7 +204,7 @@ namespace ElleNex
 
                 // _ft is passed by ref, so this call may create, replace or clear the button and
                 // wire both handlers to it. Reading IMID here may also assign the identifier.
-                ControlsAttributesHandling.SetFormulaButtonAttributes(this, _useFormulaButton, ref _ft, _ft_FormulaButtonClick, _ft_FormulaButtonPrepareAction, IMID);
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft, _ft_FormulaButtonClick, _ft_FormulaButtonPrepareAction, _toolbarType);
             }
         }
 
@@ -250,7 +250,7 @@ namespace ElleNex
             get
             {
                 // The field is passed by ref on every read, so reading IMID may change _imid.
-                IdentificationManagement.SetIdenfication(ref _imid);
+                ZalriLor.Functions.InitIMID(ref _imid);
                 return _imid;
             }
             set { _imid = value; }
@@ -333,7 +333,7 @@ namespace ElleNex
             {
                 // On an exception the error is logged and PopupWidth keeps its previous value,
                 // because the assignment above is skipped.
-                HandlingAndLogging.BeginHandle(ex, ErrorTypes.Failure, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Failure, "", false, false);
             }
             
         }
@@ -348,7 +348,7 @@ namespace ElleNex
             base.OnResize(e);
             if (_ft != null)
             {
-                _ft.ChangeFormulaButton();
+                _ft.AdjustSize();
             }
         }
     }

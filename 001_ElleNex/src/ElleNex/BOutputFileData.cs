@@ -6,11 +6,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout.Utils;
 
 using App.Singletons;
-using BaseFunctions;
 using ZalriLor;
-using BDataAccessAndPresentation;
-using BExceptionMng;
-using BFormulaProperties;
+using static ElleNex.BFormulaProperties;
 
 namespace ElleNex
 {
@@ -20,7 +17,7 @@ namespace ElleNex
     /// AvailableOutputFormats before FileType, because the FileType setter lays the panel out using
     /// both.
     /// </summary>
-    public class BOutputFileData : DevExpress.XtraEditors.XtraUserControl, ZalriLor.Interfaces.IAttachedFunctionOwner,
+    public partial class BOutputFileData : DevExpress.XtraEditors.XtraUserControl, ZalriLor.Interfaces.IAttachedFunctionOwner,
                                                               ZalriLor.Interfaces.IIdentifiedMember
     {
         #region Delegates for Events
@@ -87,7 +84,7 @@ namespace ElleNex
             {
                 _colAvailableOutputFormats = value;
 
-                // The list is rebuilt from scratch and only enabled formats are offered. A null
+                // The list is rebuilt from scratch and only file formats are offered. A null
                 // collection leaves it empty.
                 cboOutputFormats.Properties.Items.Clear();
 
@@ -95,9 +92,9 @@ namespace ElleNex
                 {
                     foreach (OutputFormat o in _colAvailableOutputFormats)
                     {
-                        if (o.Enabled)
+                        if (o.IsFile)
                         {
-                            Col.BListItem it = new Col.BListItem(o.TypeName, o.SubType, o.FormatString);
+                            Col.BListItem it = new Col.BListItem(o.Name, o.Key, o.Extension);
 
                             cboOutputFormats.Properties.Items.Add(it);
                         }
@@ -151,17 +148,17 @@ namespace ElleNex
                     // which text fields are copied into it. Only a network file keeps the
                     // worksheet sub-name, and a DM file keeps only the name formula.
                     case DeliveryFileTypes.LocalNetworkFile:
-                        retval = new NetworkFileData();
+                        retval = new LocalFileData();
                         data = OutputFlags.FileNameFlag | OutputFlags.PathFlag | OutputFlags.SubNameFlag;
                         break;
 
                     case DeliveryFileTypes.EmailAttachment:
-                        retval = new EmailAttachmentData();
+                        retval = new AttachmentFileData();
                         data = OutputFlags.FileNameFlag | OutputFlags.PathFlag;
                         break;
 
                     case DeliveryFileTypes.HyperLink:
-                        retval = new HyperLinkData();
+                        retval = new HyperlinkFileData();
                         data = OutputFlags.FileNameFlag | OutputFlags.PathFlag;
                         break;
 
@@ -179,59 +176,59 @@ namespace ElleNex
 
                 if (data.HasFlag(OutputFlags.FileNameFlag))
                 {
-                    retval.FileName = GlobalFunctions.ResolveFormula(txtFileName.EditValue, ResolveTypes.ToSave, "");
+                    retval.FileName = FormulaHelper.ResolveFormula(txtFileName.EditValue, ResolveTypes.ToSave, "");
                 }
 
                 if (data.HasFlag(OutputFlags.PathFlag))
                 {
-                    retval.FormulaForFileName = GlobalFunctions.ResolveFormula(txtFormulaForFileName.EditValue, ResolveTypes.ToSave, "");
+                    retval.FormulaForFileName = FormulaHelper.ResolveFormula(txtFormulaForFileName.EditValue, ResolveTypes.ToSave, "");
                 }
 
                 Col.BListItem il = cboOutputFormats.SelectedItem as Col.BListItem;
 
                 if (il != null)
                 {
-                    retval.FileFormatName = Global.CastString(il.ID2);
-                    retval.FileFormatSubType = Global.CastInt(il.ID3);
+                    retval.FileFormatName = Global.CastString(il.Text);
+                    retval.FileFormatSubType = Global.CastInt(il.Value);
                 }
 
                 // The if-exist action is always read, even for types whose row is hidden. The
                 // sub-name is kept only when the action is AddAsWorkSheet.
-                retval.IfExistAction.Action = (IfExist.IfExistAction)ControlsFunctions.GetValue(cboIfExist, 1);
-                if (retval.IfExistAction.Action == IfExist.IfExistAction.AddAsWorkSheet)
+                retval.IfExist.Action = (IfExist.IfExistAction)Col.Functions.GetSelectedListControlItemValue(cboIfExist, 1);
+                if (retval.IfExist.Action == IfExist.IfExistAction.AddAsWorkSheet)
                 {
                     if (data.HasFlag(OutputFlags.SubNameFlag))
                     {
-                        retval.IfExistAction.SubName = GlobalFunctions.ResolveFormula(txtFileSubName.EditValue, ResolveTypes.ToSave, "");
+                        retval.IfExist.SubName = FormulaHelper.ResolveFormula(txtFileSubName.EditValue, ResolveTypes.ToSave, "");
                     }
                 }
 
                 if (chkFileCompressed.Checked)
                 {
-                    retval.CompressionSettings.Compression = Compress.Compression.ZIP;
+                    retval.Compress.Type = Compress.Compression.ZIP;
 
                     // Compression is turned on even when the two passwords differ. In that case
                     // the password stays unset and a message is appended to error, so callers must
                     // check error as well as the returned object.
-                    if (GlobalFunctions.EqualsIgnoreNull(txtCompPassword.Text, txtCompPasswordConfirm.Text))
+                    if (String.Equals(txtCompPassword.Text ?? "", txtCompPasswordConfirm.Text ?? ""))
                     {
-                        retval.CompressionSettings.FileOpenPassword = txtCompPassword.Text;
+                        retval.Compress.Password = txtCompPassword.Text;
                     }
                     else
                     {
-                        error = Error.DoErrorAdd(error, Global.Message(), ResourceStrings.Get(514));
+                        error = String.IsNullOrEmpty(error) ? ResourceStrings.Get(514) : error + Environment.NewLine + ResourceStrings.Get(514);
                     }
 
                 }
                 else
                 {
-                    retval.CompressionSettings.Compression = Compress.Compression.DoNotUse;
+                    retval.Compress.Type = Compress.Compression.DoNotUse;
                 }
 
                 retval.Description = txtDescription.Text;
                 // History is read from the control for every type, including e-mail attachments
                 // whose history row is hidden.
-                bool bIsNew = retval.History.ReadFromControl(ctlHistory);
+                bool bIsNew = retval.History.DataGet(ctlHistory);
 
                 retval.IMID = IMID;
             }
@@ -281,7 +278,7 @@ namespace ElleNex
                         iHistoryType = History.HistoryTypes.KeepRuns;
                         break;
                 }
-                bool bNew = ctlHistory.DataReset(-1, History.PeriodToKeepTypes.NoPeriod, -1, iHistoryType);
+                bool bNew = ctlHistory.DataSet(-1, History.PeriodToKeepTypes.NoPeriod, -1, iHistoryType);
 
                 retval = true;
             }
@@ -318,37 +315,37 @@ namespace ElleNex
 
                 if (dc.HasFlag(OutputFlags.FileNameFlag))
                 {
-                    txtFileName.EditValue = GlobalFunctions.ResolveFormula(data.FileName, ResolveTypes.ToShow, "");
+                    txtFileName.EditValue = FormulaHelper.ResolveFormula(data.FileName, ResolveTypes.ToShow, "");
                 }
 
                 if (dc.HasFlag(OutputFlags.PathFlag))
                 {
-                    txtFormulaForFileName.EditValue = GlobalFunctions.ResolveFormula(data.FormulaForFileName, ResolveTypes.ToShow, "");
+                    txtFormulaForFileName.EditValue = FormulaHelper.ResolveFormula(data.FormulaForFileName, ResolveTypes.ToShow, "");
                 }
 
                 // A format that is no longer among the available items may leave the combo
                 // unselected.
-                bool bCheck = ControlsFunctions.SetValue(cboOutputFormats, data.FileFormatName, data.FileFormatSubType, true);
+                bool bCheck = Col.Functions.SelectListControlItem(cboOutputFormats, data.FileFormatSubType);
 
-                if (data.IfExistAction != null)
+                if (data.IfExist != null)
                 {
-                    bool bCheck2 = ControlsFunctions.SetValue(cboIfExist, data.IfExistAction.Action, true);
-                    if (data.IfExistAction.Action == IfExist.IfExistAction.AddAsWorkSheet)
+                    bool bCheck2 = Col.Functions.SelectListControlItem(cboIfExist, data.IfExist.Action);
+                    if (data.IfExist.Action == IfExist.IfExistAction.AddAsWorkSheet)
                     {
                         if (dc.HasFlag(OutputFlags.SubNameFlag))
                         {
-                            txtFileSubName.EditValue = GlobalFunctions.ResolveFormula(data.IfExistAction.SubName, ResolveTypes.ToShow, "");
+                            txtFileSubName.EditValue = FormulaHelper.ResolveFormula(data.IfExist.SubName, ResolveTypes.ToShow, "");
                         }
                     }
                 }
 
-                if (data.CompressionSettings != null)
+                if (data.Compress != null)
                 {
-                    if (data.CompressionSettings.Compression == Compress.Compression.ZIP)
+                    if (data.Compress.Type == Compress.Compression.ZIP)
                     {
                         chkFileCompressed.Checked = true;
-                        txtCompPassword.Text = data.CompressionSettings.FileOpenPassword;
-                        txtCompPasswordConfirm.Text = data.CompressionSettings.FileOpenPassword;
+                        txtCompPassword.Text = data.Compress.Password;
+                        txtCompPasswordConfirm.Text = data.Compress.Password;
                     }
 
                 }
@@ -357,9 +354,9 @@ namespace ElleNex
                 {
                     // With DoNotUse the history control keeps the per-type default set by
                     // DataReset.
-                    if (data.History.HistoryType != History.HistoryTypes.DoNotUse)
+                    if (data.History.Type != History.HistoryTypes.DoNotUse)
                     {
-                        bool bisNew = data.History.SetControl(ctlHistory);
+                        bool bisNew = data.History.DataSet(ctlHistory);
                     }
                 }
 
@@ -412,8 +409,8 @@ namespace ElleNex
                         layFileName.Visibility = LayoutVisibility.Always;
                         layIfExist.Visibility = LayoutVisibility.Always;
                         layHistory.Visibility = LayoutVisibility.Always;
-                        ctlHistory.SetReadOnly(1, false);
-                        ctlHistory.SetReadOnly(2, false);
+                        ctlHistory.ItemEnable(1, true);
+                        ctlHistory.ItemEnable(2, true);
 
                         if ((DeliveryListParentType == DeliveryListParentTypes.Job) ||
                             (DeliveryListParentType == DeliveryListParentTypes.Report))
@@ -432,8 +429,8 @@ namespace ElleNex
                         layFileName.Visibility = LayoutVisibility.Always;
                         layIfExist.Visibility = LayoutVisibility.Always;
                         layHistory.Visibility = LayoutVisibility.Always;
-                        ctlHistory.SetReadOnly(1, false);
-                        ctlHistory.SetReadOnly(2, false);
+                        ctlHistory.ItemEnable(1, true);
+                        ctlHistory.ItemEnable(2, true);
                         layDescription.Visibility = LayoutVisibility.Never;
                         break;
 
@@ -441,9 +438,9 @@ namespace ElleNex
                         layFileName.Visibility = LayoutVisibility.Never;
                         layIfExist.Visibility = LayoutVisibility.Never;
                         layHistory.Visibility = LayoutVisibility.Always;
-                        ctlHistory.SetReadOnly(0, false);
-                        ctlHistory.SetReadOnly(1, true);
-                        ctlHistory.SetReadOnly(2, true);
+                        ctlHistory.ItemEnable(0, true);
+                        ctlHistory.ItemEnable(1, false);
+                        ctlHistory.ItemEnable(2, false);
                         if ((DeliveryListParentType == DeliveryListParentTypes.Job) ||
                             (DeliveryListParentType == DeliveryListParentTypes.Report))
                         {
@@ -492,7 +489,7 @@ namespace ElleNex
             }
             catch (Exception ex)
             {
-                ErrorManager.Manage(ex, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
 
         }
@@ -522,8 +519,8 @@ namespace ElleNex
                 // Only Replace and FindFirstFree are added here. AddAsWorkSheet is added later,
                 // depending on the chosen format, and Replace is the default.
                 cboIfExist.Properties.Items.Clear();
-                int iReplace = cboIfExist.Properties.Items.Add(ControlsUtils.GetComboBoxKey(IfExist.IfExistAction.Replace));
-                int iFirstFree = cboIfExist.Properties.Items.Add(ControlsUtils.GetComboBoxKey(IfExist.IfExistAction.FindFirstFree));
+                int iReplace = cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.Replace));
+                int iFirstFree = cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.FindFirstFree));
                 cboIfExist.SelectedIndex = 0;
             }
             catch (Exception ex)
@@ -546,7 +543,7 @@ namespace ElleNex
                         // reselected.
                         if (!cboIfExist.Properties.Items.Contains(IfExist.IfExistAction.AddAsWorkSheet))
                         {
-                            int i = cboIfExist.Properties.Items.Add(ControlsUtils.GetComboBoxKey(IfExist.IfExistAction.AddAsWorkSheet));
+                            int i = cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.AddAsWorkSheet));
                         }
                         layFileSubName.Visibility = LayoutVisibility.Always;
                     }
@@ -556,9 +553,9 @@ namespace ElleNex
                         layFileSubName.Visibility = LayoutVisibility.Never;
                         // If the worksheet action was selected but no longer applies, the
                         // selection falls back to Replace so a hidden option is not left active.
-                        if (ControlsFunctions.GetValue(cboIfExist, 0) == Global.CastInt(IfExist.IfExistAction.AddAsWorkSheet))
+                        if (Col.Functions.GetSelectedListControlItemValue(cboIfExist, 0) == Global.CastInt(IfExist.IfExistAction.AddAsWorkSheet))
                         {
-                            bool bSet = ControlsFunctions.SetValue(cboIfExist, IfExist.IfExistAction.Replace, true);
+                            bool bSet = Col.Functions.SelectListControlItem(cboIfExist, IfExist.IfExistAction.Replace);
                         }
                     }
                 }
@@ -580,7 +577,7 @@ namespace ElleNex
                 {
                     if (DocumentsUtils.IfPathIsLastElement(AppUtils.GetPathFromDataBaseAllObject(cboOutputFormats, ""), ResourceStrings.Get(23233)))
                     {
-                        if (ControlsFunctions.GetValue(cboIfExist, 0) == Global.CastInt(IfExist.IfExistAction.AddAsWorkSheet))
+                        if (Col.Functions.GetSelectedListControlItemValue(cboIfExist, 0) == Global.CastInt(IfExist.IfExistAction.AddAsWorkSheet))
                         {
                             retval = true;
                         }
@@ -822,14 +819,14 @@ namespace ElleNex
 
             this.txtDescription.AttachedFunction = "";
             this.txtDescription.DataSource = null;
-            this.txtDescription.FormulaToolbar = ToolbarTypes.Function;
+            this.txtDescription.FormulaToolbarType = ToolbarTypes.Function;
             this.txtDescription.IMID = new System.Guid(ResourceStrings.Get(23322));
             this.txtDescription.Location = new System.Drawing.Point(80, 122);
             this.txtDescription.Name = ResourceStrings.Get(23395);
             this.txtDescription.Size = new System.Drawing.Size(393, 20);
             this.txtDescription.StyleController = this.layoutControl;
             this.txtDescription.TabIndex = 5;
-            this.txtDescription.TypeButton = FormulaButonType.None;
+            this.txtDescription.UseFormulaButton = FormulaButonType.None;
             this.txtDescription.ValueSource = null;
 
             this.chkFileCompressed.Location = new System.Drawing.Point(7, 170);
@@ -865,7 +862,7 @@ namespace ElleNex
             this.txtFileSubName.AttachedFunction = "";
             this.txtFileSubName.BackColor = System.Drawing.SystemColors.Window;
             this.txtFileSubName.Enabled = false;
-            this.txtFileSubName.FormulaToolbar = ToolbarTypes.Function;
+            this.txtFileSubName.FormulaToolbarType = ToolbarTypes.Function;
             this.txtFileSubName.IMID = new System.Guid(ResourceStrings.Get(23539));
             this.txtFileSubName.Location = new System.Drawing.Point(127, 98);
             this.txtFileSubName.Name = ResourceStrings.Get(23612);
@@ -873,11 +870,11 @@ namespace ElleNex
             this.txtFileSubName.StyleController = this.layoutControl;
             this.txtFileSubName.TabIndex = 4;
             this.txtFileSubName.Title = ResourceStrings.Get(23645);
-            this.txtFileSubName.TypeButton = FormulaButonType.Properties;
+            this.txtFileSubName.UseFormulaButton = FormulaButonType.Properties;
             this.txtFileSubName.ValueSource = null;
             this.txtFileSubName.Visible = false;
             this.txtFileSubName.FormulaButtonClick += new FormulaButtonEventHandler(this.ButtonClick);
-            this.txtFileSubName.FormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ActionPrepare);
+            this.txtFileSubName.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ActionPrepare);
 
             this.cboOutputFormats.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
@@ -895,7 +892,7 @@ namespace ElleNex
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.txtFormulaForFileName.AttachedFunction = "";
             this.txtFormulaForFileName.BackColor = System.Drawing.SystemColors.Window;
-            this.txtFormulaForFileName.FormulaToolbar = ToolbarTypes.FunctionAndExpression;
+            this.txtFormulaForFileName.FormulaToolbarType = ToolbarTypes.FunctionAndExpression;
             this.txtFormulaForFileName.IMID = new System.Guid(ResourceStrings.Get(23707));
             this.txtFormulaForFileName.Location = new System.Drawing.Point(80, 26);
             this.txtFormulaForFileName.Name = ResourceStrings.Get(23780);
@@ -903,15 +900,15 @@ namespace ElleNex
             this.txtFormulaForFileName.StyleController = this.layoutControl;
             this.txtFormulaForFileName.TabIndex = 1;
             this.txtFormulaForFileName.Title = ResourceStrings.Get(23803);
-            this.txtFormulaForFileName.TypeButton = FormulaButonType.Properties;
+            this.txtFormulaForFileName.UseFormulaButton = FormulaButonType.Properties;
             this.txtFormulaForFileName.ValueSource = null;
             this.txtFormulaForFileName.FormulaButtonClick += new FormulaButtonEventHandler(this.ButtonClick);
-            this.txtFormulaForFileName.FormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ActionPrepare);
+            this.txtFormulaForFileName.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ActionPrepare);
 
             this.txtFileName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.txtFileName.AttachedFunction = "";
-            this.txtFileName.FormulaToolbar = ToolbarTypes.FunctionAndExpression;
+            this.txtFileName.FormulaToolbarType = ToolbarTypes.FunctionAndExpression;
             this.txtFileName.IMID = new System.Guid(ResourceStrings.Get(23830));
             this.txtFileName.Location = new System.Drawing.Point(80, 2);
             this.txtFileName.Name = ResourceStrings.Get(23903);
@@ -919,10 +916,10 @@ namespace ElleNex
             this.txtFileName.StyleController = this.layoutControl;
             this.txtFileName.TabIndex = 0;
             this.txtFileName.Title = ResourceStrings.Get(23930);
-            this.txtFileName.TypeButton = FormulaButonType.Properties;
+            this.txtFileName.UseFormulaButton = FormulaButonType.Properties;
             this.txtFileName.ValueSource = null;
             this.txtFileName.FormulaButtonClick += new FormulaButtonEventHandler(this.ButtonClick);
-            this.txtFileName.FormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ActionPrepare);
+            this.txtFileName.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ActionPrepare);
 
             this.txtCompPasswordConfirm.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));

@@ -318,7 +318,7 @@ namespace ElleNex
 						}
 
 						_cntrUnboundPopup = new PopupControl();
-						_cntrUnboundPopup.ShowShadow(_blnShowShadow);
+						_cntrUnboundPopup.ShowShadow = _blnShowShadow;
 						_cntrPopupHost = _cntrUnboundPopup;
 					}
 					else
@@ -330,7 +330,7 @@ namespace ElleNex
 						}
 
 						_frmBoundPopup = new PopupForm();
-						_frmBoundPopup.ShowShadow(_blnShowShadow);
+						_frmBoundPopup.ShowShadow = _blnShowShadow;
 						_cntrPopupHost = _frmBoundPopup;
 					}
 				}
@@ -404,9 +404,9 @@ namespace ElleNex
 				_position = position;
 				_blnPopupShowing = true;
 				_clsParentFormHandle = new SubclassHWND();
-				_clsParentFormHandle.AddMessageToWatch(Unmanaged.WM_ACTIVATEAPP);
-				_clsParentFormHandle.AddMessageToWatch(Unmanaged.WM_NCACTIVATE);
-				_clsParentFormHandle.SubclassWindow(_frmParentForm.Handle);
+				_clsParentFormHandle.AddMessage(Unmanaged.WM_ACTIVATEAPP);
+				_clsParentFormHandle.AddMessage(Unmanaged.WM_NCACTIVATE);
+				_clsParentFormHandle.AssignHandle(_frmParentForm.Handle);
 				_clsParentFormHandle.NewMessage += new  NewMessageEventHandler(OnParentFormMessage) ;
 
 				if(_popupType == PopupType.Bound)
@@ -604,11 +604,11 @@ namespace ElleNex
 					{
 						_frmBoundPopup.Show();
 						_frmBoundPopup.Activate();
-						filter.AddControlToMonitor(_frmBoundPopup);
+						filter.Popup = _frmBoundPopup;
 					}
 					else
 					{
-						filter.AddControlToMonitor(_cntrUnboundPopup);
+						filter.Popup = _cntrUnboundPopup;
 					}
 				}
 				else
@@ -664,12 +664,12 @@ namespace ElleNex
 				{
 					// WM_MOVING is only watched once the popup is fully set up, because
 					// PositionPopup needs the host and sizes assigned above.
-					_clsParentFormHandle.AddMessageToWatch(Unmanaged.WM_MOVING);
+					_clsParentFormHandle.AddMessage(Unmanaged.WM_MOVING);
 				}
 			}
 			catch(Exception ex)
 			{
-				Global.ShowException(ex, ErrorTypes.Application, "", false, false);
+				ZalriLor.Errors.Handle(ex, ErrorTypes.Application, "", false, false);
 			}
 		}
 
@@ -803,7 +803,7 @@ namespace ElleNex
 
 				if(_clsParentFormHandle != null)
 				{
-					_clsParentFormHandle.UnsubclassWindow();
+					_clsParentFormHandle.ReleaseHandle();
 					_clsParentFormHandle.NewMessage -= new NewMessageEventHandler(OnParentFormMessage);
 					_clsParentFormHandle = null;
 				}

@@ -13,8 +13,7 @@ namespace ElleNex
     using DevExpress.XtraRichEdit.API.Native;
     using DevExpress.XtraRichEdit.UI;
     using DevExpress.XtraBars;
-    using ZalriLor.Common;
-    using ZalriLor.Services;
+    using static ZalriLor.Common;
 
     /// <summary>
     /// This is a rich-text editor with a set of DevExpress bars, shown per ToolbarTypes mask. It

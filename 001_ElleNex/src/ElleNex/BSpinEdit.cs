@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 using ZalriLor;
 using ZalriLor.Interfaces;
-using FilterComponents.Parameter;
+using static FilterComponents.Parameter;
 
 namespace ElleNex
 {
@@ -49,7 +49,7 @@ namespace ElleNex
         }
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            return ValueSourceOwnerUtility.SetValueSource(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
         #endregion
 
@@ -154,7 +154,7 @@ namespace ElleNex
             {
                 // The identifier is passed by reference before it is returned, so reading IMID can
                 // change the stored value.
-                BGDataTypes.GuidBase.GetValueFrom(ref _imid);
+                ZalriLor.Functions.InitIMID(ref _imid);
                 return _imid;
             }
             set
@@ -187,15 +187,15 @@ namespace ElleNex
             {
                 if (this.ValueSource == null)
                 {
-                    objRlt.SetValueSourceType(FilterComponents.Parameter.ValueSourceTypes.Value);
+                    objRlt.Type = FilterComponents.Parameter.ValueSourceTypes.Value;
 
-                    objRlt.SetValueAsObject(this.Text);
+                    objRlt.Value = this.Text;
                 }
                 else
                 {
-                    objRlt.SetValueSourceType(FilterComponents.Parameter.ValueSourceTypes.Reference);
+                    objRlt.Type = FilterComponents.Parameter.ValueSourceTypes.Reference;
 
-                    objRlt.SetValueAsObject(BGData.GuidToString(this.ValueSource.IMID));
+                    objRlt.Value = this.ValueSource.IMID.ToString();
 
                     objRlt.SetEmbeddedReferenceName(ValueControlElementUtils.GetEmbeddedReference(this));
                 }
@@ -212,13 +212,13 @@ namespace ElleNex
             {
                 // A null value throws here and is swallowed below, so null leaves the control
                 // unchanged, unlike BTextBox, which clears it.
-                switch (value.GetValueSourceType())
+                switch (value.Type)
                 {
                     case FilterComponents.Parameter.ValueSourceTypes.Value:
-                        this.Text = value.GetValueAsObject();
+                        this.Text = value.Value;
                         break;
                     case FilterComponents.Parameter.ValueSourceTypes.Reference:
-                        bool fHandled = BParameterSetter.SetParameterReference(this, value.GetValueAsObject(), FilterComponents.Parameter.ValueSourceTypes.Reference);
+                        bool fHandled = BParameterSetter.SetParameterReference(this, value.Value, FilterComponents.Parameter.ValueSourceTypes.Reference);
 
                         ValueControlElementUtils.SetEmbeddedReference(this, value.GetEmbeddedReferenceName());
 
@@ -250,7 +250,7 @@ namespace ElleNex
             base.OnResize(e);
             if (_ft != null)
             {
-                FormulaControlUtils.SetButtonLayout(_ft);
+                _ft?.AdjustSize();
             }
         }
 

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 using ZalriLor;
 using ZalriLor.Interfaces;
-using FilterComponents.Parameter;
+using static FilterComponents.Parameter;
 namespace ElleNex
 {
     /// <summary>
@@ -62,7 +62,7 @@ namespace ElleNex
     /// Text input with an optional formula button, an identifier and a value that is either typed
     /// in or taken from a parameter reference.
     /// </summary>
-    public class BTextBox : DevExpress.XtraEditors.TextEdit, IAttachedFunctionOwner, IIdentifiedMember, ElleNex.IValueSourceOwner, IFormulaControl
+    public partial class BTextBox : DevExpress.XtraEditors.TextEdit, IAttachedFunctionOwner, IIdentifiedMember, ElleNex.IValueSourceOwner, IFormulaControl
     {
 
         #region property
@@ -99,7 +99,7 @@ namespace ElleNex
         }
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            return ValueSourceOwnerUtility.SetValueSource(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
         #endregion
 
@@ -144,9 +144,9 @@ namespace ElleNex
                 // Passes the control's own click and prepare handlers and the button width, so
                 // that whatever this call does with the formula button can raise this control's
                 // events.
-                FormulaControlUtils.OnUsedChange(this, _useFormulaButton, ref _ft,
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft,
                     new FormulaButtonEventHandler(OnClick),
-                    new FormulaButtonPrepareActionEventHandler(OnPrepareAction), ButtonWidth);
+                    new FormulaButtonPrepareActionEventHandler(OnPrepareAction), _toolbarType);
             }
         }
 
@@ -184,7 +184,7 @@ namespace ElleNex
         {
             get
             {
-                return FormulaControlUtils.SetButtonWidth();
+                return ZalriLor.Const.ButtonWidth;
             }
         }
 
@@ -199,7 +199,7 @@ namespace ElleNex
             {
                 // The identifier is passed by reference before it is returned, so reading IMID can
                 // change the stored value.
-                BGDataTypes.GuidBase.GetValueFrom(ref _imid);
+                CommonFunctions.GenerateIMID(ref _imid);
                 return _imid;
             }
             set
@@ -226,9 +226,9 @@ namespace ElleNex
         /// </summary>
         public BDataManager.ValueFromFunction GetValueFromFunction()
         {
-            return BValueGetter.GetValue(ValueControlElementUtils.GetFunctionNode(this),
-                    Text,
-                    ValueControlElementUtils.GetEmbeddedReference(this));
+            BDataManager.ValueFromFunction value = new BDataManager.ValueFromFunction(_ValueSource == null ? FilterComponents.Parameter.ValueSourceTypes.Value : _ValueSource.Type, Text);
+            value.SetEmbeddedReferenceName(EmbeddedReferenceName);
+            return value;
         }
 
         public void ApplyValueFromFunction(BDataManager.ValueFromFunction value)
@@ -242,19 +242,19 @@ namespace ElleNex
                 }
                 else
                 {
-                    FilterComponents.Parameter.ValueSourceTypes valueSourceType = value.GetValueSourceType();
+                    FilterComponents.Parameter.ValueSourceTypes valueSourceType = value.Type;
 
                     // Plain values go straight into Text; any other source type is stored as a
                     // parameter reference together with the embedded reference name.
                     if (valueSourceType == FilterComponents.Parameter.ValueSourceTypes.Value)
                     {
-                        this.Text = value.GetValueAsObject();
+                        this.Text = value.Value;
                     }
                     else
                     {
-                        bool got = BParameterSetter.SetParameterReference(this, value.GetValueAsObject(), value.GetValueSourceType());
+                        bool got = SetValueSource(value.Value, value.Type);
 
-                        ValueControlElementUtils.SetEmbeddedReference(this, value.GetEmbeddedReferenceName());
+                        EmbeddedReferenceName = value.GetEmbeddedReferenceName();
                         return;
 
                     }
@@ -278,7 +278,7 @@ namespace ElleNex
             base.OnResize(e);
             if (_ft != null)
             {
-                FormulaControlUtils.SetButtonLayout(_ft);
+                _ft.AdjustSize();
             }
         }
 

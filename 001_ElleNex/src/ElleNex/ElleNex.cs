@@ -23,7 +23,7 @@ namespace ElleNex
     /// Filter editor whose element menu can be intercepted by the ShowMenu event and whose clauses
     /// can be set from code, with typed columns supplied as BFilterColumn.
     /// </summary>
-    public class BFilterControl : DevExpress.XtraEditors.FilterControl
+    public partial class BFilterControl : DevExpress.XtraEditors.FilterControl
 	{
         public delegate void ShowElementMenuDelegate( DevExpress.XtraEditors.Filtering.ElementType type, DevExpress.XtraEditors.Filtering.FilterControlFocusInfo focusInfo, ref bool consume );
 
@@ -97,22 +97,22 @@ namespace ElleNex
                 {
                     ov = new OperandValue();
 
-                    // Each item's DataValue carries its value source type, and Text carries the
+                    // Each item's Value carries its value source type, and Text carries the
                     // raw value. List items keep their text unchanged, and other sources are
-                    // converted through ValueInColumn.
-                    tp = ( Parameter.ValueSourceTypes )li.DataValue;
+                    // converted through ValueFromFunctionHelper.ConditionValueFormat.
+                    tp = ( Parameter.ValueSourceTypes )li.Value;
 
                     if ( tp == Parameter.ValueSourceTypes.List )
                         ov.Value = li.Text;
                     else
-                        ov.Value = ValueInColumn.GetStringValue( tp , li.Text );
+                        ov.Value = BDataManager.ValueFromFunctionHelper.ConditionValueFormat( tp , li.Text );
 
                     cnode.AdditionalOperands.Add( ov );
                 }
             }
             catch ( Exception ex )
             {
-                Globals.ShowError( ex , ErrorTypes.Input , "" , false , false );
+                Errors.Handle( ex , ErrorTypes.Input , "" , false , false );
             }
         }
 
@@ -155,9 +155,9 @@ namespace ElleNex
                 }
             }
 
-            // BFilter is notified after the operand has been reset, so it sees the new property
+            // Listeners are notified after the operand has been reset, so they see the new property
             // together with its default value.
-            BFilter.PropertyChanged( this , value );
+            if ( this.PropertyChanged != null ) this.PropertyChanged( this , value );
         }
 	}
 

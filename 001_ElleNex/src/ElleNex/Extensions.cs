@@ -11,6 +11,8 @@ using BFilter;
 using ZalriLor;
 using FilterComponents;
 using BDataManager;
+using Parameter = FilterComponents.Parameter;
+using Parameters = FilterComponents.Parameters;
 
 namespace ElleNex
 {
@@ -18,7 +20,7 @@ namespace ElleNex
     /// Extension helpers that move values between the parameter panel and Parameter objects, bind
     /// parameter commands to connections, and handle lookups, navigation bars and dock layouts.
     /// </summary>
-    public static class Extensions
+    public static partial class Extensions
     {
         /// <summary>
         /// The new instance made for null data is local only and never reaches the caller, so the
@@ -32,10 +34,10 @@ namespace ElleNex
                 if (data == null)
                     data = new ValueFromFunction();
                 data.Value = value;
-                data.SourceType = type;
+                data.Type = type;
                 ret = true;
             }
-            catch (Exception err) { General.ShowErrorBox(err, ErrorTypes.Critical, "", false, true); }
+            catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.Critical, "", false, true); }
             return ret;
         }
         /// <summary>
@@ -47,14 +49,14 @@ namespace ElleNex
             string ret = "";
             try
             {
-                if (formulaControl.ValueSource.SourceType == Parameter.ValueSourceTypes.Value)
+                if (formulaControl.ValueSource.Type == Parameter.ValueSourceTypes.Value)
                 {
                     Control c = formulaControl as Control;
                     if (c != null)
                         ret = c.Text;
                 }
                 else
-                    ret = formulaControl.ValueSource.Value;
+                    ret = Convert.ToString(formulaControl.ValueSource.Data);
             }
             catch (Exception) { throw; }
             return ret;
@@ -114,7 +116,7 @@ namespace ElleNex
                                     vFEdit = item.LastEdit;
                                 parameter.UpperValue = item.UpperValue;
                                 parameter.Datatype = item.Datatype;
-                                if (vFEdit == null || vFEdit.SourceType == Parameter.ValueSourceTypes.Value)
+                                if (vFEdit == null || vFEdit.Type == Parameter.ValueSourceTypes.Value)
                                 {
                                     DevExpress.XtraEditors.ComboBoxEdit cbo = null;
                                     Control c = item.FindControl("cboValueSource");
@@ -154,7 +156,7 @@ namespace ElleNex
                                         item.SetDefaultValue(parameter, container.ConnectionData, updateDefaultValues);
                                 }
                                 else
-                                    ok = parameter.SetValueSource(vFEdit.Value, vFEdit.SourceType);
+                                    ok = parameter.SetValueSource(vFEdit.Data, vFEdit.Type);
                             }
                         }
                     }
@@ -340,7 +342,7 @@ namespace ElleNex
                         ret = fileData.FileName.Value.ToString();
                 }
             }
-            catch (Exception err) { General.ShowErrorBox(err, ErrorTypes.None, "", false, false); }
+            catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
             return ret;
         }
         /// <summary>
@@ -361,7 +363,7 @@ namespace ElleNex
                     }
                 }
             }
-            catch (Exception err) { General.ShowErrorBox(err, ErrorTypes.None, "", false, false); }
+            catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
             return ret;
         }
         /// <summary>
@@ -421,7 +423,7 @@ namespace ElleNex
                 if (System.IO.File.Exists(fileName))
                     manager.RestoreLayoutFromXml(fileName);
             }
-            catch (Exception err) { General.ShowErrorBox(err, ErrorTypes.None, "", false, false); }
+            catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
         }
         public static void SaveDocLayout(this DevExpress.XtraBars.Docking.DockManager manager, string fileName)
         {
@@ -429,7 +431,7 @@ namespace ElleNex
             {
                 manager.SaveLayoutToXml(fileName);
             }
-            catch (Exception err) { General.ShowErrorBox(err, ErrorTypes.None, "", false, false); }
+            catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
         }
     }
 }

@@ -28,7 +28,7 @@ namespace ElleNex
                 clause.SetColumns(columns);
                 ret = clause.GetClause(criteria, type);
             }
-            catch (Exception err) { General.ShowErrorBox(err, ErrorTypes.None, "", false, false); }
+            catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
             return ret;
         }
 

@@ -79,7 +79,7 @@ namespace ElleNex
             }
             catch (Exception e)
             {
-                ZalriLor.ErrorHendler(e, ZalriLor.ErrorTypes.Copy, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Copy, "", false, false);
             }
             return result;
         }
@@ -190,7 +190,7 @@ namespace ElleNex
             }
             catch (Exception e)
             {
-                ZalriLor.ErrorHendler(e, ZalriLor.ErrorTypes.Copy, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Copy, "", false, false);
             }
             return result;
         }
@@ -218,7 +218,7 @@ namespace ElleNex
             }
             catch (Exception e)
             {
-                ZalriLor.ErrorHendler(e, ZalriLor.ErrorTypes.Copy, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Copy, "", false, false);
             }
             return result;
         }
@@ -255,7 +255,7 @@ namespace ElleNex
             }
             catch (Exception e)
             {
-                ZalriLor.ErrorHendler(e, ZalriLor.ErrorTypes.Copy, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Copy, "", false, false);
             }
             return result;
         }
@@ -302,7 +302,7 @@ namespace ElleNex
             bool result = false;
             try
             {
-                MemoryStream layoutStream = BStreamConverter.ConvertStringToMemoryStream(layout);
+                MemoryStream layoutStream = ZalriLor.Functions.StringToStream(layout);
                 if (layoutStream != null)
                 {
                     OptionsLayoutGrid options = new OptionsLayoutGrid();
@@ -348,7 +348,7 @@ namespace ElleNex
                 view.SaveLayoutToStream(layoutStream, options);
                 if (layoutStream != null)
                 {
-                    result = BStreamConverter.ConvertMemoryStreamToString(layoutStream);
+                    result = ZalriLor.Functions.StreamToString(layoutStream);
                 }
             }
             catch (Exception)
@@ -477,7 +477,7 @@ namespace ElleNex
             }
             catch (Exception e)
             {
-                ZalriLor.ErrorHendler(e, ZalriLor.ErrorTypes.Copy, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Copy, "", false, false);
             }
 
             return result;

@@ -77,7 +77,7 @@ namespace ElleNex
                 if (row != null)
                     ret = row[col];
             }
-            catch(Exception err) { General.ShowErrorBox(err, ErrorTypes.None, "", false, false); }
+            catch(Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
             return ret;
         }
         public static object GetSelectedRecord(this TreeList treeList)

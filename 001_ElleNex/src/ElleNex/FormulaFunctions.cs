@@ -4,11 +4,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using SYREDOR.Objects;
-using BResources.Properties;
 using FilterComponents;
-using ElleNex.Helpers;
-using ZalriLor.Collections;
 
 using BDataManager;
 using System.ServiceModel;
@@ -304,11 +300,11 @@ namespace ElleNex
             {
                 // None is passed to ask for all prefix items. Each key that follows the formula
                 // prefix is replaced by its value inside «...», across the whole string.
-                ZalriLor.Collections.BListCollection items = ValueFromFunctionHelper.GetPrefixItems(ValueSourceTypes.None);
+                Col.BListCollection items = ValueFromFunctionHelper.GetPrefixItems(ValueSourceTypes.None);
 
-                foreach (ZalriLor.Collections.BListItem item in items)
+                foreach (Col.BListItem item in items)
                 {
-                    result = result.Replace(FilterComponents.Parameter.FormulaPrefix + item.Key, "«" + item.Value + "»");
+                    result = result.Replace(BDataManager.ValueFromFunctionHelper.FormulaPrefix + item.Key, "«" + item.Value + "»");
                 }
             }
             catch (Exception) { throw; }
@@ -347,7 +343,7 @@ namespace ElleNex
                 // get matches as tags
                 if (resolveType == ResolveTypes.ToShow)
                 {
-                    regexText = "(?<type>" + FilterComponents.Parameter.FormulaPrefix + ")" + FilterComponents.Parameter.FormulaPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + ElleNex.FormulaHelper.RegexFormulaText + "\\)";
+                    regexText = "(?<type>" + BDataManager.ValueFromFunctionHelper.FormulaPrefix + ")" + BDataManager.ValueFromFunctionHelper.FormulaPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + ElleNex.FormulaHelper.RegexFormulaText + "\\)";
                 }
                 else
                 {
@@ -361,13 +357,13 @@ namespace ElleNex
                 {
                     foreach (Match subMatch in tempMatches)
                     {
-                        matches.AddMatch(subMatch);
+                        matches.Add(subMatch);
                     }
                 }
 
                 if (resolveType == ResolveTypes.ToShow)
                 {
-                    regexText = "(?<type>" + FilterComponents.Parameter.RecordsetRowPrefix + ")" + FilterComponents.Parameter.RecordsetRowPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + ElleNex.FormulaHelper.RegexFormulaText + "\\)";
+                    regexText = "(?<type>" + BDataManager.ValueFromFunctionHelper.RecordsetRowPrefix + ")" + BDataManager.ValueFromFunctionHelper.RecordsetRowPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + ElleNex.FormulaHelper.RegexFormulaText + "\\)";
                 }
                 else
                 {
@@ -379,7 +375,7 @@ namespace ElleNex
                 {
                     foreach (Match subMatch in tempMatches)
                     {
-                        matches.AddMatch(subMatch);
+                        matches.Add(subMatch);
                     }
                 }
 
@@ -391,7 +387,7 @@ namespace ElleNex
                 {
                     foreach (Match subMatch in tempMatches)
                     {
-                        matches.AddMatch(subMatch);
+                        matches.Add(subMatch);
                     }
                 }
 
@@ -526,7 +522,7 @@ namespace ElleNex
                 {
                     // This pattern matches the formula prefix inside «...» placed after another
                     // formula prefix.
-                    regexText = FilterComponents.Parameter.FormulaPrefix + "«(?<type>" + FilterComponents.Parameter.FormulaPrefix + ")" + "»\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + ElleNex.FormulaHelper.RegexFormulaText + "\\)";
+                    regexText = BDataManager.ValueFromFunctionHelper.FormulaPrefix + "«(?<type>" + BDataManager.ValueFromFunctionHelper.FormulaPrefix + ")" + "»\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + ElleNex.FormulaHelper.RegexFormulaText + "\\)";
                     regex = new Regex(regexText);
                     match = regex.Match(name);
                     if (match.Success)
@@ -591,7 +587,7 @@ namespace ElleNex
         /// </returns>
         public static string GetParentShortNameFromID(
             int id, 
-            ZalriLor.Collections.BListCollection parentNames, 
+            Col.BListCollection parentNames, 
             string shortName)
         {
             string result = "";
@@ -605,7 +601,7 @@ namespace ElleNex
                 // parsing by predefined items
                 else if (parentNames != null)
                 {
-                    result = parentNames.GetValueWithKey(id);
+                    result = parentNames.GetValueText(id);
                 }
             }
             catch (Exception) { throw; }
@@ -633,7 +629,7 @@ namespace ElleNex
         /// </returns>
         public static string GetResolvedNameToShow(
             string name,
-            ZalriLor.Collections.BListCollection parentNames, 
+            Col.BListCollection parentNames, 
             string shortName)
         {
             // id stays 0 when parent is not numeric, and in that case no pid replacement is made.

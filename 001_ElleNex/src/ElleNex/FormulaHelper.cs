@@ -4,10 +4,7 @@ using System;
 using System.Text.RegularExpressions;
 
 
-using SYREDOR.Objects;
 
-using Col = ZalriLor.Collections;
-using ElleNex.Tools;
 
 #endregion
 
@@ -31,11 +28,11 @@ namespace ElleNex
         /// </summary>
         public static string RegexFormulaText = "«" + RegexConstants.RegexFormulaText + "»";
 
-        private ZalriLor.Collections.BListCollection parentNames;
+        private Col.BListCollection parentNames;
         /// <summary>
-        /// Gets or sets the <see cref="ZalriLor.Collections.BListCollection">BListCollection</see> which includes predefined formulas
+        /// Gets or sets the <see cref="Col.BListCollection">BListCollection</see> which includes predefined formulas
         /// </summary>
-        public ZalriLor.Collections.BListCollection ParentNames
+        public Col.BListCollection ParentNames
         {
             get { return parentNames; }
             set { parentNames = value; }
@@ -201,7 +198,7 @@ namespace ElleNex
                     // In show mode the prefix text is matched twice in a row, and the first copy
                     // is captured as "pref". The save-mode patterns below capture an empty group
                     // "()" in its place, so group numbering stays alike across both modes.
-                    regexText = "(?<pref>" + FilterComponents.Parameter.FormulaPrefix + ")" + FilterComponents.Parameter.FormulaPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + RegexFormulaText + "\\)";
+                    regexText = "(?<pref>" + BDataManager.ValueFromFunctionHelper.FormulaPrefix + ")" + BDataManager.ValueFromFunctionHelper.FormulaPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + RegexFormulaText + "\\)";
                 }
                 else
                 {
@@ -215,7 +212,7 @@ namespace ElleNex
                 {
                     if (resolveType == ResolveTypes.ToShow)
                     {
-                        regexText = "(?<pref>" + FilterComponents.Parameter.RecordsetRowPrefix + ")" + FilterComponents.Parameter.RecordsetRowPrefix + @"\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + RegexFormulaText + @"\)";
+                        regexText = "(?<pref>" + BDataManager.ValueFromFunctionHelper.RecordsetRowPrefix + ")" + BDataManager.ValueFromFunctionHelper.RecordsetRowPrefix + @"\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + RegexFormulaText + @"\)";
                     }
                     else
                     {
@@ -229,14 +226,14 @@ namespace ElleNex
                         // get matches as tags
                         if (resolveType == ResolveTypes.ToShow)
                         {
-                            regexText = "(?<pref>" + FilterComponents.Parameter.ParameterPrefix + ")" + FilterComponents.Parameter.ParameterPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + RegexFormulaText + "\\)";
+                            regexText = "(?<pref>" + BDataManager.ValueFromFunctionHelper.ParameterPrefix + ")" + BDataManager.ValueFromFunctionHelper.ParameterPrefix + "\\((?<pid>[-+*/0-9..<>=A-Za-z_]*)," + RegexFormulaText + "\\)";
                         }
                         else
                         {
                             // This save-mode pattern requires a leading « and a space after the
                             // comma, unlike the patterns above. Text without both is not picked up
                             // here.
-                            regexText = "«(?<pref>" + FilterComponents.Parameter.ParameterPrefix + ")" + FilterComponents.Parameter.ParameterPrefix + @"\((?<pid>[-+*/0-9..<>=A-Za-z_]*), " + RegexFormulaText + "\\)";
+                            regexText = "«(?<pref>" + BDataManager.ValueFromFunctionHelper.ParameterPrefix + ")" + BDataManager.ValueFromFunctionHelper.ParameterPrefix + @"\((?<pid>[-+*/0-9..<>=A-Za-z_]*), " + RegexFormulaText + "\\)";
                         }
                         regex = new Regex(regexText);
                         matches = regex.Matches(formula);
@@ -484,11 +481,11 @@ namespace ElleNex
             try
             {
                 // parsing by predefined items first
-                if ((this.parentNames != null) && this.parentNames.ContainsValue(name))
+                if ((this.parentNames != null) && this.parentNames.Contains(name))
                 {
                     // An entry whose stored value is not an integer gives -1, the same as not
                     // found.
-                    if (!int.TryParse(this.parentNames.GetItemWithValue(name).Value.ToString(), out id))
+                    if (!int.TryParse(this.parentNames[name].Value.ToString(), out id))
                     {
                         id = -1;
                     }
@@ -550,6 +547,18 @@ namespace ElleNex
             }
             catch (Exception) { throw; }
             return result;
+        }
+
+        /// <summary>
+        /// Resolves the formula text an editor holds (its text or edit value) the same way.
+        /// </summary>
+        public static string ResolveFormula(object value, ResolveTypes resolveType, string shortName)
+        {
+            FormulaHelper formulaHelper = new FormulaHelper()
+            {
+                ShortName = shortName
+            };
+            return formulaHelper.GetResolvedFormulaString(Convert.ToString(value), resolveType);
         }
         #endregion
     }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ZalriLor;
 using ZalriLor.Interfaces;
 using BFilter;
-using BFilter.BaseClasses;
 using FilterComponents;
 using System.Resources;
 using DevExpress.XtraEditors;
@@ -38,7 +37,7 @@ namespace ElleNex
             IFormulaButton fRef = null;
             if(owner is IFormulaControl)
             {
-                fRef =  ((IFormulaControl)owner).FormulaRef;
+                fRef =  ((IFormulaControl)owner).FormulaButtonControl;
             }
 
             // A null data clears the value source and blanks the button. The assignment to the
@@ -48,17 +47,17 @@ namespace ElleNex
                 owner.ValueSource = null;
                 type = FilterComponents.Parameter.ValueSourceTypes.KeepValue;
                 if (fRef != null)
-                    fRef.ButtonText = "";
+                    fRef.FormulaName = "";
                 return success;
             }
 
             // The value source is created lazily, so an owner keeps its existing source object and
             // only its Data and SourceType are overwritten.
             if (owner.ValueSource == null)
-                owner.ValueSource = new BFilter.BaseClasses.ValueFromFunction();
+                owner.ValueSource = new BValueSource();
 
             owner.ValueSource.Data = data;
-            owner.ValueSource.SourceType = type;
+            owner.ValueSource.Type = type;
 
             // The text is taken before the KeepValue check, so a KeepValue string is pushed
             // straight into a BTextBox as typed.
@@ -69,7 +68,7 @@ namespace ElleNex
                     ((BTextBox)owner).Text = val;
 
                 if(fRef != null)
-                    fRef.ButtonText = "";
+                    fRef.FormulaName = "";
                 return success;
             }
             if (data is String)
@@ -90,18 +89,18 @@ namespace ElleNex
                 {
                     // The caption is built from the value source's PropertyName, so it can show a
                     // blank name if that property was never set.
-                    fRef.ButtonText = string.Format("Formula of '{0}' is:\r\n[{1}]", owner.ValueSource.PropertyName, val);
+                    fRef.FormulaName = string.Format("Formula of '{0}' is:\r\n[{1}]", owner.ValueSource.PropertyName, val);
                 }
                 else
                 {
-                    fRef.ButtonText = "";
+                    fRef.FormulaName = "";
                 }
             }
             return success;
         }
 
         /// <summary>
-        /// Returns the empty string when the object is null, is not an IFormulaButton, or FDataGet
+        /// Returns the empty string when the object is null, is not an IFormulaButton, or FormulaName
         /// throws, because every failure is swallowed.
         /// </summary>
         public static string FormulaStringGet(object formulaObject)
@@ -111,7 +110,7 @@ namespace ElleNex
             {
                 if (formulaObject != null)
                 {
-                    formulaString = ((IFormulaButton)formulaObject).FDataGet();
+                    formulaString = ((IFormulaButton)formulaObject).FormulaName;
                 }
             }
             catch (Exception ex)
@@ -131,7 +130,7 @@ namespace ElleNex
             {
                 if (formulaObject != null)
                 {
-                    ((IFormulaButton)formulaObject).FDataSet(formulaString);
+                    ((IFormulaButton)formulaObject).FormulaName = formulaString;
                     ret = true;
                 }
             }
@@ -170,12 +169,12 @@ namespace ElleNex
                 // parent ends up with no formula control at all.
                 if (newFt != null)
                 {
-                    newFt.FParentControlSet(parent);
+                    newFt.SetFormulaEditor(parent);
                     // Wrapping eh in a new delegate is equivalent to subscribing eh itself.
                     // Removal in KillFormulaToolbar works because delegates compare by target and
                     // method.
-                    newFt.FRequestAction += new FormulaButtonEventHandler(eh);
-                    newFt.FPrepareAction += new FormulaButtonPrepareActionEventHandler(paex);
+                    newFt.FormulaButtonClick += new FormulaButtonEventHandler(eh);
+                    newFt.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(paex);
                     ft = newFt;       
                  }
             }
@@ -197,10 +196,7 @@ namespace ElleNex
                 {
                     // Only the request handler is removed here; the prepare handler added in
                     // ApplyFormulaSettings is not detached.
-                    if (ft is IFormulaControl)
-                    {
-                        ((IFormulaControl)ft).FReqActHandlerDelete(new FormulaButtonEventHandler(eh));
-                    }
+                    ft.FormulaButtonClick -= new FormulaButtonEventHandler(eh);
 
                     if (ft is BFormulaToolbar)
                         ((BFormulaToolbar)ft).Dispose();
@@ -284,7 +280,7 @@ namespace ElleNex
             }
             catch (Exception ex)
             {
-                ZalriLor.Errors.HandleError(ex, (ErrorTypes)(ZalriLor.ErrorTypes.Local));
+                ZalriLor.Errors.Handle(ex, (ErrorTypes)(ZalriLor.ErrorTypes.Local), "", false, false);
             }
             return ret;
         }
@@ -423,7 +419,7 @@ namespace ElleNex
             }
             catch (Exception ex)
             {
-                ZalriLor.Errors.HandleError(ex, (ErrorTypes)(ZalriLor.ErrorTypes.Local));
+                ZalriLor.Errors.Handle(ex, (ErrorTypes)(ZalriLor.ErrorTypes.Local), "", false, false);
             }
         }
         #region IXMLSupport Members
@@ -559,7 +555,7 @@ namespace ElleNex
     /// <summary>
     /// Manages  history options 
     /// </summary>
-    public class History : IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport
+    public partial class History : IAttachedFunctionOwner, IIdentifiedMember, IXMLSupport
     {
         /// <summary>
         /// How long to hold onto items 
@@ -681,9 +677,9 @@ namespace ElleNex
             bool ret = false;
             try
             {
-                // The out parameters write straight into the fields, so a control that assigns
-                // some outs and then throws still leaves those fields changed.
-                ret = controlHistoryData.DataGet(out _intRunsToKeep, out _enPeriodToKeep, out _intDaysToKeep, out _enType);
+                // The ref parameters write straight into the fields, so a control that assigns
+                // some of them and then throws still leaves those fields changed.
+                ret = controlHistoryData.DataGet(ref _intRunsToKeep, ref _enPeriodToKeep, ref _intDaysToKeep, ref _enType);
             }
             catch (Exception ex)
             {
@@ -747,7 +743,7 @@ namespace ElleNex
             {
                 // The id is checked, and possibly replaced, through a ref on every read, so the
                 // first read can change the stored value.
-                ZalriLor.Functions.MemberIDTest(ref _imid);
+                CommonFunctions.GenerateIMID(ref _imid);
                 return _imid;
             }
             set
@@ -910,7 +906,7 @@ namespace ElleNex
     /// <summary>
     /// Holds comperssion information 
     /// </summary>
-    public class Compress : ZalriLor.Interfaces.IXMLSupport
+    public partial class Compress : ZalriLor.Interfaces.IXMLSupport
     {
         /// <summary>
         /// Compression types
@@ -982,7 +978,7 @@ namespace ElleNex
                 if (String.IsNullOrEmpty(temp))
                     _strPassword = "";
                 else
-                    _strPassword = ZalriLor.Encrypting.DecryptString(temp, password);
+                    _strPassword = ZalriLorEncryption.StringEncryption.DecryptString(temp, password);
                 ret = true;
             }
             catch (Exception ex)
@@ -997,7 +993,7 @@ namespace ElleNex
     /// <summary>
     /// Holds email settings used by BHost and the delivery 
     /// </summary>
-    public class EmailSettings : ZalriLor.Interfaces.IXMLSupport, ICloneable
+    public partial class EmailSettings : ZalriLor.Interfaces.IXMLSupport, ICloneable
     {
         private ValueFromFunction _vffServer;
         private ValueFromFunction _vffPort;
@@ -1034,7 +1030,7 @@ namespace ElleNex
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(xml);
                 System.Xml.XmlNode node = xmlDoc.ChildNodes[0];
-                bool t = SaveToObject(node, password, options);
+                bool t = XMLNodeSet(node, password, options);
             }
             catch (Exception ex)
             {
@@ -1064,7 +1060,7 @@ namespace ElleNex
                 _vffDomain = ZalriLor.XmlSerialization.LoadValueFromDoc(ZalriLor.XmlSerialization.LoadValueFromXML(node, ZalriLor.Resources.GetString(154), null), password, options) as ValueFromFunction;
                 string pass = ZalriLor.XmlSerialization.LoadValueFromXML(node, ZalriLor.Resources.GetString(155), "");
                 // Unlike Compress, an empty stored password is still passed to DecryptString.
-                Password = ZalriLor.Encrypting.DecryptString(pass, password);
+                Password = ZalriLorEncryption.StringEncryption.DecryptString(pass, password);
                 ret = true;
             }
             catch (Exception ex)
@@ -1200,7 +1196,7 @@ namespace ElleNex
             }
             catch (Exception ex)
             {
-                ZalriLor.Errors.HandleError(ex, (ErrorTypes)(ZalriLor.ErrorTypes.Local));
+                ZalriLor.Errors.Handle(ex, (ErrorTypes)(ZalriLor.ErrorTypes.Local), "", false, false);
             }
             return ret;
         }

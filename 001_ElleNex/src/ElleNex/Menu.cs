@@ -11,7 +11,6 @@ namespace ElleNex
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using BDataModels;
     using DevExpress.Utils;
 
     /// <summary>

@@ -13,7 +13,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraTab;
-using BResources;
 using ElleNex;
 
 
@@ -59,7 +58,7 @@ namespace ElleNex
                 {
                     // Errors are reported through HandleError instead of thrown, and the caller
                     // then gets 0.
-                    Supports.HandleError(ex, ZalriLor.ErrorTypes.Alert, "", false, false);
+                    ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Alert, "", false, false);
                 }
                 return res;
             }
@@ -74,7 +73,7 @@ namespace ElleNex
                 }
                 catch (Exception ex)
                 {
-                    Supports.HandleError(ex, ZalriLor.ErrorTypes.Alert, "", false, false);
+                    ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Alert, "", false, false);
                 }
                 return res;
             }
@@ -565,7 +564,7 @@ namespace ElleNex
                 }
                 catch (Exception ex)
                 {
-                    Supports.HandleError(ex, ZalriLor.ErrorTypes.Warning, "", false, false);
+                    ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Warning, "", false, false);
                 }
                 return res;
             }
@@ -602,7 +601,7 @@ namespace ElleNex
                 }
                 catch (Exception ex)
                 {
-                    Supports.HandleError(ex, ZalriLor.ErrorTypes.Warning, "", false, false);
+                    ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Warning, "", false, false);
                 }
                 return res;
             }
@@ -811,7 +810,7 @@ namespace ElleNex
                 }
                 catch (Exception ex)
                 {
-                    Supports.HandleError(ex, ZalriLor.ErrorTypes.Alert, "", false, false);
+                    ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Alert, "", false, false);
                 }
                 return res;
             }
@@ -841,7 +840,7 @@ namespace ElleNex
                         // getdata's index no longer matches the operand position.
                         if (v.Value == null)
                             continue;
-                        switch ((ZalriLor.SimpleTypes)Supports.GetColSimpleType(v.Value))
+                        switch (ZalriLor.Functions.TypeToSimpleType(v.Value.GetType()))
                         {
                             case ZalriLor.SimpleTypes.StringVal:
                                 // String and byte values are formatted from the operand itself,
@@ -977,7 +976,7 @@ namespace ElleNex
         /// </summary>
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            return Supports.SetValueSourceF(this, data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
         #region FormulaButton
 
@@ -1016,7 +1015,7 @@ namespace ElleNex
                 _useFormulaButton = value;
                 // Each assignment passes new handlers to the shared helper, which may replace the
                 // button held in _formulaButton through the ref argument.
-                Supports.new_UseFormulaButton(this, _useFormulaButton, ref _formulaButton, new FormulaButtonEventHandler(grid_FormulaButtonClick), new FormulaButtonPrepareActionEventHandler(grid_FormulaButtonPrepareAction), Supports.textBoxWheelDisabled(this));
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _formulaButton, new FormulaButtonEventHandler(grid_FormulaButtonClick), new FormulaButtonPrepareActionEventHandler(grid_FormulaButtonPrepareAction), _toolbarType);
             }
         }
 
@@ -1066,7 +1065,7 @@ namespace ElleNex
             {
                 // Passes the field by reference to GenerateGuid before every read, so the value
                 // returned is whatever that helper leaves in the field.
-                Guids.GenerateGuid(ref _imid);
+                ZalriLor.Functions.InitIMID(ref _imid);
                 return _imid;
             }
             set
@@ -1090,7 +1089,7 @@ namespace ElleNex
             // Without a formula button there is nothing to reposition.
             if (_formulaButton != null)
             {
-                _formulaButton.SetFormulaButtonLocation();
+                _formulaButton.AdjustSize();
             }                
         }
         #endregion

@@ -1,8 +1,7 @@
 namespace ElleNex
 {
-    using BDataChannelsAll;
     using BDataManager;
-    using BFormulaProperties;
+    using static ElleNex.BFormulaProperties;
     using ZalriLor;
     using BHtml;
     using DevExpress.Utils;
@@ -296,7 +295,7 @@ namespace ElleNex
             }
             catch (Exception exception)
             {
-                EX.Message(exception, ErrorTypes.Fatal, "", false, false);
+                Errors.Handle(exception, ErrorTypes.Fatal, "", false, false);
             }
         }
 
@@ -321,10 +320,10 @@ namespace ElleNex
                 }
                 // The combo must already be filled (see frmDIEmail_Load), or no entry can be
                 // matched. It is assigned even when the method option is inactive.
-                bool assigned = ControlTools.SetComboBoxValue(this.MAILENCRYPTIONMETHODTYPE_ID, data.EncryptionMethod.IntegerValue, true);
+                bool assigned = ComboBoxOp.SelectItemByStyle(this.MAILENCRYPTIONMETHODTYPE_ID, data.EncryptionMethod.GetValueInt(), true);
                 // RetentionTime is restored even when inactive, so the spin editor keeps the last
                 // stored hours.
-                this.MAILDELIVERYOPTIONS_RETENTIONTIME_IN_HOUR.Value = data.RetentionTime.IntegerValue;
+                this.MAILDELIVERYOPTIONS_RETENTIONTIME_IN_HOUR.Value = data.RetentionTime.GetValueInt();
                 if (data.Encryption.Active)
                 {
                     this.txtMAILDELIVERYOPTIONS_SCRIPTNAME.Text = data.Encryption.Value;
@@ -362,7 +361,7 @@ namespace ElleNex
                     bool flag1 = item.EncryptionMethod.SetActive(this.ENCRYPTION_OF_MAILS_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
                     BDataManager.ValueFromFunction fUNCTION = item.EncryptionMethod;
                     // With no entry selected the combo yields 0, which is stored as "0".
-                    int value = ControlTools.GetComboBoxValue(this.MAILENCRYPTIONMETHODTYPE_ID, 0);
+                    int value = Col.Functions.GetSelectedListControlItemValue(this.MAILENCRYPTIONMETHODTYPE_ID, 0);
                     fUNCTION.Value = value.ToString();
                     bool flag = item.RetentionTime.SetActive(this.MAILDELIVERYOPTIONS_NOSTANDARDREPORT_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
                     BDataManager.ValueFromFunction key = item.RetentionTime;
@@ -380,7 +379,7 @@ namespace ElleNex
             }
             catch (Exception exception)
             {
-                EX.Message(exception, ErrorTypes.Error, "", false, false);
+                Errors.Handle(exception, ErrorTypes.Error, "", false, false);
             }
             return item;
         }
@@ -389,7 +388,7 @@ namespace ElleNex
         {
             // The encryption combo is filled before EmailSettingsSet runs, because that method
             // selects an entry by value.
-            bool isFilled = ControlTools.FillComboBox(this.MAILENCRYPTIONMETHODTYPE_ID, ControlTools.GetEnumItems(EmailEncryptions.None));
+            bool isFilled = ComboBoxOp.FillByEnum(this.MAILENCRYPTIONMETHODTYPE_ID, EnumOp.GetListItems(EmailEncryptions.None));
             if (this.Data != null)
             {
                 this.txtMAILDELIVERYOPTIONS_REPORTNAME.Text = this.Data.Name;
@@ -462,12 +461,12 @@ namespace ElleNex
                 {
                     if (keyName == "PRINTERNAMES")
                     {
-                        DataValue = METHOD.GenerateData(this);
+                        DataValue = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
                     }
                 }
                 else if (this.CallingParentType == DeliveryListParentTypes.Report)
                 {
-                    DataValue = Consts.LogoType_HEADER_TEF;
+                    DataValue = Constants.LogoType_HEADER_TEF;
                 }
                 else
                 {

@@ -94,7 +94,7 @@ namespace ElleNex
             set
             {
                 m_eFileType = value;
-                oBFileData1.ParentObjectType = DeliveryListParentType;
+                oBFileData1.DeliveryListParentType = DeliveryListParentType;
                 oBFileData1.FileType = value;
                 SetDescription();
             }
@@ -145,7 +145,7 @@ namespace ElleNex
             }
             catch (Exception exc)
             {
-                clsErrorHandling.ProcessError(exc, ErrorTypes.Application, "");
+                Errors.Handle(exc, ErrorTypes.Application, "", false, false);
             }
         }
 
@@ -153,9 +153,9 @@ namespace ElleNex
         {
             // The result comes from whether the provider holds any error at all, not only the
             // tbPath check.
-            bool bValid = clsValidation.ValidateDevExpressDXErrorProviderForNull(ref oDXErrorProvider1, tbPath, clsException.GetTranslatedName(this));
+            bool bValid = clsValidation.ValidateDevExpressDXErrorProviderForNull(ref oDXErrorProvider1, tbPath, layoutControlItem1.Text);
 
-            return !clsValidation.DxErrorProviderHasErrors(oDXErrorProvider1);
+            return !oDXErrorProvider1.HasErrors;
         }
 
         /// <summary>
@@ -166,14 +166,14 @@ namespace ElleNex
         {
             // Starts as an ErrorTypes.None error, so the caller gets "no error" unless a branch
             // below changes it. DMFile skips every name check.
-            ValidationError oError = clsErrorProcessing.CreateNewErrorObject(ErrorTypes.None);
+            ValidationError oError = new ValidationError(ErrorTypes.None);
             try
             {
                 if (m_eFileType != DeliveryFileTypes.DMFile)
                 {
                     if (String.IsNullOrEmpty(tbPath.Text))
                     {
-                        bool bValid = BResources.clsValidationErrorStrings.SetValidationError(oError, tbPath.Text, clsException.GetTranslatedName(), ErrorTypes.ValueCannotBeNull);
+                        bool bValid = oError.SetErrorWhenEmptyValue(tbPath.Text, layoutControlItem1.Text, ErrorTypes.ValueCannotBeNull);
                     }
                     else
                     {
@@ -182,13 +182,12 @@ namespace ElleNex
 
                         if (Data != null)
                         {
-                            sRefVersion = Data.SharePointVersion;
+                            sRefVersion = Data.Key;
                         }
 
                         if (clsFile.IsValidObjectName(ParentDataSource, tbPath.Text, sRefVersion))
                         {
-                            clsErrorProcessing.SetErrorType(oError, ZalriLor.ErrorTypes.ValueCannotBeNull);
-                            clsErrorProcessing.SetFieldDetails(oError, BResources.clsValidationErrorStrings.ToBResourceErrorItemType());
+                            bool bSet = oError.SetError(BResources.clsValidationErrorStrings.ToBResourceErrorItemType(), ZalriLor.ErrorTypes.ValueCannotBeNull);
                         }
                     }
                 }
@@ -224,13 +223,13 @@ namespace ElleNex
 
                 string sErrorMessage = "";
 
-                DataIsValid = oBFileData1.ValidData(ref sErrorMessage);
+                bool DataIsValid = oBFileData1.ValidData(ref sErrorMessage);
 
                 // The message text, not the returned flag, decides whether the dialog stays open.
                 if (!String.IsNullOrEmpty(sErrorMessage))
                 {
                     //             Need more information from user
-                    var eResult = ZalriLor.CWindows.MessageBoxes.Standard(sErrorMessage);
+                    var eResult = MessageBox.Show(sErrorMessage);
 
                     DialogResult = DialogResult.None;
                 }
@@ -240,7 +239,7 @@ namespace ElleNex
             }
             catch (Exception exc)
             {
-                clsErrorHandling.ProcessError(exc, ErrorTypes.Database);
+                Errors.Handle(exc, ErrorTypes.Database, "", false, false);
             }
         }
 
@@ -249,12 +248,12 @@ namespace ElleNex
             // With no delivery lists to check names against, the name row is hidden.
             if (ParentDataSource == null)
             {
-                clsGeneralMethods.SetVisibility(layoutControlItem1, LayoutVisibility.Never);
+                layoutControlItem1.Visibility = LayoutVisibility.Never;
             }
 
             //            Just in case
 
-            oBFileData1.ParentObjectType = DeliveryListParentType;
+            oBFileData1.DeliveryListParentType = DeliveryListParentType;
             // The properties may have been set in any order, so the parent type and file type are
             // pushed to the child again here.
             oBFileData1.FileType = FileType;
@@ -451,16 +450,16 @@ namespace ElleNex
             oBFileData1.Appearance.BackColor = System.Drawing.Color.Transparent;
             oBFileData1.Appearance.Options.UseBackColor = true;
             oBFileData1.AvailableOutputFormats = null;
-            oBFileData1.ParentObjectType = DeliveryListParentTypes.Unknown;
-            oBFileData1.DataSource = null;
+            oBFileData1.DeliveryListParentType = DeliveryListParentTypes.Unknown;
+            oBFileData1.FileData = null;
             oBFileData1.FileType = DeliveryFileTypes.LocalNetworkFile;
-            oBFileData1.Id = new Guid(ResourceStrings.Get(32936));
+            oBFileData1.IMID = new Guid(ResourceStrings.Get(32936));
             oBFileData1.Location = new System.Drawing.Point(12, 42);
             oBFileData1.Name = ResourceStrings.Get(33009);
             oBFileData1.Size = new System.Drawing.Size(483, 232);
             oBFileData1.TabIndex = 5;
             oBFileData1.ItemFormulaButtonClick += new FormulaButtonEventHandler(oBFileData1_ItemFormulaButtonClick);
-            oBFileData1.ParentPropertyChanged += new FormulaButtonPrepareActionEventHandler(oBFileData1_ParentPropertyChanged);
+            oBFileData1.ItemFormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(oBFileData1_ParentPropertyChanged);
             // 
             // layoutControlItem2
             // 

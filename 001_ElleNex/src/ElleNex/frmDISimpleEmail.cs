@@ -112,12 +112,12 @@ namespace ElleNex
             {
                 string sErrorMessage = "";
 
-                DataIsValid = oBEmailForm1.ValidData(ref sErrorMessage);
+                bool DataIsValid = oBEmailForm1.ValidData(ref sErrorMessage);
 
                 if (!String.IsNullOrEmpty(sErrorMessage))
                 {
                     //                Need more information from user
-                    var eResult = ZalriLor.CWindows.MessageBoxes.Standard(sErrorMessage);
+                    var eResult = MessageBox.Show(sErrorMessage);
 
                     DialogResult = DialogResult.None;
                 }
@@ -130,7 +130,7 @@ namespace ElleNex
             }
             catch (Exception exc)
             {
-                clsErrorHandling.ProcessError(exc, ErrorTypes.Database, "");
+                Errors.Handle(exc, ErrorTypes.Database, "", false, false);
             }
         }
 

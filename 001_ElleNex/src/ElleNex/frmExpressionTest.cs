@@ -111,7 +111,7 @@ namespace ElleNex
             }
             catch (Exception ex)
             {
-                ZalriLor.ExceptionUtility.HandleException(ex, ZalriLor.ErrorTypes.Stop, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Stop, "", false, false);
             }
         }
         private void MyButtonCheckSyntax_Click(object e, EventArgs m)
@@ -153,9 +153,9 @@ namespace ElleNex
                     }
                     RecalculateEventArgs args = new RecalculateEventArgs();
                     recalculateValues(DataTable, args);
-                    if (args.Success)
+                    if (args.IsCalculated)
                     {
-                        MyTextBox.Text = args.ResultString.ToString();
+                        MyTextBox.Text = args.Result.ToString();
                     }
                     else
                     {
@@ -165,7 +165,7 @@ namespace ElleNex
             }
             catch (Exception ex)
             {
-                ZalriLor.ExceptionUtility.HandleException(ex, ZalriLor.ErrorTypes.Stop, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Stop, "", false, false);
             }
         }
 

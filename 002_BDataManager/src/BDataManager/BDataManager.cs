@@ -23,5 +23,12 @@ namespace BDataManager
    /// <summary>
    /// Unknown stays first so that an unset value is never taken for a real provider.
    /// </summary>
-   public enum SQLConnectionTypes { Unknown, SQLClient, OleDB, ODBC , SQLCompact};
+   public enum SQLConnectionTypes { Unknown, SQLClient, OleDB, ODBC , SQLCompact,
+       // The program's own SQL Server database (BSQL) is reached through SQL Client.
+       Internal = SQLClient,
+       // Names the local store (BSQLCE) uses: its file is SQL Server Compact (SQLServerCE, SQLCE, and
+       // InstantTDS, the kind its Command runs), it is the program's primary store (Primary, ZalriLor);
+       // InstantOLE is OleDB.
+       SQLServerCE = SQLCompact, SQLCE = SQLCompact, InstantTDS = SQLCompact, Primary = SQLCompact, ZalriLor = SQLCompact,
+       InstantOLE = OleDB};
 }

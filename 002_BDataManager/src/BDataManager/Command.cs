@@ -35,7 +35,10 @@ namespace BDataManager
             /// <summary>A stored procedure is executed with parameters</summary>
             StoredProc,
             /// <summary> Text is used to form an SQL command</summary>
-            Text
+            Text,
+            /// <summary>Names the SQL Server store (BSQL) uses: a stored procedure, and SQL text over a view</summary>
+            StoredProcedure = StoredProc,
+            View = Text
         }
 
         /// <summary>
@@ -48,7 +51,12 @@ namespace BDataManager
             /// <summary>The cache will be used to retrieve and store data</summary>
             Use,
             /// <summary>The existing cache for this command will be removed and a fresh copy stored in the cache</summary>
-            Refresh
+            Refresh,
+            /// <summary>Name the SQL Server store (BSQL) uses: the cache is left out of it</summary>
+            DontControl = DoNotUse,
+            /// <summary>Names the local store (BSQLCE) uses: None is DoNotUse, Fetch is Use</summary>
+            None = DoNotUse,
+            Fetch = Use
         }
 
         /// <summary>

@@ -496,7 +496,7 @@ namespace BDataManager
         }
     }
 
-    public static class Utils
+    public static partial class Utils
     {
         private static readonly Random _random = new Random();
 

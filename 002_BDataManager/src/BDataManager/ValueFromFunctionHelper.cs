@@ -6,7 +6,7 @@ using static ZalriLor.Extensions;
 
 namespace BDataManager
 {
-    public static class ValueFromFunctionHelper
+    public static partial class ValueFromFunctionHelper
     {
         /// <summary>
         /// Helper Static property that returs a string represetation of bValueSource

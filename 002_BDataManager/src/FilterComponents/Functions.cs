@@ -14,7 +14,7 @@ namespace FilterComponents
     /// <summary>
     /// Class provides function library for the FilterComponents namespace, these are shared functions used by the classes that make up the framework
     /// </summary>
-    public class Functions
+    public partial class Functions
     {
         /// <summary>
         /// converts the supplied value to the correct type according to the specified parameter type

@@ -45,6 +45,30 @@ namespace FilterComponents
         [Description("Array")]
         Array = 16,
 
+        /// <summary>
+        /// Names used by the editors and the filter items. The check-list editor: SingleValued
+        /// gives the checked keys as a list (the default), MultiValuedDelimited a quoted comma
+        /// list, MultiValuedCommaDelimited, MultiValuedXmlDelimited and MultiValuedInteger are the
+        /// comma, XML and bitwise scenarios. The filter items: EQUAL is the default, LIST the
+        /// array and BITMASK the bitwise number. The range scenarios EqualsTo (default), In,
+        /// NotIn and Between.
+        /// </summary>
+        SingleValued = Default,
+        MultiValuedCommaDelimited = Comma,
+        MultiValuedXmlDelimited = XML,
+        MultiValuedInteger = BitwiseNumber,
+        MultiValuedDelimited = 32,
+        MultiValuedStringIndexes = 64,
+        MultiValuedDateTime = 128,
+        MultiValuedDateTimeFormat = 256,
+        EQUAL = Default,
+        LIST = Array,
+        BITMASK = BitwiseNumber,
+        EqualsTo = Default,
+        In = 512,
+        NotIn = 1024,
+        Between = 2048,
+
        
     }
 }

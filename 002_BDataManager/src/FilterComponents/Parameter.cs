@@ -40,6 +40,25 @@ namespace FilterComponents
             PredefinedValuesSourceType = PredefinedValues,
             TagSourceType = Tag,
             UserCode = SourceCode,
+            UserFormula = SourceCode,
+
+            // Names used by the controls (ElleNex): a plain value, a field of the record set row,
+            // a reference to a parameter, a function (formula), a value from a predefined list;
+            // KeepValue keeps the value the control has, EntityCollector takes it from the
+            // entities collected by a job.
+            Value = Constant,
+            Field = RecordsetRow,
+            Reference = Parameter,
+            Function = Formula,
+            List = PredefinedValues,
+            KeepValue = 8,
+            EntityCollector = 9,
+
+            // Names the local store's command (BSQLCE) uses: a value the client works out when
+            // asked (code it runs), a field of the record set row, and a global value.
+            ValueSourceClient = SourceCode,
+            ValueSourceSQLField = RecordsetRow,
+            ValueSourceGlobal = 10,
         }
 
         /// <summary>
@@ -63,6 +82,8 @@ namespace FilterComponents
             public enum ParameterProcessinTypes
             {
                 CalculateValue = 0,
+                /// <summary>The listener works the value out from the data the arguments carry.</summary>
+                WithArgData = 1,
             }
 
             public ParameterProcessinTypes ParameterProcessinType { get; set; }

@@ -53,5 +53,58 @@ namespace FilterComponents
         /// Array of values
         /// </summary>
         ValuesList=7,
+
+        /// <summary>
+        /// Names used by the editors: String is Text and Date is DateTime; Xml is a value held as
+        /// XML text. Value, Master and Detail are the visual kinds of a filter item: a plain value,
+        /// the master key of a master/detail pair and its detail.
+        /// </summary>
+        String = Text,
+        Xml = 8,
+        Value = 9,
+        Master = 10,
+        Detail = 11,
+
+        /// <summary>
+        /// Names the journal of the local store (BSQLCE) keeps parameter values under: its
+        /// element types 20 bool, 22 int, 23 string, 24 date and time and 25 double (the numbers
+        /// its statements test), a list of strings, and lists of dates and of half-hour dates.
+        /// </summary>
+        RBool = 20,
+        RIntOnly = 22,
+        RMethod = 23,
+        RDate = 24,
+        RDouble = 25,
+        StringList = ValuesList,
+        DateList = 26,
+        Min30Date = 27,
+        /// <summary>
+        /// Further names used by the editors: Integer is NumberInt, Double is NumberDbl and List is
+        /// ValuesList. Date (a date without time), Char, Decimal and Object are kinds of their own:
+        /// the filter editor and the expression editor tell them apart from DateTime and the
+        /// numbers in their switches.
+        /// </summary>
+        Integer = NumberInt,
+        Double = NumberDbl,
+        List = ValuesList,
+        Date = 12,
+        Char = 13,
+        Decimal = 14,
+        Object = 15,
+
+        /// <summary>
+        /// Visual kinds of a template parameter (BSQL.DB) besides Text and List: several choices
+        /// from a list, a choice in a tree and a value set by a button.
+        /// </summary>
+        MultipleList = 28,
+        CooserTree = 29,
+        Button = 30,
+
+        /// <summary>
+        /// Names the document parts use: None is no kind yet (Unknown), Numeric a number with
+        /// decimals (NumberDbl).
+        /// </summary>
+        None = Unknown,
+        Numeric = NumberDbl,
     }
 }

@@ -5,7 +5,7 @@ namespace ZalriLor
     /// <summary>
     /// Small helpers of BDataManager (used as `u`).
     /// </summary>
-    public static class Utilities
+    public static partial class Utilities
     {
         public static bool IsNullOrEmpty(string value)
         {

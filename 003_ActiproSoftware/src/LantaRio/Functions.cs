@@ -76,7 +76,7 @@ namespace LantaRio
                 // OK.
                 CodeNamespace sourceCodeForShow = (CodeNamespace)sourceCode.Clone();
                 // Parsed so that ItemAreas lists the clone's methods before the lookup by name.
-                CompilationUnitTypes.SetCompilationUnit(ref sourceCodeForShow);
+                SemanticParser.Parse(ref sourceCodeForShow);
                 if (sourceCodeForShow.ItemAreas.FindItem(formulaName, CodeAreaTypes.AllMethods) == null)
                 {
                     // This is a starter method that returns the type's default value, followed by
@@ -102,7 +102,7 @@ namespace LantaRio
                     sourceCodeForShow.AddItem(AddFunctionString);
                     // Parsed again so the added method is in ItemAreas before the editor selects
                     // it.
-                    CompilationUnitTypes.SetCompilationUnit(ref sourceCodeForShow);
+                    SemanticParser.Parse(ref sourceCodeForShow);
                 }
                 form.SetNewDataCodeToEdit(sourceCodeForShow);
 
@@ -138,7 +138,7 @@ namespace LantaRio
 
             try{
                 if (parse)
-                    CompilationUnitTypes.SetCompilationUnit(ref sourceCode);
+                    SemanticParser.Parse(ref sourceCode);
                 // Only methods matching both the parameter text and the return type are returned.
                 ret = sourceCode.ItemAreas.FindItems(CodeAreaTypes.AllMethods, parameters, returnType);
 
@@ -160,7 +160,7 @@ namespace LantaRio
                 form = frmFormulaEditor.CreateOrGetInstance();
 
                 CodeNamespace sourceCodeForShow = (CodeNamespace)sourceCode.Clone();
-                CompilationUnitTypes.SetCompilationUnit(ref sourceCodeForShow);
+                SemanticParser.Parse(ref sourceCodeForShow);
                 if (sourceCodeForShow.ItemAreas.FindItem(formulaName, CodeAreaTypes.AllMethods) == null)
                 {
                     string typeString = "";
@@ -194,7 +194,7 @@ namespace LantaRio
                         "*/\r\n";
 
                     sourceCodeForShow.AddItem(AddFunctionString);
-                    CompilationUnitTypes.SetCompilationUnit(ref sourceCodeForShow);
+                    SemanticParser.Parse(ref sourceCodeForShow);
                 }
                 form.SetNewDataCodeToEdit(sourceCodeForShow);
 
@@ -248,7 +248,7 @@ namespace LantaRio
                 frmFormulaEditor form = frmFormulaEditor.CreateOrGetInstance();
 
                 CodeNamespace sourceCodeForShow = (CodeNamespace)sourceCode.Clone();
-                CompilationUnitTypes.SetCompilationUnit(ref sourceCodeForShow);
+                SemanticParser.Parse(ref sourceCodeForShow);
 
                 form.SetNewDataCodeToEdit(sourceCodeForShow);
 

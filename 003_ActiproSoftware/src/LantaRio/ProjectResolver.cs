@@ -108,7 +108,7 @@ namespace LantaRio
             {
                 // The error is reported through the application handler, and the method returns
                 // false.
-                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Information, "", false, false);
             }
 
             return ret;

@@ -135,7 +135,7 @@ namespace LantaRio
             }
             catch (Exception ex)
             {
-                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 

@@ -458,7 +458,7 @@ namespace LantaRio
         {
             try
             {
-                docManager.LoadDocLayout(ZalriLor.Functions.GetFullLayOutFileName(this));
+                docManager.LoadDocLayout(ZalriLor.Functions.GetFullLayOutFileName(this.Name));
 
                 cboTypeMembers.SyntaxEditor = editor;
                 cboTypeMembers.Visible = _blnTypeMembersVisible;
@@ -710,7 +710,7 @@ namespace LantaRio
                 {
                     _blnFirstLoad = false;
                     // Find the last selected node
-                    string strName = ZalriLor.Functions.ReadIni(this);
+                    string strName = Functions.ReadIni(this);
                     this.SelectFormula(strName);
                 }
             }
@@ -940,7 +940,7 @@ namespace LantaRio
         /// </summary>
         private void frmFormulaEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            docManager.SaveDocLayout(ZalriLor.Functions.GetFullLayOutFileName(this));
+            docManager.SaveDocLayout(ZalriLor.Functions.GetFullLayOutFileName(this.Name));
         }
     }
 }

@@ -47,7 +47,7 @@ namespace LantaRio
         private dsAssemblyData.AssembliesDataTable _dtFramework;
         private dsAssemblyData.AssembliesDataTable _dtCustom;
         private Collection<string> _colReferences;
-        private BSource.ProjectResolver _resolver;
+        private ProjectResolver _resolver;
 
         #region Constructor
         public frmSettings()
@@ -66,7 +66,7 @@ namespace LantaRio
                 // The folder path is resolved once, on first read, and kept afterwards.
                 if (String.IsNullOrEmpty(_strAssemblyFolder))
                 {
-                    _strAssemblyFolder = Functions.GetProgramDataFolderFilePath(cProgramDataSubFolder, "");
+                    _strAssemblyFolder = ZalriLor.Functions.GetProgramDataFolderFilePath(cProgramDataSubFolder, "");
                 }
 
                 // Any failure to create the folder is ignored, so the path may be returned even if
@@ -198,7 +198,7 @@ namespace LantaRio
                 }
 
                 //Get the Special Assemblies for the application
-                AssemblyFolderLocation = Functions.GetAppStartupPath();
+                AssemblyFolderLocation = ZalriLor.Functions.GetAppStartupPath();
                 FileName = Directory.GetFileSystemEntries(AssemblyFolderLocation, cAssemblySearchPattern);
                 foreach (string FullFileName in FileName)
                 {
@@ -322,8 +322,8 @@ namespace LantaRio
                 bool result = _resolver.RemoveExternalReference(AssemblyName);
                 // Clears the same name from ReferencedAssemblies so the reference does not stay
                 // behind there.
-                if (_resolver.ReferencedAssemblies.Contains(AssemblyName))
-                { _resolver.ReferencedAssemblies.Remove(AssemblyName); }
+                if (_resolver.ReferencedAssembliesData.Contains(AssemblyName))
+                { _resolver.ReferencedAssembliesData.Remove(AssemblyName); }
 
                 RefreshReferencesListBox();
             }
@@ -376,8 +376,8 @@ namespace LantaRio
                         //Remove the reference
                         bool Bsuccess = _resolver.RemoveExternalReference(usefilename);
                         //And, if it is in the other collection, remove it
-                        if (_resolver.ReferencedAssemblies.Contains(usefilename))
-                        { bool BSuccess = _resolver.ReferencedAssemblies.Remove(usefilename); }
+                        if (_resolver.ReferencedAssembliesData.Contains(usefilename))
+                        { bool BSuccess = _resolver.ReferencedAssembliesData.Remove(usefilename); }
                         //and then remove it from the list of references
                         bool bSuccess2 = _colReferences.Remove(usefilename);
                     }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 using ActiproSoftware.SyntaxEditor.Addons.Dynamic;
-using Support;
 
 namespace TestApplication
 {

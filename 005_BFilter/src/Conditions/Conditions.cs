@@ -1,8 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Xml;
-using ZalriLor.Classes;
-using ZalriLor.Constants;
+using static ZalriLor.Constants;
+using ZalriLor;
 using ZalriLor.Interfaces;
 using BFilter.Interfaces;
 
@@ -166,8 +166,8 @@ namespace BFilter.Conditions
             try
             {
                 xmlE = xmlDoc.CreateElement(name);
-                XMLUtils.SetAttributeValueGUID(xmlDoc, ref xmlE, this._imid);
-                XMLUtils.SetAttributeValue(xmlDoc, ref xmlE, Zendenor.Constants.XML.Attributes.AttributeName.Enabled, this._enabled.ToString());
+                XMLHelper.IMIDAppendAttribute(xmlDoc, ref xmlE, this._imid);
+                XMLHelper.AppendAttribute(xmlDoc, ref xmlE, Zendenor.Constants.XML.Attributes.AttributeName.Enabled, this._enabled);
 
                 foreach (Condition c in this)
                 {
@@ -192,8 +192,8 @@ namespace BFilter.Conditions
 
             try
             {
-                this._imid = XMLUtils.GetAttributeValueGUID(node);
-                this._enabled = XMLUtils.GetAttributeValueBool(node, Zendenor.Constants.XML.Attributes.AttributeName.Enabled, false);
+                this._imid = XMLHelper.IMIDGetAttributeValue(node);
+                this._enabled = XMLHelper.GetAttributeValue(node, Zendenor.Constants.XML.Attributes.AttributeName.Enabled, false);
 
                 foreach (XmlNode xmlN in node.ChildNodes)
                 {
@@ -261,15 +261,15 @@ namespace BFilter.Conditions
 
         public object GetTopParent()
         {
-            return ParentUtils.GetTopParent(this);
+            return BDataManager.InstanceData.GetTopParent(this);
         }
         public object GetFirstTypeParent(string type)
         {
-            return ParentUtils.GetFirstTypeParent(this, type);
+            return BDataManager.InstanceData.GetFirstTypeParent(this, type);
         }
         public object GetFirstTypeParent(Type type)
         {
-            return ParentUtils.GetFirstTypeParent(this, type);
+            return BDataManager.InstanceData.GetFirstTypeParent(this, type);
         }
 
         #endregion
@@ -293,7 +293,7 @@ namespace BFilter.Conditions
 
         public Conditions CloneData()
         {
-            return (Conditions)CloneFilters.CloneData(this);
+            return (Conditions)this.Clone();
         }
 
         #endregion

@@ -503,7 +503,13 @@ namespace ZalriLor
             /// Date and Time
             /// </summary>
             [Description("Date and Time")]
-            DateTime = 6
+            DateTime = 6,
+            /// <summary>
+            /// Integer and Numeric are the names the filter items and the check-list editor use for
+            /// whole numbers (NumberInt).
+            /// </summary>
+            Integer = NumberInt,
+            Numeric = NumberInt
         }
 
         /// <summary>

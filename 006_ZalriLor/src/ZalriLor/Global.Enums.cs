@@ -55,6 +55,30 @@ namespace ZalriLor
         NoError = None,
         FATAL = Fatal,
         /// <summary>
+        /// Kinds named by the control library (ElleNex, BFilter, DalviRex); Application is App.
+        /// </summary>
+        Application = App,
+        Alert = 12,
+        Copy = 13,
+        Database = 14,
+        Exception = 15,
+        Exclamation = 16,
+        Failure = 17,
+        GUIProblem = 18,
+        Hand = 19,
+        Input = 20,
+        Internal = 21,
+        Local = 22,
+        Missing = 23,
+        Override = 24,
+        Stop = 25,
+        Unknown = 26,
+        ValueCannotBeNull = 27,
+        /// <summary>
+        /// Named by the program's local store (BSQLCE) for faults of the store itself.
+        /// </summary>
+        Technical = 28,
+        /// <summary>
         /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
         /// </summary>
         Emergency = 99
@@ -91,7 +115,22 @@ namespace ZalriLor
         Boolean = 4,
         Guid = 5,
         Collection = 6,
-        FreeText = 7
+        FreeText = 7,
+        /// <summary>
+        /// Names the filter clause builder (ElleNex.XtraEx) switches on; a byte is a kind of its own.
+        /// </summary>
+        StringVal = String,
+        DecimalVal = Number,
+        DateTimeVal = Date,
+        BoolVal = Boolean,
+        ByteVal = 8,
+        /// <summary>
+        /// Names the expression test (ElleNex.frmExpressionTest) switches on: Decimal is Number,
+        /// DateTime is Date; DBNull is the kind of an empty database value.
+        /// </summary>
+        Decimal = Number,
+        DateTime = Date,
+        DBNull = 9
     }
 
 

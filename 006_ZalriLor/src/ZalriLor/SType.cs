@@ -147,7 +147,7 @@ namespace ZalriLor
     /// <summary>
     /// Reading of XML attributes
     /// </summary>
-    public static class Common
+    public static partial class Common
     {
         public static string GetXmlAttribute(System.Xml.XmlNode node, string name, string defaultValue)
         {

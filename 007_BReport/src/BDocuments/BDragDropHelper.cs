@@ -111,7 +111,7 @@ namespace BDocuments
             }
             catch (Exception exception)
             {
-                ErrorHandler.Handle(exception, ErrorTypes.Database, string.Empty, false, false);
+                ZalriLor.Errors.Handle(exception, ErrorTypes.Database, string.Empty, false, false);
             }
         }
 
@@ -186,7 +186,7 @@ namespace BDocuments
             catch (Exception exception)
             {
                 flag = false;
-                ErrorHandler.Handle(exception, ErrorTypes.Database, string.Empty, false, false);
+                ZalriLor.Errors.Handle(exception, ErrorTypes.Database, string.Empty, false, false);
             }
             return flag;
         }

@@ -381,7 +381,7 @@ namespace BDocuments
 				if (TagsDataTable != null && TagsDataTable.Rows.Count > 0)
 				{
 					RTShared.RTDataSets.dsDocumentAdditionalData.TagsRow row;
-					BFilter.FilterComponents.ParameterTypes type;
+					FilterComponents.ParameterTypes type;
 					string value;
 					BDocumentsUI.DocumentTag newTag;
 					foreach (System.Data.DataRow tempRow in TagsDataTable.Rows)
@@ -390,7 +390,7 @@ namespace BDocuments
 						// TypeID is cast straight to the enum; a value outside the known cases
 						// leaves Value unset because the switch has no default.
 						type = (FilterComponents.ParameterTypes)row.TypeID;
-						value = BFilter.FilterComponents.GetValueDescription(BFilter.FilterComponents.GetValueFromParameterTypes(type));
+						value = FilterComponents.Functions.GetValueDescription(FilterComponents.Functions.GetValueFromParameterTypes(type));
 						// The tag is created with ID 0 and an empty name; only the retain rule run
 						// count and the type description come from the row here.
 						newTag = new BDocumentsUI.DocumentTag(0, "", row.RetainRuleRuns, value);
@@ -424,7 +424,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -452,7 +452,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -499,7 +499,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -528,7 +528,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -551,7 +551,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retval;
 		}
@@ -572,7 +572,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -604,7 +604,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -631,7 +631,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			// The transaction result is an integer; any positive value counts as a successful
 			// check-out, while 0, a negative value or an exception gives false.
@@ -656,7 +656,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -684,7 +684,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -710,7 +710,7 @@ namespace BDocuments
 			}
 			catch (Exception err)
 			{
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -756,7 +756,7 @@ namespace BDocuments
 					// user while still surfacing a persistent one.
 					if (i > 4)
 					{
-						ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+						ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 					}
 				}
 			}
@@ -794,7 +794,7 @@ namespace BDocuments
 					i++;
 					if (i > 4)
 					{
-						ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+						ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 					}
 				}
 			}
@@ -829,7 +829,7 @@ namespace BDocuments
 					throw new ZalriLor.BEmptyDataItemException("Document version ID");
 				if (subjectID == 0)
 					throw new ZalriLor.BEmptyDataItemException("Subject ID");
-				if (ZalriLor.GlobalMethods.BEmptyString(noteText))
+				if (string.IsNullOrWhiteSpace(noteText))
 				{
 					throw new ZalriLor.BEmptyDataItemException("Note text");
 				}
@@ -839,7 +839,7 @@ namespace BDocuments
 			{
 				// Explicitly reset so a failure in the database call never returns true.
 				retVal = false;
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}
@@ -860,7 +860,7 @@ namespace BDocuments
 			{
 				// A failed delete is reported, and false is returned instead of throwing.
 				retVal = false;
-				ZalriLor.GlobalMethods.ReportException(err, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(err, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return retVal;
 		}

@@ -13,6 +13,7 @@ namespace BDocuments
         Versions = 2,
         Tags = 4,
         Notes = 8,
-        Properties = 32
+        Properties = 32,
+        AllDocumentData = Viewer | Versions | Tags | Notes | Properties
     }
 }

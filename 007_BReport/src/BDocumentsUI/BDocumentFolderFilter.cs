@@ -8,7 +8,6 @@ using BFilter.Conditions;
 
 using ElleNex;
 using BSource;
-using BSource.Source;
 
 using BDocuments;
 
@@ -21,7 +20,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Filtering;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Utils;
 
@@ -151,7 +149,7 @@ namespace BDocumentsUI {
                         break;
                 }
             } catch (Exception ex) {
-                XError.Process(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -269,7 +267,7 @@ namespace BDocumentsUI {
 
                 this.lDescription.Text = Support.GetDescription(condition, Condition.DescriptionType.Simple, false, true);
             } catch (Exception ex) {
-                XError.Process(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -324,7 +322,7 @@ namespace BDocumentsUI {
 
 
             } catch (Exception ex) {
-                XError.Process(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return condition;
         }
@@ -460,7 +458,7 @@ namespace BDocumentsUI {
                     value = valueOperand;
                 }
             } catch (Exception ex) {
-                XError.Process(ex, ErrorTypes.Warning);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
 
             return value;
@@ -479,7 +477,7 @@ namespace BDocumentsUI {
                     }
                 }
             } catch (Exception ex) {
-                 XError.Process(ex);
+                 ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return x;
         }
@@ -517,7 +515,7 @@ namespace BDocumentsUI {
                         break;
                 }
             } catch (System.Exception ex) {
-                XError.Process(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return comparison;
         }
@@ -591,7 +589,7 @@ namespace BDocumentsUI {
                 // Fills the description label for the initial state.
                 this.ProcessFilterControl();
             } catch (Exception ex) {
-                XError.Process(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 

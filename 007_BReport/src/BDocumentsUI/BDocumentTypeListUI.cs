@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
 using BSource;
-using RTReports;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using ZalriLor;
-using ZalriLor.ApplicationTypes;
-using ZalriLor.ApplicationEvents;
 using BReport;
 using ElleNex;
-using RTShared.Preview;
-using ElleNex.Extensions;
-using RTShared.RTDataSets.Tables;
+using static ElleNex.Extensions;
 
 namespace BDocumentsUI
 {
@@ -144,7 +139,7 @@ namespace BDocumentsUI
             }
             catch (Exception er)
             {
-                Publics.OnError(er, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(er, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -174,7 +169,7 @@ namespace BDocumentsUI
             }
             catch (Exception er)
             {
-                Publics.OnError(er, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(er, ErrorTypes.Error, "", false, false);
             }
 
             return typeID;
@@ -188,7 +183,7 @@ namespace BDocumentsUI
             }
             catch (Exception er)
             {
-                Publics.OnError(er, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(er, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -256,7 +251,7 @@ namespace BDocumentsUI
             }
             catch (Exception er)
             {
-                Publics.OnError(er, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(er, ErrorTypes.Error, "", false, false);
             }
         }
         
@@ -280,7 +275,7 @@ namespace BDocumentsUI
             }
             catch (Exception er)
             {
-                Publics.OnError(er, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(er, ErrorTypes.Error, "", false, false);
             }
         }
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using ZalriLor;
 using BSource;
-using BFilter.UILogic;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;

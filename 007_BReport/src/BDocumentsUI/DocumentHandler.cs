@@ -1,4 +1,3 @@
-using BDocument;
 
 namespace BDocumentsUI
 {

@@ -7,7 +7,7 @@ namespace BDocumentsUI
     /// Adds a GUID key and per-document state to Tag. Its own Key is independent of the base
     /// ParentID/Name key.
     /// </summary>
-    public class DocumentTag : Tag
+    public partial class DocumentTag : Tag
     {
         private bool DeletedField;
         private int IDField;

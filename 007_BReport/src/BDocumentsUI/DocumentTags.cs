@@ -6,7 +6,7 @@ namespace BDocumentsUI
     /// <summary>
     /// Keyed by a per-instance GUID, so several tags with the same name and parent can coexist.
     /// </summary>
-    public class DocumentTags : KeyedCollection<string, DocumentTag>
+    public partial class DocumentTags : KeyedCollection<string, DocumentTag>
     {
         /// <summary>
         /// Returns the first tag with this exact name that is marked Deleted, so it can be reused.

@@ -76,7 +76,7 @@ namespace BDocumentsUI
             }
             catch (Exception exception)
             {
-                ErrorHandler.Handle(exception, ErrorTypes.Database, string.Empty, false, false);
+                ZalriLor.Errors.Handle(exception, ErrorTypes.Database, string.Empty, false, false);
             }
             return flag;
         }

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using ElleNex;
-using BDocumentsDataManager;
 using FilterComponents;
 using ZalriLor;
-using ZalriLor.Labels;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using BReport;
@@ -79,7 +77,7 @@ namespace BDocumentsUI
                         break;
                 }
             }
-            catch (Exception er) { BLogEventManager.Log(er, ErrorTypes.Unspecified, "", false, false); }
+            catch (Exception er) { ZalriLor.Errors.Handle(er, ErrorTypes.Unspecified, "", false, false); }
             finally
             {
                 layoutItems.EndUpdate();
@@ -100,7 +98,7 @@ namespace BDocumentsUI
                 int intDiscreteValues = DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.DiscreteValues));
                 int intSQL = DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.Command));
             }
-            catch (Exception er) { BLogEventManager.Log(er, ErrorTypes.Unspecified, "", false, false); }
+            catch (Exception er) { ZalriLor.Errors.Handle(er, ErrorTypes.Unspecified, "", false, false); }
         }
 
         private void frmNewDocumentProperty_Load(object sender, EventArgs e)
@@ -149,7 +147,7 @@ namespace BDocumentsUI
                 // so a property created for adding is set as well.
                 Command.KeyValue = this.DocumentProperty;
             }
-            catch (Exception ex) { BLogEventManager.Log(ex, ErrorTypes.Unspecified, "", false, false); }
+            catch (Exception ex) { ZalriLor.Errors.Handle(ex, ErrorTypes.Unspecified, "", false, false); }
         }
 
         /// <summary>
@@ -200,7 +198,7 @@ namespace BDocumentsUI
 
                 DataSourceAlias.Text = DocumentProperty.DataSourceAlias;
             }
-            catch (Exception ex) { BLogEventManager.Log(ex, ErrorTypes.Unspecified, "", false, false); }
+            catch (Exception ex) { ZalriLor.Errors.Handle(ex, ErrorTypes.Unspecified, "", false, false); }
 
             return result;
         }
@@ -228,7 +226,7 @@ namespace BDocumentsUI
             catch (Exception ex)
             {
                 output = "";
-                BLogEventManager.Log(ex, ErrorTypes.Unspecified, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Unspecified, "", false, false);
             }
             return output;
         }
@@ -295,7 +293,7 @@ namespace BDocumentsUI
                     bool done = myFunctions.UpdateDocumentProperty(DocumentProperties[DocumentProperty.Key], DocumentProperty);
                 }
             }
-            catch (Exception ex) { BLogEventManager.Log(ex, ErrorTypes.Unspecified, "", false, false); }
+            catch (Exception ex) { ZalriLor.Errors.Handle(ex, ErrorTypes.Unspecified, "", false, false); }
 
             return result;
         }
@@ -324,7 +322,7 @@ namespace BDocumentsUI
                     Command.ReturnType = GeneralConverter.GetSystemType(DocumentProperty.Parameter.ParameterType);
                 }
             }
-            catch (Exception ex) { BLogEventManager.Log(ex, ErrorTypes.Unspecified, "", false, false); }
+            catch (Exception ex) { ZalriLor.Errors.Handle(ex, ErrorTypes.Unspecified, "", false, false); }
         }
 
         private void UpdateValueControls()
@@ -418,7 +416,7 @@ namespace BDocumentsUI
                         break;
                 }
             }
-            catch (Exception ex) { BLogEventManager.Log(ex, ErrorTypes.Unspecified, "", false, false); }
+            catch (Exception ex) { ZalriLor.Errors.Handle(ex, ErrorTypes.Unspecified, "", false, false); }
         }
 
         private void DataSourceCombo_EditValueChanged(object sender, EventArgs e)

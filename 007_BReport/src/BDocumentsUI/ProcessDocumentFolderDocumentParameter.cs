@@ -4,13 +4,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Sql = BSql.Util;
-using SqlFields = ZalriLor.SqlFields;
 
 using RTDataSets = RTShared.RTDataSets;
 
 using F = BFilter;
 
-using Col = BCollections.Col;
 
 using App.Holders;
 
@@ -205,7 +203,7 @@ namespace BDocumentsUI
       catch (System.Exception ex)
       {
           // The error is shown to the user and then rethrown, so callers also get the exception.
-          ZalriLor.Message.ShowMessage(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+          ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
         throw;
       }
       return result;

@@ -142,9 +142,9 @@ namespace BDocumentsUI
             bool flag = false;
             try
             {
-                this.ParentID = GlobalMethods.GetAttributeValue(node, "ParentID", 0);
-                this.Name = GlobalMethods.GetAttributeValue(node, "Name", "");
-                this.Type = Type.GetType(GlobalMethods.GetAttributeValue(node, "Type", "System.String"));
+                this.ParentID = XMLHelper.GetAttributeValue(node, "ParentID", 0);
+                this.Name = XMLHelper.GetAttributeValue(node, "Name", "");
+                this.Type = Type.GetType(XMLHelper.GetAttributeValue(node, "Type", "System.String"));
                 flag = true;
             }
             catch (Exception)
@@ -155,7 +155,7 @@ namespace BDocumentsUI
 
         public object Clone()
         {
-            return GlobalMethods.CloneObject(this);
+            return BReport.DeepCopyUtils.Copy(this);
         }
     }
 }

@@ -111,7 +111,7 @@ namespace BDocumentsUI
             {
                 // The exception is logged and swallowed, so the override controls may be left
                 // partly enabled.
-                ZalriLor.COExceptionLogger.LogException(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -134,7 +134,7 @@ namespace BDocumentsUI
             }
             catch (Exception ex)
             {
-                ZalriLor.COExceptionLogger.LogException(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -181,7 +181,7 @@ namespace BDocumentsUI
             }
             catch (Exception ex)
             {
-                ZalriLor.COExceptionLogger.LogException(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -234,7 +234,7 @@ namespace BDocumentsUI
             }
             catch (Exception ex)
             {
-                ZalriLor.COExceptionLogger.LogException(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -282,7 +282,7 @@ namespace BDocumentsUI
             }
             catch (Exception ex)
             {
-                ZalriLor.COExceptionLogger.LogException(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
 
             return result;

@@ -61,7 +61,7 @@ namespace BDocumentsUI
             }
             catch (Exception exception)
             {
-                GlobalMethods.ShowMessage(exception, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(exception, ErrorTypes.Error, "", false, false);
             }
             // flag is never set in this method, so callers always get false.
             return flag;
@@ -94,7 +94,7 @@ namespace BDocumentsUI
             {
                 // Cancelling keeps the wizard open so the user can correct the input that failed.
                 e.Cancel = true;
-                GlobalMethods.ShowMessage(exception, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(exception, ErrorTypes.Error, "", false, false);
             }
         }
 

@@ -1,6 +1,6 @@
 using ZalriLor;
 using BReport;
-using BReport.DB;
+using static BReport.DB;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -67,7 +67,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                ExceptionHandler.HandleException(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }            
         }
 
@@ -153,7 +153,7 @@ namespace BDocumentsUI
             }
             catch (Exception e)
             {
-                ExceptionHandler.HandleException(e);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -192,7 +192,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                ExceptionHandler.HandleException(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -217,7 +217,7 @@ namespace BDocumentsUI
             }
             catch (Exception e)
             {
-                ExceptionHandler.HandleException(e);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }
@@ -235,7 +235,7 @@ namespace BDocumentsUI
             }
             catch (Exception e)
             {
-                ExceptionHandler.HandleException(e);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }
@@ -244,7 +244,7 @@ namespace BDocumentsUI
         /// Recursively collects report-parameter conditions, depth first, into result, creating the
         /// collection only on the first match so it stays null when nothing is found.
         /// </summary>
-        private void AddParameter(Conditions.Condition co, ref Col.BListCollection result)
+        private void AddParameter(Condition co, ref Col.BListCollection result)
         {
             try
             {
@@ -268,7 +268,7 @@ namespace BDocumentsUI
                 {
                     if (Group.GetSubconditions(co).Count > 0)
                     {
-                        foreach (Conditions.Condition item in Group.GetSubconditions(co))
+                        foreach (Condition item in Group.GetSubconditions(co))
                         {
                             AddParameter(item, ref result);
                         }
@@ -277,7 +277,7 @@ namespace BDocumentsUI
             }
             catch (Exception ex)
             {
-                ExceptionHandler.HandleException(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -317,7 +317,7 @@ namespace BDocumentsUI
             }
             catch (Exception ex)
             {
-                ExceptionHandler.HandleException(ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }
@@ -425,7 +425,7 @@ namespace BDocumentsUI
                 }
                 catch (Exception exc)
                 {
-                    ExceptionHandler.HandleException(exc);
+                    ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
                 }
             }
             finally
@@ -448,7 +448,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                ExceptionHandler.HandleException(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -475,7 +475,7 @@ namespace BDocumentsUI
             catch(Exception exc)
             {
                 result = false;
-                ExceptionHandler.HandleException(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }

@@ -6,7 +6,7 @@ using System.Xml;
 
 namespace BReport
 {
-	public class AdditionalData : IXMLSupport
+	public partial class AdditionalData : IXMLSupport
 	{
 		public class ValueTypes
 		{
@@ -48,17 +48,17 @@ namespace BReport
 			string result = defaultValue;
 			try
 			{
-				if (B.listContainsKey(_BListCollection, key))
+				if (_BListCollection.ContainsKey(key))
 				{
-					if (_BListCollection[key].value != null)
+					if (_BListCollection[key].Value != null)
 					{
-						result = Convert.ToString(_BListCollection[key].value);
+						result = Convert.ToString(_BListCollection[key].Value);
 					}
 					else
 					{
 						result = "";
 					}
-					if (B.valueToBoolean(_BListCollection[key].k))
+					if (Convert.ToBoolean(_BListCollection[key].Tag))
 					{
 						// The same crypt call encrypts in SetValue, so here it is expected to
 						// reverse that using the same password.
@@ -88,13 +88,13 @@ namespace BReport
 					value = BCriptography.crypt(value, password);
 					encrypted = true;
 				}
-				if (B.listContainsKey(_BListCollection, key))
+				if (_BListCollection.ContainsKey(key))
 				{
-					_BListCollection[key].value = value;
-					_BListCollection[key].k = encrypted;
+					_BListCollection[key].Value = value;
+					_BListCollection[key].Tag = encrypted;
 					result = true;
 				}
-				else if (B.addListKey(_BListCollection, key, value, encrypted) != null)
+				else if (_BListCollection.Add(key, value, encrypted) != null)
 				{
 					result = true;
 				}
@@ -115,17 +115,17 @@ namespace BReport
 			string result = defaultValue;
 			try
 			{
-				if (B.listGetCount(_BListCollection) > 0)
+				if (_BListCollection.Count > 0)
 				{
-					if (_BListCollection._getByIndex(0).value != null)
+					if (_BListCollection[0].Value != null)
 					{
-						result = Convert.ToString(_BListCollection._getByIndex(0).value);
+						result = Convert.ToString(_BListCollection[0].Value);
 					}
 					else
 					{
 						result = "";
 					}
-					if (B.valueToBoolean(_BListCollection._getByIndex(0).k))
+					if (Convert.ToBoolean(_BListCollection[0].Tag))
 					{
 						result = BCriptography.crypt(result, password);
 					}
@@ -148,16 +148,16 @@ namespace BReport
 			bool result = false;
 			try
 			{
-				B.listClear(_BListCollection);
-				XmlNode xmlNode = B.xmlGetNode(node, "common");
-				Description = B.xmlGetValue(xmlNode, "description", "");
-				foreach (XmlNode xmlNode2 in B.xmlGetNodes(xmlNode))
+				_BListCollection.Clear();
+				XmlNode xmlNode = node.SelectSingleNode("common");
+				Description = XMLHelper.GetAttributeValue(xmlNode, "description", "");
+				foreach (XmlNode xmlNode2 in xmlNode.ChildNodes)
 				{
-					string key = B.xmlGetValue(xmlNode2, "key", "");
-					string value = B.xmlGetValue(xmlNode2, "value", "");
-					bool flag = B.valueToBoolean(B.xmlGetValue(xmlNode2, "encrypted", 0));
+					string key = XMLHelper.GetAttributeValue(xmlNode2, "key", "");
+					string value = XMLHelper.GetAttributeValue(xmlNode2, "value", "");
+					bool flag = XMLHelper.GetAttributeValue(xmlNode2, "encrypted", 0) != 0;
 					BListItem item = new BListItem(key, value, flag);
-					B.listAddItem(_BListCollection, item);
+					_BListCollection.Add(item);
 				}
 				result = true;
 			}

@@ -62,7 +62,7 @@ namespace BReport {
         }
 
         public static bool ScheduleJobEventDelete(int id) {
-            return ScheduleDrawer.ScheduleJobEventDelete(_conn, id);
+            return _conn.ScheduleJobEventDelete(id);
         }
 
         /// <summary>
@@ -73,13 +73,13 @@ namespace BReport {
             string subject, string description, DateTime startTime, DateTime endTime, bool allDay,
             int eventType, string location,
             string recurrenceInfo, string reminderInfo) {
-            return ScheduleDrawer.ScheduleJobEventSave(_conn, ref id, jobID, statusID, labelID, subject, description, startTime, endTime, allDay, eventType, location, recurrenceInfo, reminderInfo);
+            return _conn.ScheduleJobEventSave(ref id, jobID, statusID, labelID, subject, description, startTime, endTime, allDay, eventType, location, recurrenceInfo, reminderInfo);
         }
         public static DataTable ConnectionListGet() {
-            return ConnectionDrawer.ConnectionListGet(_conn);
+            return _conn.ConnectionListGet();
         }
         public static bool ConnectionSave(string name, string data, int id) {
-            return ConnectionDrawer.ConnectionSave(_conn, name, data, id);
+            return _conn.ConnectionSave(name, data, id);
         }
 
         /// <summary>
@@ -87,50 +87,50 @@ namespace BReport {
         /// happened.
         /// </summary>
         public static bool GetSavedConnectionData(ConnectionData cnn, int id, ref string fullConnectionString, ref string displayString) {
-            return DataDrawer.GetSavedConnectionData(_conn, cnn, id, ref fullConnectionString, ref displayString);
+            return _conn.GetSavedConnectionData(cnn, id, ref fullConnectionString, ref displayString);
         }
 
         public static dsMiscData.DocumentFileTypesDataTable DocumentFileTypesGet(ConnectionData connection) {
-            return DocumentDrawer.DocumentFileTypesGet(_conn, connection);
+            return _conn.DocumentFileTypesGet(connection);
         }
         //--------------------DATA TREE---------------------//
         public static DataTable JobTreeGet(string user, bool refresh, bool adminMode) {
-            return DataTreeDrawer.JobTreeGet(_conn, user, refresh, adminMode);
+            return _conn.JobTreeGet(user, refresh, adminMode);
         }
         public static bool DataTreeNodeSave(int parenID, ref int id, string name, string description, bool forReport) {
             // Unlike its neighbours, this call passes no connection, so it does not use _conn and
             // does not depend on Init.
-            return RTShared.RTDataSets.dsDataTree.DataTreeNodeSave(parenID, ref id, name, description, forReport);
+            return _conn.DataTreeNodeSave(parenID, ref id, name, description, forReport);
         }
         public static bool DataTreeNodeStatusSet(ref int id, bool status, bool forReport) {
-            return RTShared.RTDataSets.dsDataTree.DataTreeNodeStatusSet(_conn, ref id, status, forReport);
+            return _conn.DataTreeNodeStatusSet(ref id, status, forReport);
         }
         /// <summary>
         /// dtRet is an out parameter and is assigned by the drawer on every normal return, even
         /// when the method returns false.
         /// </summary>
         public static bool JobDataGet(int jobID, int userID, ref string jobData, ref DateTime lastModified, ref int permissions, out dsMiscData.ReportDataDataTable dtRet) {
-            return DataJobDrawer.JobDataGet(_conn, jobID, userID, ref jobData, ref lastModified, ref permissions, out dtRet);
+            return _conn.JobDataGet(jobID, userID, ref jobData, ref lastModified, ref permissions, out dtRet);
         }
         public static int JobDataSave(int jobID, string jobName, string jobDescription, string xmlData, int parent, bool isActive) {
-            return DataJobDrawer.JobDataSave(_conn, jobID, jobName, jobDescription, xmlData, parent, isActive);
+            return _conn.JobDataSave(jobID, jobName, jobDescription, xmlData, parent, isActive);
         }
 
         public static DataTable JobsListGet(int userID, bool adminMode) {
-            return DataJobDrawer.JobsListGet(_conn, userID, adminMode);
+            return _conn.JobsListGet(userID, adminMode);
         }
         /// <summary>
         /// fileTypes is passed by reference, so its value can be both read and replaced by the
         /// drawer.
         /// </summary>
         public static dsJournalData JournalDataGet(int id, int userID, DateTime dateFrom, DateTime dateTo, int status, int flags, bool showDetails, ref string fileTypes) {
-            return DataJournalDrawer.JournalDataGet(_conn, id, userID, dateFrom, dateTo, status, flags, showDetails, ref fileTypes);
+            return _conn.JournalDataGet(id, userID, dateFrom, dateTo, status, flags, showDetails, ref fileTypes);
         }
         public static int JournalErrorAdd(int journalID, Exception ex) {
-            return DataJournalDrawer.JournalErrorAdd(_conn, journalID, ex);
+            return _conn.JournalErrorAdd(journalID, ex);
         }
         public static int JournalRecordUpdate(int journalID) {
-            return DataJournalDrawer.JournalRecordUpdate(_conn, journalID);
+            return _conn.JournalRecordUpdate(journalID);
         }
         /// <summary>
         /// error is passed by reference; check it together with the returned int when the add
@@ -141,21 +141,21 @@ namespace BReport {
             int jobJournalID, int scheduledByID,
               ref string error
               ) {
-            return DataJournalDrawer.JournalRecordAdd(_conn, id, sourceType, userID, xmlParameters, jobJournalID, scheduledByID, ref error);
+            return _conn.JournalRecordAdd(id, sourceType, userID, xmlParameters, jobJournalID, scheduledByID, ref error);
         }
 
         public static BListCollection LastJournalRecordParametersGet(int userID, int ownerID, RTShared.ParametersOwnerTypeList ownerTypeID) {
             // Goes to a static method on the journal dataset instead of a drawer, but still uses
             // the shared connection.
-            return RTShared.RTDataSets.dsJournalData.JournalRecordParameterValuesGet(_conn, userID, ownerID, ownerTypeID);
+            return _conn.JournalRecordParameterValuesGet(userID, ownerID, ownerTypeID);
         }
 
         public static bool NodeParentSet(int id, int parentID, bool isJob) {
-            return RTShared.RTDataSets.dsDataTree.NodeParentSet(_conn, id, parentID, isJob);
+            return _conn.NodeParentSet(id, parentID, isJob);
         }
         //--------------------PARAMETERS--------------------//
         public static dsMiscData.ParameterMaskListDataTable ParameterMaskListGet() {
-            return ParameterMaskDrawer.ParameterMaskListGet(_conn);
+            return _conn.ParameterMaskListGet();
         }
 
         /// <summary>
@@ -163,55 +163,54 @@ namespace BReport {
         /// the template header, and the dataset holds the rest.
         /// </summary>
         internal static dsParameterTemplateData ParameterTemplateGet(int id, ref string name, ref string xmlData, ref DateTime created, ref int ownerID, ref int ownerTypeID) {
-            return ParameterTemplateDrawer.ParameterTemplateGet(_conn, id, ref name, ref xmlData, ref created, ref ownerID, ref ownerTypeID);
+            return _conn.ParameterTemplateDataGet(id, ref name, ref xmlData, ref created, ref ownerID, ref ownerTypeID);
         }
 
         /// <summary>
-        /// isPublic and isActive are ints here, whereas the list query takes TriStateBoolean
-        /// filters.
+        /// deleteID names another template the store removes in the same save.
         /// </summary>
-        internal static bool ParameterTemplateSave(int id, int userID, int ownerID, string xmlData, string name, string description, int isPublic, int isActive, ParametersOwnerTypeList ownerTypeID) {
-            return ParameterTemplateDrawer.ParameterTemplateSave(_conn, id, userID, ownerID, xmlData, name, description, isPublic, isActive, ownerTypeID);
+        internal static bool ParameterTemplateSave(int id, int userID, int deleteID, string name, string permissions, string xmlData, int flags, int ownerID, ParametersOwnerTypeList ownerTypeID) {
+            return _conn.ParameterTemplateDataSave(id, userID, deleteID, name, permissions, xmlData, flags, ownerID, ownerTypeID);
         }
         public static dsMiscData.ParameterTemplatesListDataTable ParameterTemplateListGet(int userID, TriStateBoolean isActive, TriStateBoolean isPublic, int ownerID, RTShared.ParametersOwnerTypeList ownerTypeID, bool forEdit, bool showEmptyItem) {
-            return ParameterTemplateDrawer.ParameterTemplateListGet(_conn, userID, isActive, isPublic, ownerID, ownerTypeID, forEdit, showEmptyItem);
+            return _conn.ParameterTemplateListGet(userID, isActive, isPublic, ownerID, ownerTypeID, forEdit, showEmptyItem);
         }
 
         internal static bool ParameterTemplateDelete(int id) {
-            return ParameterTemplateDrawer.ParameterTemplateDelete(_conn, id);
+            return _conn.ParameterTemplateDelete(id);
         }
         //--------------------REPORT--------------------//
 
         public static bool ReportDataGet(int reportID, int userID, ref string reportName, ref string reportType, ref int parentID, ref bool isActive, ref string description, ref string reportPath, ref string reportData, ref int outputType, ref DateTime lastModified, ref int permissions) {
-            return ReportDataDrawer.ReportDataGet(_conn, reportID, userID, ref reportName, ref reportType, ref parentID, ref isActive, ref description, ref reportPath, ref reportData, ref outputType, ref lastModified, ref permissions);
+            return _conn.ReportDataGet(reportID, userID, ref reportName, ref reportType, ref parentID, ref isActive, ref description, ref reportPath, ref reportData, ref outputType, ref lastModified, ref permissions);
         }
 
         public static int ReportDataSave(int reportID, string reportName, string reportType, bool hasPath, string reportDescription,
             string xmlData, int reportDefaultOutputFormat, int parent, bool isActive,
             string path, string xmlPermissions
             ) {
-            return ReportDataDrawer.ReportDataSave(_conn, reportID, reportName, reportType, hasPath, reportDescription, xmlData, reportDefaultOutputFormat, parent, isActive, path, xmlPermissions);
+            return _conn.ReportDataSave(reportID, reportName, reportType, hasPath, reportDescription, xmlData, reportDefaultOutputFormat, parent, isActive, path, xmlPermissions);
         }
 
         public static dsMiscData.RoleReportPermissionsDataTable ReportPermissionsGet(int reportID) {
-            return ReportPermissionsDrawer.ReportPermissionsGet(_conn, reportID);
+            return _conn.ReportPermissionsGet(reportID);
         }
         public static DataTable ReportsListGet(int userID, bool adminMode) {
-            return ReportDataDrawer.ReportsListGet(_conn, userID, adminMode);
+            return _conn.ReportsListGet(userID, adminMode);
         }
 
         public static dsMiscData.ReportTreeDataTable ReportTreeGet(string user, bool refresh, bool forReport, bool adminMode) {
-            return ReportTreeDrawer.ReportTreeGet(_conn, user, refresh, forReport, adminMode);
+            return _conn.ReportTreeGet(user, refresh, forReport, adminMode);
         }
         
         public static bool RoleGet(int roleID, ref string name, ref dsMiscData.RolePermissionsDataTable permissionTable) {
-            return RoleDrawer.RoleGet(_conn, roleID, ref name, ref permissionTable);
+            return _conn.RoleGet(roleID, ref name, ref permissionTable);
         }
         public static DataTable RoleListGet(int roleID) {
-            return RoleDrawer.RoleListGet(_conn, roleID);
+            return _conn.RoleListGet(roleID);
         }
         public static bool RoleSave(int roleID, string name, string permissionsXML) {
-            return RoleDrawer.RoleSave(_conn, roleID, name, permissionsXML);
+            return _conn.RoleSave(roleID, name, permissionsXML);
         }
 
         /// <summary>
@@ -219,46 +218,46 @@ namespace BReport {
         /// to the caller.
         /// </summary>
         public static bool SecurityTemplateSave(string name, string xml, int type, ref int id, ref string error) {
-            return SecurityTemplateDrawer.SecurityTemplateSave(_conn, name, xml, type, ref id, ref error);
+            return _conn.SecurityTemplateSave(name, xml, type, ref id, ref error);
         }
         public static DataTable SecurityTemplatesGet(int type) {
-            return SecurityTemplateDrawer.SecurityTemplatesGet(_conn, type);
+            return _conn.SecurityTemplatesGet(type);
         }
         //--------------------TAG--------------------//
         public static DataTable TagAllDataListGet() {
-            return TagDrawer.TagAllDataListGet(_conn);
+            return _conn.TagAllDataListGet();
         }
 
         public static dsMiscData.TagDataTable TagListGet(ParameterTypes type, bool showEmpty) {
-            return TagDrawer.TagListGet(_conn, type, showEmpty);
+            return _conn.TagListGet(type, showEmpty);
         }
         /// <summary>
         /// Same shape as SecurityTemplateSave: id and error can be written back by the drawer.
         /// </summary>
         public static bool TagSave(string name, int type, ref int id, ref string error) {
-            return TagDrawer.TagSave(_conn, name, type, ref id, ref error);
+            return _conn.TagSave(name, type, ref id, ref error);
         }
         public static BListCollection TagsDataGet(string xml) {
-            return RTShared.RTDataSets.dsTag.TagsDataGet(_conn, xml);
+            return _conn.TagsDataGet(xml);
         }
         //--------------------USER--------------------//
         public static dsUser UserGet(ref int userID, ref string firstName, ref string lastName, ref string loginName, ref string password, ref string email, bool getRoles, bool getPermissions) {
-            return DataUserDrawer.UserGet(_conn, ref userID, ref firstName, ref lastName, ref loginName, ref password, ref email, getRoles, getPermissions);
+            return _conn.UserGet(ref userID, ref firstName, ref lastName, ref loginName, ref password, ref email, getRoles, getPermissions);
         }
         public static DataTable UserListGet(int userID) {
-            return UserDrawer.UserListGet(_conn, userID);
+            return _conn.UserListGet(userID);
         }
         public static dsUser.RolesDataTable UserRolesGet(int userID) {
-            return DataUserDrawer.UserRolesGet(_conn, userID);
+            return _conn.UserRolesGet(userID);
         }
         //--------------------WORKSTATION--------------------//
 
         public static int WorkstationIDGet(string name) {
-            return WorkstationDrawer.WorkstationIDGet(_conn, name);
+            return _conn.WorkstationIDGet(name);
         }
         // -------------------- PARAMETER --------------------//
         public static RTShared.RTDataSets.dsMiscData.DescriptionListDataTable ParameterTypesListGet(bool showHidden, bool showComplex) {
-            return ParameterListDrawer.ParameterTypesListGet(_conn, showHidden, showComplex);
+            return _conn.ParameterTypesListGet(showHidden, showComplex);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace BReport
     /// Document list display flags, read from XML attributes; attributes that are missing fall back
     /// to false or 0.
     /// </summary>
-    public class DocumentListSettings : IXMLSupport, ICloneable
+    public partial class DocumentListSettings : IXMLSupport, ICloneable
     {
         private const string EditorFolderAttribute = "EditorFolder";
         private const string TagsAttribute = "tags";
@@ -176,14 +176,14 @@ namespace BReport
             try
             {
                 //EditorFolder:
-                EditorFolder = XmlUtils.GetAttributeValue(node, EditorFolderAttribute, "");
-                ShowTags = XmlUtils.GetNodeAttributeValue(node, TagsAttribute, false);
-                ShowVersions = XmlUtils.GetNodeAttributeValue(node, VersionsAttribute, false);
-                ShowProperties = XmlUtils.GetNodeAttributeValue(node, PropertiesAttribute, false);
-                ShowNotes = XmlUtils.GetNodeAttributeValue(node, NotesAttribute, false);
-                ShowViewer = XmlUtils.GetNodeAttributeValue(node, ViewerAttribute, false);
+                EditorFolder = XMLHelper.GetAttributeValue(node, EditorFolderAttribute, "");
+                ShowTags = XMLHelper.GetAttributeValue(node, TagsAttribute, false);
+                ShowVersions = XMLHelper.GetAttributeValue(node, VersionsAttribute, false);
+                ShowProperties = XMLHelper.GetAttributeValue(node, PropertiesAttribute, false);
+                ShowNotes = XMLHelper.GetAttributeValue(node, NotesAttribute, false);
+                ShowViewer = XMLHelper.GetAttributeValue(node, ViewerAttribute, false);
 
-                ShowAdditionalDataOn = (BDocumentsUI.AdditionalDataTriggers)XmlUtils.GetNodeAttributeValue(node, ShowOnAttribute, 0);
+                ShowAdditionalDataOn = (BDocumentsUI.AdditionalDataTriggers)XMLHelper.GetAttributeValue(node, ShowOnAttribute, 0);
 
                 //notes:
                 XmlNode notesNode = node.SelectSingleNode(NotesSettingsNode);
@@ -211,7 +211,7 @@ namespace BReport
             return DeepCopyUtils.Copy(this);
         }
 
-        public class NotesSettings : IXMLSupport, ICloneable
+        public partial class NotesSettings : IXMLSupport, ICloneable
         {
             private const string ChangesAttribute = "changes";
             private const string HtmlAttribute = "html";
@@ -278,9 +278,9 @@ namespace BReport
                 {
                     // Any integer is cast to the enum without a range check, so values outside 0
                     // to 3 pass through unchanged.
-                    AllowedChanges = (AllowedChangesTypes)XmlUtils.GetNodeAttributeValue(node, ChangesAttribute, 0);
-                    NotOlderThanPeriod = XmlUtils.GetNodeAttributeValue(node, OldPeriodAttribute, 0);
-                    DefaultHTML = XmlUtils.GetNodeAttributeValue(node, HtmlAttribute, false);
+                    AllowedChanges = (AllowedChangesTypes)XMLHelper.GetAttributeValue(node, ChangesAttribute, 0);
+                    NotOlderThanPeriod = XMLHelper.GetAttributeValue(node, OldPeriodAttribute, 0);
+                    DefaultHTML = XMLHelper.GetAttributeValue(node, HtmlAttribute, false);
 
                     ret = true;
                 }

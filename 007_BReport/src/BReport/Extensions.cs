@@ -4,7 +4,6 @@ using BReport.Expressions;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using BReport.Jobs;
-using FilterComponents = BFilter.FilterComponents;
 using BReport.Interfaces;
 
 namespace BReport
@@ -28,7 +27,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInDevelopmentOrInInstallation, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInDevelopmentOrInInstallation, "", false, false);
 				num = defaultValue;
 			}
 			result = num;
@@ -60,7 +59,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInDevelopmentOrInInstallation, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInDevelopmentOrInInstallation, "", false, false);
 			}
 		}
 
@@ -227,7 +226,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
 			}
 			return result;
 		}
@@ -303,7 +302,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
 			}
 			// The result reflects only the move and zip steps. It stays false when no compression
 			// is set, even if the upload runs.
@@ -438,7 +437,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.Unknown, "", false, true);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Unknown, "", false, true);
 			}
 			return result;
 		}
@@ -485,7 +484,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
 			}
 			return result;
 		}
@@ -539,7 +538,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
 			}
 			return result;
 		}
@@ -630,7 +629,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ZalriLor.ExceptionManager.Record(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
 			}
 			return result;
 		}

@@ -89,7 +89,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-				ErrorHandler.OnError(ex);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
 			return retValue;		
 		}
@@ -108,7 +108,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ErrorHandler.OnError(ex);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 
 			return retValue;
@@ -123,7 +123,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ErrorHandler.OnError(ex);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			
 			return retValue;
@@ -156,7 +156,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ErrorHandler.OnError(ex);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 
 			return retValue;
@@ -175,7 +175,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ErrorHandler.OnError(ex);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 
 			return retValue;
@@ -224,8 +224,8 @@ namespace BReport
 				string roleName = "";
 				// The permissions table is passed by ref and is refilled by GetUserRoleName for
 				// this role before its rows are read.
-				RTShared.RTDataSets.dsMiscData.RolePermissionsDataTable tbl = DBReader.GetUserRolePermissions();
-				if (DBReader.GetUserRoleName(roleID, ref roleName, ref tbl))
+				RTShared.RTDataSets.dsMiscData.RolePermissionsDataTable tbl = new RTShared.RTDataSets.dsMiscData.RolePermissionsDataTable();
+				if (DBTraffic.RoleGet(roleID, ref roleName, ref tbl))
 				{
 					this.ID = roleID;
 					this.Name = roleName;
@@ -244,7 +244,7 @@ namespace BReport
 			}
 			catch (Exception ex)
 			{
-				ErrorHandler.OnError(ex);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 		}
 
@@ -253,13 +253,13 @@ namespace BReport
 			bool retValue = false;
 			try
 			{
-				retValue = DBManager.UserRole(this.ID, this.Name, this.GetPermissionsTable());
+				retValue = DBTraffic.RoleSave(this.ID, this.Name, this.GetPermissionsTable());
 			}
 			catch (Exception ex)
 			{
 				// Save failures are shown to the user and written to the database, while the other
 				// errors here are only passed to OnError.
-				ErrorHandler.OnError(ex, ShowErrors:true, ErrorToDB:true);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, true);
 			}
 
 			return retValue;

@@ -47,16 +47,16 @@ namespace BReport
 			bool bRet = false;
 			try
 			{
-				this.Name = XMLUtil.GetValue(nNode, Globals.cAttrName, "");
-                this.DataMember = XMLUtil.GetValue(nNode, Globals.cAttrDataMember, "");
+				this.Name = XMLHelper.GetAttributeValue(nNode, cAttrName, "");
+                this.DataMember = XMLHelper.GetAttributeValue(nNode, cAttrDataMember, "");
 
-                this.ParentReport = XMLUtil.GetValue(nNode, Globals.cAttrParentReport, "");
+                this.ParentReport = XMLHelper.GetAttributeValue(nNode, cAttrParentReport, "");
 			}
 			catch (Exception ex)
 			{
                 // A read failure is reported as Fatal, and any values already assigned stay on the
                 // object.
-                ErrorHandler.OnError(ex, ErrorTypes.Fatal);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Fatal, "", false, false);
 			}
 
 			return bRet;

@@ -60,7 +60,7 @@ namespace BReport
 					}
 					catch (Exception ex)
 					{
-						ErrorHandler.OnError(ex);
+						ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 						// One bad subreport drops all those loaded so far, but the method still
 						// returns true.
 						this.Clear();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RTShared.RTDataSets;
-using RTShared.ERPSystem;
 using DevExpress.XtraTreeList;
 using System.Windows.Forms;
 using ZalriLor;

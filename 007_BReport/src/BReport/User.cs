@@ -1,8 +1,6 @@
 using System;
 using RTShared.RTDataSets;
-using InterDataRT;
 using ZalriLor;
-using RTShared.ERPSystem;
 using NLog;
 
 namespace BReport
@@ -166,7 +164,7 @@ namespace BReport
                 string dbPassword = "";
 
                 _logger.Trace("Init user - name: {0}; validatePassword: {1}", name, validatePassword);
-                dsUser user = UserBuilder.AssembleUserInfoByName(ref userID, ref firstName, ref lastName, ref name,
+                dsUser user = DBTraffic.UserGet(ref userID, ref firstName, ref lastName, ref name,
                     ref dbPassword, ref email, false, true);
 
                 _logger.Trace("user name returned from DB: {0} {1}", firstName, lastName);
@@ -194,7 +192,7 @@ namespace BReport
                         foreach (dsUser.PermissionsRow row in user.Permissions)
                         {
                             PermissionValue permissionValue = new PermissionValue();
-                            permissionValue.PermissionId = (FixedPermissions)row.PermissionId;
+                            permissionValue.Type = (FixedPermissions)row.PermissionId;
                             permissionValue.Value = (PermissionValueList)row.Value;
                             _user.Permissions.Add(permissionValue);
                         }

@@ -53,7 +53,7 @@ namespace BReport
                 string hostName = System.Net.Dns.GetHostName();
 
                 //try if hostname exists already in the database
-                workstationId = WorkstationBuilder.AssembleWorkstationIdByName(hostName);
+                workstationId = DBTraffic.WorkstationIDGet(hostName);
 
                 // An id of 0 or below means the host is not registered, so _workstation stays
                 // null.

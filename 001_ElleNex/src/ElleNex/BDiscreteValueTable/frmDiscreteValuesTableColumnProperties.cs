@@ -101,7 +101,7 @@ namespace ElleNex.BDiscreteValueTable
             }
             catch (Exception ex)
             {
-                g.ShowException(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 

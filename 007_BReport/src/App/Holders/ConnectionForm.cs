@@ -4,8 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.ViewInfo;
 using BDataManager;
-using BDataManager.Enum;
-using ZalriLor.SystemGlobal;
 
 namespace App.Holders
 {

@@ -227,7 +227,7 @@ namespace BReport.Expressions
 			catch (Exception e)
 			{
 				// Log the exception
-				Error.Log(e, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 		}
 		
@@ -285,7 +285,7 @@ namespace BReport.Expressions
 			{
 				// Errors are logged and not rethrown, so a formula that fails to parse leaves the
 				// collections partly filled and the caller is not told.
-				Error.Log(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 		}
 		
@@ -316,7 +316,7 @@ namespace BReport.Expressions
 				ok = false;
 
 				// Log the exception
-				Error.Log(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 
 			return ok;
@@ -379,7 +379,7 @@ namespace BReport.Expressions
 			catch (Exception ex)
 			{
 				// Log the exception
-				Error.Log(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 
 			return ok;
@@ -431,7 +431,7 @@ namespace BReport.Expressions
 			catch (Exception ex)
 			{
 				// Log the exception
-				Error.Log(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 			return ok;
 		}
@@ -509,7 +509,7 @@ namespace BReport.Expressions
 			catch (Exception ex)
 			{
 				// Log the exception
-				Error.Log(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 
 			return ok;
@@ -554,7 +554,7 @@ namespace BReport.Expressions
 			catch (Exception ex)
 			{
 				// Log the exception
-				Error.Log(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 		}
 		

@@ -38,7 +38,7 @@ namespace BReport.Expressions
 			}
 			catch (Exception ex)
 			{
-				Error.Log(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 		}
 		#endregion

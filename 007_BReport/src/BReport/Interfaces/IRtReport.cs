@@ -4,7 +4,6 @@ using System.Xml;
 using ElleNex;
 using BDataManager;
 using BDataManager.Interfaces;
-using LantaRio.Components;
 using BEvents;
 using BFilter;
 using ZalriLor;

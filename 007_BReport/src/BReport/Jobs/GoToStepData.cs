@@ -8,7 +8,7 @@ namespace BReport.Jobs
     /// <summary>
     /// Store data for action GoToStep
     /// </summary>
-    public class GoToStepData : IXMLSupport
+    public partial class GoToStepData : IXMLSupport
     {
         #region Variables
 

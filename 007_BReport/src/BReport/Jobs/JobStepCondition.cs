@@ -3,12 +3,8 @@ using System.Collections.ObjectModel;
 using System.Xml;
 using ZalriLor;
 using ZalriLor.Interfaces;
-using ZalriLor.Interfaces.Database;
-using ZalriLor.Interfaces.Enums;
 using BDataManager.Interfaces;
 using BFilter;
-using BFilter.Filters;
-using BFilter.Filters.XMLWriteable;
 using BFilter.Conditions;
 
 namespace BReport.Jobs
@@ -17,7 +13,7 @@ namespace BReport.Jobs
     /// A condition on a job step that can describe itself as markup and carries an optional jump
     /// target for the job run.
     /// </summary>
-    public class JobStepCondition : Condition
+    public partial class JobStepCondition : Condition
     {
         #region Variables
 

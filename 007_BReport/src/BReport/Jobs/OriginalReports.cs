@@ -44,7 +44,7 @@ namespace BReport.Jobs
                  // Any failure while building or adding the item yields null after logging, so
                  // callers must check for null.
                  reportsRow = null;
-                 this.ErrorLog(e);
+                 ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
              }
 
              return reportsRow;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Xml;
 using ZalriLor;
 using BSource;
-using BDocument;
 using BDataManager;
 using BDataManager.Interfaces;
 using BFilter;

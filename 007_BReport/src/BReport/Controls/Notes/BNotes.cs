@@ -10,7 +10,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout.Utils;
 using ZalriLor;
-using DocumentListSettings;
+using static BReport.DocumentListSettings;
 using App.Holders;
 
 namespace BReport.Controls.Notes
@@ -181,7 +181,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
 
             return Result;
@@ -274,7 +274,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
 
             return Result;
@@ -369,7 +369,7 @@ namespace BReport.Controls.Notes
             catch (Exception ex)
             {
                 Result = false;
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             finally
             {
@@ -416,7 +416,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -451,7 +451,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -512,7 +512,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -553,7 +553,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
 
             return Result;
@@ -575,7 +575,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -614,7 +614,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -657,7 +657,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -682,7 +682,7 @@ namespace BReport.Controls.Notes
             catch (Exception ex)
             {
                 Result = 0;
-                app.Log.WriteError(ex, ErrorTypes.Warning, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
             return Result;
         }
@@ -749,7 +749,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
 
             return Result;
@@ -778,7 +778,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -802,7 +802,7 @@ namespace BReport.Controls.Notes
             }
             catch (Exception ex)
             {
-                app.Log.WriteError(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 

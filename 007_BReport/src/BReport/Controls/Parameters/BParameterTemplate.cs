@@ -216,7 +216,7 @@ namespace BReport.Controls.Parameters
             }
             catch (Exception ex)
             {
-                BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
             }
 
             return _dataSave;
@@ -328,7 +328,7 @@ namespace BReport.Controls.Parameters
             }
             catch (Exception ex)
             {
-                BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
             }
 
             return _dataSet;
@@ -469,7 +469,7 @@ namespace BReport.Controls.Parameters
             }
             catch (Exception ex)
             {
-                BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
             }
 
             return _parameter;
@@ -495,7 +495,7 @@ namespace BReport.Controls.Parameters
             }
             catch (Exception ex)
             {
-                BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
             }
 
             return _codeNamespace;
@@ -521,7 +521,7 @@ namespace BReport.Controls.Parameters
             }
             catch (Exception ex)
             {
-                BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
             }
 
             return _id;
@@ -592,7 +592,7 @@ namespace BReport.Controls.Parameters
                 }
                 catch (Exception ex)
                 {
-                    BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                    ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
                 }
             }
             finally
@@ -621,7 +621,7 @@ namespace BReport.Controls.Parameters
             {
                 // Errors here are reported with ErrorTypes.None, not ErrorTypes.Message as in the
                 // other handlers.
-                BErrorHandler.ProcessError(ex, ErrorTypes.None, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.None, "", false, false);
             }
         }
 
@@ -694,7 +694,7 @@ namespace BReport.Controls.Parameters
             }
             catch (Exception ex)
             {
-                BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
             }
         }
 
@@ -742,7 +742,7 @@ namespace BReport.Controls.Parameters
             }
             catch (Exception ex)
             {
-                BErrorHandler.ProcessError(ex, ErrorTypes.Message, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Message, "", false, false);
             }
         }
 

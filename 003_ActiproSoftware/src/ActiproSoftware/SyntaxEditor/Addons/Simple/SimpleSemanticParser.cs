@@ -223,7 +223,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			// The declaration is added before the parameters and body are matched, so a later
 			// failure still leaves it in the collection with its name and start offset set; a
 			// failure before this point leaves no entry at all.
-			int index = compilationUnit.FunctionDeclarations.Add(functionDeclaration);
+			int index = compilationUnit.Functions.Add(functionDeclaration);
 			
 			// Match parameter list
 			AstNodeList parameters = null;
@@ -242,17 +242,17 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			}
 			
 			// Mark the start of the function body
-			functionDeclaration.BodyStartOffset = this.LookAheadToken.StartOffset;
+			functionDeclaration.BlockStartOffset = this.LookAheadToken.StartOffset;
 			
 			// Match the function body
 			Statement f;
 			temp = this.MatchBlock(out f);
 			// MatchBlock always assigns a BlockStatement before it can return false, so this cast
 			// holds even when the open brace is missing.
-			functionDeclaration.Body = (BlockStatement)f;
+			functionDeclaration.BlockStatement = (BlockStatement)f;
 			
 			// Mark the end of the function body
-			functionDeclaration.BodyEndOffset = base.Token.EndOffset;
+			functionDeclaration.BlockEndOffset = base.Token.EndOffset;
 			
 			// Lastly, update the function declaration's end offset
 			functionDeclaration.EndOffset = base.Token.EndOffset;
@@ -354,7 +354,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				bool temp = this.Match((int)SimpleTokenId.Semicolon);
 				
 				// Initialize the return statement
-				statement = new FunctionReturnStatement(returnKeyword, new TextRange(startPosition, base.Token.EndOffset));
+				statement = new ReturnStatement(new SimpleName(returnKeyword.Text, returnKeyword.TextRange), new TextRange(startPosition, base.Token.EndOffset));
 			}
 			
 			// Handle variable assignment
@@ -373,7 +373,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				bool temp = this.Match((int)SimpleTokenId.Semicolon);
 				
 				// Initialize the statement
-				statement = new VariableAssignmentStatement(variable, initExpr, new TextRange(startPosition, base.Token.EndOffset));
+				statement = new AssignmentStatement(variable, initExpr, new TextRange(startPosition, base.Token.EndOffset));
 			}
 			
 			// Handle if statement
@@ -630,14 +630,14 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				// Convert.ToInt32 throws on text outside the Int32 range, for example
 				// "3000000000", so an oversized literal raises an exception instead of a syntax
 				// error.
-				expression = new IntegerLiteralExpression(Convert.ToInt32(base.TokenText), base.Token.TextRange);
+				expression = new NumberExpression(Convert.ToInt32(base.TokenText), base.Token.TextRange);
 			}
 			else if (this.TokenIs(this.LookAheadToken, (int)SimpleTokenId.Identifier)) {
 				if (!this.Match((int)SimpleTokenId.Identifier)) return false; // not necessary
 				
 				// Not a function call
 				if (!this.TokenIs(this.LookAheadToken, (int)SimpleTokenId.OpenParenthesis)) {
-					expression = new IdentifierAccessExpression(base.TokenText, base.Token.TextRange);
+					expression = new SimpleName(base.TokenText, base.Token.TextRange);
 					return true;
 				}
 				
@@ -658,7 +658,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				
 				// Initialize the function access expression 
 				if (arguments != null) {
-					((FunctionAccessExpression)expression).Arguments.AddRange(arguments.ToArray());
+					((FunctionAccessExpression)expression).Parameters.AddRange(arguments.ToArray());
 				}
 				// The range is set after the optional close parenthesis, so it ends at ")" when
 				// present and at the last argument token otherwise.

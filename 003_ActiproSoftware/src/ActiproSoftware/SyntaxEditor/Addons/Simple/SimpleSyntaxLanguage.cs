@@ -21,6 +21,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
         public SimpleSyntaxLanguage()
             : base("Simple") {
 
+            this.lexicalParser = new SimpleLexicalParser(true);
 
 
             // Set properties
@@ -101,17 +102,17 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
                 if (functionDeclaration != null) {
                     // Parameters are checked before functions, so a parameter that shares a
                     // function's name shadows it inside that function's body.
-                    foreach (Ast.Identifier parameterName in functionDeclaration.ParameterNames) {
-                        if (parameterName.Name == identifier)
+                    foreach (Ast.Identifier parameterName in functionDeclaration.Parameters) {
+                        if (parameterName.Text == identifier)
                             return this.GetQuickInfoForFunctionParameter(syntaxEditor, parameterName, true);
                     }
                 }
 
                 // Check function definitions
-                foreach (Ast.FunctionDeclaration fDeclaration in compilationUnit.FunctionDeclarations) {
+                foreach (Ast.FunctionDeclaration fDeclaration in compilationUnit.Functions) {
                     // Matching is by exact, case-sensitive name, and the first declaration wins
                     // when a name is declared twice.
-                    if (fDeclaration.Identifier.Name == identifier)
+                    if (fDeclaration.Name.Text == identifier)
                         return this.GetQuickInfoForFunctionDeclaration(syntaxEditor, fDeclaration, -1, true);
                 }
             }
@@ -137,11 +138,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 
             // Write function start and name
             sb.Append("<b>function </b>");
-            sb.Append(String.Format("<u>{0}</u>", IntelliPrompt.EscapeMarkupText(functionDeclaration.Identifier.Name)));
+            sb.Append(String.Format("<u>{0}</u>", IntelliPrompt.EscapeMarkupText(functionDeclaration.Name.Text)));
             sb.Append("(");
 
             // Write function parameters
-            IAstNodeList parameterNames = functionDeclaration.ParameterNames;
+            IAstNodeList parameterNames = functionDeclaration.Parameters;
             for (int index = 0; index < parameterNames.Count; index++) {
                 if (index > 0)
                     sb.Append(", ");
@@ -150,7 +151,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
                     sb.Append("<b>");
                 // Every user-supplied name is escaped because the result is IntelliPrompt markup,
                 // and a raw '<' or '&' in a name would corrupt it.
-                sb.Append(IntelliPrompt.EscapeMarkupText(((Ast.Identifier) parameterNames[index]).Name));
+                sb.Append(IntelliPrompt.EscapeMarkupText(((Ast.Identifier) parameterNames[index]).Text));
                 if (parameterIndex == index)
                     sb.Append("</b>");
             }
@@ -173,7 +174,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
         private string GetQuickInfoForFunctionParameter(SyntaxEditor syntaxEditor, Ast.Identifier parameterName, bool reflectionIconsEnabled) {
             // The cast assumes the identifier's parent is a FunctionDeclaration; both callers only
             // pass parameter identifiers, which satisfy that.
-            return String.Format(@"<pre>{0}<span class=""kw"">function</span> <var>{1}</var> <span class=""kw"">which is a parameter to</span> <var>{2}</var></pre>", (reflectionIconsEnabled ? @"<img src=""3""> " : String.Empty), IntelliPrompt.EscapeMarkupText(parameterName.Name), IntelliPrompt.EscapeMarkupText(((Ast.FunctionDeclaration) parameterName.ParentNode).Identifier.Name));
+            return String.Format(@"<pre>{0}<span class=""kw"">function</span> <var>{1}</var> <span class=""kw"">which is a parameter to</span> <var>{2}</var></pre>", (reflectionIconsEnabled ? @"<img src=""3""> " : String.Empty), IntelliPrompt.EscapeMarkupText(parameterName.Text), IntelliPrompt.EscapeMarkupText(((Ast.FunctionDeclaration) parameterName.ParentNode).Name.Text));
         }
 
         /// <summary>
@@ -243,10 +244,10 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 
             // Add functions from semantic parse data
             if ((compilationUnit != null) && (astNode != null)) {
-                foreach (Ast.FunctionDeclaration fDeclaration in compilationUnit.FunctionDeclarations) {
+                foreach (Ast.FunctionDeclaration fDeclaration in compilationUnit.Functions) {
                     // The declaration is kept as the item's tag so its description can be built
                     // later when the item is selected.
-                    itemList[fDeclaration.Identifier.Name] = new IntelliPromptMemberListItem(fDeclaration.Identifier.Name, (int)SimpleGlyph.Function, fDeclaration);
+                    itemList[fDeclaration.Name.Text] = new IntelliPromptMemberListItem(fDeclaration.Name.Text, (int)SimpleGlyph.Function, fDeclaration);
                 }
             }
 
@@ -297,7 +298,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
                 textStream.GoToCurrentTokenStart();
 
             textStream.GoToPreviousToken();
-            if (textStream.Token.ID != (int)SimpleTokenID.LeftParenthesis)
+            if (textStream.Token.ID != (int)SimpleTokenId.LeftParenthesis)
                 return false;
 
             textStream.GoToPreviousToken();
@@ -320,9 +321,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
                 // Hints are offered only for calls made inside some function body, not for text at
                 // top level.
                 if (functionDeclaration != null) {
-                    foreach (Ast.FunctionDeclaration fDeclaration in compilationUnit.FunctionDeclarations) {
-                        if (fDeclaration.Identifier.Name == identifier) {
-                            IAstNodeList parameterNames = fDeclaration.ParameterNames;
+                    foreach (Ast.FunctionDeclaration fDeclaration in compilationUnit.Functions) {
+                        if (fDeclaration.Name.Text == identifier) {
+                            IAstNodeList parameterNames = fDeclaration.Parameters;
                             // Functions without parameters get no hint at all.
                             if (parameterNames.Count == 0)
                                 return false;
@@ -458,19 +459,19 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
         /// <param name="token">The <see cref="IToken"/> whose highlighting style is being requested.</param>
         /// <returns>The <see cref="HighlightingStyles"/> to use.</returns>
         public override HighlightingStyle GetHighlightingStyle(IToken token) {
-            switch ((SimpleTokenID) token.ID) {
-                case SimpleTokenID.BlockComment:
-                case SimpleTokenID.LineComment:
+            switch ((SimpleTokenId) token.ID) {
+                case SimpleTokenId.BlockComment:
+                case SimpleTokenId.LineComment:
                     return this.HighlightingStyles["Comment"];
 
-                case SimpleTokenID.DoubleQuotedString:
+                case SimpleTokenId.DoubleQuotedString:
                     return this.HighlightingStyles["String"];
 
                 default:
                     // Every token ID strictly between ComparisonOperators and Slash is treated as
                     // a keyword; GetTokenString relies on the same range, so new keyword IDs must
                     // be placed inside it.
-                    if (((SimpleTokenID) token.ID > SimpleTokenID.ComparisonOperators) && ((SimpleTokenID) token.ID < SimpleTokenID.Slash))
+                    if (((SimpleTokenId) token.ID > SimpleTokenId.ComparisonOperators) && ((SimpleTokenId) token.ID < SimpleTokenId.Slash))
                         return this.HighlightingStyles["Identifier"];
                     // All other tokens take their lexical state's default style, which the
                     // constructor sets to "DefaultStyle".
@@ -488,70 +489,70 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
         public override string GetTokenString(int tokenID) {
             // A keyword ID's string is its enum name in lower case, for example IfKeyword would
             // give "ifkeyword"; the cases below run only for IDs outside that range.
-            if (((SimpleTokenID) tokenID > SimpleTokenID.ComparisonOperators) && ((SimpleTokenID) tokenID < SimpleTokenID.Slash))
-                return EnumUtility.GetValueName((SimpleTokenID) tokenID).ToLower();
+            if (((SimpleTokenId) tokenID > SimpleTokenId.ComparisonOperators) && ((SimpleTokenId) tokenID < SimpleTokenId.Slash))
+                return EnumUtility.GetValueName((SimpleTokenId) tokenID).ToLower();
 
-            switch ((SimpleTokenID) tokenID) {
-                case SimpleTokenID.AlphaIdentifier:
+            switch ((SimpleTokenId) tokenID) {
+                case SimpleTokenId.AlphaIdentifier:
                     // Some entries are pattern text or descriptions rather than literal token
                     // text, and are meant for display only.
                     return "[a-zA-Z]+";
 
-                case SimpleTokenID.BlockComment:
+                case SimpleTokenId.BlockComment:
                     return "/* ... */";
 
-                case SimpleTokenID.Comma:
+                case SimpleTokenId.Comma:
                     return ",";
 
-                case SimpleTokenID.DoubleQuotedString:
+                case SimpleTokenId.DoubleQuotedString:
                     return "\" ... \"";
 
-                case SimpleTokenID.EqualsOperator:
+                case SimpleTokenId.EqualsOperator:
                     return "=";
 
-                case SimpleTokenID.Identifier:
+                case SimpleTokenId.Identifier:
                     return "[a-zA-Z_][a-zA-Z_0-9]*";
 
-                case SimpleTokenID.LeftBrace:
+                case SimpleTokenId.LeftBrace:
                     return "{";
 
-                case SimpleTokenID.LeftParenthesis:
+                case SimpleTokenId.LeftParenthesis:
                     return "(";
 
-                case SimpleTokenID.LeftSquareBracket:
+                case SimpleTokenId.LeftSquareBracket:
                     return "[";
 
-                case SimpleTokenID.LineComment:
+                case SimpleTokenId.LineComment:
                     return "//";
 
-                case SimpleTokenID.PrefixUnaryArithmeticOperator:
+                case SimpleTokenId.PrefixUnaryArithmeticOperator:
                     return "[\\-\\+]";
 
-                case SimpleTokenID.RightBrace:
+                case SimpleTokenId.RightBrace:
                     return "}";
 
-                case SimpleTokenID.RightParenthesis:
+                case SimpleTokenId.RightParenthesis:
                     return ")";
 
-                case SimpleTokenID.RightSquareBracket:
+                case SimpleTokenId.RightSquareBracket:
                     return "]";
 
-                case SimpleTokenID.TernaryOperator:
+                case SimpleTokenId.TernaryOperator:
                     return "?";
 
-                case SimpleTokenID.Whitespace:
+                case SimpleTokenId.Whitespace:
                     return "SPACE/TAB";
 
-                case SimpleTokenID.Semicolon:
+                case SimpleTokenId.Semicolon:
                     return ";";
 
-                case SimpleTokenID.IfKeyword:
+                case SimpleTokenId.IfKeyword:
                     return "if";
 
-                case SimpleTokenID.ForKeyword:
+                case SimpleTokenId.ForKeyword:
                     return "for";
 
-                case SimpleTokenID.ElseKeyword:
+                case SimpleTokenId.ElseKeyword:
                     return "else";
 
                 default:
@@ -645,7 +646,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
                 if (identifier.ParentNode is Ast.FunctionDeclaration) {
                     // An identifier under a function is described as a parameter only when the
                     // parser marked it as a parameter declarator.
-                    if (identifier.ContextID == (int) SimpleSemanticParser.ContextID.FunctionParameterDeclarator) {
+                    if (identifier.ContextID == Ast.FunctionDeclaration.ParameterContextID) {
                         memberListItem.Description = this.GetQuickInfoForFunctionParameter(syntaxEditor, identifier, false);
                         return;
                     }
@@ -801,11 +802,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
             while (textStream.Offset > start) {
                 IToken token = textStream.ReadTokenReverse();
                 switch (token.ID) {
-                    case (int) SimpleTokenID.RightBrace:
-                    case (int) SimpleTokenID.RightParenthesis:
+                    case (int) SimpleTokenId.RightBrace:
+                    case (int) SimpleTokenId.RightParenthesis:
                         textStream.GoToPreviousMatchingToken(token);
                         break;
-                    case (int) SimpleTokenID.LeftParenthesis:
+                    case (int) SimpleTokenId.LeftParenthesis:
                         // The end offset of '(' is the position just after it, which is what
                         // ShowParameterInfoCore needs.
                         openParenOffset = token.EndOffset;

@@ -34,9 +34,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		/// </summary>
 		public override bool IsComment {
 			get {
-				switch ((SimpleTokenID)this.ID) {
-					case SimpleTokenID.BlockComment:
-					case SimpleTokenID.LineComment:
+				switch ((SimpleTokenId)this.ID) {
+					case SimpleTokenId.BlockComment:
+					case SimpleTokenId.LineComment:
 						return true;
 					default:
 						return false;
@@ -69,9 +69,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			get {
 				// Only braces and parentheses count as pairs; square brackets have IDs but are
 				// never matched.
-				switch ((SimpleTokenID)this.ID) {
-					case SimpleTokenID.RightBrace:
-					case SimpleTokenID.RightParenthesis:
+				switch ((SimpleTokenId)this.ID) {
+					case SimpleTokenId.RightBrace:
+					case SimpleTokenId.RightParenthesis:
 						return true;
 					default:
 						return false;
@@ -84,9 +84,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		/// </summary>
 		public override bool IsPairedStart {
 			get {
-				switch ((SimpleTokenID)this.ID) {
-					case SimpleTokenID.LeftBrace:
-					case SimpleTokenID.LeftParenthesis:
+				switch ((SimpleTokenId)this.ID) {
+					case SimpleTokenId.LeftBrace:
+					case SimpleTokenId.LeftParenthesis:
 						return true;
 					default:
 						return false;
@@ -99,12 +99,12 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		/// </summary>
 		public override bool IsWhitespace {
 			get {
-				switch ((SimpleTokenID)this.ID) {
+				switch ((SimpleTokenId)this.ID) {
 					// The document end counts as whitespace, so scans that skip whitespace also
 					// skip past it.
-					case SimpleTokenID.DocumentEnd:
-					case SimpleTokenID.NewLine:
-					case SimpleTokenID.Whitespace:
+					case SimpleTokenId.DocumentEnd:
+					case SimpleTokenId.NewLine:
+					case SimpleTokenId.Whitespace:
 						return true;
 					default:
 						return false;
@@ -117,9 +117,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		/// </summary>
 		public override string Key {
 			get {
-				// The key is the enum member name, so renaming a SimpleTokenID member changes the
+				// The key is the enum member name, so renaming a SimpleTokenId member changes the
 				// key that is persisted.
-				return EnumUtility.GetValueName((SimpleTokenID)this.ID);
+				return EnumUtility.GetValueName((SimpleTokenId)this.ID);
 			}
 		}
 
@@ -128,15 +128,15 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		/// </summary>
 		public override int MatchingTokenID {
 			get {
-				switch ((SimpleTokenID)this.ID) {
-					case SimpleTokenID.RightBrace:
-						return (int)SimpleTokenID.LeftBrace;
-					case SimpleTokenID.RightParenthesis:
-						return (int)SimpleTokenID.LeftParenthesis;
-					case SimpleTokenID.LeftBrace:
-						return (int)SimpleTokenID.RightBrace;
-					case SimpleTokenID.LeftParenthesis:
-						return (int)SimpleTokenID.RightParenthesis;
+				switch ((SimpleTokenId)this.ID) {
+					case SimpleTokenId.RightBrace:
+						return (int)SimpleTokenId.LeftBrace;
+					case SimpleTokenId.RightParenthesis:
+						return (int)SimpleTokenId.LeftParenthesis;
+					case SimpleTokenId.LeftBrace:
+						return (int)SimpleTokenId.RightBrace;
+					case SimpleTokenId.LeftParenthesis:
+						return (int)SimpleTokenId.RightParenthesis;
 					default:
 						// A value of 0 means the token has no matching pair.
 						return 0;

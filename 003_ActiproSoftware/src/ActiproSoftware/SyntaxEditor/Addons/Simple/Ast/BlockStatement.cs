@@ -32,11 +32,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast {
 		protected override void AcceptCore(AstVisitor visitor) {
 			// The end callback runs even when the begin callback returns false, so visitors always
 			// get balanced begin and end calls. Only the descent into the children is skipped.
-			if (visitor.BeginVisitBlockStatement(this)) {
+			if (visitor.OnVisiting(this)) {
 				if (this.ChildNodeCount > 0)
 					this.AcceptChildNodes(visitor, this.ChildNodes);
 			}
-			visitor.EndVisitBlockStatement(this);
+			visitor.OnVisited(this);
 		}
 
 		/// <summary>

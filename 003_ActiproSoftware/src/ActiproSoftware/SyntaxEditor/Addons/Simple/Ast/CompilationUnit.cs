@@ -35,11 +35,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast {
 		protected override void AcceptCore(AstVisitor visitor) {
 			// A false result from the begin callback skips the children, but the end callback
 			// still runs.
-			if (visitor.BeginVisitCompilationUnit(this)) {
+			if (visitor.OnVisiting(this)) {
 				if (this.ChildNodeCount > 0)
 					this.AcceptChildNodes(visitor, this.ChildNodes);
 			}
-			visitor.EndVisitCompilationUnit(this);
+			visitor.OnVisited(this);
 		}
 
 		/// <summary>

@@ -27,11 +27,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast {
 		protected override void AcceptCore(AstVisitor visitor) {
 			// The end callback runs whether or not the begin callback allowed the visit into the
 			// children.
-			if (visitor.BeginVisitEmptyStatement(this)) {
+			if (visitor.OnVisiting(this)) {
 				if (this.ChildNodeCount > 0)
 					this.AcceptChildNodes(visitor, this.ChildNodes);
 			}
-			visitor.EndVisitEmptyStatement(this);
+			visitor.OnVisited(this);
 		}
 
 		/// <summary>

@@ -40,11 +40,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast {
 		/// </summary>
 		/// <param name="visitor">The <see cref="AstVisitor"/> that will be visiting the node.</param>
 		protected override void AcceptCore(AstVisitor visitor) {
-			if (visitor.BeginVisitFunctionAccessExpression(this)) {
+			if (visitor.OnVisiting(this)) {
 				if (this.ChildNodeCount > 0)
 					this.AcceptChildNodes(visitor, this.ChildNodes);
 			}
-			visitor.EndVisitFunctionAccessExpression(this);
+			visitor.OnVisited(this);
 		}
 		
 		/// <summary>

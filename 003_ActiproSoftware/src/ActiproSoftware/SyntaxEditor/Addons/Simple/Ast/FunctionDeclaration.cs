@@ -5,7 +5,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast {
 	/// <summary>
 	/// Represents a function.
 	/// </summary>
-	public class FunctionDeclaration : AstNode, ICollapsibleNode, IOutliningNodeParseData {
+	public partial class FunctionDeclaration : AstNode, ICollapsibleNode, IOutliningNodeParseData {
 		
 		/// <summary>
 		/// The block is ID 5, the name ID 6 and the parameters ID 7. Subclass contexts start at 8.
@@ -38,11 +38,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast {
 		/// </summary>
 		/// <param name="visitor">The <see cref="AstVisitor"/> that will be visiting the node.</param>
 		protected override void AcceptCore(AstVisitor visitor) {
-			if (visitor.BeginVisitFunctionDeclaration(this)) {
+			if (visitor.OnVisiting(this)) {
 				if (this.ChildNodeCount > 0)
 					this.AcceptChildNodes(visitor, this.ChildNodes);
 			}
-			visitor.EndVisitFunctionDeclaration(this);
+			visitor.OnVisited(this);
 		}
 		
 		/// <summary>

@@ -41,11 +41,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast {
 		/// </summary>
 		/// <param name="visitor">The <see cref="AstVisitor"/> that will be visiting the node.</param>
 		protected override void AcceptCore(AstVisitor visitor) {
-			if (visitor.BeginVisitSimpleName(this)) {
+			if (visitor.OnVisiting(this)) {
 				if (this.ChildNodeCount > 0)
 					this.AcceptChildNodes(visitor, this.ChildNodes);
 			}
-			visitor.EndVisitSimpleName(this);
+			visitor.OnVisited(this);
 		}
 		
 		/// <summary>

@@ -1,0 +1,17 @@
+using System.Collections.ObjectModel;
+
+namespace BReport
+{
+    /// <summary>
+    /// The predefined values a parameter can take from its data source.
+    /// </summary>
+    public class PredefinedValues : Collection<object>
+    {
+        public enum PredefinedValuesList
+        {
+            Undefined = -1,
+            None = 0,
+            All = 1
+        }
+    }
+}
