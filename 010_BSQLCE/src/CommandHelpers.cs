@@ -41,14 +41,14 @@ namespace BSQLCE
     internal static class ConnectionExt
     {
         /// <summary>
-        /// Points the connection at the store and opens it. A store file that is not there yet is
-        /// made first, with the tables of the schema script.
+        /// Points the connection at the store; it is opened by the step that readies it for use
+        /// (InitializeConfirm, a transaction, the command that runs on it). A store file that is
+        /// not there yet is made first, with the tables of the schema script.
         /// </summary>
         internal static void AddApplication(SqlCeConnection cnn, string connectionString)
         {
             cnn.ConnectionString = connectionString;
             StoreSchema.CreateIfMissing(connectionString);
-            cnn.Open();
         }
     }
 
@@ -97,6 +97,9 @@ namespace BSQLCE
         internal static object ExecReader(Command cmd)
         {
             SqlCeCommand c = ToSqlCe(cmd);
+            // As Command does, a connection handed over closed is opened here.
+            if (c.Connection.State != ConnectionState.Open)
+                c.Connection.Open();
             bool hasResults = false;
             foreach (BDataManager.Parameter p in cmd.Parameters)
                 if (p.Direction == ParameterDirection.ReturnValue)

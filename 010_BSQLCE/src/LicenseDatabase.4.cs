@@ -277,6 +277,11 @@ namespace BSQLCE
             {
                 throw;
             }
+            finally
+            {
+                // The user reader is closed on every path, as in ReportDataGet.
+                CommandExt.CloseReader(ref DR);
+            }
             return Return;
         }
         //---------------------------------------------------------------

@@ -14,7 +14,11 @@ namespace RTShared
 		Job		= 4,
 		// Names the local store (BSQLCE) uses: a job is a process there, and None is Unknown.
 		Process	= Job,
-		None	= Unknown
+		None	= Unknown,
+		// Names the report part (BReport) uses: Undefined is Unknown; ReportVersion owns the
+		// parameters saved for one version of a report definition.
+		Undefined	= Unknown,
+		ReportVersion	= 3
 	}
 	#endregion
 }

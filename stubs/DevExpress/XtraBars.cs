@@ -32,6 +32,8 @@ namespace DevExpress.XtraBars
         string caption = ""; bool enabled = true; BarItemVisibility visibility; Image glyph; int imageIndex = -1;
         internal readonly List<ToolStripItem> Views = new List<ToolStripItem>();
         public BarManager Manager { get; internal set; }
+        /// <summary>Right puts the item's links at the far end of their bar.</summary>
+        public BarItemLinkAlignment Alignment { get; set; }
         public string Name { get; set; } = "";
         public int Id { get; set; }
         public object Tag { get; set; }
@@ -115,6 +117,8 @@ namespace DevExpress.XtraBars
         bool check;
         public bool Checked { get => check; set { if (check == value) return; check = value; Update(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
         public event ItemClickEventHandler CheckedChanged;
+        /// <summary>The option group of the item (a setting the code only assigns).</summary>
+        public int GroupIndex { get; set; }
         protected internal override void OnClick(BarItemLink link) { Checked = !Checked; base.OnClick(link); }
         protected internal override void UpdateView(ToolStripItem v) { base.UpdateView(v); if (v is ToolStripButton b) b.Checked = check; }
     }

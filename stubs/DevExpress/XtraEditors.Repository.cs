@@ -293,6 +293,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
+        /// <summary>The data source row whose value field holds keyValue, or null.</summary>
+        public object GetDataSourceRowByKeyValue(object keyValue) => GetRowByValue(keyValue);
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public int PopupWidth { get; set; }
         public bool ShowHeader { get; set; } = true;

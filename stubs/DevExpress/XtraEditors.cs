@@ -727,7 +727,7 @@ namespace DevExpress.XtraEditors.Filtering
     using DevExpress.Data.Filtering.Helpers;
 
     public enum ElementType { None, Property, Operation, Value, Group, NodeAction, FieldAction, AddButton }
-    public enum FilterChangedAction { AddNode, RemoveNode, FieldNameChange, OperationChange, ValueChanged, GroupTypeChanged, RebuildWholeTree }
+    public enum FilterChangedAction { AddNode, RemoveNode, FieldNameChange, OperationChange, ValueChanged, GroupTypeChanged, RebuildWholeTree, OperationChanged = OperationChange }
 
     public interface IFilteredComponentBase
     {

@@ -123,8 +123,9 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool FixedWidth { get; set; }
+        public bool AllowFocus { get; set; } = true;
     }
-    public class OptionsColumnFilter { public bool AllowFilter { get; set; } = true; }
+    public class OptionsColumnFilter { public bool AllowFilter { get; set; } = true; public bool AllowAutoFilter { get; set; } = true; }
 
     /// <summary>A column of a grid view; shown as a DataGridView column while Visible.</summary>
     public class GridColumn : Component
@@ -142,6 +143,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get => visible; set { if (visible == value) return; visible = value; if (value && visibleIndex < 0) visibleIndex = int.MaxValue; if (!value) visibleIndex = -1; Changed(); } }
         public int VisibleIndex { get => visible ? visibleIndex : -1; set { visibleIndex = value; visible = value >= 0; Changed(); } }
         public int Width { get => width; set { width = value; Changed(); } }
+        public int MinWidth { get; set; }
         public int VisibleWidth => visible ? (GridColumnCore?.Width ?? width) : 0;
         public int AbsoluteIndex => OwnerView == null ? -1 : OwnerView.Columns.IndexOf(this);
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
@@ -328,12 +330,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool editable = true, readOnly;
         public bool Editable { get => editable; set { editable = value; Changed?.Invoke(); } }
         public bool ReadOnly { get => readOnly; set { readOnly = value; Changed?.Invoke(); } }
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; } = DefaultBoolean.Default;
+        public bool AllowIncrementalSearch { get; set; }
+        public bool AutoPopulateColumns { get; set; } = true;
+        public bool AutoSelectAllInEditor { get; set; } = true;
     }
     public class GridOptionsCustomization { public bool AllowGroup { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowSort { get; set; } = true; }
     public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; }
-    public class GridOptionsSelection { internal Action Changed; bool multi; public bool MultiSelect { get => multi; set { multi = value; Changed?.Invoke(); } } }
+    public class GridOptionsSelection { internal Action Changed; bool multi; public bool MultiSelect { get => multi; set { multi = value; Changed?.Invoke(); } } public bool EnableAppearanceFocusedCell { get; set; } = true; }
     public class GridOptionsView
     {
         internal Action Changed;
@@ -348,6 +354,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool RowAutoHeight { get; set; }
+        public bool ShowPreview { get; set; }
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
     /// <summary>The appearances of a grid view's parts.</summary>
     public class GridViewAppearances { public AppearanceObject Row { get; } = new AppearanceObject(); }
@@ -372,6 +380,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public string PreviewFieldName { get; set; } = "";
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+        public OptionsLayoutGrid OptionsLayout { get; } = new OptionsLayoutGrid();
+        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+        public event EventHandler DataSourceChanged;
+        /// <summary>The handle of the first row from startRowHandle on whose column holds value, or InvalidRowHandle.</summary>
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (int r = Math.Max(0, startRowHandle); r < RowCount; r++)
+                if (Equals(Convert.ToString(GetRowCellValue(r, column)), Convert.ToString(value))) return r;
+            return GridControl.InvalidRowHandle;
+        }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
@@ -460,6 +481,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (Columns.Count == 0 && SourceTable != null) PopulateColumns();
             else Sync();
+            DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Makes one visible column per field of the data source.</summary>

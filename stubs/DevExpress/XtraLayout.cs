@@ -36,6 +36,8 @@ namespace DevExpress.XtraLayout
         public string Name { get; set; } = "";
         public string Text { get; set; } = "";
         public string CustomizationFormText { get; set; } = "";
+        public bool ShowInCustomizationForm { get; set; } = true;
+        public OptionsCustomizationItem OptionsCustomization { get; } = new OptionsCustomizationItem();
         public Point Location { get; set; }
         public Size Size { get; set; }
         public Size MinSize { get; set; }
@@ -95,6 +97,7 @@ namespace DevExpress.XtraLayout
         public LayoutGroupItemCollection Items { get; }
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         public bool GroupBordersVisible { get; set; } = true;
+        public bool AllowDrawBackground { get; set; } = true;
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         internal override void Attach(LayoutControl owner) { base.Attach(owner); foreach (var i in Items) i.Attach(owner); }
         public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control }; Items.Add(i); return i; }

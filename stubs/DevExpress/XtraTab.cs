@@ -59,6 +59,12 @@ namespace DevExpress.XtraTab
         public XtraTabControl() { TabPages = new XtraTabPageCollection(this); Appearance = new AppearanceObject(this); }
         public new XtraTabPageCollection TabPages { get; }
         public new AppearanceObject Appearance { get; }
+        /// <summary>Where the page headers are shown (the tab control's alignment).</summary>
+        public TabHeaderLocation HeaderLocation
+        {
+            get => Alignment == TabAlignment.Bottom ? TabHeaderLocation.Bottom : Alignment == TabAlignment.Left ? TabHeaderLocation.Left : Alignment == TabAlignment.Right ? TabHeaderLocation.Right : TabHeaderLocation.Top;
+            set => Alignment = value == TabHeaderLocation.Bottom ? TabAlignment.Bottom : value == TabHeaderLocation.Left ? TabAlignment.Left : value == TabHeaderLocation.Right ? TabAlignment.Right : TabAlignment.Top;
+        }
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }

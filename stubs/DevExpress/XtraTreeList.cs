@@ -136,6 +136,10 @@ namespace DevExpress.XtraTreeList
         object dataSource; string keyField = "", parentField = "";
         int nextId, loading;
         TreeListNode lastFocused;
+        /// <summary>The field of the data source that holds each node's image index.</summary>
+        public string ImageIndexFieldName { get; set; } = "";
+        /// <summary>The selected nodes (the focused one).</summary>
+        public TreeListSelection Selection => new TreeListSelection(this);
 
         public TreeList()
         {

@@ -181,7 +181,7 @@ namespace BFilter
                             {
                                 if (mergeParameter.SelectableValues != null)
                                 {
-                                    item.DataValue = mergeParameter.SelectableValues;
+                                    item.Value = mergeParameter.SelectableValues;
                                 }
                             }
                         }
@@ -253,7 +253,7 @@ namespace BFilter
                     // Every item's cache is followed by a '«' separator, including the last one.
                     // An empty panel yields "" and n items yield n separators. If an error occurs,
                     // it is shown to the user and the part built so far is returned.
-                    strResult += BText.GetAppendString(item.GetCache(), "") + '«';
+                    strResult += item.GetCache() + '«';
                 }
             }
             catch (Exception ex)
@@ -361,7 +361,7 @@ namespace BFilter
                     // Only Item controls get a tooltip, and other controls are skipped.
                     if (item is Item)
                     {
-                        BFilterHelper.SetExtendToolTip((Item)item, toolTip);
+                        ((Item)item).SetTooltipControl(toolTip);
                     }
                 }
                 blnResult = true;

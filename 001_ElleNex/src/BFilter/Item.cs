@@ -19,7 +19,7 @@ namespace BFilter
     /// <summary>
     /// One value(element) of filter and available operations with that value
     /// </summary>
-    public class Item : Panel, ZalriLor.Interfaces.IAttachedFunctionOwner, IIdentifiedMember, IValueSourceOwner, IFormulaControl
+    public partial class Item : Panel, ZalriLor.Interfaces.IAttachedFunctionOwner, IIdentifiedMember, IValueSourceOwner, IFormulaControl
     {
         #region IAttachFunctionOwner Members
 
@@ -217,7 +217,7 @@ namespace BFilter
                             WriteDefaultValue(defaultValue, ProfileCorrections.DateForEmpty);
 
                             // Устанавливаем значение Item-a в значения из контрола даты
-                            if (dpFilterDate.DateTime < new DateTime(1754, 1, 1))
+                            if (dpFilterDate.Date < new DateTime(1754, 1, 1))
                             {
                                 // Dates before 1 Jan 1754 are below the SQL Server datetime range,
                                 // so such a value is replaced by ProfileCorrections.DateForEmpty.
@@ -1142,14 +1142,14 @@ namespace BFilter
                                 ElleNex.BFilterDate dtFilterDate = (ElleNex.BFilterDate)this._cntrValueControl;
 
                                 // Записываем дату как объект
-                                dtFilterDate.Value = GetFirstValue;
+                                dtFilterDate.SetValue(GetFirstValue);
 
                                 // Если значение является датой
                                 if (Utility.ObjectIsDate(GetFirstValue))
                                     // то больше ничего не делаем
                                     break;
                                 // иначе записываем значение как текст
-                                dtFilterDate.Formula = Convert.ToString(GetFirstValue);
+                                dtFilterDate.RelativeValue = Convert.ToString(GetFirstValue);
                                 break;
                             #endregion
                             #region ItemControlType.Text
@@ -1610,9 +1610,9 @@ namespace BFilter
                 if (_blnIsSelectableMode != isCheckbox)
                 {
                     string titleString = this.TitleControl.Text;
-                    int removable = this._subitems.IndexOfType(ControlInternalType.Title);
+                    int removable = this._subitems.FirstControlTypeIndex(ControlInternalType.Title);
                     if (removable > -1)
-                        this._subitems.Remove(removable);
+                        this._subitems.RemoveAt(removable);
 
                     Control cntrTitle = this.TitleControl;
                     Point ctrlLocation = cntrTitle.Location;
@@ -2059,9 +2059,9 @@ namespace BFilter
             try
             {
 
-                if (this._subitems.ContainTitle(key))
+                if (this._subitems.Contains(key))
                 {
-                    tmpCtrl = this._subitems.TryGetTitle(key);
+                    tmpCtrl = this._subitems[key];
                 }
             }
             catch (Exception) { }
@@ -2105,7 +2105,7 @@ namespace BFilter
                 {
                     if (ic.ControlType == type)
                     {
-                        arrCtrl.Add(ic.ControlKey);
+                        arrCtrl.Add(ic.ValueControl);
                     }
                 }
             }
@@ -2135,7 +2135,7 @@ namespace BFilter
             {
                 if (ic.ControlType != ControlInternalType.Value)
                 {
-                    Control parentControl = ic.ControlKey;
+                    Control parentControl = ic.ValueControl;
                     if (parentControl != null)
                     {
                         if (maxWidth < parentControl.Right)
@@ -2237,11 +2237,11 @@ namespace BFilter
                         IFormulaControl ifc = (IFormulaControl)control;
 
                         // Add buttons
-                        FormulaControl.AddFormulaTool(ifc, useFormulaButton);
+                        ifc.UseFormulaButton = useFormulaButton;
                         
                         // Add attached events
-                        FormulaControl.AddAttachedEvent(ifc, new FormulaButtonEventHandler(this.OnFormulaButtonClick));
-                        FormulaControl.AddPrepareAction(ifc, new FormulaButtonPrepareActionEventHandler(this.OnFormulaButtonPrepareAction));
+                        ifc.FormulaButtonControl.FormulaButtonClick += new FormulaButtonEventHandler(this.OnFormulaButtonClick);
+                        ifc.FormulaButtonControl.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(this.OnFormulaButtonPrepareAction);
                     }
                 }
             }
@@ -2308,7 +2308,7 @@ namespace BFilter
                     if (ctrl is BFilterDate)
                     {
                         BFilterDate bDate = (BFilterDate)ctrl;
-                        bDate.SetToolTip(toolTip);
+                        bDate.SetTooltipControl(toolTip);
                     }
                 }
                 result = true;
@@ -2333,7 +2333,7 @@ namespace BFilter
                     case ItemControlType.Date:
                         {
                             BFilterDate dtFilterDate = (BFilterDate)this.ValueControl;
-                            result = !dtFilterDate.IsMultivalue;
+                            result = !dtFilterDate.UseRelativeDate;
                             break;
                         }
                 }
@@ -2423,7 +2423,7 @@ namespace BFilter
                 // Width is 0 unless the value editor implements IFormulaControl.
                 if (_cntrValueControl is IFormulaControl)
                 {
-                    width = FormulaControl.GetButtonWidth((IFormulaControl)this._cntrValueControl);
+                    width = ((Control)((IFormulaControl)this._cntrValueControl).FormulaButtonControl).Width;
                 }
 
                 return width;

@@ -603,7 +603,7 @@ namespace ElleNex
                         bool bDefaultColumnSet = false;
                         foreach (ColumnData tagColumn in columns)
                         {
-                            if (tagColumn.IsUsingDefaultSettings)
+                            if (tagColumn.Visible)
                             {
                                 bDefaultColumnSet = true;
                                 break;
@@ -613,7 +613,7 @@ namespace ElleNex
                         // default, the first one is.
                         if (!bDefaultColumnSet)
                         {                            
-                            columns.GetColumnData(0).IsUsingDefaultSettings = true;
+                            columns[0].Visible = true;
                         }
                         foreach (ColumnData tagColumn in columns)
                         {
@@ -622,23 +622,23 @@ namespace ElleNex
                             // skipped.
                             try
                             {
-                                gvcol = _gv.Columns[tagColumn.FieldName];
+                                gvcol = _gv.Columns[tagColumn.Name];
                             }
                             catch (Exception exc)
                             {                                
                             }
                             if (gvcol!=null)
                             {
-                                gvcol.Visible = tagColumn.IsUsingDefaultSettings;
-                                gvcol.Width = tagColumn.ColumnWidth;
-                                gvcol.Caption = tagColumn.DisplayText;
-                                if (tagColumn.IsUsingDefaultSettings)
+                                gvcol.Visible = tagColumn.Visible;
+                                gvcol.Width = tagColumn.Width;
+                                gvcol.Caption = tagColumn.Title;
+                                if (tagColumn.Visible)
                                 {
                                     // A width of -1 or less means the column keeps its own size,
                                     // so its current VisibleWidth is added to the total instead.
-                                    if (tagColumn.ColumnWidth > -1)
+                                    if (tagColumn.Width > -1)
                                     {
-                                        totalWidth = totalWidth + tagColumn.ColumnWidth;
+                                        totalWidth = totalWidth + tagColumn.Width;
                                     }
                                     else
                                     {

@@ -284,7 +284,7 @@ namespace ElleNex
                     {
                         if (_popup != null)
                         {
-                            if (_popup.IsPopupOpen)
+                            if (_popup.IsPanelVisible)
                             {
                                 _popup.HidePopup();
                             }
@@ -378,15 +378,15 @@ namespace ElleNex
                 // each time.
                 if (_popup != null)
                 {
-                    if (_popup.IsPopupOpen)
+                    if (_popup.IsPanelVisible)
                     {
                         _popup.HidePopup();
                         return;
                     }
                 }
                 _popup = new BPopup(PopupType.WithFocus);
-                _popup.SettingsKey = _SettingsKeyName;
-                _popup.CloseMode = true;
+                _popup.SettingsKeyName = _SettingsKeyName;
+                _popup.MouseDownHide = true;
                 _popup.StateCommon.Border.Width = 1;
                 _popup.StateCommon.Border.Rounding = 0;
                 _popup.AnimationDirection = AnimationDirection.TopToBottom;
@@ -407,7 +407,7 @@ namespace ElleNex
                 _popup.StateCommon.Border.Color1 = s[DevExpress.Skins.CommonSkins.SkinTextBorder].Border.All;
 
                 Tree.Enabled = true;
-                CustomDisplayHelper.Show(_popup, Tree, _comboControl, 0, 1, Position.Bottom, 1);
+                _popup.ShowPopupToControl(Tree, _comboControl, 0, 1, Position.Bottom, 1);
             }
             catch (System.Exception ex)
             {

@@ -91,17 +91,14 @@ namespace ElleNex
             if (!ValidData(ref message))
                 return null;
             EmailData data = _data ?? new EmailData();
-            data.To = txtTo.Text.Trim();
-            data.Cc = txtCc.Text.Trim();
-            data.Bcc = txtBcc.Text.Trim();
-            data.Subject = txtSubject.Text;
-            data.Body = txtBody.Text;
+            TakeEntries(data);
             _data = data;
             return data;
         }
 
         /// <summary>
-        /// An e-mail needs at least one recipient.
+        /// An e-mail needs at least one recipient. Valid entries are taken into the e-mail shown
+        /// (Data), as the dialogs read it back from there.
         /// </summary>
         public bool ValidData(ref string message)
         {
@@ -110,7 +107,18 @@ namespace ElleNex
                 message = "At least one recipient is needed.";
                 return false;
             }
+            if (_data != null)
+                TakeEntries(_data);
             return true;
+        }
+
+        private void TakeEntries(EmailData data)
+        {
+            data.To = txtTo.Text.Trim();
+            data.Cc = txtCc.Text.Trim();
+            data.Bcc = txtBcc.Text.Trim();
+            data.Subject = txtSubject.Text;
+            data.Body = txtBody.Text;
         }
 
         protected void OnItemFormulaButtonClick(object sender, FormulaButtonEventArgs e)

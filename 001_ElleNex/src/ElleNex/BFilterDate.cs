@@ -255,7 +255,7 @@ namespace ElleNex {
                 if (_blnUseRelativeDate) {
                     myValue = RelativeValue;
                 } else {
-                    myValue = FilterComponents.VariableFunctions.GetDateValue(this).ToString();
+                    myValue = this.Date.ToString();
                 }
 
                 return myValue;
@@ -589,9 +589,7 @@ namespace ElleNex {
             }
             set {
                 _useFormulaButton = value;
-                // The parent is passed in as it is when this is set, so setting UseFormulaButton
-                // before the control has a parent passes null.
-                this.FormulaButtonControl_Handler(_useFormulaButton, ref _ft, new FormulaButtonEventHandler(this.FormulaButtonClick_Invoker), new FormulaButtonPrepareActionEventHandler(this.FormulaButtonPrepareAction_Invoker), this.Parent);
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft, new FormulaButtonEventHandler(this.FormulaButtonClick_Invoker), new FormulaButtonPrepareActionEventHandler(this.FormulaButtonPrepareAction_Invoker), _toolbarType);
             }
         }
 
@@ -784,7 +782,7 @@ namespace ElleNex {
                     cboDatePopupHandler = new BPopup(PopupType.WithFocus);
                     cboDatePopupHandler.Font = System.Windows.Forms.Control.DefaultFont;
                     cboDatePopupHandler.UseBaseColor = true;
-                    cboDatePopupHandler.CloseOnLostFocus = true;
+                    cboDatePopupHandler.MouseDownHide = true;
 
                     // Get the actual colors of the skin
                     DevExpress.Skins.Skin ct = DevExpress.Skins.CommonSkins.GetSkin(this.LookAndFeel);
@@ -793,7 +791,7 @@ namespace ElleNex {
 
                 // The panel holding the tabs is shown as the popup content, anchored below the
                 // calculated-date combo.
-                cboDatePopupHandler.ShowPopup(BControlTab, cboDateCalculated, 0, 1, Position.Bottom, 1);
+                cboDatePopupHandler.ShowPopupToControl(BControlTab, cboDateCalculated, 0, 1, Position.Bottom, 1);
             } catch (Exception ex) {
                 throw;
             }
@@ -829,7 +827,7 @@ namespace ElleNex {
 
             // If the ToolbarButton is existing call the resizing of the control ToolbarButton
             if (_ft != null) {
-                _ft.SetSize();
+                _ft.AdjustSize();
             }
 
             return;

@@ -737,7 +737,7 @@ namespace ElleNex
 				base.Dispose ();
 				if (FormulaButtonClick!=null)
 				{
-					FormulaButtonClick(sender, ((ToolStripItem)sender).Name);
+					FormulaButtonClick(sender, new FormulaButtonEventArgs(((ToolStripItem)sender).Name));
 				}
 			}
 			catch (System.Exception )
@@ -868,7 +868,7 @@ namespace ElleNex
 				{
 					// A negative FormulaButtonWidth means the editor has no width of its own, so
 					// the shared default is used.
-					intMax = ((IFormulaControl)_cntrFormulaEditor).FormulaButtonWidth;
+					intMax = _cntrFormulaEditor is BTextBox ? ((BTextBox)_cntrFormulaEditor).ButtonWidth : -1;
 					if (intMax < 0)
 						intMax = ZalriLor.Const.ButtonWidth;
 				}

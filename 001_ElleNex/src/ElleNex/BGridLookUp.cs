@@ -213,7 +213,7 @@ namespace ElleNex
 
         public void SetDataSource(System.ComponentModel.ITypedList dataSource, string displayMember,string valueMember)
         {
-            g1.SetDataSource(this, dataSource, displayMember, valueMember);
+            BLookupDataSourceHelper.SetupGridLookUpEdit(this, dataSource, displayMember, valueMember);
         }
         #endregion
     }

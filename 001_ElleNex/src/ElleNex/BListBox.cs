@@ -30,12 +30,11 @@ namespace ElleNex
             set { _bvsValueSource = value; }
         }
         /// <summary>
-        /// Binding goes through a fresh BListConnect on each call; no connector is kept.
+        /// Binding goes through the shared value-source helper; no connector is kept.
         /// </summary>
         public bool SetValueSource(object data, FilterComponents.Parameter.ValueSourceTypes type)
         {
-            BListConnect cnListConnect = new BListConnect(this);
-            return cnListConnect.SetValueSource(data, type);
+            return ElleNex.Functions.SetValueSource(this, data, type);
         }
         #endregion
 

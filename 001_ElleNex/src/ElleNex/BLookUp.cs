@@ -286,7 +286,7 @@ namespace ElleNex
                         bool displayFound = false;
                         foreach (ColumnData item in columns)
                         {
-                            if (item.IsVisible)
+                            if (item.Visible)
                             {
                                 displayFound = true;
                                 break;
@@ -294,28 +294,28 @@ namespace ElleNex
                         }
                         if (!displayFound)
                         {
-                            columns.GetColumnData(0).IsVisible = true;
+                            columns[0].Visible = true;
                         }
                         foreach (ColumnData item in columns)
                         {
                             // Result columns are matched to lookup columns by FriendlyName. Result
                             // columns with no match are skipped and add nothing to the popup
                             // width.
-                            DevExpress.XtraEditors.Controls.LookUpColumnInfo c = Properties.Columns.ColumnByFieldName(item.FriendlyName);
+                            DevExpress.XtraEditors.Controls.LookUpColumnInfo c = Properties.Columns.ColumnByFieldName(item.Name);
                             if (c != null)
                             {
-                                c.Visible = item.IsVisible;
-                                c.Width = item.ControlWidth;
+                                c.Visible = item.Visible;
+                                c.Width = item.Width;
                                 c.AppearanceHeader.TextOptions.Alignment = item.Alignment;
-                                if (item.IsVisible)
+                                if (item.Visible)
                                 {
                                     // A ControlWidth of -1 or less adds the lookup column's own
                                     // width, as it stands after the assignment above. For example,
                                     // visible columns of 100, -1 (where the grid column holds 80)
                                     // and 50 give a popup width of 230.
-                                    if (item.ControlWidth > -1)
+                                    if (item.Width > -1)
                                     {
-                                        width += item.ControlWidth;
+                                        width += item.Width;
                                     }
                                     else
                                     {

@@ -14,7 +14,7 @@ namespace ElleNex
 	/// moved into this control for the time it is shown, and HidePopup puts both back where they
 	/// were.
 	/// </summary>
-	public class BPopup : UserControl
+	public partial class BPopup : UserControl
 	{
 		private	short				_sMargins;
 		private	const int			cResizeHandleSize = 12;

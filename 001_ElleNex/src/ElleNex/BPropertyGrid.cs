@@ -480,7 +480,7 @@ namespace ElleNex
             {
                 // On failure null is returned, so callers must check for it.
                 b = null;
-                Errors.HandleException(exc, ErrorTypes.Override);
+                Errors.Handle(exc, ErrorTypes.Override, "", false, false);
             }
 
             return b;

@@ -195,7 +195,7 @@ namespace ElleNex
             }
             catch (Exception ex)
             {
-                Global.ErrorsDlg?.ShowErrorDlg(null, ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return res;
         }
@@ -290,7 +290,7 @@ namespace ElleNex
             {
                 // Errors are reported through the global dialog when one exists, otherwise
                 // swallowed; the setter never throws to the caller.
-                Global.ErrorsDlg?.ShowErrorDlg(null, ex);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -300,15 +300,12 @@ namespace ElleNex
 
         protected override void OnEnter(EventArgs e)
         {
-            // Focus enter and leave go to the shared UserControls handlers instead of the base
-            // implementation, so the standard Enter and Leave events of this control are not
-            // raised from here.
-            UserControls.OnEnter(this, e);
+            base.OnEnter(e);
         }
 
         protected override void OnLeave(EventArgs e)
         {
-            UserControls.OnLeave(this, e);
+            base.OnLeave(e);
         }
 
         protected override void Dispose(bool disposing)

@@ -14,7 +14,7 @@ namespace ElleNex
     /// <summary>
     /// Number input with the same formula button, identifier and value-source support as BTextBox.
     /// </summary>
-    public class BSpinEdit : DevExpress.XtraEditors.SpinEdit, IAttachedFunctionOwner, IIdentifiedMember, ElleNex.IValueSourceOwner, IFormulaControl
+    public partial class BSpinEdit : DevExpress.XtraEditors.SpinEdit, IAttachedFunctionOwner, IIdentifiedMember, ElleNex.IValueSourceOwner, IFormulaControl
     {
         #region property
 
@@ -93,9 +93,9 @@ namespace ElleNex
             {
                 _useFormulaButton = value;
 
-                FormulaControlUtils.OnUsedChange(this, _useFormulaButton, ref _ft,
+                ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft,
                     new FormulaButtonEventHandler(OnClick),
-                    new FormulaButtonPrepareActionEventHandler(OnPrepareAction), ButtonWidth);
+                    new FormulaButtonPrepareActionEventHandler(OnPrepareAction), _toolbarType);
             }
         }
 
@@ -197,7 +197,7 @@ namespace ElleNex
 
                     objRlt.Value = this.ValueSource.IMID.ToString();
 
-                    objRlt.SetEmbeddedReferenceName(ValueControlElementUtils.GetEmbeddedReference(this));
+                    objRlt.SetEmbeddedReferenceName(EmbeddedReferenceName);
                 }
             }
             catch (Exception)
@@ -218,9 +218,9 @@ namespace ElleNex
                         this.Text = value.Value;
                         break;
                     case FilterComponents.Parameter.ValueSourceTypes.Reference:
-                        bool fHandled = BParameterSetter.SetParameterReference(this, value.Value, FilterComponents.Parameter.ValueSourceTypes.Reference);
+                        bool fHandled = SetValueSource(value.Value, FilterComponents.Parameter.ValueSourceTypes.Reference);
 
-                        ValueControlElementUtils.SetEmbeddedReference(this, value.GetEmbeddedReferenceName());
+                        EmbeddedReferenceName = value.GetEmbeddedReferenceName();
 
                         break;
                     // Function and EntityCollector sources are accepted and leave the control

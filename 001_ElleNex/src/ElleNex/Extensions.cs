@@ -187,12 +187,12 @@ namespace ElleNex
                     // For date items isDate is narrowed to forward-relative dates, so only those
                     // store RelativeData instead of a concrete value.
                     dtp = (BFilterDate)item.GetEditControl();
-                    isDate = dtp.IsForwardAny;
+                    isDate = dtp.UseRelativeDate;
                 }
                 if (updateDefaultValues || isDate)
                 {
                     if (isDate)
-                        param.DefaultValue.Add(dtp.RelativeData);
+                        param.DefaultValue.Add(dtp.RelativeValue);
                     else if (newValue != null)
                         param.DefaultValue.Add(newValue);
                 }

@@ -25,8 +25,8 @@ namespace ElleNex
             try
             {
                 XtraEx.FilterClause clause = new XtraEx.FilterClause();
-                clause.SetColumns(columns);
-                ret = clause.GetClause(criteria, type);
+                clause.Columns = columns;
+                ret = clause.GetDescription1(criteria, type);
             }
             catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
             return ret;

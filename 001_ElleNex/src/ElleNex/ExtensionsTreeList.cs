@@ -117,14 +117,14 @@ namespace ElleNex
             {
                 DataRow row = treeList.GetNodeDataRow(node);
                 if (row != null)
-                    ret = General.GetColumnValue(row, column);
+                    ret = row[column];
             }
             catch (Exception) { }
             return ret;
         }
         /// <summary>
         /// The default applies only when the row or value is null; a value that fails conversion
-        /// yields -1 from Conversion.Val, not defaultValue.
+        /// yields -1, not defaultValue.
         /// </summary>
         public static int GetNodeDataRowValue(this TreeList treeList, TreeListNode node, string column, int defaultValue)
         {
@@ -133,7 +133,7 @@ namespace ElleNex
             {
                 object val = treeList.GetNodeDataRowValue(node, column);
                 if (val != null)
-                    ret = Conversion.Val(val, -1);
+                    ret = int.TryParse(Convert.ToString(val), out int parsed) ? parsed : -1;
             }
             catch (Exception) { }
             return ret;

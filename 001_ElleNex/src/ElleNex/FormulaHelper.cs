@@ -441,7 +441,7 @@ namespace ElleNex
                     {
                         // The id comes back as -1 when no parent is found, and that -1 is written
                         // into the tag as it is.
-                        FormulaFunctions.ReplaceFormula(ref name, match.Groups["pid"].Index, match.Groups["pid"].Length, this.GetParentIDFromShortName(parent), "", "");
+                        FormulaFunctions.ReplaceFormula(ref name, match.Groups["pid"].Index, match.Groups["pid"].Length, this.GetParentIDFromShortName(parent).ToString(), "", "");
                     }
 
                     //replace type with byte type representation if type is string

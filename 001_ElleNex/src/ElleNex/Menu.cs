@@ -168,7 +168,7 @@ namespace ElleNex
             // MousePosition is in screen coordinates; it is converted relative to the parent
             // before testing against the button's region.
             Point point = Control.MousePosition;
-            point = BHelper.GetRelativeMousePosition(this.Parent, point);
+            point = this.Parent.PointToClient(point);
             Region buttonRegion = Region.FromHrgn(this.Handle);
 
             // Only leaving the button's region deactivates it; staying inside leaves the current
@@ -238,7 +238,7 @@ namespace ElleNex
             // from a Ctrl or Shift click.
             if (this.FormulaButtonClick != null)
             {
-                this.FormulaButtonClick(this, System.Windows.Forms.Form.ModifierKeys);
+                this.FormulaButtonClick(this, new FormulaButtonEventArgs(System.Windows.Forms.Form.ModifierKeys));
             }
         }
 
@@ -253,7 +253,7 @@ namespace ElleNex
             {
                 // A non-empty name lights the marker and overlays a link; an empty name removes
                 // the link and shows the filter item's additional control again.
-                bool isEnable = !this.formulaName.IsEmpty();
+                bool isEnable = !string.IsNullOrEmpty(this.formulaName);
                 this.shape.State = isEnable;
 
                 if (isEnable)
@@ -321,7 +321,7 @@ namespace ElleNex
                 this.CreateControl();
 
                 // Настраиваем шрифт кнопки
-                if (this.Text.IsEmpty())
+                if (string.IsNullOrEmpty(this.Text))
                 {
                     this.Font = System.Drawing.SystemFonts.DefaultFont;
                 }

@@ -284,7 +284,7 @@ namespace ElleNex
         {
             // Takes text and severity from the validation error and follows the same rules as the
             // overload below.
-            return SetErrorProviderData(ref errProvider, control, err.Description, err.ErrorType);
+            return SetErrorProviderData(ref errProvider, control, err.Text, err.ErrorType);
         }
         /// <summary>
         /// Sets Error Provider Data
@@ -791,7 +791,7 @@ namespace ElleNex
                     _type = type;
                     if (type == FilterCriteriaClauseTypes.User)
                     {                        
-                        res = CriteriaFormatter.Format(criteria);
+                        res = criteria.ToString();
                     }
                     else
                     {
@@ -1054,8 +1054,8 @@ namespace ElleNex
         {
             get
             {
-                // Read from Toolkit on every access; no width is stored in the control.
-                return Toolkit.HideCtrlWidth();
+                // A check box has no editor buttons.
+                return 0;
             }
         }
 

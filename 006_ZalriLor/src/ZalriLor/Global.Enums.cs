@@ -79,6 +79,15 @@ namespace ZalriLor
         /// </summary>
         Technical = 28,
         /// <summary>
+        /// Names the report part (BReport) uses: Unspecified is Unknown, Message is Information,
+        /// ErrorInExecution an Error while a report or job runs, ErrorInDevelopmentOrInInstallation
+        /// a Critical fault of the set-up.
+        /// </summary>
+        Unspecified = Unknown,
+        Message = Information,
+        ErrorInExecution = Error,
+        ErrorInDevelopmentOrInInstallation = Critical,
+        /// <summary>
         /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
         /// </summary>
         Emergency = 99

@@ -8,7 +8,7 @@ namespace ZalriLor
 	/// Holds a relative date setting in parsed form (offsets, type, time) together with its stored
 	/// string in Description and a readable Russian text in RelativeDateString.
 	/// </summary>
-	public class RelativeDate
+	public partial class RelativeDate
 	{
 		private int m_intDays;
 		private int m_intDayWeek;
@@ -386,9 +386,8 @@ namespace ZalriLor
 
 
 		/// <summary>
-		/// Builds the stored relative string from the fields. For the Day type the offset is
-		/// recomputed from Date against the current moment, so TimeSpan.Days truncates toward zero,
-		/// e.g. 1 day 23 hours gives 1.
+		/// Builds the stored relative string from the fields. For the Day type the offset is the
+		/// number of calendar days from today to Date.
 		/// </summary>
 		public string GetRelativeValue()
 		{
@@ -402,7 +401,7 @@ namespace ZalriLor
 			switch( enmType )
 			{
 				case RelativeDateTypes.Day:
-					tsp = this.Date - DateTime.Now;
+					tsp = this.Date.Date - DateTime.Today;
 					int intDay = tsp.Days;
 					strStringValue = string.Concat( intDay.ToString(), RelativeDate.Constants.Day );
 					break;
@@ -552,6 +551,12 @@ namespace ZalriLor
 			Week,
 			Month,
 			Year,
+			// The tabs of the date filter (ElleNex.BFilterDate) in the same order: a day relative
+			// to today, a day of a week, a day of a month and a day of a year.
+			RelToday = Day,
+			RelCommon = Week,
+			RelPeriod = Month,
+			RelCustom = Year,
 		}
 
 	}

@@ -99,7 +99,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                BError.ShowErrorMessage(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -127,7 +127,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                BError.ShowErrorMessage(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -150,7 +150,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                BError.ShowErrorMessage(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -166,7 +166,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                BError.ShowErrorMessage(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -239,7 +239,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                BError.ShowErrorMessage(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -255,7 +255,7 @@ namespace BDocumentsUI
             }
             catch (Exception exc)
             {
-                BError.ShowErrorMessage(exc);
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 

@@ -85,8 +85,8 @@ namespace BDocumentsUI
                 // The fields are assigned one by one, so an exception part-way leaves the earlier
                 // ones already updated.
                 this.permissionsField = this.rightsRoles.Permissions;
-                this.tagConditionField = this.dockDocumentFolderFilter.GetCondition(false);
-                this.propertyConditionField = this.dockPropertyFilter.GetCondition(false);
+                this.tagConditionField = this.dockDocumentFolderFilter.ProcessFilterControl(false);
+                this.propertyConditionField = this.dockPropertyFilter.ProcessFilterControl(false);
                 this.UseInheritedTags = this.CheckEdit1.Checked;
                 this.AllDocumentVersions = this.CheckEdit2.Checked;
             }

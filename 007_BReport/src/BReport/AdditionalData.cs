@@ -62,7 +62,7 @@ namespace BReport
 					{
 						// The same crypt call encrypts in SetValue, so here it is expected to
 						// reverse that using the same password.
-						result = BCriptography.crypt(result, password);
+						result = ZalriLorEncryption.StringEncryption.DecryptString(result, password);
 					}
 				}
 			}
@@ -85,7 +85,7 @@ namespace BReport
 				bool encrypted = false;
 				if (!string.IsNullOrEmpty(password))
 				{
-					value = BCriptography.crypt(value, password);
+					value = ZalriLorEncryption.StringEncryption.EncryptString(value, password);
 					encrypted = true;
 				}
 				if (_BListCollection.ContainsKey(key))
@@ -127,7 +127,7 @@ namespace BReport
 					}
 					if (Convert.ToBoolean(_BListCollection[0].Tag))
 					{
-						result = BCriptography.crypt(result, password);
+						result = ZalriLorEncryption.StringEncryption.DecryptString(result, password);
 					}
 				}
 			}

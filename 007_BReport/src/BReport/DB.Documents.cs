@@ -241,10 +241,10 @@ namespace BReport
             }
 
             /// <summary>
-            /// Locks the document for editing; getDocument gives a working copy of its last
-            /// version in filePath.
+            /// Locks the document for editing (1; 0 when it is unknown or already checked out);
+            /// getDocument gives a working copy of its last version in filePath.
             /// </summary>
-            public static bool CheckOut(int documentID, bool getDocument, out string filePath)
+            public static int CheckOut(int documentID, bool getDocument, out string filePath)
             {
                 filePath = "";
                 lock (Sync)
@@ -252,7 +252,7 @@ namespace BReport
                     DataSet ds = Open();
                     DataRow document = Find(ds.Tables["Documents"], "ID", documentID);
                     if (document == null || Convert.ToString(document["CheckedOutFile"]).Length > 0)
-                        return false;
+                        return 0;
                     DataRow version = LastVersion(ds, documentID);
                     string copy = Path.Combine(Path.GetTempPath(), string.Format("{0}_edit_{1}", documentID, document["Name"]));
                     if (getDocument)
@@ -262,7 +262,7 @@ namespace BReport
                     }
                     document["CheckedOutFile"] = copy;
                     Save(ds);
-                    return true;
+                    return 1;
                 }
             }
 

@@ -10,9 +10,8 @@ using FilterComponents;
 using Col;
 namespace BReport {
     /// <summary>
-    /// Static gateway over one shared IDBServer. Every member except CheckIfSPExists and
-    /// DataTreeNodeSave passes _conn on, so Init must run before any of them; until then they
-    /// receive null.
+    /// Static gateway over one shared IDBServer. Every member except CheckIfSPExists passes
+    /// _conn on, so Init must run before any of them; until then they receive null.
     /// </summary>
     public class DBTraffic {
         static IDBServer _conn;
@@ -34,16 +33,14 @@ namespace BReport {
         public static bool CheckIfSPExists(string sp, BDataManager.ConnectionData conn) {
             bool ret = false;
             try {
-                if (conn.GetSQLConnectionType() == SQLConnectionTypes.MS_SQL) {
+                if (conn.GetSQLType() == SQLConnectionTypes.SQLClient) {
                     // Built for MS SQL explicitly, matching the branch condition, so the generated
                     // lookup text is MS SQL syntax.
-                    Command c = Command.Create(Command.CommandTypes.Query, DataType.Query_DataDetail, SQLConnectionTypes.MS_SQL);
-                    c.SetCommandText(StringCommand.SelectSPPresent(sp));
-                    c.AddConnectionData(conn);
-                    // Caching is off so the answer reflects the server's current state rather than
-                    // an earlier lookup.
-                    c.Run(Command.Cache.Off);
-                    object count = c.GetScalar();
+                    Command c = new Command(Command.CommandTypes.Text, DataType.Scalar, SQLConnectionTypes.SQLClient);
+                    c.CommandText = "SELECT COUNT(*) FROM sys.procedures WHERE name = @name";
+                    c.Parameters.Add("@name", SqlDbType.NVarChar, ParameterDirection.Input, 128, sp);
+                    c.Connection = conn;
+                    object count = c.Execute();
                     // A count of 1 or more counts as present. A null scalar converts to 0 and
                     // gives false, while DBNull makes Convert throw and also ends in false.
                     if (Convert.ToInt32(count) > 0)
@@ -98,8 +95,6 @@ namespace BReport {
             return _conn.JobTreeGet(user, refresh, adminMode);
         }
         public static bool DataTreeNodeSave(int parenID, ref int id, string name, string description, bool forReport) {
-            // Unlike its neighbours, this call passes no connection, so it does not use _conn and
-            // does not depend on Init.
             return _conn.DataTreeNodeSave(parenID, ref id, name, description, forReport);
         }
         public static bool DataTreeNodeStatusSet(ref int id, bool status, bool forReport) {
@@ -145,9 +140,7 @@ namespace BReport {
         }
 
         public static BListCollection LastJournalRecordParametersGet(int userID, int ownerID, RTShared.ParametersOwnerTypeList ownerTypeID) {
-            // Goes to a static method on the journal dataset instead of a drawer, but still uses
-            // the shared connection.
-            return _conn.JournalRecordParameterValuesGet(userID, ownerID, ownerTypeID);
+            return _conn.LastJournalRecordParametersGet(userID, ownerID, ownerTypeID);
         }
 
         public static bool NodeParentSet(int id, int parentID, bool isJob) {

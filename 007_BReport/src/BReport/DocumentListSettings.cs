@@ -154,10 +154,10 @@ namespace BReport
                 // folder, which is created on first read and then cached.
                 if (string.IsNullOrEmpty(_editorFolder))
                 {
-                    _editorFolder = Path.Combine(InterSystems.GetLocalUserDataFolder(), "Temp");
-                    if (!FileUtils.DirectoryExists(_editorFolder))
+                    _editorFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp");
+                    if (!Directory.Exists(_editorFolder))
                     {
-                        FileUtils.CreateDirectory(_editorFolder);
+                        Directory.CreateDirectory(_editorFolder);
                     }
                 }
                 return _editorFolder;

@@ -122,7 +122,11 @@ namespace BReport
     /// <summary>
     /// Report is in execution process. 
     /// </summary>
-    Run = 2
+    Run = 2,
+    /// <summary>
+    /// Report loaded to be viewed in the main window (the name it uses for Load).
+    /// </summary>
+    View = Load
   }
 
 
@@ -260,6 +264,148 @@ namespace BReport
     /// <summary>Change document settings permission.</summary>     
     [Description("Change Document Settings")]
     ChangeDocumentSettings = 10003,
+
+    // Names the program's windows use for the permissions above.
+    Report_Add = ReportAdd,
+    Report_Edit = ReportEdit,
+    Report_Delete = ReportDelete,
+    Job_Add = JobAdd,
+    Job_Edit = JobEdit,
+    Job_Delete = JobDelete,
+    Document_Add = DocumentsAdd,
+    Document_Edit = DocumentsEdit,
+    Document_Delete = DocumentsDelete,
+    DocumentsCreateNew = DocumentsAdd,
+    ManageDocumentFolders = DocumentFolderEdit,
+    UsersManagement = ManageUsers,
+    SettingsUsers = ManageUsers,
+    GroupsManagement = ManageRoles,
+    SettingsRoles = ManageRoles,
+    SettingsEmail = ChangeEmailSettings,
+    SettingsDocuments = ChangeDocumentSettings,
+    ChangeSchedule = ScheduleEdit,
+
+    /// <summary>Report, document and task permissions of the main window.</summary>
+    [Description("Print")]
+    ReportsPrint = 1029,
+    [Description("Print Options")]
+    Print = 1030,
+    [Description("Print Preview")]
+    PrintForm = 1031,
+    [Description("Print Schedule")]
+    PrintSchedule = 1032,
+    [Description("Print Time")]
+    PrintTime = 1033,
+    [Description("Export")]
+    Export = 1034,
+    [Description("Export Reports")]
+    ReportsExport = 1035,
+    [Description("Full Options")]
+    FullOptions = 1036,
+    [Description("Full Report Options")]
+    ReportsFullOptions = 1037,
+    [Description("Customer Reports")]
+    ReportsCustomer = 1038,
+    [Description("Properties")]
+    DocumentsProperties = 1039,
+    [Description("Customer Documents")]
+    DocumentsCustomer = 1040,
+    [Description("Change Templates And Access")]
+    CanChangeTemplatesAndAccess = 1041,
+    [Description("Change Priority")]
+    ChangePriority = 1042,
+    [Description("Suspend Task")]
+    SuspendTask = 1043,
+    [Description("Shift Alert")]
+    ShiftAlert = 1044,
+    [Description("Import")]
+    Import_Method = 1045,
+    [Description("Import External")]
+    ImportExternal_Method = 1046,
+    [Description("Permissions")]
+    Permission_Method = 1047,
+    [Description("Products")]
+    Product_Method = 1048,
+    [Description("Stock In/Out")]
+    InputOutputStock_Method = 1049,
+    [Description("Add")]
+    Customer_Add = 1050,
+    [Description("Edit")]
+    Customer_Edit = 1051,
+    [Description("Delete")]
+    Customer_Delete = 1052,
+    [Description("View")]
+    Customer_Like = 1053,
+    [Description("Method")]
+    Customer_Method = 1054,
+    [Description("Add")]
+    Manager_Add = 1055,
+    [Description("Edit")]
+    Manager_Edit = 1056,
+    [Description("Delete")]
+    Manager_Delete = 1057,
+    [Description("View")]
+    Manager_Like = 1058,
+    [Description("Add")]
+    Staff_Add = 1059,
+    [Description("Edit")]
+    Staff_Edit = 1060,
+    [Description("Delete")]
+    Staff_Delete = 1061,
+    [Description("View")]
+    Staff_Like = 1062,
+    [Description("Add")]
+    Supplier_Add = 1063,
+    [Description("Edit")]
+    Supplier_Edit = 1064,
+    [Description("Delete")]
+    Supplier_Delete = 1065,
+    [Description("View")]
+    Supplier_Like = 1066,
+    [Description("Method")]
+    Supplier_Method = 1067,
+    [Description("Add")]
+    UserComp_Add = 1068,
+    [Description("Edit")]
+    UserComp_Edit = 1069,
+    [Description("Delete")]
+    UserComp_Delete = 1070,
+    [Description("View")]
+    UserComp_Like = 1071,
+    [Description("Add")]
+    Position_Add = 1072,
+    [Description("Edit")]
+    Position_Edit = 1073,
+    [Description("View")]
+    Position_Like = 1074,
+    [Description("Add")]
+    Stock_Add = 1075,
+    [Description("View")]
+    Stock_Like = 1076,
+
+    /// <summary>Settings and user management permissions.</summary>
+    [Description("System Settings")]
+    SettingsSystem = 10004,
+    [Description("General Settings")]
+    SettingsGeneral = 10005,
+    [Description("Database Settings")]
+    SettingsDatabase = 10006,
+    [Description("Backup Settings")]
+    SettingsBackup = 10007,
+    [Description("Language Settings")]
+    SettingsLanguage = 10008,
+    [Description("License Settings")]
+    SettingsLicense = 10009,
+    [Description("Log Settings")]
+    SettingsLog = 10010,
+    [Description("Plug-in Settings")]
+    SettingsPlugins = 10011,
+    [Description("Create Users")]
+    UsersCreate = 10012,
+    [Description("Delete Users")]
+    UsersDelete = 10013,
+    [Description("Users Journal")]
+    UsersJournal = 10014,
   }
   #endregion
 

@@ -180,13 +180,13 @@ namespace BReport
 			{
 				if (edt == null)
 				{
-					edt = DataTable.Create();
+					edt = new DataTable();
 				}
 				// The directory and name formulas are registered in the table before being
 				// formatted, so their placeholders can be resolved.
-				edt.AddOrSet(data.RelativeDirectory, true, ElleNex.ResolveTypes.BeforeClone, "");
-				edt.AddOrSet(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
-				edt.AddOrSet(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddFormula(data.RelativeDirectory, true, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddFormula(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddFormula(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
 				edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
 				string text = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
 				string text2 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
@@ -239,7 +239,7 @@ namespace BReport
 			{
 				if (edt == null)
 				{
-					edt = DataTable.Create();
+					edt = new DataTable();
 				}
 				// Only full Compression zips here. Any other mode uploads existingFile as given.
 				if (data.Compress.Compression == ElleNex.Compress.Compression.Compression)
@@ -265,9 +265,9 @@ namespace BReport
 						}
 					}
 				}
-				edt.AddOrSet(data.RelativeDirectory, true, ElleNex.ResolveTypes.BeforeClone, "");
-				edt.AddOrSet(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
-				edt.AddOrSet(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddFormula(data.RelativeDirectory, true, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddFormula(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddFormula(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
 				IDictionary<string, object> dictionary = new Dictionary<string, object>();
 				using (IEnumerator<FilterComponents.Parameter> enumerator = data.Parameters.GetEnumerator())
 				{
@@ -279,7 +279,7 @@ namespace BReport
 							// The CalculateValue result is ignored. Values[0] is read anyway, so a
 							// parameter whose value list ends up empty throws here and is caught
 							// and recorded below.
-							bool flag = CalculateValue(current, data.Parameters, app, edt.Values);
+							bool flag = CalculateValue(current, data.Parameters, app, edt.DataRow);
 							dictionary[current.Name] = current.Values[0];
 						}
 					}
@@ -604,13 +604,13 @@ namespace BReport
 							}
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.UserCode:
-							obj = BSource.SourceExtensions.CreateAndGetProperty(edt.App, vf.Expression);
+							obj = BSource.SourceExtensions.CreateAndGetProperty(edt.AppDomain, vf.Expression);
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.ReportProperties:
 							obj = edt.Parameters[vf.Expression].Values[0];
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.FromDataFlow:
-							obj = edt.Values[vf.Expression];
+							obj = edt.DataRow[vf.Expression];
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.FromQueryToDataBase:
 							obj = edt.Variables[vf.Expression].Value;

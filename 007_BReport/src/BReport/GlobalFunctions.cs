@@ -101,7 +101,7 @@ namespace BReport
             catch (Exception ex)
             {
                 report = null;
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Data);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Data, "", false, false);
             }
             return report;
         }
@@ -268,7 +268,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Message);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Message, "", false, false);
             }
             return (executed);
         }
@@ -362,7 +362,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Data);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Data, "", false, false);
             }
             return (isOK);
         }
@@ -404,7 +404,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Data);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Data, "", false, false);
             }
             return (isOk);
         }
@@ -465,7 +465,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Data);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Data, "", false, false);
             }
             return (isOK);
         }
@@ -502,7 +502,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Data);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Data, "", false, false);
             }
             return (isOK);
         }
@@ -605,7 +605,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Data);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Data, "", false, false);
             }
             return (nm);
         }
@@ -907,7 +907,7 @@ namespace BReport
             }
             catch (Exception ex)
             {
-                ErrorHandler.ErrHandle(ex, ZalriLor.ErrorTypes.Data);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Data, "", false, false);
             }
         }
 

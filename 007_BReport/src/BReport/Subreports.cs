@@ -32,7 +32,7 @@ namespace BReport
 			{
                 eleSubreports = xmlDoc.CreateElement(name);
                 foreach (Subreport subrep in this)
-                    eleSubreports.AppendChild(subrep.XMLNodeGet(xmlDoc, ZalriLor.Raccess.sSubreport, password, options));
+                    eleSubreports.AppendChild(subrep.XMLNodeGet(xmlDoc, "Subreport", password, options));
 			}
 			catch (Exception)
 			{

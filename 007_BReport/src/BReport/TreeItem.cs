@@ -6,12 +6,15 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace BReport
 {
-	public class TreeItem
+	public partial class TreeItem
 	{
 		public enum Types : int
 		{
 			Group = 0,
-			Item = 1
+			Item = 1,
+			// Names the main window uses: a folder of the tree, and a report or job (RT) in it.
+			Folder = Group,
+			RT = Item
 		}
 
 		private int _ID;

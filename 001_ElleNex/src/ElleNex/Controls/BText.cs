@@ -226,7 +226,7 @@ namespace ElleNex.Controls
             {
                 case EditorTypes.Text:
 
-                    StandardEditors.SetReadOnly(this.txtEditor.Properties, RO);
+                    this.txtEditor.Properties.ReadOnly = RO;
                     break;
 
                 case EditorTypes.HTML:
@@ -237,9 +237,9 @@ namespace ElleNex.Controls
                 case EditorTypes.RTF:
                     this.brtfEditor1.richEditControl.ReadOnly = RO;
                     if (RO)
-                        this.brtfEditor1.SetToolbarItemEnabled("ToolbarItem", false);
+                        this.brtfEditor1.ToolbarButtonVisible("ToolbarItem", false);
                     else
-                        this.brtfEditor1.SetToolbarItemEnabled("ToolbarItem", true);
+                        this.brtfEditor1.ToolbarButtonVisible("ToolbarItem", true);
                     break;
             }
 
@@ -300,14 +300,14 @@ namespace ElleNex.Controls
             // 
             // brtfEditor1
             // 
-            this.brtfEditor1.EnableToolbar = true;
-            this.brtfEditor1.IsReadOnly = false;
+            this.brtfEditor1.UseToolbar = true;
+            this.brtfEditor1.richEditControl.ReadOnly = false;
             this.brtfEditor1.Location = new System.Drawing.Point(346, 201);
             this.brtfEditor1.Name = "brtfEditor1";
             this.brtfEditor1.Size = new System.Drawing.Size(270, 186);
             this.brtfEditor1.TabIndex = 1;
-            this.brtfEditor1.ToolbarType = BRTFEditor.ToolbarTypes.None;
-            this.brtfEditor1.ToolbarVisible = false;
+            this.brtfEditor1.Toolbars = BRTFEditor.ToolbarTypes.None;
+            this.brtfEditor1.UseToolbar = false;
             this.brtfEditor1.Visible = false;
             // 
             // BText

@@ -10,7 +10,7 @@ namespace BReport.Expressions
 	/// property gets its own column, named by a prefix plus its ID, so the expression editor can
 	/// evaluate formulas against this table.
 	/// </summary>
-	public class DataTable : System.Data.DataTable
+	public partial class DataTable : System.Data.DataTable
 	{
 		#region Variables
 

@@ -24,6 +24,7 @@ namespace BReport.Jobs
         private FilterComponents.Parameters _parameters;
         private int _accessRights;
         private DateTime _lastModified;
+        private readonly Guid _uniqueId = Guid.NewGuid();
 
         public Job()
         {
@@ -51,6 +52,24 @@ namespace BReport.Jobs
         {
             get { return _id; }
         }
+
+        public int Id
+        {
+            get { return _id; }
+        }
+
+        /// <summary>
+        /// Tells this job object apart from any other while the program runs.
+        /// </summary>
+        public Guid UniqueId
+        {
+            get { return _uniqueId; }
+        }
+
+        /// <summary>
+        /// The job's own source code (its functions and variables), saved with the job.
+        /// </summary>
+        public BSource.CodeNamespace CodeNamespace { get; set; }
 
         public string Name
         {
@@ -176,6 +195,8 @@ namespace BReport.Jobs
             foreach (JobStep step in _steps)
                 steps.AppendChild(step.XMLNodeGet(xmlDoc, XmlConstants.strXML_STEP, password, options));
             element.AppendChild(steps);
+            if (CodeNamespace != null)
+                element.AppendChild(CodeNamespace.XMLNodeGet(xmlDoc, "SourceCode", password, options));
             return element;
         }
 
@@ -199,6 +220,12 @@ namespace BReport.Jobs
                     if (step.XMLNodeSet(stepNode, password, options))
                         _steps.Add(step);
                 }
+            XmlNode code = element.node("SourceCode");
+            if (code != null)
+            {
+                CodeNamespace = new BSource.CodeNamespace();
+                CodeNamespace.XMLNodeSet(code, password, options);
+            }
             return true;
         }
 

@@ -126,9 +126,9 @@ namespace BReportBase.DataSources
                 InitializeTable();
 
                 //Fills the Data Table.
-                XmlDocument doc = XMLHelper.CreateIXmlElement();
+                XmlDocument doc = new XmlDocument();
 
-                XMLHelper.SetXmlString(doc, _strSourceData);
+                doc.LoadXml(_strSourceData);
 
                 // The source must contain the list element; if it does not, the loop below fails
                 // with a null reference.
@@ -142,8 +142,8 @@ namespace BReportBase.DataSources
 
                     DataRow row = this.NewRow();
 
-                    row.SetValue<string>(cColumnID, nodeValue.Attributes[cColumnID].Value);
-                    row.SetValue<string>(cColumnValue, nodeValue.Attributes[cColumnValue].Value);
+                    row[cColumnID] = nodeValue.Attributes[cColumnID].Value;
+                    row[cColumnValue] = nodeValue.Attributes[cColumnValue].Value;
 
                     // Rows are appended and never removed, so filling twice keeps the rows from
                     // the first fill.

@@ -530,7 +530,7 @@ namespace BReport.Controls.Notes
             {
                 if (this.Settings != null)
                 {
-                    switch (this.Settings.OwnershipOfNote)
+                    switch (this.Settings.AllowedChanges)
                     {
                         case DocumentListSettings.NotesSettings.AllowedChangesTypes.NoChanges:
                             break;
@@ -539,14 +539,14 @@ namespace BReport.Controls.Notes
                             Result = tmpRow.Order == 1;
                             break;
                         case DocumentListSettings.NotesSettings.AllowedChangesTypes.LastNoteNotOlderThan:
-                            // StoredLocation is read as a number of days. With 7, the cutoff is
+                            // NotOlderThanPeriod is read as a number of days. With 7, the cutoff is
                             // now minus 7 days and CompareDates weighs it against the note's
                             // Created. Rows other than Order 1 are always refused.
-                            Result = tmpRow.Order == 1 ? BLib.XTGlobalFunctions.CompareDates(DateTime.Now.AddDays(-this.Settings.StoredLocation), tmpRow.Created) : false;
+                            Result = tmpRow.Order == 1 ? BLib.XTGlobalFunctions.CompareDates(DateTime.Now.AddDays(-this.Settings.NotOlderThanPeriod), tmpRow.Created) : false;
                             break;
                         case DocumentListSettings.NotesSettings.AllowedChangesTypes.NoteNotOlderThan:
                             // Same date test as above, but for any note regardless of its Order.
-                            Result = BLib.XTGlobalFunctions.CompareDates(DateTime.Now.AddDays(-this.Settings.StoredLocation), tmpRow.Created);
+                            Result = BLib.XTGlobalFunctions.CompareDates(DateTime.Now.AddDays(-this.Settings.NotOlderThanPeriod), tmpRow.Created);
                             break;
                     }
                 }

@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Xml;
+using BReport.Interfaces;
+
+namespace BReport
+{
+    /// <summary>
+    /// Makes reports: an instance of the report type a definition names, from the report-type
+    /// plug-ins in the program's folder, filled from the definition or from the store.
+    /// </summary>
+    public static class Report
+    {
+        /// <summary>
+        /// The report the definition XML describes (its Type attribute names the report-type
+        /// class); null when no plug-in provides that type.
+        /// </summary>
+        public static IRtReport Create(string reportXml, string password)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(reportXml);
+            IRtReport report = CreateInstance(doc.DocumentElement.GetAttribute("Type"));
+            if (report != null)
+            {
+                if (!string.IsNullOrEmpty(password))
+                    report.Password = password;
+                report.LoadFromXML(reportXml);
+            }
+            return report;
+        }
+
+        /// <summary>
+        /// A new report of the report type with this full class name, found among the plug-ins.
+        /// </summary>
+        public static IRtReport CreateInstance(string reportType)
+        {
+            Plugins.AvailablePlugins.AvailablePlugin[] plugins = new Plugins.AvailablePlugins().FindPlugins("", typeof(IRtReport).Name, "*", ".dll");
+            if (plugins == null)
+                return null;
+            foreach (Plugins.AvailablePlugins.AvailablePlugin plugin in plugins)
+                if (string.Equals(plugin.ClassName, reportType, StringComparison.Ordinal))
+                    return Plugins.AvailablePlugins.CreateInstance(plugin) as IRtReport;
+            return null;
+        }
+
+        /// <summary>
+        /// Reads the report with this ID from the store for the current user into report (count
+        /// becomes 1); args[0] may be the container its parameters are shown in. False when the
+        /// store has no such report or no plug-in provides its type.
+        /// </summary>
+        public static bool Load(int reportId, ref int count, ref ReportBase report, Modes mode, bool refresh, object[] args)
+        {
+            string name = "", type = "", description = "", path = "", data = "";
+            int parentID = 0, outputType = 0, permissions = 0;
+            bool isActive = false;
+            DateTime lastModified = DateTime.MinValue;
+            User user = User.GetInstance();
+            if (!DBTraffic.ReportDataGet(reportId, user != null ? user.ID : 0, ref name, ref type, ref parentID, ref isActive,
+                ref description, ref path, ref data, ref outputType, ref lastModified, ref permissions))
+                return false;
+            ReportBase loaded = CreateInstance(type) as ReportBase;
+            if (loaded == null)
+                return false;
+            loaded.LoadFromXML(data);
+            loaded.ReportID = reportId;
+            loaded.ReportName = name;
+            loaded.ReportDescription = description;
+            loaded.ReportPath = path;
+            loaded.DefaultOutputFormat = outputType;
+            loaded.Permissions = permissions;
+            if (args != null && args.Length > 0 && args[0] is BFilter.BContainer)
+                loaded.ShowParameters((BFilter.BContainer)args[0], true);
+            report = loaded;
+            count = 1;
+            return true;
+        }
+    }
+}
