@@ -6,14 +6,19 @@ namespace BSource
     public enum CodeAreaTypes
     {
         Unknown = -1,
-        AllMethods = 0,
-        ActionDefinition,
-        ClassDeclaration,
+        ClassDeclaration = 2,
         ClassProperty,
         Function,
         MethodDeclaration,
         SetterDeclaration,
-        UserFunctions
+        UserFunctions,
+
+        /// <summary>
+        /// The formula editor's parse records each method as a MethodDeclaration area; the editor
+        /// looks its methods up under these names.
+        /// </summary>
+        AllMethods = MethodDeclaration,
+        ActionDefinition = MethodDeclaration
     }
 
     /// <summary>

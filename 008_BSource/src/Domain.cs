@@ -25,8 +25,8 @@ namespace BSource
         }
 
         /// <summary>
-        /// Compiles the source code into Name + fileExtent; an assembly already built is reused
-        /// unless recompile is set or the domain is dirty.
+        /// Saves the source code as Name + fileExtent and compiles it into Name.dll; an assembly
+        /// already built is reused unless recompile is set or the domain is dirty.
         /// </summary>
         public bool GenerateAssembly(string fileExtent, bool recompile)
         {
@@ -34,9 +34,53 @@ namespace BSource
                 return true;
             if (SourceCodeManager == null)
                 return false;
-            _assembly = SourceCodeManager.Compile(Name + fileExtent, null);
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Name + fileExtent)));
+            SourceCodeManager.SaveToFile(Name + fileExtent);
+            _assembly = SourceCodeManager.Compile(Name + ".dll", null);
             Dirty = _assembly == null;
             return _assembly != null;
         }
+
+        /// <summary>
+        /// The public static field or property of the compiled code with this name (its value
+        /// null when there is none).
+        /// </summary>
+        public DomainVariable GetVariable(object name)
+        {
+            DomainVariable variable = new DomainVariable(System.Convert.ToString(name));
+            if (_assembly == null)
+                return variable;
+            foreach (System.Type type in _assembly.GetTypes())
+            {
+                FieldInfo field = type.GetField(variable.Name, BindingFlags.Public | BindingFlags.Static);
+                if (field != null)
+                {
+                    variable.Value = field.GetValue(null);
+                    break;
+                }
+                PropertyInfo property = type.GetProperty(variable.Name, BindingFlags.Public | BindingFlags.Static);
+                if (property != null)
+                {
+                    variable.Value = property.GetValue(null, null);
+                    break;
+                }
+            }
+            return variable;
+        }
+    }
+
+    /// <summary>
+    /// A value of the compiled user code, by name.
+    /// </summary>
+    public class DomainVariable
+    {
+        public DomainVariable(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+
+        public object Value { get; set; }
     }
 }

@@ -29,7 +29,7 @@ using NLog;
 namespace ZenveTro
 {
     #region Functions
-    public sealed class Functions
+    public sealed partial class Functions
     {
         private static NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
 
@@ -90,12 +90,12 @@ namespace ZenveTro
                     object docForm = null;
                     string FormFile = "";
                     string FormVersion = "";
-                    ZalriLor.WindowsVersion version = ZalriLor.OperationSystem.Version();
+                    ZalriLor.WindowsVersion version = ZalriLor.Functions.GetOSVersion();
                     logger.Trace("Current os version : {0}", version);
                     // Only Windows versions above XP look for the newer viewer. If its registered
                     // path is missing on disk, FormVersion drops back to "DocumentView" and the
                     // path is read again below.
-                    if ((int)version > (int)WindowsVersion.XP)
+                    if ((int)version > (int)WindowsVersion.WXP)
                     {
                         #region New viewer (DocumentViewEx.dll)
                         FormVersion = "DocumentViewEx";

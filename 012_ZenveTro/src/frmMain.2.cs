@@ -27,7 +27,7 @@ namespace ZenveTro
                         StartReportRun();
                         break;
 
-                    case RTShared.Activities.Reports:
+                    case RTShared.Activities.Jobs:
                         RunSelectedJob();
                         break;
                     default:
@@ -36,7 +36,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             finally
             {
@@ -52,7 +52,7 @@ namespace ZenveTro
                     case RTShared.Activities.Processes:
                         isSessionActive = activityTree.LoadData(true, isLoadingActivities, true, LicenseManager.Current.ReportsEnabled);
                         break;
-                    case RTShared.Activities.Reports:
+                    case RTShared.Activities.Jobs:
                         isScheduleOpen = reportTree.LoadData(true, isFiltering, true, LicenseManager.Current.JobsEnabled);
                         break;
                     case RTShared.Activities.Documents:
@@ -65,7 +65,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
         private void SwitchActivity(RTShared.Activities e, bool isGlobal)
@@ -95,7 +95,7 @@ namespace ZenveTro
                     case RTShared.Activities.Processes:
                         detailSplitContainer.Visible = false;
                         break;
-                    case RTShared.Activities.Reports:
+                    case RTShared.Activities.Jobs:
                         leftSplitter.Visible = false;
                         break;
                     case RTShared.Activities.Diagnostics:
@@ -146,7 +146,7 @@ namespace ZenveTro
                             isSet = true;
                         }
                         break;
-                    case RTShared.Activities.Reports:
+                    case RTShared.Activities.Jobs:
                         if (reportsPage.Visible)
                         {
                             if (isScheduleOpen == false)
@@ -263,7 +263,7 @@ namespace ZenveTro
             }
             if (reportsPage.Visible)
             {
-                SwitchActivity(RTShared.Activities.Reports, true);
+                SwitchActivity(RTShared.Activities.Jobs, true);
                 return;
             }
             if (adminPage.Visible)
@@ -324,7 +324,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return functionReturnValue;
         }
@@ -401,7 +401,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
         private void OnSelectionCleared(object sender, System.EventArgs e)
@@ -503,7 +503,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return functionReturnValue;
         }
@@ -655,7 +655,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
                 layoutComboEdit.EndUpdate();
             }
             return functionReturnValue;
@@ -812,7 +812,7 @@ namespace ZenveTro
                         functionReturnValue = ApplyReportPermissions(e, Convert.ToBoolean(drow[filter]));
 
                         break;
-                    case RTShared.Activities.Reports:
+                    case RTShared.Activities.Jobs:
 
                         // Get Node Data
                         drow = TreeListHelper.GetFocusedRow(e);
@@ -857,7 +857,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return functionReturnValue;
         }
@@ -881,7 +881,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return functionReturnValue;
         }
@@ -902,7 +902,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
             return functionReturnValue;
         }
@@ -933,7 +933,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
             return functionReturnValue;
         }
@@ -965,7 +965,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
             return functionReturnValue;
         }
@@ -993,7 +993,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
         /// <summary>
@@ -1011,7 +1011,7 @@ namespace ZenveTro
                         if (ss.Permissions.Has(BReport.FixedPermissions.Report_Edit))
                             EditSelectedReport();
                         break;
-                    case RTShared.Activities.Reports:
+                    case RTShared.Activities.Jobs:
                         if (ss.Permissions.Has(BReport.FixedPermissions.Job_Edit))
                             EditSelectedJob();
                         break;
@@ -1024,7 +1024,7 @@ namespace ZenveTro
             }
             catch (System.Exception ex)
             {
-                AppGlobal.ErrMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
         #endregion
@@ -1042,7 +1042,7 @@ namespace ZenveTro
                     case RTShared.Activities.Processes:
                         e = activityTree;
                         break;
-                    case RTShared.Activities.Reports:
+                    case RTShared.Activities.Jobs:
                         e = reportTree;
                         break;
                     case RTShared.Activities.Documents:

@@ -68,7 +68,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}//end method
 
@@ -101,7 +101,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 			return modes;
 		}
@@ -151,7 +151,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -194,7 +194,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -222,7 +222,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -280,7 +280,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -302,7 +302,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -468,7 +468,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Report, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Report, string.Empty, false, false);
 			}
 			return hostForm;
 		}
@@ -545,7 +545,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Report, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Report, string.Empty, false, false);
 			}
 		}
 
@@ -585,7 +585,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Report, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Report, string.Empty, false, false);
 			}
 		}
 
@@ -610,7 +610,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Report, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Report, string.Empty, false, false);
 			}
 		}
 
@@ -645,7 +645,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Report, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Report, string.Empty, false, false);
 			}
 		}
 
@@ -764,7 +764,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -802,7 +802,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 		#endregion
@@ -835,7 +835,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 
@@ -886,7 +886,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.FormatErrorMessage(ex, ErrorTypes.Application, string.Empty, false, false);
+				Errors.Handle(ex, ErrorTypes.Application, string.Empty, false, false);
 			}
 		}
 

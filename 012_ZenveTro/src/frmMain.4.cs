@@ -106,7 +106,7 @@ namespace ZenveTro {
             {
                 // Failures here are reported and swallowed, so the viewer window is never shown
                 // when building it throws.
-                NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+                Errors.Handle(exc, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -126,54 +126,54 @@ namespace ZenveTro {
                     sender.OptionsView.AnimationType = GridAnimationType.AnimateAllContent;
                     sender.OptionsSelection.MultiSelect = true;
 
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(1786), EmbeddedResources.GetString(1786), false, 0, 0, true, true);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20524), EmbeddedResources.GetString(20524), false, 0, 0, true, true);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20541), EmbeddedResources.GetString(20541), false, 0, 70, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(1786), EmbeddedResources.GetString(1786), false, 0, 0, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20524), EmbeddedResources.GetString(20524), false, 0, 0, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20541), EmbeddedResources.GetString(20541), false, 0, 70, true, true);
                     // The image column is locked to a width of 26 by setting the minimum and
                     // maximum to the same value, even though it is created with a width of 24.
-                    col = GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(3533), EmbeddedResources.GetString(20416), true, 1, 24, true, true);
+                    col = ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(3533), EmbeddedResources.GetString(20416), true, 1, 24, true, true);
                     col.MaxWidth = 26;
                     col.MinWidth = 26;
                     GridSupport.SetHorizontalAlignment(col, System.Drawing.StringAlignment.Far);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(7949), EmbeddedResources.GetString(7949), true, 2, 70, true, true);
-                    col = GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(13476), EmbeddedResources.GetString(13476), true, 3, 70, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(7949), EmbeddedResources.GetString(7949), true, 2, 70, true, true);
+                    col = ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(13476), EmbeddedResources.GetString(13476), true, 3, 70, true, true);
                     col.DisplayFormat.FormatString = EmbeddedResources.GetString(13309);
-                    col = GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(13245), EmbeddedResources.GetString(13245), true, 4, 70, true, true);
+                    col = ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(13245), EmbeddedResources.GetString(13245), true, 4, 70, true, true);
                     col.DisplayFormat.FormatString = EmbeddedResources.GetString(13309);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20562), EmbeddedResources.GetString(20581), true, 5, 70, true, true);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20598), EmbeddedResources.GetString(20598), true, 6, 70, true, true);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(13348), EmbeddedResources.GetString(13348), true, 7, 70, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20562), EmbeddedResources.GetString(20581), true, 5, 70, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20598), EmbeddedResources.GetString(20598), true, 6, 70, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(13348), EmbeddedResources.GetString(13348), true, 7, 70, true, true);
                 }
                 else if (grdName == EmbeddedResources.GetString(20472)) {
                     sender.OptionsBehavior.Editable = false;
                     sender.OptionsView.ShowGroupPanel = false;
 
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(1786), EmbeddedResources.GetString(1786), false, 0, 0, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20621), EmbeddedResources.GetString(20621), false, 0, 0, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20644), EmbeddedResources.GetString(20644), false, 0, 0, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20675), EmbeddedResources.GetString(20675), false, 0, 0, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20686), EmbeddedResources.GetString(20715), true, 1, 100, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20742), EmbeddedResources.GetString(20759), true, 1, 100, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20774), EmbeddedResources.GetString(20785), true, 1, 300, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(1786), EmbeddedResources.GetString(1786), false, 0, 0, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20621), EmbeddedResources.GetString(20621), false, 0, 0, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20644), EmbeddedResources.GetString(20644), false, 0, 0, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20675), EmbeddedResources.GetString(20675), false, 0, 0, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20686), EmbeddedResources.GetString(20715), true, 1, 100, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20742), EmbeddedResources.GetString(20759), true, 1, 100, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20774), EmbeddedResources.GetString(20785), true, 1, 300, true, false);
                 }
                 else if (grdName == EmbeddedResources.GetString(20499)) {
                     sender.OptionsBehavior.Editable = false;
                     sender.OptionsView.ShowGroupPanel = false;
 
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20814), EmbeddedResources.GetString(20835), false, 0, 0, true, true);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20854), EmbeddedResources.GetString(20877), false, 0, 70, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20814), EmbeddedResources.GetString(20835), false, 0, 0, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20854), EmbeddedResources.GetString(20877), false, 0, 70, true, true);
 
                     // This uses the same fixed-width image column as the first layout, so both
                     // grids show status images the same way.
-                    col = GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(3533), EmbeddedResources.GetString(20416), true, 1, 24, true, true);
+                    col = ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(3533), EmbeddedResources.GetString(20416), true, 1, 24, true, true);
                     col.MaxWidth = 26;
                     col.MinWidth = 26;
                     GridSupport.SetHorizontalAlignment(col, System.Drawing.StringAlignment.Far);
 
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20898), EmbeddedResources.GetString(20901), true, 2, 70, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20936), EmbeddedResources.GetString(20963), true, 3, 300, true, false);
-                    GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(9799), EmbeddedResources.GetString(9799), true, 4, 300, true, false);
-                    col = GridSupport.SimpleCreateColumn(sender, EmbeddedResources.GetString(20988), EmbeddedResources.GetString(21009), true, 5, 70, true, true);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20898), EmbeddedResources.GetString(20901), true, 2, 70, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20936), EmbeddedResources.GetString(20963), true, 3, 300, true, false);
+                    ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(9799), EmbeddedResources.GetString(9799), true, 4, 300, true, false);
+                    col = ExtensionsGrid.AddColumn(sender, EmbeddedResources.GetString(20988), EmbeddedResources.GetString(21009), true, 5, 70, true, true);
                     col.DisplayFormat.FormatString = EmbeddedResources.GetString(13309);
                 }
             }
@@ -243,7 +243,7 @@ namespace ZenveTro {
 					}
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 			return result;
 		}
@@ -267,7 +267,7 @@ namespace ZenveTro {
 					}
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 			return result;
 		}
@@ -290,7 +290,7 @@ namespace ZenveTro {
 					}
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 			return result;
 		}
@@ -306,7 +306,7 @@ namespace ZenveTro {
 					}
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 			return result;
 		}
@@ -335,7 +335,7 @@ namespace ZenveTro {
 						docSupport = null;
 					}
 				} catch (System.Exception exc) {
-					NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+					Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 				}
 			} finally {
 				// The finally block restores the cursor even if generation throws or no folder is
@@ -523,7 +523,7 @@ namespace ZenveTro {
 				}
 				button.Enabled = enabled;
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 		}
 
@@ -605,7 +605,7 @@ namespace ZenveTro {
             // Set current item
             bool selected = FilterTree.SetSelectedNode(currentReport, filterContainer, selectedRow);
             } catch (System.Exception exc){
-            NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+            Errors.Handle(exc, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -629,7 +629,7 @@ namespace ZenveTro {
 					result = true;
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 			return result;
 		}
@@ -725,7 +725,7 @@ namespace ZenveTro {
 					}
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 		}
 
@@ -757,7 +757,7 @@ namespace ZenveTro {
 						break;
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 		}
 
@@ -771,7 +771,7 @@ namespace ZenveTro {
 						break;
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 		}
 
@@ -790,7 +790,7 @@ namespace ZenveTro {
 						}
 					}
 				} catch (System.Exception exc) {
-					NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+					Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 				}
 			} finally {
 				FormSupport.SetWaitCursor(false, this);
@@ -816,7 +816,7 @@ namespace ZenveTro {
 						}
 					}
 				} catch (System.Exception exc) {
-					NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+					Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 				}
 			} finally {
 				FormSupport.SetWaitCursor(false, this);
@@ -838,7 +838,7 @@ namespace ZenveTro {
 					}
 				}
 			} catch (System.Exception exc) {
-				NLApp.Exception(exc, ErrorTypes.Error, "", false, false);
+				Errors.Handle(exc, ErrorTypes.Error, "", false, false);
 			}
 		}
 

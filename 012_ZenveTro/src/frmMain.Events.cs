@@ -53,11 +53,11 @@ namespace ZenveTro
                 // empty strings to stay silent.
                 if (result && !String.IsNullOrEmpty(tabProductCode))
                 {
-                    UserPrompt.Show(tabProductCode, EmbeddedResources.GetCaption(21390), MessageBoxIcon.Asterisk);
+                    MessageUtils.showWarningMessage(tabProductCode, EmbeddedResources.GetCaption(21390), MessageBoxIcon.Asterisk);
                 }
                 else if (!result && !String.IsNullOrEmpty(noTabProductCode))
                 {
-                    UserPrompt.Show(noTabProductCode, EmbeddedResources.GetCaption(21390), MessageBoxIcon.Exclamation);
+                    MessageUtils.showWarningMessage(noTabProductCode, EmbeddedResources.GetCaption(21390), MessageBoxIcon.Exclamation);
                 }
             }
             catch (Exception)
@@ -98,7 +98,7 @@ namespace ZenveTro
             {
                 // Errors here are logged rather than raised so a grid click or focus change never
                 // breaks the UI.
-                LogFile.Error(ex, ErrorTypes.Error, String.Empty, false, false);
+                Errors.Handle(ex, ErrorTypes.Error, String.Empty, false, false);
             }
         }
 

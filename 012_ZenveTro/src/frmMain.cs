@@ -269,7 +269,7 @@ namespace ZenveTro {
                 }
             }
             catch (Exception ex) {
-                ErrorHandler.LogException(ex, ErrorTypes.General, "", false, false);
+                Errors.Handle(ex, ErrorTypes.General, "", false, false);
             }
             // This is a separate try so the worker is still removed by name when showing the form
             // throws. Both failures are only logged.
@@ -277,7 +277,7 @@ namespace ZenveTro {
                 StaticHolder362.RemoveWorker(backgroundWorkerCollection, name);
             }
             catch (Exception ex) {
-                ErrorHandler.LogException(ex, ErrorTypes.General, "", false, false);
+                Errors.Handle(ex, ErrorTypes.General, "", false, false);
             }
         }
 
@@ -300,7 +300,7 @@ namespace ZenveTro {
                 StaticHolder376.DetachDoWork(worker, new DoWorkEventHandler(RunBackgroundWork));
             }
             catch (Exception ex) {
-                ErrorHandler.LogException(ex, ErrorTypes.DataAccess, "", false, false);
+                Errors.Handle(ex, ErrorTypes.DataAccess, "", false, false);
             }
         }
 
@@ -317,7 +317,7 @@ namespace ZenveTro {
                 StaticHolder378.SetSkin(StaticHolder382.GetLookAndFeel(), StaticHolder380.GetSkinName(SettingsStore.GetCurrent()));
             }
             catch (Exception ex) {
-                ErrorHandler.LogException(ex, ErrorTypes.System, "", false, false);
+                Errors.Handle(ex, ErrorTypes.System, "", false, false);
             }
         }
 
@@ -333,7 +333,7 @@ namespace ZenveTro {
                 ApplySkin();
             }
             catch (Exception exc) {
-                ErrorHandler.LogException(exc, ErrorTypes.System, "", false, false);
+                Errors.Handle(exc, ErrorTypes.System, "", false, false);
             }
         }
 
@@ -487,7 +487,7 @@ namespace ZenveTro {
             }
             catch (Exception ex) {
                 // Any other start-up failure is logged and closes the main window.
-                ErrorHandler.LogException(ex, ErrorTypes.General, "", false, false);
+                Errors.Handle(ex, ErrorTypes.General, "", false, false);
                 InstanceHolder101.CloseForm(this);
             }
         }
@@ -572,7 +572,7 @@ namespace ZenveTro {
                 }
             }
             catch (Exception exc) {
-                ErrorHandler.LogException(exc, ErrorTypes.General, "", false, false);
+                Errors.Handle(exc, ErrorTypes.General, "", false, false);
             }
         }
 
@@ -655,7 +655,7 @@ namespace ZenveTro {
                 #endregion
             }
             catch (Exception exc) {
-                ErrorHandler.LogException(exc, ErrorTypes.General, "", false, false);
+                Errors.Handle(exc, ErrorTypes.General, "", false, false);
             }
         }
 
@@ -697,7 +697,7 @@ namespace ZenveTro {
                 }
             }
             catch (Exception ex) {
-                ErrorHandler.LogException(ex, ErrorTypes.System, "", false, false);
+                Errors.Handle(ex, ErrorTypes.System, "", false, false);
             }
         }
 
@@ -720,7 +720,7 @@ namespace ZenveTro {
                     }
                 }
                 catch (Exception exc) {
-                    ErrorHandler.LogException(exc, ErrorTypes.General, "", false, false);
+                    Errors.Handle(exc, ErrorTypes.General, "", false, false);
                 }
             }
             finally {
@@ -743,7 +743,7 @@ namespace ZenveTro {
                     }
                 }
                 catch (Exception exc) {
-                    ErrorHandler.LogException(exc, ErrorTypes.General, "", false, false);
+                    Errors.Handle(exc, ErrorTypes.General, "", false, false);
                 }
             }
             finally {
@@ -762,7 +762,7 @@ namespace ZenveTro {
                 }
             }
             catch (Exception exc) {
-                ErrorHandler.LogException(exc, ErrorTypes.General, "", false, false);
+                Errors.Handle(exc, ErrorTypes.General, "", false, false);
             }
         }
 

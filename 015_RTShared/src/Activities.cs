@@ -20,7 +20,17 @@ namespace RTShared
 		// and the data definitions.
 		JobsSave	= Jobs,
 		ReportsSave	= Reports,
-		DataDefinition	= 16
+		DataDefinition	= 16,
+		// Names the main window (frmMain) uses for its views: Processes and RTs are the report tree,
+		// Diagnostics the schedule calendar, Class the data definitions; Journal, Activity and Contacts
+		// are views without a tree.
+		Processes	= Reports,
+		RTs		= Reports,
+		Diagnostics	= Schedule,
+		Class		= DataDefinition,
+		Journal		= 32,
+		Activity	= 64,
+		Contacts	= 128
 	}
 	#endregion
 }

@@ -62,6 +62,13 @@ namespace DevExpress.XtraBars.Docking
         public DockVisibility Visibility { get => visibility; set { visibility = value; Visible = value != DockVisibility.Hidden; } }
         public new void Show() => Visibility = DockVisibility.Visible;
         public new void Hide() => Visibility = DockVisibility.Hidden;
+        /// <summary>Hides the panel at once and raises ClosedPanel.</summary>
+        public void HideImmediately() { Hide(); ClosedPanel?.Invoke(this, new DockPanelEventArgs(this)); }
+        public DockPanelOptions Options { get; } = new DockPanelOptions();
+        public string TabText { get; set; } = "";
+        public Size FloatSize { get; set; }
+        public bool FloatVertical { get; set; }
+        public event DockPanelEventHandler ClosedPanel;
         /// <summary>Keeps the caption docked before the panel's content, which fills the rest.</summary>
         protected override void OnControlAdded(ControlEventArgs e)
         {
@@ -85,5 +92,21 @@ namespace DevExpress.XtraBars.Docking
         public DockPanelCollection RootPanels { get; } = new DockPanelCollection();
         public DockPanelCollection HiddenPanels { get; } = new DockPanelCollection();
         public TopZIndexControlCollection TopZIndexControls { get; } = new TopZIndexControlCollection();
+        public DockingOptions DockingOptions { get; } = new DockingOptions();
+        public void BeginUpdate() { Form?.SuspendLayout(); }
+        public void EndUpdate() { Form?.ResumeLayout(); }
+    }
+
+    public class DockPanelOptions
+    {
+        public bool AllowFloating { get; set; } = true;
+        public bool ShowAutoHideButton { get; set; } = true;
+        public bool ShowCloseButton { get; set; } = true;
+        public bool ShowMaximizeButton { get; set; } = true;
+    }
+
+    public class DockingOptions
+    {
+        public bool ShowCaptionImage { get; set; }
     }
 }

@@ -44,6 +44,7 @@ namespace DevExpress.XtraBars
         public Image LargeGlyph { get; set; }
         public int ImageIndex { get => imageIndex; set { imageIndex = value; Update(); } }
         public int LargeImageIndex { get; set; } = -1;
+        public Ribbon.RibbonItemStyles RibbonStyle { get; set; }
         public BarItemPaintStyle PaintStyle { get; set; }
         public string Hint { get; set; } = "";
         public SuperToolTip SuperTip { get; set; }
@@ -103,6 +104,8 @@ namespace DevExpress.XtraBars
     public class BarButtonItem : BarBaseButtonItem
     {
         public BarButtonStyle ButtonStyle { get; set; }
+        /// <summary>The pop-up a drop-down button opens.</summary>
+        public object DropDownControl { get; set; }
         public BarItemVisibility ItemVisibility { get; set; }
         protected internal override void OnClick(BarItemLink link)
         {
@@ -165,7 +168,12 @@ namespace DevExpress.XtraBars
             return dd;
         }
     }
-    public class BarSubItem : BarCustomContainerItem { }
+    public class BarSubItem : BarCustomContainerItem
+    {
+        /// <summary>Raised when the sub-menu opens.</summary>
+        public event EventHandler Popup;
+        protected internal override void OnClick(BarItemLink link) { Popup?.Invoke(this, EventArgs.Empty); base.OnClick(link); }
+    }
 
     /// <summary>A place where an item is shown (on a bar or in a sub-menu).</summary>
     public class BarItemLink
@@ -189,7 +197,12 @@ namespace DevExpress.XtraBars
             return v;
         }
     }
-    public class BarItemLinkCollection : Collection<BarItemLink> { }
+    public class BarItemLinkCollection : Collection<BarItemLink>
+    {
+        public BarItemLink Add(BarItem item) { return Add(item, false); }
+        public BarItemLink Add(BarItem item, bool beginGroup) { var link = new BarItemLink(item, beginGroup); Add(link); return link; }
+        public BarItemLink Add(BarItem item, bool beginGroup, string keyTip, string dropDownKeyTip, bool visible) { var link = Add(item, beginGroup); link.Visible = visible; return link; }
+    }
 
     /// <summary>The designer's description of one link: item, group start, and user-defined width.</summary>
     public class LinkPersistInfo
@@ -348,7 +361,9 @@ namespace DevExpress.XtraBars
     public class PopupControlContainer : Panel
     {
         ToolStripDropDown dropDown;
-        public PopupControlContainer() { Visible = false; BorderStyle = BorderStyle.FixedSingle; }
+        public PopupControlContainer() { Visible = false; base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default; set => base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         public PopupControlContainer(IContainer container) : this() { container?.Add(this); }
         public bool DesignControl { get; set; }
         public BarManager Manager { get; set; }

@@ -43,9 +43,11 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
         public PanelControl() { Appearance = new AppearanceObject(this); }
+        public void BeginInit() { }
+        public void EndInit() { }
         public AppearanceObject Appearance { get; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public new BorderStyles BorderStyle
@@ -55,17 +57,21 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
         public GroupControl() { Appearance = new AppearanceObject(this); }
+        public void BeginInit() { }
+        public void EndInit() { }
         public AppearanceObject Appearance { get; }
         public Locations CaptionLocation { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
-    public class PopupContainerControl : Panel
+    public class PopupContainerControl : Panel, ISupportInitialize
     {
         public PopupContainerEdit OwnerEdit { get; internal set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class LabelControl : Label

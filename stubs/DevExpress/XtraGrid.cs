@@ -124,6 +124,9 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowSize { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool AllowFocus { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
+        public bool AllowShowHide { get; set; } = true;
+        public bool ShowCaption { get; set; } = true;
     }
     public class OptionsColumnFilter { public bool AllowFilter { get; set; } = true; public bool AllowAutoFilter { get; set; } = true; }
 
@@ -143,6 +146,9 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get => visible; set { if (visible == value) return; visible = value; if (value && visibleIndex < 0) visibleIndex = int.MaxValue; if (!value) visibleIndex = -1; Changed(); } }
         public int VisibleIndex { get => visible ? visibleIndex : -1; set { visibleIndex = value; visible = value >= 0; Changed(); } }
         public int Width { get => width; set { width = value; Changed(); } }
+        public int MaxWidth { get; set; }
+        public StringAlignment ImageAlignment { get; set; }
+        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
         public int MinWidth { get; set; }
         public int VisibleWidth => visible ? (GridColumnCore?.Width ?? width) : 0;
         public int AbsoluteIndex => OwnerView == null ? -1 : OwnerView.Columns.IndexOf(this);
@@ -356,6 +362,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool RowAutoHeight { get; set; }
         public bool ShowPreview { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public DevExpress.XtraGrid.Views.Base.GridAnimationType AnimationType { get; set; }
     }
     /// <summary>The appearances of a grid view's parts.</summary>
     public class GridViewAppearances { public AppearanceObject Row { get; } = new AppearanceObject(); }
@@ -400,6 +407,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event ColumnEventHandler ColumnWidthChanged;
         public event EventHandler ColumnPositionChanged;
         public event CustomColumnDataEventHandler CustomColumnData;
+        /// <summary>The same event under the name the main window uses.</summary>
+        public event CustomColumnDataEventHandler CustomUnboundColumnData { add => CustomColumnData += value; remove => CustomColumnData -= value; }
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+        public event MouseEventHandler MouseUp;
         public event InvalidRowExceptionEventHandler InvalidRowException;
         public event ValidateRowEventHandler ValidateRow;
         public event RowFilterEventHandler RowFilter;
@@ -450,6 +461,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             g.Click += (s, e) => Click?.Invoke(this, e);
             g.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
+            g.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+            g.CellFormatting += (s, e) =>
+            {
+                if (CustomColumnDisplayText == null || e.ColumnIndex < 0 || e.RowIndex < 0) return;
+                var col = Columns[g.Columns[e.ColumnIndex].DataPropertyName];
+                if (col == null) return;
+                var args = new CustomColumnDisplayTextEventArgs(col, e.Value, Convert.ToString(e.Value));
+                CustomColumnDisplayText(this, args);
+                e.Value = args.DisplayText; e.FormattingApplied = true;
+            };
         }
 
         /// <summary>Raises ValidateRow (and InvalidRowException when refused); false when the row is to stay.</summary>

@@ -29,9 +29,11 @@ namespace DevExpress.XtraLayout
     public class OptionsItemText { public int TextToControlDistance { get; set; } = 5; public TextAlignModeGroup TextAlignMode { get; set; } }
     public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } }
 
-    public abstract class BaseLayoutItem : Component
+    public abstract class BaseLayoutItem : Component, ISupportInitialize
     {
         LayoutVisibility visibility;
+        public void BeginInit() { }
+        public void EndInit() { }
         internal LayoutControl Owner;
         public string Name { get; set; } = "";
         public string Text { get; set; } = "";

@@ -29,6 +29,9 @@ namespace DevExpress.XtraTreeList.Columns
         public bool Visible { get; set; } = true;
         public int VisibleIndex { get; set; } = -1;
         public int Width { get; set; } = 75;
+        public int MinWidth { get; set; }
+        public bool AllowIncrementalSearch { get; set; } = true;
+        public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
         public Data.UnboundColumnType UnboundType { get; set; }
         public int AbsoluteIndex => Owner == null ? -1 : Owner.Columns.IndexOf(this);
         public override string ToString() => Caption;
@@ -120,7 +123,7 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
-    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool DragNodes { get; set; } }
+    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool DragNodes { get; set; } public bool EnableFiltering { get; set; } }
     public class TreeListOptionsView
     {
         internal Action Changed; bool checks;
@@ -178,6 +181,29 @@ namespace DevExpress.XtraTreeList
         public object RootValue { get; set; } = 0;
         public object DataSource { get => dataSource; set { dataSource = value; LoadData(); } }
         public string DataMember { get; set; } = "";
+        /// <summary>Conditional appearances of rows (kept; the tree view does not paint them).</summary>
+        public StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new StyleFormatConditions.StyleFormatConditionCollection();
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default; set => base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        public event NodeEventHandler AfterFocusNode;
+        public event NodeEventHandler AfterDragNode;
+        public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
+        public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
+        /// <summary>Raised for each node when the nodes are filtered; a handler that sets Handled decides the node's visibility.</summary>
+        public event FilterNodeEventHandler FilterNode;
+        /// <summary>Runs FilterNode for every node (when filtering is enabled).</summary>
+        public void FilterNodes()
+        {
+            if (!OptionsBehavior.EnableFiltering) return;
+            foreach (var n in AllNodes(Nodes)) FilterNode?.Invoke(this, new FilterNodeEventArgs(n));
+        }
+        static System.Collections.Generic.IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
+        {
+            foreach (var n in nodes) { yield return n; foreach (var c in AllNodes(n.Nodes)) yield return c; }
+        }
+        public void SetFocusedNode(TreeListNode node) { FocusedNode = node; }
+        public TreeListHitInfo CalcHitInfo(Point pt) { return new TreeListHitInfo(GetNodeAt(pt)); }
 
         public TreeListNode FocusedNode
         {
@@ -190,6 +216,7 @@ namespace DevExpress.XtraTreeList
             if (n == lastFocused) return;
             var old = lastFocused; lastFocused = n;
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, n));
+            AfterFocusNode?.Invoke(this, new NodeEventArgs(n));
         }
 
         public void BeginInit() => loading++;

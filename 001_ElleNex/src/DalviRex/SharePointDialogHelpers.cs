@@ -204,7 +204,7 @@ namespace DalviRex
                 FilterComponents.Parameter parameter = item == null ? null : item.Tag as FilterComponents.Parameter;
                 if (parameter != null && parameters.Contains(parameter.ParameterName))
                 {
-                    parameters[parameter.ParameterName].Value = item.DataValue;
+                    parameters[parameter.ParameterName].Value = item.Value;
                     result = true;
                 }
             }

@@ -895,24 +895,24 @@ namespace DalviRex
 			// filterContainer
 			// 
 			this.filterContainer.AllowAdd = true;
-			this.filterContainer.BottomSpace = 6;
+			this.filterContainer.BottomMargin = 6;
 			this.filterContainer.CaptionWidth = 120;
 			this.filterContainer.DataSource = null;
 			this.filterContainer.EnableFormula = true;
 			this.filterContainer.HorizontalSpace = 6;
 			this.filterContainer.InlineEdit = true;
 			this.filterContainer.ItemHeight = 20;
-			this.filterContainer.LeftSpace = 6;
+			this.filterContainer.LeftMargin = 6;
 			this.filterContainer.Location = new System.Drawing.Point(19, 161);
 			this.filterContainer.Name = ResourceStrings.Get(29545);
-			this.filterContainer.RightSpace = 6;
+			this.filterContainer.RightMargin = 6;
 			this.filterContainer.Size = new System.Drawing.Size(412, 87);
 			this.filterContainer.TabIndex = 10;
-			this.filterContainer.TopSpace = 6;
+			this.filterContainer.TopMargin = 6;
 			this.filterContainer.UseFormulaButton = ElleNex.FormulaButonType.Properties;
-			this.filterContainer.VerticalSpace = 6;
-			this.filterContainer.FormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.txtFormula_FormulaButtonClick);
-			this.filterContainer.FormulaButtonPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
+			this.filterContainer.VerticalDistance = 6;
+			this.filterContainer.ItemFormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.txtFormula_FormulaButtonClick);
+			this.filterContainer.ItemFormulaPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.txtFormula_FormulaPrepareAction);
 			// 
 			// layoutControlGroupRoot
 			// 

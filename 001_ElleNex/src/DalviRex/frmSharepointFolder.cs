@@ -190,7 +190,7 @@ namespace DalviRex
             bool bReturn = false;
             try
             {
-                this.FieldsContainer.Clear();
+                this.FieldsContainer.Reset();
                 bool FixedFilterSize = this.FieldsContainer.FixedFilterSize;
                 this.FieldsContainer.SetFilterSize(this);
 
@@ -212,11 +212,11 @@ namespace DalviRex
                                     // name.
                                     parameter.SqlType = DatabaseType.ToSqlType(SharePointFileData.SharePointToSystemType(field.TypeAsString));
                                     
-                                    BFilter.Item item = this.FieldsContainer.AddField(this, parameter, false, false);
+                                    BFilter.Item item = this.FieldsContainer.EnsureItem(parameter, false, false, this.FieldsContainer.ItemHeight);
                                     if (item != null)
                                     {
-                                        item.Field = parameter;
-                                        item.ValueAdvance = parameter.Value;
+                                        item.Parameter = parameter;
+                                        item.Value = parameter.Value;
                                     }
                                 }
                             }

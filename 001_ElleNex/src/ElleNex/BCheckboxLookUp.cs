@@ -218,8 +218,8 @@ namespace ElleNex
             set
             {
                 _useFormulaButton = value;
-                // Every assignment hands the current button to AddFormulaButton by reference so it
-                // can be replaced. BackColor is passed at the time of the call.
+                // Every assignment hands the current button to ApplyFormulaSettings by reference so
+                // it can be replaced.
                 ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _formulaButton, new FormulaButtonEventHandler(OnFormulaButtonClick), new FormulaButtonPrepareActionEventHandler(OnFormulaButtonPrepareAction), _toolbarType);
             }
         }

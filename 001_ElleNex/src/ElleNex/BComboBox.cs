@@ -159,9 +159,7 @@ namespace ElleNex
             set
             {
                 _useFormulaButton = value;
-                // Assigning this property rebuilds the formula button through _ft every time. The
-                // button is sized from ButtonWidth, so editor buttons must already be added before
-                // this is set.
+                // Assigning this property rebuilds the formula button through _ft every time.
                 ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft, new FormulaButtonEventHandler(this.BControl_FormulaButtonClick), new FormulaButtonPrepareActionEventHandler(this.BControl_FormulaButtonPrepareAction), _toolbarType);
             }
         }

@@ -169,13 +169,13 @@ namespace ElleNex
             bool result = false;
             try
             {
-                if (Shared.IsEmptyString(key, ""))
+                if (string.IsNullOrEmpty(key))
                 {
                     Tree.SelectedNode = null;
                 }
                 else
                 {
-                    Tree.SelectedNode = Tree.FindByKey(key);
+                    Tree.SelectedNode = Tree[key];
                 }
                 result = TreeSelectedItemChange();
             }
@@ -245,7 +245,7 @@ namespace ElleNex
 
         private void Tree_SelectedNodeChanged(object sender, TreeViewEventArgs args)
         {
-            refreshSelectedItem(Tree.SelectedNode);
+            refreshSelectedItem(Tree.SelectedDBNode());
         }
 
         private void Tree_TreeViewKeyDown(object sender, System.Windows.Forms.KeyEventArgs args)
@@ -277,7 +277,7 @@ namespace ElleNex
             bool result = false;
             try
             {
-                BDBTree.DBNode node = Tree.SelectedNode;
+                BDBTree.DBNode node = Tree.SelectedDBNode();
                 if (node != null)
                 {
                     if (node.RecordCount() > 0)

@@ -11,7 +11,7 @@ namespace ElleNex
     /// Tree view that builds DBNode parent/child nodes from a DataTable and looks them up by key or
     /// by text.
     /// </summary>
-    public class BDBTree : TreeView
+    public partial class BDBTree : TreeView
     {
         System.Data.DataTable _thisTable = null;
         private string _IDColumn;
@@ -301,7 +301,7 @@ namespace ElleNex
         /// only the node's direct children.
         /// </summary>
         [Serializable()]
-        public class DBNode : TreeNode, IDictionaryEnumerator, IEnumerator
+        public partial class DBNode : TreeNode, IDictionaryEnumerator, IEnumerator
         {
             DictionaryEntry nodeEntry;
             private IEnumerator enumerator;

@@ -436,7 +436,7 @@ namespace ElleNex
             this.propertyGridValues.Name = ResourceStrings.Get(5428);
             this.propertyGridValues.ShowCategories = false;
             this.propertyGridValues.ShowDescription = false;
-            this.propertyGridValues.ShowToolbar = false;
+            this.propertyGridValues.ShowButtons = false;
             this.propertyGridValues.Size = new System.Drawing.Size(0, 0);
             this.propertyGridValues.TabIndex = 0;
             this.propertyGridValues.PropertyChanged += new BPropertyGrid.PropertyChangedHandler(this.propertyGridValues_PropertyChanged);

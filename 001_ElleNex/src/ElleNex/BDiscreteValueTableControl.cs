@@ -194,8 +194,8 @@ namespace ElleNex
                                 DataRow row = dt.NewRow();
 
                                 row["FieldName"] = columnData.Name;
-                                row["FieldValue"] = Convert.ToString((object)columnData.Parameter.ParameterType);
-                                row["FieldType"] = columnData.DefinedDataType;
+                                row["FieldValue"] = Convert.ToString((object)columnData.VisualType);
+                                row["FieldType"] = columnData.Type;
 
                                 dt.Rows.Add(row);
                             }
@@ -357,7 +357,7 @@ namespace ElleNex
                         string column_name = gvValues.FocusedColumn.FieldName;
                         // The key column can never be deleted here; the user only gets a message,
                         // and nothing is removed.
-                        if (DataSource.ResultColumns.KeyColumnName == column_name)
+                        if (DataSource.ResultColumns.ValueMember == column_name)
                         {
                             DialogResult result = XtraMessageBox.Show(string.Format(ResourceStrings.Get(3641), column_name), ResourceStrings.Get(3750), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
@@ -424,8 +424,8 @@ namespace ElleNex
                 // FocusedColumn is dereferenced here before its null check below, so a missing
                 // focus ends in the catch rather than being skipped.
                 string column_name = gvValues.FocusedColumn.FieldName;
-                string key_column_name = this.DataSource.ResultColumns.KeyColumnName;
-                string description_column_name = this.DataSource.ResultColumns.DescriptionColumnName;
+                string key_column_name = this.DataSource.ResultColumns.ValueMember;
+                string description_column_name = this.DataSource.ResultColumns.DisplayMember;
 
                 bool renamed = false;
 
@@ -457,9 +457,9 @@ namespace ElleNex
                             {
                                 if (key_column_name != this_ConditionColumn.ColumnData.Name)
                                 {
-                                    if (this.DataSource.ResultColumns[key_column_name].Parameter.ParameterType != this_ConditionColumn.ParameterType)
+                                    if (this.DataSource.ResultColumns[key_column_name].VisualType != this_ConditionColumn.ParameterType)
                                     {
-                                        throw new ArgumentException(string.Format(ResourceStrings.Get(4064), (object)this.DataSource.ResultColumns[key_column_name].Parameter.ParameterType));
+                                        throw new ArgumentException(string.Format(ResourceStrings.Get(4064), (object)this.DataSource.ResultColumns[key_column_name].VisualType));
                                     }
                                 }
                             }
@@ -497,7 +497,7 @@ namespace ElleNex
                         if (renamed)
                         {
                             dataColumn.ColumnName = new_name;
-                            this.DataSource.ResultColumns.RenameColumn(this_ConditionColumn.ColumnData, new_name);
+                            this.DataSource.ResultColumns.UpdateKey(this_ConditionColumn.ColumnData, new_name);
                             this_ConditionColumn.ColumnData.Name = new_name;
                         }
                         // RefreshData reloads widths and focus and, through SetEditMode, builds a
@@ -759,10 +759,10 @@ namespace ElleNex
                 }
 
                 frmDiscreteValuesTableColumnProperties frmPropertyGrid = new ElleNex.BDiscreteValueTable.frmDiscreteValuesTableColumnProperties();
-                frmPropertyGrid.DiscreteValuesTableColumn = calculatedColumn;
+                frmPropertyGrid.Column = calculatedColumn;
                 // The name field is only enabled when editing an existing column; a new column
                 // keeps its generated name.
-                frmPropertyGrid.AllowEditName = !newColumn;
+                frmPropertyGrid.Edit = !newColumn;
                 frmPropertyGrid.ResultColumns = this.DataSource.ResultColumns;
                 if (frmPropertyGrid.ShowDialog(this) == DialogResult.OK)
                 {
@@ -774,7 +774,7 @@ namespace ElleNex
                         // value.
                         if (calculatedColumn.UseParameterType)
                         {
-                            type = calculatedColumn.ParameterType.ToSystemType();
+                            type = calculatedColumn.ParameterType.GetMaxSystemType();
                         }
                         else
                         {
@@ -822,7 +822,7 @@ namespace ElleNex
                 while (count < gvValues.Columns.Count)
                 {
                     DevExpress.XtraGrid.Columns.GridColumn gridColumn = gvValues.Columns[count];
-                    this.DataSource.ResultColumns[gridColumn.FieldName].ColumnIndex = gridColumn.VisibleIndex;
+                    this.DataSource.ResultColumns[gridColumn.FieldName].OrderIndex = gridColumn.VisibleIndex;
                     count++;
                 }
 

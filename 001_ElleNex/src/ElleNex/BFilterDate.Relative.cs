@@ -78,3 +78,17 @@ namespace ElleNex
         }
     }
 }
+
+namespace ElleNex
+{
+    public partial class BFilterDate
+    {
+        /// <summary>
+        /// Where the button of the date combo starts (the formula button is placed left of it).
+        /// </summary>
+        public int ButtonLeft
+        {
+            get { return this.Width - this.ButtonWidth; }
+        }
+    }
+}

@@ -7,7 +7,7 @@ namespace ElleNex {
     using System.Xml.Linq;
     
 
-    public class BFilterDate : DevExpress.XtraEditors.XtraUserControl, IValueSourceOwner, IFormulaControl {
+    public partial class BFilterDate : DevExpress.XtraEditors.XtraUserControl, IValueSourceOwner, IFormulaControl {
         
         // Function Block which gets fired when the value of one of the controls changes.
         

@@ -130,7 +130,7 @@ namespace ElleNex
 				{
 					if (hide)
 					{
-						_flt.HideEx();
+						_flt.HidePopup();
 						_flt = null;
 					}
 					else
@@ -152,20 +152,20 @@ namespace ElleNex
 				// No-focus mode lets the editor keep focus while the list is open, and a mouse
 				// click may hide it.
 				_flt = new BPopup ( PopupType.NoFocus );
-				_flt.HideOnMouseClick = true;
+				_flt.MouseDownHide = true;
 
 				//set default value for the popup
 				DevExpress.Skins.Skin s = DevExpress.Skins.CommonSkins.GetSkin ( this.LookAndFeel);
 				_flt.BackColor = this.BackColor ;
 				_flt.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-				_flt.Border = new Border ( s.Colors.GetColor(DevExpress.Skins.CommonSkins.SkinTextBorder) ) ;
+				_flt.BorderColor = s.Colors.GetColor(DevExpress.Skins.CommonSkins.SkinTextBorder) ;
 				// Scroll bars are shown only when the list is not opened by hovering.
 				_flt.ShowScrollBars = !_blnShowToolbarOnMouseMove ;
 				_flt.Caption = BResources.cWinPropertiesName; //Properties
-				_flt.HaveTitle = true;
+				_flt.HasCaption = true;
 
 				//show the pop-up window
-				_flt.Show(this, _cntrFormulaEditor, 0, 2, Position.BottomRight, 1);
+				_flt.ShowPopupToControl(this, _cntrFormulaEditor, 0, 2, Position.BottomRight, 1);
 
 				//start cursor checker
 				RestartTimer (TimerActions.CheckingMouseOver);

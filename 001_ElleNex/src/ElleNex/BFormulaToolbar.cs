@@ -394,7 +394,7 @@ namespace ElleNex
 			{
 				if (_flt!=null)
 				{
-					_flt.HideEx();
+					_flt.HidePopup();
 					// Cleared so the next show builds a new popup instead of reusing a hidden one.
 					_flt = null;
 				}
@@ -451,7 +451,7 @@ namespace ElleNex
 				{
 					if (hide)
 					{
-						_flt.HideEx();
+						_flt.HidePopup();
 						_flt = null;
 					}
 					else
@@ -468,17 +468,17 @@ namespace ElleNex
 				//when appears at property grid: The popup is hidden when any mouse click occurs '_flt.PopupType = PopupType.WithFocus;'
 				_flt = new BPopup ( PopupType.WithFocus );
 				//cann't hide because the events does not work
-				_flt.HideOnMouseClick = false;
+				_flt.MouseDownHide = false;
 
 				DevExpress.Skins.Skin s = DevExpress.Skins.CommonSkins.GetSkin ( this.LookAndFeel);
 				_flt.BackColor = this.BackColor ;
-				_flt.Border = new Border ( s.Colors.GetColor(DevExpress.Skins.CommonSkins.SkinTextBorder) ) ;
+				_flt.BorderColor = s.Colors.GetColor(DevExpress.Skins.CommonSkins.SkinTextBorder) ;
 
 				//the user-added scroll bar is disabled because of _flt.PopupType = PopupType.WithFocus;
 				_flt.ShowScrollBars = false ;
 
 				// show the pop-up window
-				_flt.Show(this, _cntrFormulaEditor, 0, 2, Position.TopRight, 1);
+				_flt.ShowPopupToControl(this, _cntrFormulaEditor, 0, 2, Position.TopRight, 1);
 				// The show timer is stopped before the check timer starts, so the popup is not
 				// opened again by a leftover tick.
 				StopTimer ();
@@ -842,7 +842,7 @@ namespace ElleNex
 					BFilter.Item c =_cntrFormulaEditor.Parent as BFilter.Item ;
 					// Inside a BFilter.Item, the extra control is hidden while a label is present
 					// and shown again when it is cleared.
-					c.VisibilityControl ( BFilter.ControlInternalType.Additional, !blnAddLabel);
+					c.SetInternalControlStateVisible ( BFilter.ControlInternalType.Additional, !blnAddLabel);
 				}
 				blnResult = true;
 			}
@@ -962,7 +962,7 @@ namespace ElleNex
 					// color is used in place of the editor's.
 					if (picker!=null)
 					{
-						_clrFore = picker.Filter.ForeColor;
+						_clrFore = picker.ForeColor;
 					}
 				}
 				else if (_cntrFormulaEditor is BSpinEdit)

@@ -313,7 +313,7 @@ namespace ElleNex
                 popup.ForeColor = skn[ CommonSkins.SkinTextBorder ].Color.ForeColor;
                 popup.PositionUnderlined = false;
 
-                popup.Show( this, this._cntrFormulaEditor,
+                popup.ShowPopupToControl( this, this._cntrFormulaEditor,
                           0, 2, Position.TopRight, 1 );
 				PreventWmNcEnter( this );
             }
@@ -560,7 +560,7 @@ namespace ElleNex
 				if ( _cntrFormulaEditor.Parent is BFilter.Item )
 				{
 					BFilter.Item itTmp = ( BFilter.Item )_cntrFormulaEditor.Parent;
-					itTmp.SaveChecking( BFilter.ControlInternalType.Additional, !blnPaint );
+					itTmp.SetInternalControlStateVisible( BFilter.ControlInternalType.Additional, !blnPaint );
 				}
 
 				blnResult = true;
@@ -650,7 +650,7 @@ namespace ElleNex
                     BFilterDate bfd = ( BFilterDate )_cntrFormulaEditor;
                     if ( bfd != null )
                     {
-                        _clrFore = bfd.TextBoxDate.ForeColor;
+                        _clrFore = bfd.ForeColor;
                     }
                 }
                 else if ( _cntrFormulaEditor is BSpinEdit )

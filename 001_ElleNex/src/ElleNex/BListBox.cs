@@ -64,8 +64,7 @@ namespace ElleNex
             set
             {
                 _useFormulaButton = value;
-                // Reconnects the button on every set. The button is placed relative to the current
-                // Parent, so set this after the control has been added to its container.
+                // Reconnects the button on every set.
                 ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref formulaButton, new FormulaButtonEventHandler(FormulaButtonClick_), new FormulaButtonPrepareActionEventHandler(FormulaButtonPrepareActionAction), _toolbarType);
             }
         }

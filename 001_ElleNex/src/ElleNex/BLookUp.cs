@@ -203,7 +203,7 @@ namespace ElleNex
                 _useFormulaButton = value;
 
                 // _ft is passed by ref, so this call may create, replace or clear the button and
-                // wire both handlers to it. Reading IMID here may also assign the identifier.
+                // wire both handlers to it.
                 ElleNex.Functions.ApplyFormulaSettings(this, _useFormulaButton, ref _ft, _ft_FormulaButtonClick, _ft_FormulaButtonPrepareAction, _toolbarType);
             }
         }

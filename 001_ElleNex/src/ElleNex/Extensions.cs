@@ -85,7 +85,7 @@ namespace ElleNex
             {
                 if (container != null)
                 {
-                    foreach (Item item in container.Items)
+                    foreach (Item item in container.Parameters)
                     {
                         if (!parameters.Contains(item.SearchItem))
                         {
@@ -98,12 +98,12 @@ namespace ElleNex
                         if (parameters.Contains(item.SearchItem))
                         {
                             Parameter parameter = parameters[item.SearchItem];
-                            if (limitToParameterIndex == -1 || parameters.GetIndex(parameter) == limitToParameterIndex)
+                            if (limitToParameterIndex == -1 || parameters.IndexOf(parameter) == limitToParameterIndex)
                             {
                                 // Existing values are cleared before refilling, because later
                                 // steps append to DefaultValue and LowerValue instead of replacing
                                 // them.
-                                parameter.DefaultValue.Clear();
+                                parameter.DefaultValues.Clear();
                                 if (parameter.LowerValue != null)
                                     parameter.LowerValue.Clear();
                                 if (parameter.UpperValue != null)
@@ -113,13 +113,13 @@ namespace ElleNex
                                 // The last edited source is taken only in edit mode; otherwise the
                                 // value-source combo decides how the value is filled.
                                 if (container.IsInEditMode)
-                                    vFEdit = item.LastEdit;
+                                    vFEdit = item.ValueSource;
                                 parameter.UpperValue = item.UpperValue;
-                                parameter.Datatype = item.Datatype;
+                                parameter.DataType = item.ValueType;
                                 if (vFEdit == null || vFEdit.Type == Parameter.ValueSourceTypes.Value)
                                 {
                                     DevExpress.XtraEditors.ComboBoxEdit cbo = null;
-                                    Control c = item.FindControl("cboValueSource");
+                                    Control c = item.GetControl("cboValueSource");
                                     if (c != null)
                                     {
                                         // The combo may be placed directly or wrapped in an
@@ -132,9 +132,9 @@ namespace ElleNex
                                     }
                                     if (cbo != null)
                                     {
-                                        if (cbo.IsValid())
+                                        if (cbo.SelectedItem != null)
                                         {
-                                            object val = cbo.GetValue(null);
+                                            object val = cbo.EditValue;
                                             // An enum entry selects either the filter's own value
                                             // or a plain value; any other entry is treated as a
                                             // function name and stored as its text.
@@ -142,7 +142,7 @@ namespace ElleNex
                                             {
                                                 Constants.enFilterValueSource fType = (Constants.enFilterValueSource)val;
                                                 if (fType == Constants.enFilterValueSource.FilterValue)
-                                                    item.SetDefaultValue(parameter, container.ConnectionData, updateDefaultValues);
+                                                    item.ApplyParameterValue(parameter, container.IsRelativeMode, updateDefaultValues);
                                                 else
                                                     ok = parameter.SetValueSource(null, Parameter.ValueSourceTypes.Value);
                                             }
@@ -150,10 +150,10 @@ namespace ElleNex
                                                 ok = parameter.SetValueSource(val.ToString(), Parameter.ValueSourceTypes.Function);
                                         }
                                         else
-                                            item.SetDefaultValue(parameter, container.ConnectionData, updateDefaultValues);
+                                            item.ApplyParameterValue(parameter, container.IsRelativeMode, updateDefaultValues);
                                     }
                                     else
-                                        item.SetDefaultValue(parameter, container.ConnectionData, updateDefaultValues);
+                                        item.ApplyParameterValue(parameter, container.IsRelativeMode, updateDefaultValues);
                                 }
                                 else
                                     ok = parameter.SetValueSource(vFEdit.Data, vFEdit.Type);
@@ -170,39 +170,39 @@ namespace ElleNex
             return ret;
         }
         /// <summary>
-        /// Copies an item's current input into the parameter. DefaultValue receives the data when
-        /// default values are being updated, or for a forward-relative date; otherwise LowerValue
+        /// Copies an item's current input into the parameter. DefaultValues receive the data when
+        /// default values are being updated, or for a relative date; otherwise LowerValue
         /// receives the values converted to the parameter's datatype.
         /// </summary>
         public static void ApplyParameterValue(this Item item, Parameter param, bool relativeMode, bool updateDefaultValues)
         {
             object val = null;
             BFilterDate dtp = null;
-            bool isDate = item.ItemType == ItemControlType.Date;
+            bool isDate = item.ControlType == ItemControlType.Date;
             if (!param.RangeOperator)
             {
-                object newValue = item.ReadValue(MultivalueScenarios.EqualsTo);
+                object newValue = item.GetValue(MultivalueScenarios.EqualsTo);
                 if (isDate)
                 {
-                    // For date items isDate is narrowed to forward-relative dates, so only those
-                    // store RelativeData instead of a concrete value.
-                    dtp = (BFilterDate)item.GetEditControl();
+                    // For date items isDate is narrowed to relative dates, so only those store
+                    // RelativeValue instead of a concrete value.
+                    dtp = (BFilterDate)item.ValueControl;
                     isDate = dtp.UseRelativeDate;
                 }
                 if (updateDefaultValues || isDate)
                 {
                     if (isDate)
-                        param.DefaultValue.Add(dtp.RelativeValue);
+                        param.DefaultValues.Add(dtp.RelativeValue);
                     else if (newValue != null)
-                        param.DefaultValue.Add(newValue);
+                        param.DefaultValues.Add(newValue);
                 }
                 else
                 {
-                    val = newValue.GetValue(param.Datatype);
+                    val = ZalriLor.Functions.ConvertValueToType(newValue, param.DataType);
                     // A value that cannot be converted falls back to the datatype's default, so
                     // LowerValue always gets one entry per call.
                     if (val == null)
-                        val = param.Datatype.DefaultValue;
+                        val = ZalriLor.Functions.GetDefaultValue(param.DataType);
                     if (param.LowerValue == null)
                         param.LowerValue = new ArrayList();
                     param.LowerValue.Add(val);
@@ -212,44 +212,44 @@ namespace ElleNex
             {
                 // Range parameters are filled by scenario. EqualsTo replaces the whole list with
                 // every item value; the other scenarios append only the first multivalue.
-                switch (param.MultivalueScenarios)
+                switch (param.MultivalueScenario)
                 {
                     case MultivalueScenarios.EqualsTo:
                         if (updateDefaultValues || isDate)
-                            param.DefaultValue = new ArrayList(item.GetValues());
+                            param.DefaultValues = new System.Collections.Generic.List<object>(item.GetValues().ToArray());
                         else
                             param.LowerValue = new ArrayList(item.GetValues());
                         break;
                     case MultivalueScenarios.In:
-                        val = item.GetSearchItemFirstMultivalue().ToString();
+                        val = item.GetFirstValue().ToString();
                         if (val == null)
                             val = "";
-                        if (param.DefaultValue == null)
-                            param.DefaultValue = new ArrayList();
+                        if (param.DefaultValues == null)
+                            param.DefaultValues = new System.Collections.Generic.List<object>();
                         if (updateDefaultValues || isDate)
-                            param.DefaultValue.Add(val);
+                            param.DefaultValues.Add(val);
                         else
                             param.LowerValue.Add(val);
                         break;
                     case MultivalueScenarios.NotIn:
-                        val = item.GetSearchItemFirstMultivalue().ToString();
+                        val = item.GetFirstValue().ToString();
                         if (val == null)
                             val = "";
-                        if (param.DefaultValue == null)
-                            param.DefaultValue = new ArrayList();
+                        if (param.DefaultValues == null)
+                            param.DefaultValues = new System.Collections.Generic.List<object>();
                         if (updateDefaultValues || isDate)
-                            param.DefaultValue.Add(val);
+                            param.DefaultValues.Add(val);
                         else
                             param.LowerValue.Add(val);
                         break;
                     case MultivalueScenarios.Between:
-                        val = item.GetSearchItemFirstMultivalue().GetValue(param.Datatype);
+                        val = ZalriLor.Functions.ConvertValueToType(item.GetFirstValue(), param.DataType);
                         if (val == null)
-                            val = param.Datatype.DefaultValue;
-                        if (param.DefaultValue == null)
-                            param.DefaultValue = new ArrayList();
+                            val = ZalriLor.Functions.GetDefaultValue(param.DataType);
+                        if (param.DefaultValues == null)
+                            param.DefaultValues = new System.Collections.Generic.List<object>();
                         if (updateDefaultValues || isDate)
-                            param.DefaultValue.Add(val);
+                            param.DefaultValues.Add(val);
                         else
                             param.LowerValue.Add(val);
                         break;
@@ -269,11 +269,11 @@ namespace ElleNex
             try
             {
                 container.Visible = false;
-                container.ClearItems();
+                container.Reset();
                 // The edit-mode flag is read before the command changes, as SetCurrentCommand may
                 // alter it.
                 bool wasInEditMode = container.IsInEditMode;
-                container.SetCurrentCommand(command);
+                container.Command = command;
                 if (parameters != null)
                 {
                     for (int i = 0; i < parameters.Count; i++)
@@ -283,16 +283,16 @@ namespace ElleNex
                         {
                             // The handler is added on every call, so showing the same parameters
                             // repeatedly attaches it again each time.
-                            if (parameter.Command != null && parameterProcessingRequest != null)
-                                parameter.Command.ParameterProcessingRequest += parameterProcessingRequest;
+                            if (parameter.DataSource != null && parameterProcessingRequest != null)
+                                parameter.DataSource.ParameterProcessingRequest += parameterProcessingRequest;
                             // Values are loaded from the command before the item is created, so
                             // the item starts with current values.
-                            parameter.RetrieveValuesFromCommand(password, connection, programmConnection);
+                            parameter.SetParameterConnection(password, connection, programmConnection);
                             Item item = container.EnsureItem(parameter, false, false, 0);
                             if (item != null)
                             {
-                                item.ApplyParameter(parameter);
-                                item.AssignValues(parameter.GetControlParamValues());
+                                item.Parameter = parameter;
+                                item.Value = parameter.GetControlParamValues();
                             }
                         }
                     }
@@ -316,17 +316,17 @@ namespace ElleNex
             bool ok;
             if (parameter.DataSourceType == Parameter.DataSourceTypes.Command)
             {
-                if (parameter.Command.DataCommand is Command)
+                if (parameter.DataSource.DataSource is Command)
                 {
-                    Command com = (Command)parameter.Command.DataCommand;
+                    Command com = (Command)parameter.DataSource.DataSource;
                     if (com.Connection == null)
                     {
-                        com.SetConnection(connection);
+                        com.Connection = connection;
                     }
                     if (com.Connection != null)
                     {
-                        com.Connection.SetDefaultPassword(parameter.DefaultPassword);
-                        ok = com.Connection.SafeConnectionOpen(password, programmConnection, false);
+                        com.Connection.Password = parameter.DefaultPassword;
+                        ok = com.Connection.PrepareConnection(password, programmConnection, false);
                     }
                 }
             }
@@ -339,7 +339,7 @@ namespace ElleNex
                 if (fileData != null)
                 {
                     if (fileData.FileName != null)
-                        ret = fileData.FileName.Value.ToString();
+                        ret = fileData.FileName;
                 }
             }
             catch (Exception err) { ZalriLor.Errors.Handle(err, ErrorTypes.None, "", false, false); }
@@ -373,8 +373,8 @@ namespace ElleNex
         public static bool SelectValue(this DevExpress.XtraEditors.LookUpEdit cbo, object value, string message)
         {
             bool ret = false;
-            cbo.SetValue(value);
-            ret = cbo.GetValue().Equals(value);
+            cbo.EditValue = value;
+            ret = cbo.EditValue.Equals(value);
             if (!ret)
             {
                 if (!string.IsNullOrEmpty(message))
@@ -392,7 +392,7 @@ namespace ElleNex
             object val = cbo.Properties.GetKeyValueByDisplayText(value);
             if (val  == null)
                 val = emptyID;
-            cbo.SetValue(val);
+            cbo.EditValue = val;
             ret = cbo.Text.Equals(value);
             if (!ret)
             {
@@ -404,8 +404,8 @@ namespace ElleNex
         public static bool SelectValue(this DevExpress.XtraEditors.ComboBoxEdit cbo, object value, string message)
         {
             bool ret = false;
-            cbo.SetValue(value);
-            ret = cbo.GetValue().Equals(value);
+            cbo.EditValue = value;
+            ret = cbo.EditValue.Equals(value);
             if (!ret)
             {
                 if (!string.IsNullOrEmpty(message))

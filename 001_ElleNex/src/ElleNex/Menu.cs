@@ -382,7 +382,7 @@ namespace ElleNex
 
                     if (filterDate != null)
                     {
-                        this.previousColor = filterDate.TextBox.ForeColor;
+                        this.previousColor = filterDate.ForeColor;
                     }
                 }
                 else if (this.formulaEditor is BSpinEdit)

@@ -840,7 +840,7 @@ namespace ElleNex
                         // getdata's index no longer matches the operand position.
                         if (v.Value == null)
                             continue;
-                        switch (ZalriLor.Functions.TypeToSimpleType(v.Value.GetType()))
+                        switch (ZalriLor.Utilities.GetSimpleType(v.Value.GetType()))
                         {
                             case ZalriLor.SimpleTypes.StringVal:
                                 // String and byte values are formatted from the operand itself,

@@ -4,7 +4,12 @@ using System.Windows.Forms;
 
 namespace BDataManager
 {
-    public enum ColumnTypes {Normal, Value, Display}
+    /// <summary>
+    /// Key is the value column and Description the display column (the names the discrete-values
+    /// table editor uses); Result is a column computed from the others and DVSource a column whose
+    /// values come from a data-value source.
+    /// </summary>
+    public enum ColumnTypes {Normal, Value, Display, Key = Value, Description = Display, Result, DVSource}
 
     /// <summary>
     /// Unknown stays first so that a default or unset value is never taken for a real source.

@@ -10,7 +10,7 @@ namespace BDataManager {
     /// Editable view of a ColumnData's settings. Changes reach the underlying column only when
     /// UpdateColumn is called.
     /// </summary>
-    public class BDiscreteValuesTableColumn {
+    public partial class BDiscreteValuesTableColumn {
         #region Members
         private string _title;
         private ColumnTypes _columnType;

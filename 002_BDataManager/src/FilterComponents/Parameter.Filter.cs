@@ -42,5 +42,39 @@ namespace FilterComponents
         public bool IsSelectable { get; set; }
 
         public object SelectableValues { get; set; }
+
+        /// <summary>
+        /// The values a filter panel gave the parameter (the lower end of a range), and the upper
+        /// end of a range.
+        /// </summary>
+        public System.Collections.ArrayList LowerValue { get; set; }
+
+        public object UpperValue { get; set; }
+
+        /// <summary>
+        /// Whether the parameter is compared by a range scenario (In, NotIn, Between ...) rather
+        /// than by a single value.
+        /// </summary>
+        public bool RangeOperator { get; set; }
+
+        /// <summary>
+        /// A parameter computed by a custom expression; the filter panel shows no item for it.
+        /// </summary>
+        public bool CustExpression { get; set; }
+
+        /// <summary>
+        /// The password the connection of the parameter's command is opened with.
+        /// </summary>
+        public string DefaultPassword { get; set; }
+
+        /// <summary>
+        /// The values a filter item shows: those the panel gave last, else the default values.
+        /// </summary>
+        public System.Collections.ArrayList GetControlParamValues()
+        {
+            if (LowerValue != null && LowerValue.Count > 0)
+                return new System.Collections.ArrayList(LowerValue);
+            return new System.Collections.ArrayList(DefaultValues);
+        }
     }
 }

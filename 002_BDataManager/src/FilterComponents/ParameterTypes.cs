@@ -106,5 +106,11 @@ namespace FilterComponents
         /// </summary>
         None = Unknown,
         Numeric = NumberDbl,
+        /// <summary>
+        /// Names the document properties use: Number is a number with decimals (NumberDbl); a
+        /// Formula property takes its value from a formula.
+        /// </summary>
+        Number = NumberDbl,
+        Formula = 31,
     }
 }

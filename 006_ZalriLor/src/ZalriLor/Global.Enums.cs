@@ -88,6 +88,19 @@ namespace ZalriLor
         ErrorInExecution = Error,
         ErrorInDevelopmentOrInInstallation = Critical,
         /// <summary>
+        /// Names the program (ZenveTro) uses: CRITICAL is Critical, General and Undefined are
+        /// Unknown, System an Internal fault, DataAccess and Query Database faults, Report an
+        /// Error while a report runs, User an Input fault.
+        /// </summary>
+        CRITICAL = Critical,
+        General = Unknown,
+        Undefined = Unknown,
+        System = Internal,
+        DataAccess = Database,
+        Query = Database,
+        Report = Error,
+        User = Input,
+        /// <summary>
         /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
         /// </summary>
         Emergency = 99

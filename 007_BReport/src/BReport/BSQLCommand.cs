@@ -2,7 +2,7 @@ namespace BReport
 {
     /// <summary>
     /// The editor of the command a document property or parameter reads its choices from: the
-    /// command text on one tab and its settings on the other.
+    /// command's text, on the connection and database it is bound to.
     /// </summary>
     public class BSQLCommand : DevExpress.XtraEditors.XtraUserControl
     {
@@ -13,20 +13,26 @@ namespace BReport
         }
 
         private readonly DevExpress.XtraEditors.MemoEdit _text = new DevExpress.XtraEditors.MemoEdit();
+        private BDataManager.Command _content;
 
         public BSQLCommand()
         {
             _text.Dock = System.Windows.Forms.DockStyle.Fill;
+            _text.TextChanged += (sender, e) => { if (_content != null) _content.CommandText = _text.Text; };
             Controls.Add(_text);
         }
 
         /// <summary>
-        /// The command text.
+        /// The command edited.
         /// </summary>
-        public object Content
+        public BDataManager.Command Content
         {
-            get { return _text.Text; }
-            set { _text.Text = value == null ? "" : value.ToString(); }
+            get { return _content; }
+            set
+            {
+                _content = value;
+                RefreshCommand();
+            }
         }
 
         /// <summary>
@@ -34,8 +40,36 @@ namespace BReport
         /// </summary>
         public object KeyValue { get; set; }
 
+        /// <summary>
+        /// The type the command's value must have.
+        /// </summary>
+        public System.Type ReturnType { get; set; }
+
         public bool ShowToolbar { get; set; }
 
         public TabTypes SelectedTab { get; set; }
+
+        public BDataManager.ConnectionData DefaultConnection { get; private set; }
+
+        public string DefaultDatabase { get; private set; }
+
+        /// <summary>
+        /// Binds new commands to this connection and database.
+        /// </summary>
+        public void Initialize(BDataManager.ConnectionData defaultConnection, string defaultDatabase, object owner)
+        {
+            DefaultConnection = defaultConnection;
+            DefaultDatabase = defaultDatabase;
+            if (owner != null)
+                KeyValue = owner;
+        }
+
+        /// <summary>
+        /// Shows the command's text again.
+        /// </summary>
+        public void RefreshCommand()
+        {
+            _text.Text = _content != null ? _content.CommandText : "";
+        }
     }
 }

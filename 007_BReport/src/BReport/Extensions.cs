@@ -96,7 +96,7 @@ namespace BReport
 				else if (owner.GetSourceCode() != null)
 				{
 					BSource.Domain domain = new BSource.Domain();
-					string fileName2 = System.IO.Path.Combine(ZalriLor.GlobalDefinitions.GetFirstDataDirectory(), "BExternalAssemblies");
+					string fileName2 = System.IO.Path.Combine(ZalriLor.Functions.GetAppDataFolder(), "BExternalAssemblies");
 					// The domain name is the data directory, then BExternalAssemblies, then
 					// fileName, with "BReportUserCode" appended directly.
 					domain.Name = string.Concat(System.IO.Path.Combine(fileName2, fileName), "BReportUserCode");
@@ -190,7 +190,7 @@ namespace BReport
 				edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
 				string text = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
 				string text2 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
-				string text3 = ZalriLor.StringExtensions.IsWhiteSpace(fileExtension) ? data.FileExtension : fileExtension;
+				string text3 = string.IsNullOrWhiteSpace(fileExtension) ? data.FileExtension : fileExtension;
 				if (createNewFile)
 				{
 					bool forceExistingFileName = false;
@@ -245,12 +245,12 @@ namespace BReport
 				if (data.Compress.Compression == ElleNex.Compress.Compression.Compression)
 				{
 					createdFileName = data.EvaluateFileName(app, true, true, "", edt, true);
-					if (!ZalriLor.StringExtensions.IsWhiteSpace(createdFileName))
+					if (!string.IsNullOrWhiteSpace(createdFileName))
 					{
 						result = ZalriLor.FilesGlobalDefinitions.MoveDownloadedFileToUploadFile(existingFile, createdFileName, !moveExistingFile);
 						if (result)
 						{
-							string text = data.EvaluateFileName(app, true, true, ZalriLor.FileExtValues.get_ZIP(), edt, true);
+							string text = data.EvaluateFileName(app, true, true, ZalriLor.FileExtValues.ZIP, edt, true);
 							string text2 = createdFileName;
 							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.ZIPPassword, createdFileName);
 							if (result)
@@ -288,14 +288,14 @@ namespace BReport
 				string text3 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
 				// The upload name must contain "{0}". If it lacks one, it is prefixed, once before
 				// SubSite is added and checked again after.
-				if (!ZalriLor.StringExtensions.Contains(text3, "{0}"))
+				if (!text3.Contains("{0}"))
 				{
-					text3 = ZalriLor.StringExtensions.Concat("{0}", text3);
+					text3 = string.Concat("{0}", text3);
 				}
-				text3 = ZalriLor.StringExtensions.Concat(data.SubSite, text3);
-				if (!ZalriLor.StringExtensions.Contains(text3, "{0}"))
+				text3 = string.Concat(data.SubSite, text3);
+				if (!text3.Contains("{0}"))
 				{
-					text3 = ZalriLor.StringExtensions.Concat("{0}", text3);
+					text3 = string.Concat("{0}", text3);
 				}
 				string text4 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
 				BDataManager.FileProcess.UploadToSharePointServer(data, text3, text4, existingFile, dictionary, data.IfExist, data.KeepFileNameWhenUploading);
@@ -326,7 +326,7 @@ namespace BReport
 					break;
 				case FilterComponents.Parameter.ValueSourceTypes.UserCode:
 					parameter.Values.Clear();
-					if (!ZalriLor.StringExtensions.IsWhiteSpace(Convert.ToString(parameter.AssociatedValuesContainer.Value)))
+					if (!string.IsNullOrWhiteSpace(Convert.ToString(parameter.AssociatedValuesContainer.Value)))
 					{
 						object codeResult = BSource.SourceExtensions.CreateAndGetProperty(app, Convert.ToString(parameter.AssociatedValuesContainer.Value));
 						parameter.Values.Add(codeResult);
@@ -451,7 +451,7 @@ namespace BReport
 				// Any compression setting other than NoCompression builds a temp-file name,
 				// because the moved file is then only an input to zipping.
 				createdFileName = data.EvaluateFileName(app, true, data.Compress.Compression != ElleNex.Compress.Compression.NoCompression, "", edt, true);
-				if (!ZalriLor.StringExtensions.IsWhiteSpace(createdFileName))
+				if (!string.IsNullOrWhiteSpace(createdFileName))
 				{
 					result = ZalriLor.FilesGlobalDefinitions.MoveDownloadedFileToUploadFile(existingFile, createdFileName, !moveExistingFile);
 					if (result)
@@ -461,7 +461,7 @@ namespace BReport
 							// The zip name is built as a non-temp file with the ZIP extension. It
 							// is what the caller receives in createdFileName and what is stored in
 							// LocalFileName.
-							string text = data.EvaluateFileName(app, true, false, ZalriLor.FileExtValues.get_ZIP(), edt, true);
+							string text = data.EvaluateFileName(app, true, false, ZalriLor.FileExtValues.ZIP, edt, true);
 							string tempFile = createdFileName;
 							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.ZIPPassword, createdFileName);
 							if (result)

@@ -1092,17 +1092,17 @@ namespace BReport
         {
             // Areas are loaded on demand the first time. This has a side effect on the owner's
             // source code.
-            if (e.SourceCode.Areas.Count == 0)
+            if (e.SourceCode.ItemAreas.Count == 0)
             {
                 BSource.CodeNamespace ns = e.SourceCode;
-                BSource.BSource.LoadAreas(ref ns);
+                LantaRio.SemanticParser.Parse(ref ns);
             }
 
             string formula = string.Concat(new object[] { prefix, '«', Convert.ToInt32(sourceType).ToString(), '»' });
 
-            foreach (BSource.CodeArea area in e.SourceCode.Areas)
+            foreach (BSource.CodeArea area in e.SourceCode.ItemAreas)
             {
-                if (area.AreaType == BSource.CodeAreaTypes.UserFunctions)
+                if (area.Type == BSource.CodeAreaTypes.UserFunctions)
                 {
                     bool b = false;
 
@@ -1123,9 +1123,9 @@ namespace BReport
                         // Only areas that BDocuments.IsMethodStub accepts are added as nodes.
                         if (BDocuments.IsMethodStub(e.SourceCode, area))
                         {
-                            System.Windows.Forms.TreeNode node1 = AddNode(string.Concat(formula, area.Name), area.MethodName, string.Concat(formula, area.MethodName), node.Nodes);
+                            System.Windows.Forms.TreeNode node1 = AddNode(string.Concat(formula, area.Name), area.Name, string.Concat(formula, area.Name), node.Nodes);
 
-                            if (area.MethodName == selectedItem)
+                            if (area.Name == selectedItem)
                             {
                                 tree.SelectedNode = (node1);
                             }

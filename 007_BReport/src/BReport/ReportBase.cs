@@ -561,6 +561,11 @@ namespace BReport
             return doc.OuterXml;
         }
 
+        public string ReportContent
+        {
+            get { return GetXML(); }
+        }
+
         public bool LoadFromXML(string XML)
         {
             if (string.IsNullOrEmpty(XML))

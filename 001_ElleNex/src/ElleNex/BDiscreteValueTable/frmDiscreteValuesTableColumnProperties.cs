@@ -85,7 +85,7 @@ namespace ElleNex.BDiscreteValueTable
                     // The owning form must implement IScript, or the cast yields null and the
                     // exception is caught below.
                     BDataManager.ColumnData cmd = (this.Owner as IScript).GetCurrentColumn(ColumnTypes.DVSource);
-                    if (ZalriLor.g.AreEqual(cmd.ID, this.Column.ID))
+                    if (ZalriLor.g.AreEqual(cmd.IMID, this.Column.ID))
                     {
                         // If this is the script's current data-source column and its reference no
                         // longer matches the referenced column in use, the change is refused.

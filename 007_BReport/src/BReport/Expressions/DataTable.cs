@@ -455,18 +455,18 @@ namespace BReport.Expressions
 					if (sourceOwner.CodeNamespace != null)
 					{
 						// Parse the code areas if none are loaded yet.
-						if (sourceOwner.CodeNamespace.CodeAreas.Count == 0)
+						if (sourceOwner.CodeNamespace.ItemAreas.Count == 0)
 						{
 							BSource.CodeNamespace _namespaceInstance = sourceOwner.CodeNamespace;
 							// The parse is done on a local copy of the reference because a ref
 							// argument cannot be a property.
-							BSource.CodeParser.Parse(ref _namespaceInstance);
+							LantaRio.SemanticParser.Parse(ref _namespaceInstance);
 						}
 
 						
 						// Checked again after parsing because the parse can still leave no code
 						// areas, and then no columns are added.
-						if(sourceOwner.CodeNamespace.CodeAreas.Count != 0)
+						if(sourceOwner.CodeNamespace.ItemAreas.Count != 0)
 						{
 							// Set to current code namespace.
 							_codeNamespace = sourceOwner.CodeNamespace;
@@ -484,19 +484,19 @@ namespace BReport.Expressions
 							}
 
 							// Process the source code's areas 
-							foreach (BSource.CodeArea codeArea in _codeNamespace.CodeAreas)
+							foreach (BSource.CodeArea codeArea in _codeNamespace.ItemAreas)
 							{
 								// Process only class property code areas
-								if (codeArea.AreaType == BSource.CodeAreaTypes.ClassProperty)
+								if (codeArea.Type == BSource.CodeAreaTypes.ClassProperty)
 								{
 									// Get type
-									System.Type type = System.Type.GetType(codeArea.PropertyType);
+									System.Type type = System.Type.GetType(codeArea.ReturnType);
 
 									// Process only properties which are not a formula property
 									if (type.Equals(typeof(BDataManager.ValueFromFunction)) == false)
 									{
 										// Add the formula to the Expression Datatable
-										this.Columns.Add(new System.Data.DataColumn(prefix + codeArea.ValueId.ToString(), type));
+										this.Columns.Add(new System.Data.DataColumn(prefix + codeArea.Name, type));
 									}
 								}
 							}

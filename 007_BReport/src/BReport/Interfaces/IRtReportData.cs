@@ -8,7 +8,7 @@ namespace BReport.Interfaces {
   /// <summary>
   /// Defines the data of an object that can be used as a report object.
   /// </summary>
-  public interface IRtReportData {
+  public partial interface IRtReportData {
     /// <summary>
     /// Gets the report type.
     /// </summary>

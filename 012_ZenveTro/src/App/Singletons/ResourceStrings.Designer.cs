@@ -12,7 +12,7 @@ namespace App.Singletons {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal sealed class ResourceStrings {
+    internal sealed partial class ResourceStrings {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

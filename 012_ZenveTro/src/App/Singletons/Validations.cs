@@ -10,7 +10,7 @@ namespace App.Singletons
     /// <summary>
     /// One product entry, holding its type, a numeric restriction and a status.
     /// </summary>
-    internal sealed class LicenseEntry
+    internal sealed partial class LicenseEntry
     {
         private ProductTypes _Product;
         private int _Restriction;

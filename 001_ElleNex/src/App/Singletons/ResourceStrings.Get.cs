@@ -1,0 +1,14 @@
+namespace App.Singletons
+{
+    /// <summary>
+    /// The hidden strings of the program, by number. They are not decoded: the number comes back
+    /// as text. (012's generated ResourceStrings joins this class as a partial.)
+    /// </summary>
+    internal sealed partial class ResourceStrings
+    {
+        internal static string Get(int id)
+        {
+            return id.ToString();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using BReport;
+
+/// <summary>
+/// The logged-on user, as the main window reads it (frmMain.2.cs RunActivityAction, ApplyReportPermissions).
+/// </summary>
+public static partial class AppGlobal
+{
+    public static User LoggedOnUser
+    {
+        get { return User.GetInstance(); }
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+using System.ComponentModel;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Security.Principal;
+using System.Windows.Forms;
+using BReport;
+using DevExpress.LookAndFeel;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using ZalriLor;
+
+namespace ZenveTro
+{
+    // The helpers and numbered holders the main window's start-up, skin, layout and rights code
+    // calls (frmMain.cs): each does what its name and call sites say.
+
+    /// <summary>The program's user settings.</summary>
+    internal static class SettingsStore { public static Properties.Settings GetCurrent() { return Properties.Settings.Default; } }
+
+    internal static class UserSettingsHelper { public static void SaveUserSetting(Properties.Settings settings, string skin) { settings.Skin = skin; settings.Save(); } }
+    internal static class InstanceHolder111 { public static void ShowForm(Form form) { form.Show(); } }
+    internal static class InstanceHolder170 { public static void RefreshUserSettings(Properties.Settings settings) { settings.Reload(); } }
+    internal static class StaticHolder362 { public static void RemoveWorker(BWorkersCollection workers, string name) { workers.RemoveItem(name); } }
+    internal static class StaticHolder374 { public static void AttachToOwner(Form form, Form owner) { form.MdiParent = owner; } }
+    internal static class StaticHolder376 { public static void DetachDoWork(BackgroundWorker worker, DoWorkEventHandler handler) { worker.DoWork -= handler; } }
+    internal static class StaticHolder378 { public static void SetSkin(UserLookAndFeel lookAndFeel, string skinName) { lookAndFeel.SkinName = skinName; } }
+    internal static class StaticHolder380 { public static string GetSkinName(Properties.Settings settings) { return settings.Skin; } }
+    internal static class StaticHolder382 { public static UserLookAndFeel GetLookAndFeel() { return UserLookAndFeel.Default; } }
+    internal static class StaticHolder425 { public static string GetSkinName(UserLookAndFeel lookAndFeel) { return lookAndFeel.SkinName; } }
+    internal static class StaticHolder430 { public static int GetActivities(Properties.Settings settings) { return settings.LastActivity; } }
+    internal static class StaticHolder432 { public static void BindGridData(SplitContainerControl split, int position) { split.SplitterPosition = position; } }
+    internal static class StaticHolder434 { public static int GetMainLayout(Properties.Settings settings) { return settings.LeftSplitterPosition; } }
+    internal static class StaticHolder436 { public static int GetActivitiesLayout(Properties.Settings settings) { return settings.DetailSplitterPosition; } }
+
+    /// <summary>Shows or hides the dock panel the configuration names.</summary>
+    internal static class StaticHolder384
+    {
+        public static void DockTogglePanel(DockManager manager, string panelName)
+        {
+            foreach (DockPanel panel in manager.RootPanels)
+                if (panel.Name == panelName)
+                    panel.Visibility = panel.Visibility == DockVisibility.Hidden ? DockVisibility.Visible : DockVisibility.Hidden;
+        }
+    }
+
+    internal static class StaticHolder480
+    {
+        public static bool HasAnyPermission(PermissionValues values, FixedPermissions[] permissions)
+        {
+            return permissions.Any(p => values.Contains(p) && values[p].Value == PermissionValueList.Allowed);
+        }
+    }
+
+    /// <summary>Buttons show when the user holds the permission, and stay hidden otherwise.</summary>
+    internal static class PermissionHelper
+    {
+        public static BarItemVisibility CheckPermission(PermissionValues values, FixedPermissions permission)
+        {
+            return StaticHolder480.HasAnyPermission(values, new FixedPermissions[] { permission }) ? BarItemVisibility.Always : BarItemVisibility.Never;
+        }
+
+        public static BarItemVisibility CombinePermissions(PermissionValues values, FixedPermissions[] permissions)
+        {
+            return StaticHolder480.HasAnyPermission(values, permissions) ? BarItemVisibility.Always : BarItemVisibility.Never;
+        }
+
+        public static BarItemVisibility GetVisibility(PermissionValues values, FixedPermissions permission)
+        {
+            return CheckPermission(values, permission);
+        }
+    }
+
+    internal static class LayoutHelper { public static void SetSplitterEnabled(SplitContainerControl split, bool enabled) { split.IsSplitterFixed = !enabled; } }
+    internal static class CoreFunctions { public static string checkNull(object value) { return Functions.checkNull(value); } }
+    internal static class TextHelper { public static string Normalize(string text) { return (text ?? "").Trim().ToUpper(); } }
+    internal static class CursorHelper { public static void SetWaitCursor(bool wait, Form form) { form.Cursor = wait ? Cursors.WaitCursor : Cursors.Default; } }
+    /// <summary>The id (key field) of the tree's selected row; -1 when none is selected.</summary>
+    internal static class TreeHelper { public static int GetSelectedRowIndex(TreeList tree) { return tree.FocusedNode == null ? -1 : Convert.ToInt32(tree.FocusedNode.GetValue(tree.KeyFieldName)); } }
+    internal static class BackgroundTasks { public static void FlushPendingWork() { Application.DoEvents(); } }
+    internal static class ActivityConverter { public static int ToActivities(object tag) { return Convert.ToInt32(tag); } }
+
+    /// <summary>The selected ribbon page stands for an activity; its Tag holds the activity.</summary>
+    internal static class RibbonHelper
+    {
+        public static RibbonPage GetSelectedActivityRow(RibbonControl ribbon) { return ribbon.SelectedPage; }
+        public static object GetPageTag(RibbonPage page) { return page.Tag; }
+    }
+
+    internal static class FunctionsUser
+    {
+        public static string getUserName() { return Functions.GetUserName(); }
+
+        /// <summary>Outside the Normal security model the account is the user: it is made the current one.</summary>
+        public static User getUserByName(string name) { return User.Init(name); }
+    }
+
+    internal static class IdentityHelper { public static string GetUserSid(WindowsIdentity identity) { return identity.User == null ? "" : identity.User.Value; } }
+
+    internal static class DocMethods
+    {
+        public static void LoadDocumentTree(BDocumentsUI.BDocumentsTree tree, int root) { tree.LoadData(root, true, true); }
+    }
+
+    /// <summary>Server and database named by a connection string (the local store is a file on this machine).</summary>
+    internal static class DataMethods
+    {
+        private static string Part(string connectionString, string key)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            object value;
+            return builder.TryGetValue(key, out value) ? Convert.ToString(value) : "";
+        }
+
+        public static string getServerName()
+        {
+            return Properties.Settings.Default.LocalDatabase ? Functions.GetWorkstationName() : Part(DatabaseContext.GetConnectionString(), "Data Source");
+        }
+
+        public static string getDatabaseName(string connectionString)
+        {
+            return Properties.Settings.Default.LocalDatabase ? Path.GetFileName(Part(connectionString, "Data Source")) : Part(connectionString, "Initial Catalog");
+        }
+    }
+
+    internal static class LogFactory
+    {
+        /// <summary>The logger of the calling class.</summary>
+        public static NLog.Logger CreateLogger()
+        {
+            return NLog.LogManager.GetLogger(new System.Diagnostics.StackFrame(1).GetMethod().DeclaringType.FullName);
+        }
+    }
+}
