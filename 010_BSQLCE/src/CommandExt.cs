@@ -337,7 +337,7 @@ namespace BSQLCE
             Rowcount,
             Id = ID,
             Identity = ID,
-            ScopeIdentity = ID,
+            ScopeIdentity = ID | Rowcount,
             AtStart = ID,
             AtEnd = ID,
             STATEMENT = ID,

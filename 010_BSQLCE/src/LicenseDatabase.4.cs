@@ -460,7 +460,7 @@ namespace BSQLCE
 
                     /// Now update the JSON as well
                     Query = "UPDATE dbo.Job SET JobJSON = @xmlData WHERE (JobID = @jobID)";
-                    CommandExt.ExecuteInsert(Query, C, T, CommandExt.InsertResult.AtEnd, out RC, jobID, xmlData);
+                    CommandExt.ExecuteInsert(Query, C, T, CommandExt.InsertResult.AtEnd, out RC, xmlData, jobID);
 
                     if (RC[0] == 0)
                     {

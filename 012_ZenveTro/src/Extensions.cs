@@ -10,12 +10,8 @@ using BDataManager;
 using BFilter;
 using BFilter.Interfaces;
 using BFilter.Conditions;
-using BHtmlEditor;
 using BReport;
-using BReport.Commands;
-using BReport.Datasources;
 using BReport.Jobs;
-using BReport.Sections;
 using ZalriLor;
 
 using NLog;

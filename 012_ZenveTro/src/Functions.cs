@@ -13,16 +13,8 @@ using BDocument.Interfaces;
 using BEmail;
 using BFilter;
 using ZalriLor;
-using BHtmlEditor;
 using BReport;
 using BReport.Interfaces;
-using BReport.Printer;
-using BReport.Printer.PDF;
-using BReport.Printer.HTML;
-using BReport.Printer.Text;
-using BReport.Printer.Excel;
-using BReport.Printer.RTF;
-using BReport.Printer.XPS;
 
 using NLog;
 
@@ -100,7 +92,7 @@ namespace ZenveTro
                         #region New viewer (DocumentViewEx.dll)
                         FormVersion = "DocumentViewEx";
                         logger.Trace("Search for {0}", FormVersion);
-                        FormFile = ZalriLor.Registry.ReadValue("", FormVersion + "Path");
+                        FormFile = Convert.ToString(ZalriLor.Functions.GetSetting(FormVersion + "Path", ""));
                         if (!File.Exists(FormFile))
                         {
                             logger.Trace("Can't find {0}, use default viewer", FormFile);
@@ -119,11 +111,11 @@ namespace ZenveTro
                     // that viewer's own registry entry. The "Path" suffix and the
                     // ".frmDocumentView" type name both follow FormVersion, so they must stay in
                     // step.
-                    FormFile = ZalriLor.Registry.ReadValue("", FormVersion + "Path");
+                    FormFile = Convert.ToString(ZalriLor.Functions.GetSetting(FormVersion + "Path", ""));
                     if (File.Exists(FormFile))
                     {
                         logger.Trace("Searching document viewer for {0}", FormFile);
-                        docForm = ZalriLor.Objects.DynamicCreateInstance(FormFile, FormVersion + ".frmDocumentView", null);
+                        docForm = ZalriLor.Functions.LoadMeByName(FormFile, FormVersion + ".frmDocumentView", null);
                     }
                     else
                         logger.Trace("Can't find document viewer file {0}", FormFile);
@@ -177,7 +169,7 @@ namespace ZenveTro
                 dlg.FilterIndex = 2;
                 // The last folder is stored under the "Files" setting. The import and export
                 // dialogs share it, and environment variables in it are expanded before use.
-                dlg.InitialDirectory = Environment.ExpandEnvironmentVariables(ZalriLor.Registry.ReadSetting("Files", ""));
+                dlg.InitialDirectory = Environment.ExpandEnvironmentVariables(Convert.ToString(ZalriLor.Functions.GetSetting("Files", "")));
                 // check result
                 //.
                 if (dlg.ShowDialog() == DialogResult.OK)
@@ -187,7 +179,7 @@ namespace ZenveTro
                     if (!String.IsNullOrEmpty(result))
                     {
                         // Only the folder is remembered, not the file name.
-                        ZalriLor.Registry.WriteSetting("Files", Path.GetDirectoryName(result));
+                        ZalriLor.Functions.SetSetting("Files", Path.GetDirectoryName(result));
                     }
                     #endregion
                 }
@@ -216,7 +208,7 @@ namespace ZenveTro
                     dlg.Filter = "Manager files|" + Constants.ExportFileExtension + "|All files|*.*";
                     dlg.FilterIndex = 2;
                     dlg.AutoUpgradeEnabled = true;
-                    dlg.InitialDirectory = Environment.ExpandEnvironmentVariables(ZalriLor.Registry.ReadSetting("Files", ""));
+                    dlg.InitialDirectory = Environment.ExpandEnvironmentVariables(Convert.ToString(ZalriLor.Functions.GetSetting("Files", "")));
 
                     // check result
                     //.
@@ -228,7 +220,7 @@ namespace ZenveTro
                         if (!String.IsNullOrEmpty(dlg.FileName))
                         {
                             result = dlg.FileName;
-                            ZalriLor.Registry.WriteSetting("Files", Path.GetDirectoryName(result));
+                            ZalriLor.Functions.SetSetting("Files", Path.GetDirectoryName(result));
                         }
                         #endregion
                     }
@@ -258,7 +250,7 @@ namespace ZenveTro
                 dlg.FilterIndex = 2;
                 // Each report remembers its own last folder under "ReportFiles" plus the report
                 // key.
-                dlg.InitialDirectory = Environment.ExpandEnvironmentVariables(ZalriLor.Registry.ReadSetting("ReportFiles" + report.Key, ""));
+                dlg.InitialDirectory = Environment.ExpandEnvironmentVariables(Convert.ToString(ZalriLor.Functions.GetSetting("ReportFiles" + report.Key, "")));
 
                 // check result
                 //.
@@ -268,7 +260,7 @@ namespace ZenveTro
                     result = dlg.FileName;
                     if (!String.IsNullOrEmpty(result))
                     {
-                        ZalriLor.Registry.WriteSetting("ReportFiles" + report.Key, Path.GetDirectoryName(result));
+                        ZalriLor.Functions.SetSetting("ReportFiles" + report.Key, Path.GetDirectoryName(result));
                     }
                     #endregion
                 }

@@ -33,45 +33,6 @@ namespace ZenveTro
     internal static class StaticHolder466 { public static int ValidateSession(string connectionString, string workstation, int userID) { return DatabaseContext.GetDatabase().WorkstationIDGet(workstation); } }
     internal static class StaticHolder472 { public static bool IsFlagSet(string flag) { return Array.IndexOf(Environment.GetCommandLineArgs(), flag, 1) > 0; } }
 
-    /// <summary>
-    /// The program's own login: the login name and password of a user of the store
-    /// (BReport.User.Login); OK only when they match.
-    /// </summary>
-    internal sealed class frmLogin : Form
-    {
-        private readonly TextBox txtLogin = new TextBox { Left = 110, Top = 12, Width = 180 };
-        private readonly TextBox txtPassword = new TextBox { Left = 110, Top = 42, Width = 180, UseSystemPasswordChar = true };
-        private readonly Label lblError = new Label { Left = 12, Top = 72, Width = 280, ForeColor = System.Drawing.Color.Red };
-
-        public frmLogin()
-        {
-            Text = EmbeddedResources.LookupString(18471);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new System.Drawing.Size(304, 132);
-            Button ok = new Button { Text = "OK", Left = 134, Top = 98, DialogResult = DialogResult.None };
-            Button cancel = new Button { Text = "Cancel", Left = 215, Top = 98, DialogResult = DialogResult.Cancel };
-            ok.Click += (s, e) =>
-            {
-                if (User.Login(txtLogin.Text, txtPassword.Text) && User.Init(txtLogin.Text, txtPassword.Text) != null)
-                    DialogResult = DialogResult.OK;
-                else
-                    lblError.Text = login_ErrorMessage;
-            };
-            Controls.AddRange(new Control[] { new Label { Text = "Login", Left = 12, Top = 15 }, txtLogin, new Label { Text = "Password", Left = 12, Top = 45 }, txtPassword, lblError, ok, cancel });
-            AcceptButton = ok;
-            CancelButton = cancel;
-        }
-
-        public string CurrentLogin
-        {
-            get { return txtLogin.Text; }
-            set { txtLogin.Text = value; }
-        }
-
-        public string login_ErrorMessage { get; set; } = "";
-    }
-
     internal static class MessageUtils
     {
         public static DialogResult showWarningMessage(string text, string caption, MessageBoxIcon icon)

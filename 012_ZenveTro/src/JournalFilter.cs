@@ -10,7 +10,7 @@ namespace ZenveTro
     /// <summary>
     /// Journal filter
     /// </summary>
-    public sealed class JournalFilter : IXMLSupport
+    public sealed partial class JournalFilter : IXMLSupport
     {
         // local variables
         //.

@@ -78,3 +78,38 @@ namespace ZenveTro
         }
     }
 }
+
+namespace ZenveTro
+{
+    internal static class PermissionSupport
+    {
+        public static bool HasPermission(PermissionValues values, FixedPermissions permission) { return values.Has(permission); }
+    }
+
+    /// <summary>The value of an object's property by name; the default when it has none (a drop target's state, frmMain.4.cs:661).</summary>
+    internal static class ReflectionSupport
+    {
+        public static object GetPropertyValue(object target, string propertyName, object defaultValue)
+        {
+            System.Reflection.PropertyInfo property = target == null ? null : target.GetType().GetProperty(propertyName);
+            return property == null ? defaultValue : property.GetValue(target, null);
+        }
+    }
+
+    internal static class ConversionSupport
+    {
+        public static byte[] GetByteArray(System.Drawing.Image image, System.Drawing.Imaging.ImageFormat format)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                image.Save(stream, format);
+                return stream.ToArray();
+            }
+        }
+    }
+
+    internal static class Convertor
+    {
+        public static string NullToEmpty(string text) { return text ?? ""; }
+    }
+}

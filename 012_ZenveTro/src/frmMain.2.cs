@@ -566,7 +566,7 @@ namespace ZenveTro
                 {
                     using (frmJobData form = new frmJobData())
                     {
-                        form.FolderId = folderId;
+                        form.ParentID = folderId;
                         form.ShowDialog();
                         if (form.DialogResult == DialogResult.OK)
                             isScheduleOpen = reportTree.LoadData(true, isFiltering, true, LicenseManager.Current.JobsEnabled);
@@ -588,8 +588,8 @@ namespace ZenveTro
                 {
                     using (frmReportData form = new frmReportData())
                     {
-                        form.FolderId = folderId;
-                        form.ReportName = reportName;
+                        form.ParentID = folderId;
+                        form.Data = reportName;
                         form.ShowDialog();
                         if (form.DialogResult == DialogResult.OK)
                             isSessionActive = activityTree.LoadData(true, isLoadingActivities, true, LicenseManager.Current.ReportsEnabled);
@@ -625,8 +625,8 @@ namespace ZenveTro
                     Col.BListItem selected = null;
                     foreach (ZalriLor.OutputFormat format in currentReport.OutputFormats)
                     {
-                        Col.BListItem listItem = new Col.BListItem(format.Name, format.Id);
-                        if (format.Id == currentReport.OutputFormatId)
+                        Col.BListItem listItem = new Col.BListItem(format.Name, format.Key);
+                        if (format.Key == currentReport.OutputFormatId)
                             selected = listItem;
 
                         layoutComboEdit.Items.Add(listItem);
@@ -852,7 +852,7 @@ namespace ZenveTro
                     }
 
                     // The Open event is raised only after the parameter bar has been set up.
-                    currentReport.RaiseObjectEvent(BEvents.ObjectEvents.Open, null);
+                    currentReport.RaiseObjectEvent(BEvents.ObjectEvents.OnSelected, null);
                 }
             }
             catch (System.Exception ex)
@@ -873,7 +873,7 @@ namespace ZenveTro
             {
                 // AccessRights uses the same bit layout as reports: bit 1 for edit and bit 2 for
                 // copy, both disabled while isFiltering is set.
-                currentJob = Job.Load(jobId);
+                currentJob = BReport.Jobs.Job.Load(jobId);
                 currentJob.LoadFilter(documentFilterContainer, true);
 
                 editPermissionItem.Enabled = !isFiltering && (currentJob.AccessRights & 1) == 1;
@@ -920,8 +920,8 @@ namespace ZenveTro
                     {
                         using (frmJobData form = new frmJobData())
                         {
-                            form.FolderId = item.ParentId;
-                            form.JobId = item.Id;
+                            form.ParentID = item.ParentId;
+                            form.JobID = item.Id;
                             form.ShowDialog();
                             if (form.DialogResult == DialogResult.OK)
                                 isScheduleOpen = reportTree.LoadData(true, isFiltering, true, LicenseManager.Current.JobsEnabled);
@@ -955,7 +955,7 @@ namespace ZenveTro
                     {
                         using (frmReportData form = new frmReportData())
                         {
-                            form.ReportId = item.Id;
+                            form.ReportID = item.Id;
                             form.ShowDialog();
                             if (form.DialogResult == DialogResult.OK)
                                 isSessionActive = activityTree.LoadData(true, isLoadingActivities, true, LicenseManager.Current.ReportsEnabled);
@@ -976,12 +976,12 @@ namespace ZenveTro
                 frmSettings form = new frmSettings();
                 if (form.ShowDialog() == DialogResult.OK)
                 {
-                    if (!string.IsNullOrEmpty(form.Message))
-                        MessageBox.Show(form.Message, EmbeddedResources.GetString(5323), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    if (!string.IsNullOrEmpty(form.SettingsMessage))
+                        MessageBox.Show(form.SettingsMessage, EmbeddedResources.GetString(5323), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                     // A settings change that needs a restart closes the main window straight away.
                     // The preview option is then not applied.
-                    if (form.Result == frmSettings.SettingsResults.NeedRestart)
+                    if (form.SettingsResult == frmSettings.SettingsResults.NeedRestart)
                     {
                         this.Close();
                         return;

@@ -115,7 +115,7 @@ namespace ZenveTro
 					// Executing handlers can set slot 0 to true to stop the run, and put the
 					// message to show in slot 1.
 					object[] eventInformation = { false, string.Empty };
-					bool shouldCancel = BEventManager.RaiseEvent(currentReport, ObjectEvents.Executing, eventInformation);
+					bool shouldCancel = BEventManager.RaiseEvent(currentReport, ObjectEvents.OnBeforeRun, eventInformation);
 					if ((bool)eventInformation[0] == false)
 					{
 						currentReport.ExecutionMode = GetExecutionMode();
@@ -123,7 +123,7 @@ namespace ZenveTro
 						bool loaded = currentReport.Load(false, -1);
 						BWorkersCollection workerCollection = workers;
 						Guid workerKey = Guid.NewGuid();
-						BackgroundWorker worker = workerCollection.CreateWorker(workerKey.ToString(EmbeddedResources.GetString(2368)), EmbeddedResources.GetString(17889));
+						BackgroundWorker worker = workerCollection.CreateItem(workerKey.ToString(EmbeddedResources.GetString(2368)), EmbeddedResources.GetString(17889));
 						if (worker != null)
 						{
 							ReportParameters.Load(currentReport.ID, ParametersOwnerTypeList.ReportRoot);
@@ -183,7 +183,7 @@ namespace ZenveTro
 					bool loaded = job.Load(false);
 					BWorkersCollection workerCollection = workers;
 					Guid workerKey = Guid.NewGuid();
-					BackgroundWorker worker = workerCollection.CreateWorker(workerKey.ToString(EmbeddedResources.GetString(2368)), EmbeddedResources.GetString(19479));
+					BackgroundWorker worker = workerCollection.CreateItem(workerKey.ToString(EmbeddedResources.GetString(2368)), EmbeddedResources.GetString(19479));
 					if (worker != null)
 					{
 						worker.DoWork += new DoWorkEventHandler(RunBackgroundWork);

@@ -40,7 +40,7 @@ namespace ZenveTro {
                 {
                     // The filter dialog starts from the node focused in the tree of the active
                     // view, so the report opens preset to what the user was looking at.
-                    Support.DefaultSelection(fltr.FilterScheme, TreeSupport.GetTreeItem(activityTree.FocusedNode));
+                    Support.DefaultSelection(fltr.Filter, TreeSupport.GetTreeItem(activityTree.FocusedNode));
 
                     // The value in iID tells CrossTabBOSupport.CreateInstance which kind of
                     // cross-tab to build: 2 when the journal view is active, 4 otherwise.
@@ -48,7 +48,7 @@ namespace ZenveTro {
                 }
                 else
                 {
-                    Support.DefaultSelection(fltr.FilterScheme, TreeSupport.GetTreeItem(reportTree.FocusedNode));
+                    Support.DefaultSelection(fltr.Filter, TreeSupport.GetTreeItem(reportTree.FocusedNode));
 
                     iID = 4;
                 }
@@ -62,7 +62,7 @@ namespace ZenveTro {
                     // strEID is filled by CreateInstance through ref and then handed to
                     // FillImageComboBox for each view, so the instance must be created before the
                     // combo boxes are built.
-                    bool initialized = FormSupport.InitWindow(frmViewer, CrossTabBOSupport.CreateInstance(RDBDefaultParameter.ReferenceDate(fltr.FilterScheme), RTShared.RDB.Entity.EntryScheme(UserContext.Current), RDBDefaultParameter.Grouping(fltr.FilterScheme), RDBDefaultParameter.GroupType(fltr.FilterScheme), RDBDefaultParameter.DateTimeSelection(fltr.FilterScheme), iID, RDBDefaultParameter.ActiveStati(fltr.FilterScheme), ref strEID), new ElleNex.ExtensionsGrid.MissingLayoutEventHandler(ConfigureGridLayout));
+                    bool initialized = FormSupport.InitWindow(frmViewer, CrossTabBOSupport.CreateInstance(RDBDefaultParameter.ReferenceDate(fltr.Filter), RTShared.RDB.Entity.EntryScheme(UserContext.Current), RDBDefaultParameter.Grouping(fltr.Filter), RDBDefaultParameter.GroupType(fltr.Filter), RDBDefaultParameter.DateTimeSelection(fltr.Filter), iID, RDBDefaultParameter.ActiveStati(fltr.Filter), ref strEID), new ElleNex.ExtensionsGrid.MissingLayoutEventHandler(ConfigureGridLayout));
 
                     GridColumn filterCol;
 
@@ -517,7 +517,7 @@ namespace ZenveTro {
 				bool enabled;
 				// Virtual folders always disable the button, whatever permissions the user has.
 				if (e.InstanceType != DocumentFolderInstanceTypes.Virtual) {
-					enabled = PermissionSupport.HasPermission(UserContext.Current.Permissions, FixedPermissions.ManageDocumentFolders);
+					enabled = PermissionSupport.HasPermission(Session.CurrentUser.Permissions, FixedPermissions.ManageDocumentFolders);
 				} else {
 					enabled = false;
 				}

@@ -204,8 +204,8 @@ namespace ZenveTro {
         private DevExpress.XtraEditors.SplitContainerControl splitContainerActivities;
         private DevExpress.XtraBars.BarButtonItem btbWindows;
         private DevExpress.XtraEditors.LabelControl lblStatusLabel;
-        private BReport.Controls.Parameters.ParameterTemplateBar parameterTemplateBarReports;
-        private BReport.Controls.Parameters.ParameterTemplateBar parameterTemplateBarJobs;
+        private BFilter.ParameterBar parameterTemplateBarReports;
+        private BFilter.ParameterBar parameterTemplateBarJobs;
         private DevExpress.XtraBars.BarButtonItem btbReportsParams_Print;
         private DevExpress.XtraBars.BarSubItem bsiWindows;
         private DevExpress.XtraBars.BarButtonItem btbWindows_Cascade;

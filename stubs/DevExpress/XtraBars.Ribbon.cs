@@ -179,8 +179,8 @@ namespace DevExpress.XtraBars.Ribbon
                 tp.Controls.Add(strip);
                 tabs.TabPages.Add(tp);
             }
-            building = false;
             if (selected != null && selected.Visible) SelectedPage = selected;
+            building = false;
         }
     }
 }

@@ -6,7 +6,7 @@ namespace ElleNex
     /// <summary>
     /// The tagged parts found in a formula text (FormulaHelper.GetFormulaParts).
     /// </summary>
-    public class FormulaParts : List<FormulaPart>
+    public partial class FormulaParts : List<FormulaPart>
     {
     }
 
@@ -14,7 +14,7 @@ namespace ElleNex
     /// One tag of a formula: the id of the object it belongs to, its command and kind, and where
     /// it stands in the text. A new part adds itself to its owner.
     /// </summary>
-    public class FormulaPart
+    public partial class FormulaPart
     {
         public FormulaPart(FormulaParts owner, string parentId, string command, FilterComponents.Parameter.ValueSourceTypes type, Match match)
         {

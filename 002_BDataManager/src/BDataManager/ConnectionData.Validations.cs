@@ -45,7 +45,11 @@ namespace BDataManager
             /// <summary>
             /// The connection is saved in the designated connections place. None part are changed by the Executor User.
             /// </summary>
-            Saved
+            Saved,
+            /// <summary>
+            /// The connection is to a local SQL CE store the run creates when it is missing (frmMain.3.cs).
+            /// </summary>
+            LocalSQLCE
         }
 
         #endregion

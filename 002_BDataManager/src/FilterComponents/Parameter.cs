@@ -59,6 +59,12 @@ namespace FilterComponents
             ValueSourceClient = SourceCode,
             ValueSourceSQLField = RecordsetRow,
             ValueSourceGlobal = 10,
+
+            // Names the report part (BReport expressions) uses: a field of the record (Record), a
+            // property of the owner's source code and a variable of its compiled code.
+            Record = RecordsetRow,
+            Property = 11,
+            Variable = 12,
         }
 
         /// <summary>

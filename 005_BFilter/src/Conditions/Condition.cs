@@ -9,7 +9,7 @@ namespace BFilter.Conditions
     /// One condition of a filter: a field (Element) compared with values, in a group of
     /// conditions joined by a logical operator.
     /// </summary>
-    public class Condition : IXMLSupport, ICloneable
+    public partial class Condition : IXMLSupport, ICloneable
     {
         public enum LogicalOperators
         {
@@ -32,7 +32,7 @@ namespace BFilter.Conditions
         public Condition(Conditions conditions, bool isNew, XmlNode node, string password, int options)
             : this()
         {
-            _conditions = conditions;
+            ConditionParent = conditions;
             if (node != null)
                 XMLNodeSet(node, password, options);
         }

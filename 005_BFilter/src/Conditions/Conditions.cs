@@ -8,7 +8,7 @@ using BFilter.Interfaces;
 
 namespace BFilter.Conditions
 {
-    public class Conditions : KeyedCollection<string, Condition>,
+    public partial class Conditions : KeyedCollection<string, Condition>,
                                             IAttachedFunctionOwner, IIdentifiedMember, IParent, IXMLSupport, IVariableCollectionsOwner, ICloneable
     {
         #region Enums

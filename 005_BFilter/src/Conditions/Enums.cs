@@ -24,6 +24,11 @@ namespace BFilter.Conditions
         IsNotNull = 17,
         AnyOf = 18,
         NoneOf = 19,
+        // Names the document filters use for the same comparisons.
+        Equal = Equals,
+        NotEqual = DoesNotEqual,
+        In = AnyOf,
+        Missing = IsNull,
     }
 
     public enum UnaryOperators
@@ -31,6 +36,7 @@ namespace BFilter.Conditions
         Empty = 0,
         Not = 1,
         Minus = 2,
+        IsNotNull = 3,
     }
 
     public enum VariableOriginTypes

@@ -173,6 +173,14 @@ namespace ZalriLor
         Failure = 3,
         Error = 4,
         ErrorOutput = 5,
-        EmptyResult = 6
+        EmptyResult = 6,
+        /// <summary>
+        /// How a report run ended, as the main window journals it (frmMain.3.cs): cancelled by the
+        /// user, completed with warnings, stopped by the data's schema or by the licence.
+        /// </summary>
+        Cancelled = 7,
+        CompletedWithWarnings = 8,
+        DataSchemaError = 9,
+        LicenseError = 10
     }
 }

@@ -56,7 +56,7 @@ namespace BDocumentsUI {
             this.ucFilter.Size = new System.Drawing.Size(400, 176);
             this.ucFilter.TabIndex = 14;
             this.ucFilter.Text = "";
-            this.ucFilter.ShowElementMenu += new ElleNex.BFilterControl.ShowElementMenuDelegate(this.FocusedElementChanged);
+            this.ucFilter.ShowMenu += new ElleNex.BFilterControl.ShowElementMenuDelegate(this.FocusedElementChanged);
             this.ucFilter.FilterChanged += new DevExpress.XtraEditors.FilterChangedEventHandler(this.NodesCollectionChanged);
             // 
             // lCaption

@@ -215,6 +215,10 @@ namespace BReport
                     foreach (XmlNode node in xml.DocumentElement.ChildNodes)
                     {
                         DataRow row = tags.NewRow();
+                        // A column the tag does not give holds its type's empty value, as a
+                        // column of the store that is never null.
+                        foreach (DataColumn column in tags.Columns)
+                            row[column] = column.DataType == typeof(string) ? (object)"" : column.DataType == typeof(DateTime) ? DateTime.MinValue : Activator.CreateInstance(column.DataType);
                         foreach (XmlAttribute attribute in node.Attributes)
                             if (tags.Columns.Contains(attribute.Name))
                                 row[attribute.Name] = Convert.ChangeType(attribute.Value, tags.Columns[attribute.Name].DataType, System.Globalization.CultureInfo.InvariantCulture);

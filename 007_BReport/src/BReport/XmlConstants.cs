@@ -5,7 +5,8 @@
 /// </summary>
 internal static class XmlConstants
 {
-    public const string strXML_JOB = "Job";
+    public const string strXML_JOB = "job";
+    public const string strXML_LEVELS = "levels";
     public const string strXML_STEPS = "Steps";
     public const string strXML_STEP = "Step";
     public const string strXML_KEY = "Key";

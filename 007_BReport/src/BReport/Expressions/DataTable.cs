@@ -268,7 +268,7 @@ namespace BReport.Expressions
 					ElleNex.FormulaHelper ExtractFormulaHelper = new ElleNex.FormulaHelper();
 
 					// Extract the formula parts.
-					ElleNex.FormulaParts cleanedParts = ExtractFormulaHelper.ExtractFormulaParts(formula, resolveType);
+					ElleNex.FormulaParts cleanedParts = ExtractFormulaHelper.GetFormulaParts(formula, resolveType);
 
 					// Add these parts to the collection.
 					if (!(cleanedParts == null) && cleanedParts.Count > 0)
@@ -638,20 +638,20 @@ namespace BReport.Expressions
 					if (!formula.IsCalculated)
 					{
 						// One editor is created for the table and then reused for every formula,
-						// with Setup changing only its type and text. Only the first formula
-						// passes the table to Initialize.
+						// with ReInit changing only its type and text. Only the first formula
+						// passes the table to Init.
 						if (this._ee == null)
 						{
 							this._ee = new ElleNex.BExpressionEditor();
 						
-							this._ee.Initialize(null, this, System.Type.GetType(formula.Type), formula.Text);
+							this._ee.Init(null, this, System.Type.GetType(formula.Type), formula.Text);
 						}
 						else
-							this._ee.Setup(System.Type.GetType(formula.Type), formula.Text);
+							this._ee.ReInit(System.Type.GetType(formula.Type), formula.Text);
 					
 					
 						// Set the value
-						formula.Value = this._ee.CalculateValue(this.Rows.Count - 1);
+						formula.Value = this._ee.GetValue(this.Rows.Count - 1);
 					}
 				}
 			}

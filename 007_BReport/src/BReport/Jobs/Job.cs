@@ -191,6 +191,9 @@ namespace BReport.Jobs
             element.SetAttribute(XmlConstants.strXML_NAME, _name);
             element.SetAttribute(XmlConstants.strXML_DESCRIPTION, _description);
             element.SetAttribute(XmlConstants.strXML_TYPE, ((int)_jobType).ToString());
+            // The report levels of a batch job (the store reads them into its job levels); a job
+            // built here has none.
+            element.AppendChild(xmlDoc.CreateElement(XmlConstants.strXML_LEVELS));
             XmlElement steps = xmlDoc.CreateElement(XmlConstants.strXML_STEPS);
             foreach (JobStep step in _steps)
                 steps.AppendChild(step.XMLNodeGet(xmlDoc, XmlConstants.strXML_STEP, password, options));
