@@ -7,6 +7,9 @@ using BSQLCE;
 using RTShared;
 using Xunit;
 
+// The store, the error handler and the forms are process-wide: test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>The program's local store: BSQLCE.LicenseDatabase on a new store file.</summary>
