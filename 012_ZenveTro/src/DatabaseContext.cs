@@ -47,14 +47,6 @@ namespace ZenveTro
             return Math.Max(0, _database.GetWorkstationCount() - 1);
         }
 
-        /// <summary>
-        /// The script that creates a local store (the job's and report's own data, frmMain.3.cs:372).
-        /// </summary>
-        public static string GetSchemaScript()
-        {
-            return BSQLCE.StoreSchema.GetScript();
-        }
-
         public static bool SaveTreeItem(int parentId, ref int id, string name, string description, Activities activity)
         {
             return _database.DataTreeNodeSave(parentId, ref id, name, description, activity);

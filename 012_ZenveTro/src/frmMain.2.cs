@@ -623,10 +623,10 @@ namespace ZenveTro
                 if (functionReturnValue)
                 {
                     Col.BListItem selected = null;
-                    foreach (ZalriLor.OutputFormat format in currentReport.OutputFormats)
+                    foreach (ZalriLor.OutputFormat format in currentReport.AvailableOutputFormats)
                     {
                         Col.BListItem listItem = new Col.BListItem(format.Name, format.Key);
-                        if (format.Key == currentReport.OutputFormatId)
+                        if (format.Key == currentReport.DefaultOutputFormat)
                             selected = listItem;
 
                         layoutComboEdit.Items.Add(listItem);
@@ -639,13 +639,13 @@ namespace ZenveTro
                     layoutEditItem.EditValue = selected;
                 }
 
-                // AccessRights is a bit set. Bit 1 enables addItem and bit 2 enables reportsItem,
+                // Permissions is a bit set. Bit 1 enables addItem and bit 2 enables reportsItem,
                 // and both stay disabled while isLoadingActivities is set. For example, rights 3
                 // enable both, and rights 2 enable only reportsItem.
                 if (currentReport != null)
                 {
-                    addItem.Enabled = !isLoadingActivities && (currentReport.AccessRights & 1) == 1;
-                    reportsItem.Enabled = !isLoadingActivities && (currentReport.AccessRights & 2) == 2;
+                    addItem.Enabled = !isLoadingActivities && (currentReport.Permissions & 1) == 1;
+                    reportsItem.Enabled = !isLoadingActivities && (currentReport.Permissions & 2) == 2;
                 }
                 else
                 {

@@ -118,15 +118,15 @@ namespace ZenveTro
 					bool shouldCancel = BEventManager.RaiseEvent(currentReport, ObjectEvents.OnBeforeRun, eventInformation);
 					if ((bool)eventInformation[0] == false)
 					{
-						currentReport.ExecutionMode = GetExecutionMode();
-						log.Debug(string.Format(EmbeddedResources.GetString(19400), currentReport.Name, currentReport.ID));
+						currentReport.Mode = GetExecutionMode();
+						log.Debug(string.Format(EmbeddedResources.GetString(19400), currentReport.Name, currentReport.Id));
 						bool loaded = currentReport.Load(false, -1);
 						BWorkersCollection workerCollection = workers;
 						Guid workerKey = Guid.NewGuid();
 						BackgroundWorker worker = workerCollection.CreateItem(workerKey.ToString(EmbeddedResources.GetString(2368)), EmbeddedResources.GetString(17889));
 						if (worker != null)
 						{
-							ReportParameters.Load(currentReport.ID, ParametersOwnerTypeList.ReportRoot);
+							ReportParameters.Load(currentReport.Id, ParametersOwnerTypeList.ReportRoot);
 							// The worker gets a clone, so later changes to the selection do not
 							// touch the running report. The combo's layout is used only when the
 							// report has none of its own.
@@ -159,7 +159,7 @@ namespace ZenveTro
 		{
 			if (currentJob != null)
 			{
-				Job ji = Job.GetJob(currentJob.ID);
+				Job ji = Job.Load(currentJob.ID);
 				// Each run gets a new instance key, so activity rows and alerts from repeated runs
 				// of the same job stay separate.
 				ji.InstanceKey = Guid.NewGuid();
@@ -243,7 +243,7 @@ namespace ZenveTro
 					long windowHandle = 0;
 
 					r.Status = Convert.ToInt32(journalStats);
-					r.StatusText = EnumDescriptions.GetText(journalStats, string.Empty);
+					r.StatusText = EnumUtils.GetStringValueOf(journalStats, string.Empty);
 					r.EndTime = DateTime.Now;
 					// The window handle is stored only when the run produced a Form. Reading
 					// Handle creates the native window if it does not exist yet, so this must run
@@ -321,11 +321,11 @@ namespace ZenveTro
 				}
 				//get a new results row
 				dsMiscData.ActivityDataRow newRow = activityTable.NewActivityDataRow();
-				newRow.StartTime = journalData.StartTime;
+				newRow.StartTime = journalData.Started;
 				newRow.ActivityType = journalData.ActivityType;
-				newRow.JournalID = journalData.JournalID;
-				newRow.Status = Convert.ToInt32(journalData.Status);
-				newRow.StatusText = EnumDescriptions.GetText(journalData.Status, string.Empty);
+				newRow.JournalID = journalData.ID;
+				newRow.Status = Convert.ToInt32(journalData.StatusID);
+				newRow.StatusText = EnumUtils.GetStringValueOf(journalData.StatusID, string.Empty);
 				newRow.InstanceKey = journalData.InstanceKey;
 				newRow.Name = journalData.Name;
 				newRow.UserName = journalData.UserName;
@@ -369,7 +369,7 @@ namespace ZenveTro
 				{
 					// A local SQL CE database must exist before the report can connect to it. The
 					// same step runs before jobs.
-					bool created = SqlCeDatabase.Create(report.Connection, Functions.GetDataPath(), DatabaseContext.GetSchemaScript(), false);
+					bool created = BSQLCE.StoreSchema.CreateIfMissing(report.Connection.GetConnectionString(false));
 				}
 				string errDescription = string.Empty;
 				log.Debug(string.Format(EmbeddedResources.GetString(19884), reportBase.Name, reportBase.ReportType));
@@ -384,16 +384,16 @@ namespace ZenveTro
 				{
 					JournalData journalData = new JournalData();
 					journalData.InstanceKey = report.InstanceKey;
-					journalData.StartTime = DateTime.Now;
+					journalData.Started = DateTime.Now;
 					// Name and ID come from currentReport, not from the report argument, so the
 					// entry shows whatever is selected when this line runs.
 					journalData.Name = currentReport.Name;
-					journalData.Status = JournalStatus.Running;
-					journalData.UserName = Session.CurrentUser.Name;
+					journalData.StatusID = JournalStatus.Running;
+					journalData.UserName = Session.CurrentUser.LoginName;
 					journalData.ScheduleID = 0;
 					journalData.Description = string.Empty;
 					journalData.ActivityType = 1;
-					journalData.ReportID = currentReport.ID;
+					journalData.ReportID = currentReport.Id;
 					if (InvokeRequired)
 					{
 						// BeginInvoke does not wait. The row may be added after Execute has
@@ -462,7 +462,7 @@ namespace ZenveTro
 				}
 				catch (Exception e)
 				{
-					int handled = ErrorLog.WriteException(report.Title, e);
+					ZalriLor.Core.Instance.LogError(e);
 					throw;
 				}
 			}
@@ -598,13 +598,13 @@ namespace ZenveTro
 					Job job = sender as Job;
 					if (InvokeRequired)
 					{
-						// ReportIndex is zero-based, so one is added to show progress counted from
+						// CurrentJobNumber is zero-based, so one is added to show progress counted from
 						// one.
-						IAsyncResult asyncResult = BeginInvoke(new MethodInvoker(() => UpdateActivityValues(job.InstanceKey, e.ReportIndex + 1, e.ReportCount)));
+						IAsyncResult asyncResult = BeginInvoke(new MethodInvoker(() => UpdateActivityValues(job.InstanceKey, e.CurrentJobNumber + 1, e.JobsCount)));
 					}
 					else
 					{
-						UpdateActivityValues(job.InstanceKey, e.ReportIndex + 1, e.ReportCount);
+						UpdateActivityValues(job.InstanceKey, e.CurrentJobNumber + 1, e.JobsCount);
 					}
 				}
 			}
@@ -625,7 +625,7 @@ namespace ZenveTro
 			{
 				if (rtJob.Connection.OriginType == ConnectionData.enOriginType.LocalSQLCE)
 				{
-					bool created = SqlCeDatabase.Create(rtJob.Connection, Functions.GetDataPath(), DatabaseContext.GetSchemaScript(), false);
+					bool created = BSQLCE.StoreSchema.CreateIfMissing(rtJob.Connection.GetConnectionString(false));
 				}
 				rtJob.Culture = Thread.CurrentThread.CurrentCulture;
 				rtJob.StateObject = jobState;
@@ -639,7 +639,7 @@ namespace ZenveTro
 				}
 				catch (Exception e)
 				{
-					int handled = ErrorLog.WriteException(rtJob.Name, e);
+					ZalriLor.Core.Instance.LogError(e);
 					throw;
 				}
 			}
@@ -794,7 +794,7 @@ namespace ZenveTro
 							}
 							// Here copy stays enabled when no job is selected; otherwise bit 4 is
 							// needed.
-							gridCopyItem.Enabled = currentJob == null || (currentJob.Permissions & 4) == 4;
+							gridCopyItem.Enabled = currentJob == null || (currentJob.AccessRights & 4) == 4;
 							contextMenu.ShowPopup(reportTree.PointToScreen(e.Location));
 						}
 					}

@@ -86,11 +86,10 @@ namespace ZenveTro
                         // We are viewing an Activity
                         String productCode = Convertor.NullToEmpty(GetActivityStatusText(drActivity, EmbeddedResources.GetCaption(21304)));
 
-                        // Matching uses the master activity ID, so a child activity focuses its
-                        // master's window.
-                        FocusMatchingWindow(ActivityData.GetMasterActivityID(drActivity),
-                            String.Format(EmbeddedResources.GetCaption(21413), productCode, ProductData.GetCaption(drActivity)),
-                            String.Format(EmbeddedResources.GetCaption(21313), productCode, ProductData.GetCaption(drActivity)));
+                        // Matching uses the journal ID, as the alert click does.
+                        FocusMatchingWindow(drActivity.JournalID,
+                            String.Format(EmbeddedResources.GetCaption(21413), productCode, drActivity.Name),
+                            String.Format(EmbeddedResources.GetCaption(21313), productCode, drActivity.Name));
                     }
                 }
             }

@@ -123,7 +123,8 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
-    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool DragNodes { get; set; } public bool EnableFiltering { get; set; } }
+    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool DragNodes { get; set; } public bool EnableFiltering { get; set; } public bool AllowExpandOnDblClick { get; set; } = true; }
+    public class TreeListOptionsSelection { public bool EnableAppearanceFocusedCell { get; set; } = true; }
     public class TreeListOptionsView
     {
         internal Action Changed; bool checks;
@@ -171,6 +172,11 @@ namespace DevExpress.XtraTreeList
         public TreeListNodes Nodes { get; }
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
+        public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+        // Kept for the designers; the stand-in's view draws the selection and all levels the same way.
+        public bool HideSelection { get; set; } = true;
+        public int MaxLevel { get; set; } = -1;
+        public string PreviewFieldName { get; set; } = "";
         public object StateImageList { get => view.StateImageList; set => view.StateImageList = value as ImageList; }
         public object SelectImageList { get => view.ImageList; set => view.ImageList = value as ImageList; }
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;

@@ -19,7 +19,7 @@ namespace ElleNex
     /// This is a rich-text editor with a set of DevExpress bars, shown per ToolbarTypes mask. It
     /// also has an edit-box mode that hides all bars and shows cmdEditBoxButton above the editor.
     /// </summary>
-    public class BRTFEditor : XtraUserControl
+    public partial class BRTFEditor : XtraUserControl
     {
         #region Fields...
 

@@ -139,7 +139,7 @@ namespace BDocumentsUI
                 // still enabled.
                 if (mTagsChanged != null)
                 {
-                    ZalriLor.EventArgs args = new ZalriLor.EventArgs();
+                    System.EventArgs args = new System.EventArgs();
                     mTagsChanged(this, args);
                 }
 
@@ -160,7 +160,7 @@ namespace BDocumentsUI
             {
                 if (mTagsRefreshRequested != null)
                 {
-                    ZalriLor.EventArgs args = new ZalriLor.EventArgs();
+                    System.EventArgs args = new System.EventArgs();
                     mTagsRefreshRequested(this, args);
                 }
             }
@@ -618,5 +618,102 @@ namespace App.Holders
             }
         }
 
+    }
+}
+
+namespace BDocumentsUI
+{
+    using DevExpress.XtraVerticalGrid.Rows;
+    using BReport;
+
+    public partial class BTagManagement
+    {
+        /// <summary>
+        /// The field ID a tag row stands for: its FieldName holds the number.
+        /// </summary>
+        public static int GetFieldID(EditorRow row)
+        {
+            int fieldID;
+            return (row != null && int.TryParse(row.Properties.FieldName, out fieldID)) ? fieldID : -1;
+        }
+
+        /// <summary>
+        /// A row whose field ID the tag cache does not know.
+        /// </summary>
+        public static bool IsUnknownRow(EditorRow row)
+        {
+            return BTag.ExtractValueKey(GetFieldID(row)) == null;
+        }
+
+        /// <summary>
+        /// Saves the tags of the document not yet in the store (ID 0) under their name and type,
+        /// then disables the save buttons. False when a tag could not be saved.
+        /// </summary>
+        bool DoItemSelect()
+        {
+            bool ok = true;
+            try
+            {
+                if (mDataSource == null)
+                    return false;
+                foreach (DocumentTag tag in mDataSource)
+                {
+                    if (tag.Deleted || tag.ID > 0)
+                        continue;
+                    int id = 0;
+                    string error = "";
+                    if (DBTraffic.TagSave(tag.Name, (int)tag.ParameterType, ref id, ref error))
+                        tag.ID = id;
+                    else
+                        ok = false;
+                }
+                if (ok)
+                    UpdateSaveButtonUI();
+            }
+            catch (Exception exc)
+            {
+                ZalriLor.Errors.Handle(exc, ZalriLor.ErrorTypes.Error, "", false, false);
+                ok = false;
+            }
+            return ok;
+        }
+    }
+
+    /// <summary>
+    /// Tag field IDs (the tag's ID, shown as a grid row) and the keys of the tags in the form's data source.
+    /// </summary>
+    public static class BTagCache
+    {
+        static readonly Dictionary<int, string> mKeys = new Dictionary<int, string>();
+
+        internal static string GetKey(int fieldID)
+        {
+            string key;
+            return mKeys.TryGetValue(fieldID, out key) ? key : null;
+        }
+
+        /// <summary>
+        /// Takes the tags of the form's data source into the cache; with replace the cache is emptied first.
+        /// </summary>
+        public static void UpdateCacheFromForm(BTagManagement form, bool replace)
+        {
+            if (replace)
+                mKeys.Clear();
+            if (form.DataSource == null)
+                return;
+            foreach (DocumentTag tag in form.DataSource)
+                mKeys[tag.ID] = tag.Key;
+        }
+    }
+
+    public static class BTag
+    {
+        /// <summary>
+        /// The key in DocumentTags of the tag with this field ID; null when the cache does not know it.
+        /// </summary>
+        public static string ExtractValueKey(int fieldID)
+        {
+            return BTagCache.GetKey(fieldID);
+        }
     }
 }

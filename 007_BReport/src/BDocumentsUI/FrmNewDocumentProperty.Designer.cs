@@ -115,8 +115,8 @@ namespace BDocumentsUI
             // 
             this.OriginalValueBoolean.Alias = "";
             this.OriginalValueBoolean.BackColor = System.Drawing.SystemColors.Control;
-            this.OriginalValueBoolean.BarType = ElleNex.ToolbarTypes.None;
-            this.OriginalValueBoolean.ControlGuid = new System.Guid("00000000-0000-0000-0000-000000000001");
+            this.OriginalValueBoolean.FormulaToolbarType = ElleNex.ToolbarTypes.None;
+            this.OriginalValueBoolean.IMID = new System.Guid("00000000-0000-0000-0000-000000000001");
             this.OriginalValueBoolean.Location = new System.Drawing.Point(87, 98);
             this.OriginalValueBoolean.Name = "OriginalValueBoolean";
             this.OriginalValueBoolean.Properties.AutoWidth = false;
@@ -124,7 +124,7 @@ namespace BDocumentsUI
             this.OriginalValueBoolean.Size = new System.Drawing.Size(504, 21);
             this.OriginalValueBoolean.StyleController = this.layoutItems;
             this.OriginalValueBoolean.TabIndex = 24;
-            this.OriginalValueBoolean.FormulaButonType = ElleNex.FormulaButonType.None;
+            this.OriginalValueBoolean.UseFormulaButton = ElleNex.FormulaButonType.None;
             this.OriginalValueBoolean.FormulaValue = null;
             this.OriginalValueBoolean.Visible = false;
             // 
@@ -134,8 +134,8 @@ namespace BDocumentsUI
             | System.Windows.Forms.AnchorStyles.Right)));
             this.OriginalValueText.Alias = "";
             this.OriginalValueText.BackColor = System.Drawing.SystemColors.Control;
-            this.OriginalValueText.BarType = ElleNex.ToolbarTypes.None;
-            this.OriginalValueText.ControlGuid = new System.Guid("00000000-0000-0000-0000-000000000002");
+            this.OriginalValueText.FormulaToolbarType = ElleNex.ToolbarTypes.None;
+            this.OriginalValueText.IMID = new System.Guid("00000000-0000-0000-0000-000000000002");
             this.OriginalValueText.Location = new System.Drawing.Point(87, 74);
             this.OriginalValueText.Name = "OriginalValueText";
             this.OriginalValueText.Properties.Appearance.BackColor = System.Drawing.SystemColors.Window;
@@ -145,7 +145,7 @@ namespace BDocumentsUI
             this.OriginalValueText.Size = new System.Drawing.Size(504, 20);
             this.OriginalValueText.StyleController = this.layoutItems;
             this.OriginalValueText.TabIndex = 22;
-            this.OriginalValueText.FormulaButonType = ElleNex.FormulaButonType.None;
+            this.OriginalValueText.UseFormulaButton = ElleNex.FormulaButonType.None;
             this.OriginalValueText.FormulaValue = null;
             // 
             // OriginalValueDate
@@ -155,9 +155,9 @@ namespace BDocumentsUI
             this.OriginalValueDate.Appearance.BackColor = System.Drawing.Color.Transparent;
             this.OriginalValueDate.Appearance.Options.UseBackColor = true;
             this.OriginalValueDate.Caption = "";
-            this.OriginalValueDate.DateTimeValue = new System.DateTime(2008, 2, 12, 5, 34, 57, 656);
+            this.OriginalValueDate.Date = new System.DateTime(2008, 2, 12, 5, 34, 57, 656);
             this.OriginalValueDate.EnableTime = true;
-            this.OriginalValueDate.BarType = ElleNex.ToolbarTypes.None;
+            this.OriginalValueDate.FormulaToolbarType = ElleNex.ToolbarTypes.None;
             this.OriginalValueDate.Location = new System.Drawing.Point(87, 50);
             this.OriginalValueDate.Name = "OriginalValueDate";
             this.OriginalValueDate.ReadOnly = false;
@@ -166,7 +166,7 @@ namespace BDocumentsUI
             this.OriginalValueDate.ShowTime = true;
             this.OriginalValueDate.Size = new System.Drawing.Size(504, 21);
             this.OriginalValueDate.TabIndex = 23;
-            this.OriginalValueDate.FormulaButonType = ElleNex.FormulaButonType.None;
+            this.OriginalValueDate.UseFormulaButton = ElleNex.FormulaButonType.None;
             this.OriginalValueDate.AllowNull = true;
             this.OriginalValueDate.ShowToolbar = true;
             this.OriginalValueDate.FormulaValue = null;

@@ -124,7 +124,7 @@ namespace BDocumentsUI
             this.componentContainer1.CaptionWidth = 120;
             this.componentContainer1.DataSource = null;
             this.componentContainer1.DisplayHeader = false;
-            this.componentContainer1.HorizontalSpacing = 6;
+            this.componentContainer1.HorizontalSpace = 6;
             this.componentContainer1.IsExpandable = false;
             this.componentContainer1.ItemHeight = 20;
             this.componentContainer1.LeftPadding = 6;

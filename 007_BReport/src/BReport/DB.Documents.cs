@@ -29,7 +29,7 @@ namespace BReport
         /// <summary>
         /// Documents with their versions, check-outs and notes.
         /// </summary>
-        public static class DocumentTransactions
+        public static partial class DocumentTransactions
         {
             private static readonly object Sync = new object();
 
@@ -67,6 +67,10 @@ namespace BReport
                 notes.Columns.Add("TypeID", typeof(int));
                 notes.Columns.Add("Note", typeof(string));
                 notes.Columns.Add("Created", typeof(DateTime));
+                DataTable subjects = ds.Tables.Add("Subjects");
+                subjects.Columns.Add("ID", typeof(int));
+                subjects.Columns.Add("TypeID", typeof(int));
+                subjects.Columns.Add("Subject", typeof(string));
                 if (File.Exists(IndexFile))
                     ds.ReadXml(IndexFile, XmlReadMode.IgnoreSchema);
                 return ds;

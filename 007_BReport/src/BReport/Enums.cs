@@ -12,7 +12,11 @@ namespace BReport
     /// <summary>Executes everything.</summary>
     Normal = 0,
     /// <summary>Executes all unit tests.</summary>
-    Test
+    Test,
+    /// <summary>Runs on a background worker of the main window.</summary>
+    BackgroundWorker,
+    /// <summary>Runs in an interactive process of its own.</summary>
+    InteractiveExe
   }
   #endregion
 
@@ -145,7 +149,21 @@ namespace BReport
     Error=0x000000004,
     /// <summary>Success</summary>     
     [Description("Succes")]
-    Success=0x00000008
+    Success=0x00000008,
+    /// <summary>Not started</summary>
+    [Description("Not started")]
+    NotStarted=0x00000010,
+    /// <summary>Cancelled</summary>
+    [Description("Cancelled")]
+    Cancelled=0x00000020,
+    /// <summary>Inactive</summary>
+    Inactive=0x00000040,
+    /// <summary>Active</summary>
+    Active=0x00000080,
+    /// <summary>Present</summary>
+    Present=0x00000100,
+    /// <summary>Available</summary>
+    Available=0x00000200
   }
 
   /// <summary>

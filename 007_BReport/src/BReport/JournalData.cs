@@ -6,7 +6,7 @@ namespace BReport
 	/// Describes one report run as an entry in the journal: which report and object it was for, who
 	/// ran it, when it started and completed, its status and any error.
 	/// </summary>
-	public class JournalData
+	public partial class JournalData
 	{
 		/// <summary>
 		/// The report id, kept apart from the numeric journal id in ID.

@@ -30,7 +30,7 @@ namespace BReport
                 DataTable reportTreeDataTable;
                 // User.GetInstance() must already hold a signed-in user; it stays null when no
                 // Init call succeeded.
-                reportTreeDataTable = SystemBuilder.Instance.MiscDAL.GetAllReportsTree(User.GetInstance().ID, refresh, adminMode);
+                reportTreeDataTable = DBTraffic.JobTreeGet(User.GetInstance().LoginName, refresh, adminMode);
 
                 //limit the number of reports shown if admin mode is disabled
                 if (maxCount > -1)
@@ -43,7 +43,7 @@ namespace BReport
                     {
                         // Folder rows are skipped so they never count toward maxCount and are
                         // never removed; only report rows are limited.
-                        if (Convert.ToInt32(reportTreeDataTable.Rows[i][(int)dsMiscData.ReportTreeIndexes.TreeTypeId]) == (int)RTShared.Enums.InterRTReportTypes.Folder)
+                        if (Convert.ToInt32(reportTreeDataTable.Rows[i][(int)dsMiscData.ReportTreeIndexes.TreeTypeId]) == (int)TreeItem.Types.Folder)
                         {
                             continue;
                         }
@@ -91,11 +91,11 @@ namespace BReport
                     BDBTree tree2 = (BDBTree)tree;
 
                     tree2.ImageList = ImageListProvider.Instance(null).ImageList;
-                    tree2.KeyFieldName = "Id";
-                    tree2.TreeTypeFieldName = "TreeTypeId";
-                    tree2.ParentFieldName = "ParentId";
+                    tree2.IDColumn = "Id";
+                    tree2.NodeTypeColumn = "TreeTypeId";
+                    tree2.ParentIDColumn = "ParentId";
                     tree2.ImageIndexFieldName = "ImageIndex";
-                    tree2.DisplayFieldName = "Title";
+                    tree2.TextColumn = "Title";
                     tree2.DataSource = reportTreeDataTable;
                     // Images are applied after the DataSource is bound, because the nodes do not
                     // exist until then.
@@ -106,7 +106,7 @@ namespace BReport
                         {
                             if (tree2.Nodes.Count > 0)
                             {
-                                tree2.FocusedNode = tree2.Nodes[0];
+                                tree2.SelectedNode = tree2.Nodes[0];
                             }
                         }
                     }
@@ -134,7 +134,7 @@ namespace BReport
             try
             {
                 dsMiscData.ReportTreeDataTable reportTreeDataTable;
-                reportTreeDataTable = SystemBuilder.Instance.MiscDAL.GetAllReportsTree(User.GetInstance().ID, refresh, true, adminMode);
+                reportTreeDataTable = DBTraffic.ReportTreeGet(User.GetInstance().LoginName, refresh, true, adminMode);
 
                 ImageListIndexer imageListIndexer = new ImageListIndexer(ImageListProvider.Instance(null));
 
@@ -145,7 +145,7 @@ namespace BReport
                 for (int i = reportTreeDataTable.Rows.Count - 1; i > -1; i--)
                 {
                     dsMiscData.ReportTreeRow row = reportTreeDataTable.Rows[i] as dsMiscData.ReportTreeRow;
-                    if (row.TreeTypeId == (int)RTShared.Enums.InterRTReportTypes.Folder)
+                    if (row.TreeTypeId == (int)TreeItem.Types.Folder)
                     {
                         //folder image
                         row.ImageIndex = imageListIndexer.GetImageIndex(0);
@@ -203,11 +203,11 @@ namespace BReport
                     BDBTree tree2 = (BDBTree)tree;
 
                     tree2.ImageList = ImageListProvider.Instance(null).ImageList;
-                    tree2.KeyFieldName = "Id";
-                    tree2.TreeTypeFieldName = "TreeTypeId";
-                    tree2.ParentFieldName = "ParentId";
+                    tree2.IDColumn = "Id";
+                    tree2.NodeTypeColumn = "TreeTypeId";
+                    tree2.ParentIDColumn = "ParentId";
                     tree2.ImageIndexFieldName = "ImageIndex";
-                    tree2.DisplayFieldName = "Title";
+                    tree2.TextColumn = "Title";
                     tree2.DataSource = reportTreeDataTable;
                     ret = tree2.SetNodeImages();
                     if (selectFirstNode)
@@ -216,7 +216,7 @@ namespace BReport
                         {
                             if (tree2.Nodes.Count > 0)
                             {
-                                tree2.FocusedNode = tree2.Nodes[0];
+                                tree2.SelectedNode = tree2.Nodes[0];
                             }
                         }
                     }

@@ -10,7 +10,7 @@ namespace BReport.Jobs
     /// A job: an ordered list of steps (reports, commands, conditions) run one after another,
     /// saved in the store as one XML document (JobDataSave/JobDataGet).
     /// </summary>
-    public class Job : IEnumerable<JobStep>, IXMLSupport
+    public partial class Job : IEnumerable<JobStep>, IXMLSupport
     {
         public delegate void JobProgressEventHandler(object sender, JobProgressEventArgs e);
 

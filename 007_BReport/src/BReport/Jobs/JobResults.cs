@@ -12,6 +12,12 @@ namespace BReport.Jobs
     /// <summary>Failure. </summary>     
     Failure,
     /// <summary>Interupted. </summary>     
-    Interupted
+    Interupted,
+    /// <summary>Cancelled: the run was interrupted. </summary>
+    Cancelled = Interupted,
+    /// <summary>Errors: the run failed. </summary>
+    Errors = Failure,
+    /// <summary>Completed: the run succeeded. </summary>
+    Completed = Success
   }
 }

@@ -205,7 +205,7 @@ namespace BReport.Controls.Notes
         {
             // Layout updates are suspended while many items change visibility and resumed at the
             // end, so the panel redraws once.
-            RTGlobalFunctions.StartFormUpdate(layoutControl);
+            layoutControl.BeginUpdate();
 
             // In edit mode the list, splitter and list buttons are hidden, and the subject field,
             // Save and Cancel are shown; list mode reverses this.
@@ -236,7 +236,7 @@ namespace BReport.Controls.Notes
 
             // The text can only be changed while editing.
             noteTextEdit.ReadOnly = !editing;
-            RTGlobalFunctions.SuperUpdateForm(layoutControl);
+            layoutControl.EndUpdate();
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace BReport.Controls.Notes
                 if (inList == true)
                 {
                     //Save
-                    int pomSubjectID = app.Globals.ToInt32(lueSubject.EditValue);
+                    int pomSubjectID = ZalriLor.Functions.ToInt32(lueSubject.EditValue);
                     string pomNote = noteTextEdit.Text;
                     DateTime pomCreated = DateTime.MinValue;
 
@@ -300,7 +300,7 @@ namespace BReport.Controls.Notes
                     // Only a true result from GetNext changes the table or leaves edit mode. On
                     // false, the panel stays in edit mode but this method still returns true and
                     // clears Changing.
-                    if (app.dmDocument.GetNext(this.ParentForm, pomSubjectID, pomNote, 1, ref pomCreated, ref pomNoteID))
+                    if (DB.DocumentTransactions.NoteSave(this.DocumentVersionID, pomSubjectID, pomNote, 1, ref pomCreated, ref pomNoteID))
                     {                        
                         // An ActualNoteID of 0 marks a new note; StartEdit(true) sets it. Any
                         // other value is the ID of the row being edited.
@@ -325,8 +325,8 @@ namespace BReport.Controls.Notes
                             newRow.Note = pomNote;
                             newRow.SubjectID = pomSubjectID;
                             newRow.Created = pomCreated;
-                            newRow.EmployeeID = app.Config.GetEmployeeID(app.Globals.User);
-                            newRow.Employee = app.Config.GetCurrentEmployee(app.Globals.User);
+                            newRow.EmployeeID = User.GetInstance().ID;
+                            newRow.Employee = User.GetInstance().FullName;
                             newRow.Order = 1;
 
                             this.DataSource.Rows.Add(newRow);
@@ -391,7 +391,7 @@ namespace BReport.Controls.Notes
                 if (newNote)
                 {
                     // A new note starts from empty editors, and subject 0 means none is chosen.
-                    app.Data.ClearControl(noteTextEdit);
+                    ClearControl(noteTextEdit);
                     lueSubject.EditValue = 0;
                     ActualNoteID = 0;
                 }
@@ -429,7 +429,7 @@ namespace BReport.Controls.Notes
             {
                 // Deletion runs only when IntID accepts ActualNoteID. The row is then located in
                 // the table by that ID.
-                if (app.IntID(this.ActualNoteID) == true)
+                if (IntID(this.ActualNoteID) == true)
                 {
                     DataRow[] foundRows;
                     foundRows = this.DataSource.Select("ID = " + this.ActualNoteID);
@@ -438,7 +438,7 @@ namespace BReport.Controls.Notes
                         // The editors are cleared before the row goes, so they never show a
                         // deleted note.
                         lueSubject.EditValue = 0;
-                        app.Data.ClearControl(noteTextEdit);
+                        ClearControl(noteTextEdit);
                         // DataRow.Delete removes a row that was only added. Any other row is
                         // marked Deleted and stays in the table until its changes are accepted.
                         foundRows[0].Delete();
@@ -490,7 +490,7 @@ namespace BReport.Controls.Notes
                     // Only the author of a note may change it; authors are matched by the Employee
                     // value against the current user's. Delete is always allowed to the author,
                     // while edit also depends on DeleteAccess and the settings.
-                    if (tmpRow.Employee == app.Config.GetCurrentEmployee(app.Globals.User))
+                    if (tmpRow.Employee == User.GetInstance().FullName)
                     {
                         editItem.Enabled = DeleteAccess(tmpRow);
                         deleteItem.Enabled = true;
@@ -641,7 +641,7 @@ namespace BReport.Controls.Notes
                 {
                     repositoryItemLookUpEdit1.Columns.Add(new LookUpColumnInfo(StringLookup.Get(1412)));
                 }
-                lueSubject.Properties.DataSource = app.dmDocument.GetSubjects(1);
+                lueSubject.Properties.DataSource = DB.DocumentTransactions.GetSubjects(1);
                 lueSubject.Properties.DisplayMember = StringLookup.Get(1412);
                 lueSubject.Properties.ValueMember = StringLookup.Get(103);
 
@@ -651,7 +651,7 @@ namespace BReport.Controls.Notes
 
                 // The grid column's lookup gets its own subject list so subject names show in the
                 // grid as well as in the editor.
-                repositoryItemLookUpEdit1.DataSource = app.dmDocument.GetSubjects(1);
+                repositoryItemLookUpEdit1.DataSource = DB.DocumentTransactions.GetSubjects(1);
                 repositoryItemLookUpEdit1.DisplayMember = StringLookup.Get(1412);
                 repositoryItemLookUpEdit1.ValueMember = StringLookup.Get(103);
             }
@@ -675,8 +675,8 @@ namespace BReport.Controls.Notes
 
                 if (lueSubject.EditValue != null)
                 {
-                    if (app.Config.GetCurrentColumnValue(lueSubject.EditValue, "SubjectID", ref tmpSubjectID) == true)
-                        Result = app.Globals.ToInt32(tmpSubjectID);
+                    if (GetCurrentColumnValue(lueSubject.EditValue, "SubjectID", ref tmpSubjectID) == true)
+                        Result = ZalriLor.Functions.ToInt32(tmpSubjectID);
                 }
             }
             catch (Exception ex)
@@ -702,7 +702,7 @@ namespace BReport.Controls.Notes
             }
             else
             {
-                app.Config.SelectedText(lueSubject, value, 0, "");
+                SelectedText(lueSubject, value, 0, "");
             }
         }
 
@@ -718,19 +718,17 @@ namespace BReport.Controls.Notes
                 frmItem insertForm = new frmItem();
                 try
                 {
-                    app.Data.SetFilterValues(insertForm, "");
-                    app.Data.SetMainFilter(insertForm, "");
-                    app.Config.SetItemTypesType(insertForm, frmItem.ItemTypes.Simple);
+                    insertForm.ItemType = frmItem.ItemTypes.Simple;
 
                     insertForm.Text = StringLookup.Get(44708);
 
-                    if (app.Gui.ShowForm(insertForm) == DialogResult.OK)
+                    if (insertForm.ShowDialog() == DialogResult.OK)
                     {
                         int newID = 0;
 
                         // The subject list reloads only when the insert succeeded, so a cancelled
                         // or failed insert leaves the current choice alone.
-                        Result = app.Data.GetDM_Ins(app.Gui.GetDefaultConnection(insertForm), 1, ref newID);
+                        Result = DB.DocumentTransactions.SubjectAdd(insertForm.ItemName, 1, ref newID);
 
                         if (Result)
                         {
@@ -772,9 +770,9 @@ namespace BReport.Controls.Notes
                 LoadGrid = true;
                 SetOriginalValues();
 
-                noteTextEdit.brtfEditor1.SetAvaibleToolbarItem((ElleNex.BRTFEditor.ToolbarTypes.Basic | ElleNex.BRTFEditor.ToolbarTypes.StyleCollection | ElleNex.BRTFEditor.ToolbarTypes.Colors));
+                noteTextEdit.brtfEditor1.Toolbars = (ElleNex.BRTFEditor.ToolbarTypes.Common | ElleNex.BRTFEditor.ToolbarTypes.Font);
                 noteTextEdit.brtfEditor1.BarManagerIsEnable(false);
-                noteTextEdit.EditorType = ElleNex.Controls.BText.EditorTypes.Rch;
+                noteTextEdit.ActiveEditor = ElleNex.Controls.BText.EditorTypes.RTF;
             }
             catch (Exception ex)
             {
@@ -794,7 +792,7 @@ namespace BReport.Controls.Notes
                 if (LoadGrid == true)
                 {
                     lueSubject.EditValue = 0;
-                    app.Data.ClearControl(noteTextEdit);
+                    ClearControl(noteTextEdit);
                     // Binding raises DataSourceChanged, which refreshes the buttons and editors
                     // for the new focused row.
                     grdNotes.DataSource = DataSource;
@@ -813,7 +811,7 @@ namespace BReport.Controls.Notes
         /// <param name="e"></param>
         void deleteItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (RTGlobalFunctions.ShowMessageBox("Chcete vymazat Poznamku", StringLookup.Get(5287), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show("Chcete vymazat Poznamku", StringLookup.Get(5287), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 Delete();
             }
@@ -838,7 +836,7 @@ namespace BReport.Controls.Notes
         {
             // The combo's item order must match the EditorTypes values, since the selected index
             // is cast straight to that enum.
-            noteTextEdit.EditorType = (ElleNex.Controls.BText.EditorTypes)cmbHeight.SelectedIndex;
+            noteTextEdit.ActiveEditor = (ElleNex.Controls.BText.EditorTypes)cmbHeight.SelectedIndex;
         }
 
         /// <summary>
@@ -1198,7 +1196,7 @@ namespace BReport.Controls.Notes
             // 
             // noteTextEdit
             // 
-            this.noteTextEdit.EditorType = ElleNex.Controls.BText.EditorTypes.None;
+            this.noteTextEdit.ActiveEditor = ElleNex.Controls.BText.EditorTypes.None;
             this.noteTextEdit.Text = "";
             this.noteTextEdit.Location = new System.Drawing.Point(2, 238);
             this.noteTextEdit.Name = StringLookup.Get(45050);
@@ -1396,5 +1394,44 @@ namespace BReport.Controls.Notes
             this.ResumeLayout(false);
         }
 
+
+        /// <summary>
+        /// Empties the note editor.
+        /// </summary>
+        private static void ClearControl(ElleNex.Controls.BText editor)
+        {
+            editor.HTMLText = "";
+        }
+
+        /// <summary>
+        /// True for the ID of a stored note (above 0).
+        /// </summary>
+        private static bool IntID(int id)
+        {
+            return id > 0;
+        }
+
+        /// <summary>
+        /// The column value of the subject list row whose key is editValue; false when no row has
+        /// that key.
+        /// </summary>
+        private bool GetCurrentColumnValue(object editValue, string column, ref object value)
+        {
+            DataRowView row = lueSubject.Properties.GetDataSourceRowByKeyValue(editValue) as DataRowView;
+            if (row == null || !row.Row.Table.Columns.Contains(column))
+                return false;
+            value = row[column];
+            return true;
+        }
+
+        /// <summary>
+        /// Selects the row whose display text is text; with no such row the editor gets
+        /// emptyValue.
+        /// </summary>
+        private static void SelectedText(DevExpress.XtraEditors.LookUpEdit edit, string text, object emptyValue, string emptyText)
+        {
+            object key = edit.Properties.GetKeyValueByDisplayText(text);
+            edit.EditValue = key ?? emptyValue;
+        }
     }
 }

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Windows.Forms;
+using BDataManager;
+using BReport.Interfaces;
+using ZalriLor;
+
+namespace BReport.Jobs
+{
+    /// <summary>
+    /// A job's run: its report steps executed in order, with start, progress and finish told to
+    /// the host (the main window's activity list).
+    /// </summary>
+    public partial class Job
+    {
+        public event EventHandler JobStarted;
+
+        public event EventHandler JobFinished;
+
+        private ConnectionData _connection;
+
+        /// <summary>Tells one run of the job from another.</summary>
+        public Guid InstanceKey { get; set; }
+
+        public ExecutionModes ExecutionMode { get; set; }
+
+        public CultureInfo Culture { get; set; }
+
+        public object StateObject { get; set; }
+
+        public Form Owner { get; set; }
+
+        public JobResults Result { get; private set; }
+
+        /// <summary>The connection set on the job, else that of its first report step.</summary>
+        public ConnectionData Connection
+        {
+            get
+            {
+                if (_connection != null)
+                    return _connection;
+                foreach (JobStep step in _steps)
+                    if (step.Report != null && step.Report.Connection != null)
+                        return step.Report.Connection;
+                return null;
+            }
+            set { _connection = value; }
+        }
+
+        /// <summary>
+        /// Runs the enabled report steps in order. A step that fails or is cancelled ends the run
+        /// with Failure or Interupted; otherwise the result is Success.
+        /// </summary>
+        public JobResults Execute(int scheduledByID)
+        {
+            Result = JobResults.Unknown;
+            if (JobStarted != null)
+                JobStarted(this, EventArgs.Empty);
+            try
+            {
+                List<JobStep> steps = new List<JobStep>();
+                foreach (JobStep step in _steps)
+                    if (step.Enabled && step.Report != null)
+                        steps.Add(step);
+                Result = JobResults.Success;
+                for (int i = 0; i < steps.Count; i++)
+                {
+                    IRtReport report = steps[i].Report;
+                    report.Mode = ExecutionMode;
+                    ReportBase reportBase = report as ReportBase;
+                    if (reportBase != null)
+                    {
+                        reportBase.Owner = Owner;
+                        reportBase.Culture = Culture;
+                    }
+                    Results stepResult = report.Execute();
+                    if (JobProgress != null)
+                        JobProgress(this, new JobProgressEventArgs { CurrentJobNumber = i, JobsCount = steps.Count });
+                    if (stepResult == Results.Cancelled)
+                    {
+                        Result = JobResults.Interupted;
+                        break;
+                    }
+                    if (stepResult == Results.Failure || stepResult == Results.Error || stepResult == Results.ErrorOutput
+                        || stepResult == Results.DataSchemaError || stepResult == Results.LicenseError)
+                    {
+                        Result = JobResults.Failure;
+                        break;
+                    }
+                }
+            }
+            catch
+            {
+                Result = JobResults.Failure;
+                throw;
+            }
+            finally
+            {
+                if (JobFinished != null)
+                    JobFinished(this, EventArgs.Empty);
+            }
+            return Result;
+        }
+    }
+}
