@@ -25,6 +25,10 @@ namespace Tests
         [Fact]
         public void SimpleLanguageParsesATypedFormulaAndReportsWhereItsSyntaxErrorIs()
         {
+            // A project resolver left by an earlier test stops the parser service when it is
+            // finalized, dropping waiting requests: let that happen before this parse is queued.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             using (SyntaxEditor editor = new SyntaxEditor())
             {
                 editor.Document.Language = new SimpleSyntaxLanguage();

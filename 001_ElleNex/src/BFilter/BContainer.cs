@@ -319,6 +319,8 @@ namespace BFilter
             // Relative mode is switched off while InitControl sizes the item and restored
             // afterwards, so the item is laid out with absolute sizes.
             this.IsRelativeMode = false;
+            if (ItemCreating != null)
+                ItemCreating(cntrItem, new ValueEventArgs(cntrItem.Parameter));
 
             // The item stays hidden until it has been positioned.
             cntrItem.Visible = false;

@@ -15,7 +15,8 @@ namespace ElleNex
 		public enum PropertyActions
 		{
 			FunctionList,	//show function list
-			FunctionChosen	//function is choosen
+			FunctionChosen,	//function is choosen
+			UpdateControl = FunctionList	//the list is filled for the control
 		}
 		#endregion
 		#region Events

@@ -24,7 +24,7 @@ using DevExpress.XtraGrid.Views.Grid.Customization;
 
 namespace ElleNex
 {
-    public class BGridLookUp : GridLookUpEdit , IAttachedFunctionOwner,IIdentifiedMember ,IValueSourceOwner, IFormulaControl
+    public partial class BGridLookUp : GridLookUpEdit , IAttachedFunctionOwner,IIdentifiedMember ,IValueSourceOwner, IFormulaControl
     {
         private const int WM_PAINT = 0x000F;
 

@@ -19,7 +19,7 @@ using ValueFromFunction = BDataManager.ValueFromFunction;
 
 namespace ElleNex
 {
-    public class Functions
+    public partial class Functions
     {
         public Functions()
         {

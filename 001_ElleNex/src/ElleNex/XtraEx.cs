@@ -948,7 +948,7 @@ namespace ElleNex
     }
 
     #region "CHECKBOX"
-    public class BCheckBox : CheckEdit, ZalriLor.Interfaces.IAttachedFunctionOwner, ZalriLor.Interfaces.IIdentifiedMember, IValueSourceOwner, IFormulaControl
+    public partial class BCheckBox : CheckEdit, ZalriLor.Interfaces.IAttachedFunctionOwner, ZalriLor.Interfaces.IIdentifiedMember, IValueSourceOwner, IFormulaControl
     {
         #region Events
 

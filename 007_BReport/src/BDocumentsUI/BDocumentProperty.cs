@@ -8,7 +8,7 @@ namespace BDocumentsUI
     /// A property a document type asks for when a document is filed: the parameter that edits
     /// it, its default value and where its choices come from.
     /// </summary>
-    public class BDocumentProperty : IDocumentProperty
+    public partial class BDocumentProperty : IDocumentProperty
     {
         private string _key = "";
         private Guid _imid = Guid.NewGuid();

@@ -156,7 +156,7 @@ namespace BDocumentsUI
             this.OriginalValueDate.Appearance.Options.UseBackColor = true;
             this.OriginalValueDate.Caption = "";
             this.OriginalValueDate.Date = new System.DateTime(2008, 2, 12, 5, 34, 57, 656);
-            this.OriginalValueDate.EnableTime = true;
+            this.OriginalValueDate.UseTime = true;
             this.OriginalValueDate.FormulaToolbarType = ElleNex.ToolbarTypes.None;
             this.OriginalValueDate.Location = new System.Drawing.Point(87, 50);
             this.OriginalValueDate.Name = "OriginalValueDate";

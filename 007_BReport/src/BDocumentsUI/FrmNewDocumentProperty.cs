@@ -118,7 +118,7 @@ namespace BDocumentsUI
                 {
                     Adding = true;
                     _DocumentProperty = new BDocumentProperty();
-                    _DocumentProperty.Key = Utils.GetNewKey();
+                    _DocumentProperty.Key = Guid.NewGuid().ToString();
                 }
                 else
                 {
@@ -127,17 +127,17 @@ namespace BDocumentsUI
                     // An existing entry with an empty key leaves _DocumentProperty null.
                     // UpdateControls then fails on its first dereference and only logs the
                     // exception.
-                    if (Utils.GetIsStringEmpty(ExistingProperty.Key) == true)
+                    if (string.IsNullOrEmpty(ExistingProperty.Key) == true)
                         _DocumentProperty = null;
                     else
                     {
                         BDocumentProperty OtherDocPropert = (BDocumentProperty)DocumentProperties[EditedKey];
                         if (OtherDocPropert != null)
                         {
-                            // Edits go to the object returned by BCopy.CreateNewObject, not to the
+                            // Edits go to the object returned by DeepCopyUtils.Copy, not to the
                             // stored entry. The stored entry changes only when UpdateClass passes
                             // both objects to UpdateDocumentProperty.
-                            _DocumentProperty = BCopy.CreateNewObject(OtherDocPropert) as BDocumentProperty;
+                            _DocumentProperty = DeepCopyUtils.Copy(OtherDocPropert) as BDocumentProperty;
                         }
                     }
                 }
@@ -173,10 +173,10 @@ namespace BDocumentsUI
                         OriginalValueText.Text = Convert.ToString(DocumentProperty.DefaultValue);
                         break;
                     case ParameterTypes.Boolean:
-                        OriginalValueBoolean.Checked = (bool)Utils.ConvertValue(DocumentProperty.DefaultValue, ParameterTypes.Boolean);
+                        OriginalValueBoolean.Checked = (bool)ZalriLor.Functions.ConvertValueToType(DocumentProperty.DefaultValue, typeof(bool));
                         break;
                     case ParameterTypes.DateTime:
-                        OriginalValueDate.Value = DocumentProperty.DefaultValue;
+                        OriginalValueDate.SetValue(DocumentProperty.DefaultValue);
                         break;
                     case ParameterTypes.Formula:
                         break;
@@ -319,7 +319,7 @@ namespace BDocumentsUI
                     }
                     // The command's expected return type follows the parameter type, so a command
                     // written later is checked against the new type.
-                    Command.ReturnType = GeneralConverter.GetSystemType(DocumentProperty.Parameter.ParameterType);
+                    Command.ReturnType = DocumentProperty.Parameter.ParameterType.GetSystemType();
                 }
             }
             catch (Exception ex) { ZalriLor.Errors.Handle(ex, ErrorTypes.Unspecified, "", false, false); }
@@ -391,10 +391,10 @@ namespace BDocumentsUI
                                 // A fresh table takes its column type from the parameter type. A
                                 // table loaded before a later parameter change keeps its old
                                 // column type.
-                                _otblDiscreteValues = BDataManager.BDiscreteValuesTable.CreateTable(GeneralConverter.GetColumnType(_DocumentProperty.Parameter.ParameterType));
+                                _otblDiscreteValues = new BDataManager.BDiscreteValuesTable(_DocumentProperty.Parameter.ParameterType.GetSystemType());
                             }
                             DiscreteValues.DataSource = _otblDiscreteValues;
-                            DiscreteValues.RefreshValues();
+                            DiscreteValues.RefreshData();
                         }
                         break;
                     case Parameter.DataSourceTypes.Command:

@@ -283,7 +283,7 @@ namespace BReport.Controls.Parameters
                         // this check. Only the missing-name check below can fail it there.
                         if (!this.IsManagerMode)
                         {
-                            FormFunctions.SPErr(ref this.dxErrorProvider1, this.textEditErrorDescription, BTranslations.GetCaption(73545), ErrorTypes.Error);
+                            DalviRex.ErrorProviderOp.DoCheck(ref this.dxErrorProvider1, this.textEditErrorDescription, BTranslations.GetCaption(73545), ErrorTypes.Error);
                             this.layoutControlItem17.Visibility = LayoutVisibility.Always;
                         }
                     }
@@ -295,12 +295,12 @@ namespace BReport.Controls.Parameters
                 {
                     if (string.IsNullOrWhiteSpace(this.ParameterTemplateCaption.Text))
                     {
-                        FormFunctions.SPErr(ref this.dxErrorProvider1, this.ParameterTemplateCaption, BTranslations.GetCaption(73724), ErrorTypes.Error);
+                        DalviRex.ErrorProviderOp.DoCheck(ref this.dxErrorProvider1, this.ParameterTemplateCaption, BTranslations.GetCaption(73724), ErrorTypes.Error);
                     }
                 }
                 else if (string.IsNullOrWhiteSpace(this.lookUpEditTemplateId.Text))
                 {
-                    FormFunctions.SPErr(ref this.dxErrorProvider1, this.lookUpEditTemplateId, BTranslations.GetCaption(73724), ErrorTypes.Error);
+                    DalviRex.ErrorProviderOp.DoCheck(ref this.dxErrorProvider1, this.lookUpEditTemplateId, BTranslations.GetCaption(73724), ErrorTypes.Error);
                 }
 
                 // Passes only when no error was set by any check above.
@@ -339,7 +339,7 @@ namespace BReport.Controls.Parameters
         /// </summary>
         public void SetTemplatesDataSource(DataTable table)
         {
-            FormFunctions.SetDataSource(this.lookUpEditTemplateId, table.ToBindingSource(), Globals.FieldId, Globals.FieldCaption);
+            this.lookUpEditTemplateId.SetDataSource(table.ToBindingSource(), Globals.FieldCaption, Globals.FieldId);
         }
         #endregion + public Methods (here you can see the functions that forms use)
 
@@ -540,20 +540,20 @@ namespace BReport.Controls.Parameters
             {
                 try
                 {
-                    Functions.SetWaitCursor(true, this);
+                    ZalriLor.Functions.SetWaitCursor(true, this);
                     // The formula control sits inside a filter item, and the item carries the
                     // parameter name.
                     BFilter.Item _xFilterItem = ((Control)sender).Parent as BFilter.Item;
-                    FilterComponents.Parameter _Parameter = this.ParameterFromName(_xFilterItem.ParameterName);
+                    FilterComponents.Parameter _Parameter = this.ParameterFromName(_xFilterItem.Parameter.ParameterName);
                     if (_Parameter != null)
                     {
                         // Formula mode 1 is set before any dialog opens.
                         Functions.SetFormulaMode(1);
                         IFormulaControl _iFormulaControl = sender as IFormulaControl;
                         CodeNamespace _codeNamespace = this.Owner_CodeNamespace();
-                        if (e.ClickedControl is ToolStripButton)
+                        if (e.ButtonObject is ToolStripButton)
                         {
-                            ToolStripButton _button = (ToolStripButton)e.ClickedControl;
+                            ToolStripButton _button = (ToolStripButton)e.ButtonObject;
                             var with1 = _button.Name;
                             if (with1 == Strings.Filter)
                             {
@@ -571,11 +571,11 @@ namespace BReport.Controls.Parameters
                             }
                             else if (with1 == Strings.CustomCode)
                             {
-                                Functions.ClearFormula(_Parameter, _iFormulaControl);
+                                ElleNex.Functions.ClearFormula(_Parameter, _iFormulaControl);
                             }
                             else if (with1 == Strings.EnumCustomCode)
                             {
-                                if (Functions.gfrmStatementEditor.ShowForm(ref _codeNamespace, this.Owner_Id(), this.fIsOpenedJob))
+                                if (GlobalFunctions.EditFunction(ref _codeNamespace, this.Owner_Id(), GlobalFunctions.GetSourceCodeType(this.fIsOpenedJob)))
                                 {
                                     if (this.fIsOpenedJob)
                                     {
@@ -598,7 +598,7 @@ namespace BReport.Controls.Parameters
             finally
             {
                 // The wait cursor is reset even if a dialog throws.
-                Functions.SetWaitCursor(false, this);
+                ZalriLor.Functions.SetWaitCursor(false, this);
             }
         }
 
@@ -639,27 +639,27 @@ namespace BReport.Controls.Parameters
                 {
                     if (_iFormulaControl != null)
                     {
-                        if (_iFormulaControl.besFormulaProps != null)
+                        if (_iFormulaControl.FormulaButtonControl != null)
                         {
-                            if (_iFormulaControl.besFormulaProps is BFormulaProperties)
+                            if (_iFormulaControl.FormulaButtonControl is BFormulaProperties)
                             {
-                                BFormulaProperties _bFormulaProps = _iFormulaControl.besFormulaProps as BFormulaProperties;
-                                FormFunctions.SetFormulaPropertyVisible(FormFunctions.GetProperty(_bFormulaProps, Strings.Filter), false);
-                                FormFunctions.SetFormulaPropertyVisible(FormFunctions.GetProperty(_bFormulaProps, Strings.CustomCode), false);
-                                FormFunctions.SetFormulaPropertyVisible(FormFunctions.GetProperty(_bFormulaProps, Strings.EnumCustomCode), false);
+                                BFormulaProperties _bFormulaProps = _iFormulaControl.FormulaButtonControl as BFormulaProperties;
+                                FormFunctions.SetFormulaPropertyVisible(_bFormulaProps.GetButton(Strings.Filter), false);
+                                FormFunctions.SetFormulaPropertyVisible(_bFormulaProps.GetButton(Strings.CustomCode), false);
+                                FormFunctions.SetFormulaPropertyVisible(_bFormulaProps.GetButton(Strings.EnumCustomCode), false);
                             }
                         }
                     }
                 }
 
-                FilterComponents.Parameter _parameter = this.ParameterFromName(_filterItem.ParameterName);
+                FilterComponents.Parameter _parameter = this.ParameterFromName(_filterItem.Parameter.ParameterName);
                 if (this.fIsOpenedJob)
                 {
-                    Globals.gfrmFormFunctions.CreateParameterForPropertiesDialog(this.fJob, _parameter, sender, action, param, "", "", PredefinedValues.PredefinedValuesList.All, null, Strings.NameofParameterFilterPorpertes, false, true, false, IgnorePropertyList.Parameters);
+                    GlobalFunctions.ProcessPropertyAction(this.fJob, _parameter, sender, action, param, "", "", PredefinedValues.PredefinedValuesList.All, null, Strings.NameofParameterFilterPorpertes, false, true, false, IgnorePropertyList.Parameters);
                 }
                 else
                 {
-                    Globals.gfrmFormFunctions.CreateParameterForPropertiesDialog(this.fReport, _parameter, sender, action, param, "", "", PredefinedValues.PredefinedValuesList.All, null, Strings.NameofParameterFilterPorpertes, false, true, false, IgnorePropertyList.Parameters);
+                    GlobalFunctions.ProcessPropertyAction(this.fReport, _parameter, sender, action, param, "", "", PredefinedValues.PredefinedValuesList.All, null, Strings.NameofParameterFilterPorpertes, false, true, false, IgnorePropertyList.Parameters);
                 }
 
                 // On UpdateControl, param is the dialog's tree view. Anything else is ignored.
@@ -684,7 +684,7 @@ namespace BReport.Controls.Parameters
                         if (this.fIsOpenedJob)
                         {
                             string _controlName = ((Control)sender).Name;
-                            Globals.gfrmFormFunctions.LoadTreeViewJobsParameterDefinedVariables(ApplicationObjectNames.JobsFilter, _parameter, this.fJob.Parameters, _treeView, _controlName, owner_text, true, "", true, false);
+                            GlobalFunctions.LoadParameters(ApplicationObjectNames.JobsFilter, _parameter, this.fJob.Parameters, _treeView, _controlName, owner_text, true, "", true, false);
                             Globals.gfrmFormFunctions.LoadTreeViewJobsOwnWorkSources(Strings.JobWorkSources, this.fJob.JobMetaData.WorkSources, _treeView, _controlName, owner_text);
                         }
 
@@ -728,7 +728,7 @@ namespace BReport.Controls.Parameters
         {
             try
             {
-                int _templateId = (int)FormFunctions.GetDataSourceValue(this.lookUpEditTemplateId.GetSelectedDataRow(), Consts.FieldId);
+                int _templateId = (int)FormFunctions.GetDataSourceValue(this.lookUpEditTemplateId.GetSelectedDataRow(), Globals.FieldId);
                 if (this.fComboColorIndex == -1)
                 {
                     if (_templateId > -1)
@@ -879,8 +879,8 @@ namespace BReport.Controls.Parameters
             this.lookUpEditTemplateId.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             this.lookUpEditTemplateId.BindedPropertyName = "";
             this.lookUpEditTemplateId.DataBindingSource = null;
-            this.lookUpEditTemplateId.EditorToolbarType = ToolbarTypes.None;
-            this.lookUpEditTemplateId.FormId = new Guid("00000000-0000-0000-0000-000000000000");
+            this.lookUpEditTemplateId.FormulaToolbarType = ToolbarTypes.None;
+            this.lookUpEditTemplateId.IMID = new Guid("00000000-0000-0000-0000-000000000000");
             this.lookUpEditTemplateId.Location = new Point(80, 26);
             this.lookUpEditTemplateId.Name = "lookUpEditTemplateId";
             this.lookUpEditTemplateId.Properties.Buttons.AddRange(new EditorButton[]
@@ -896,7 +896,7 @@ namespace BReport.Controls.Parameters
             this.lookUpEditTemplateId.Size = new Size(411, 20);
             this.lookUpEditTemplateId.StyleController = this.layoutControl1;
             this.lookUpEditTemplateId.TabIndex = 65;
-            this.lookUpEditTemplateId.TypeOfFormulaButton = FormulaButonType.None;
+            this.lookUpEditTemplateId.UseFormulaButton = FormulaButonType.None;
             this.lookUpEditTemplateId.ValueProvider = null;
             // This event drives the first-pick logic used by DataSave.
             this.lookUpEditTemplateId.EditValueChanged += new EventHandler(this.cxComboBox1_EditValueChanged);
@@ -916,7 +916,7 @@ namespace BReport.Controls.Parameters
             this.gridView3.OptionsFilter.AllowMRUFilterList = false;
             this.gridView3.OptionsSelection.EnableAppearanceFocusedCell = false;
             this.gridView3.OptionsView.ShowGroupPanel = false;
-            this.gridView3.OptionsView.ShowHorzLines = DefaultBoolean.False;
+            this.gridView3.OptionsView.ShowHorzLines = false;
             this.gridView3.OptionsView.ShowIndicator = false;
             // 
             // colCaption
@@ -975,8 +975,8 @@ namespace BReport.Controls.Parameters
             this.forControlParameterFilter.CaptionWidth = 120;
             this.forControlParameterFilter.ContextMenuStrip = null;
             this.forControlParameterFilter.Dock = DockStyle.Fill;
-            this.forControlParameterFilter.EnableFormulas = true;
-            this.forControlParameterFilter.HorizontalSpacing = 6;
+            this.forControlParameterFilter.EnableFormula = true;
+            this.forControlParameterFilter.HorizontalSpace = 6;
             this.forControlParameterFilter.ItemAutoHeight = true;
             this.forControlParameterFilter.ItemHeight = 20;
             this.forControlParameterFilter.LeftMargin = 6;
@@ -986,10 +986,10 @@ namespace BReport.Controls.Parameters
             this.forControlParameterFilter.Size = new Size(489, 223);
             this.forControlParameterFilter.TabIndex = 2;
             this.forControlParameterFilter.TopMargin = 6;
-            this.forControlParameterFilter.TypeOfFormulaButton = FormulaButonType.Menu;
-            this.forControlParameterFilter.VerticalSpacing = 6;
-            this.forControlParameterFilter.FormulaButton += new FormulaButtonEventHandler(this.ctlForParameterFilter_FormulaButton);
-            this.forControlParameterFilter.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ctlForParameterFilter_Initialize);
+            this.forControlParameterFilter.UseFormulaButton = FormulaButonType.Menu;
+            this.forControlParameterFilter.VerticalDistance = 6;
+            this.forControlParameterFilter.ItemFormulaButtonClick += new FormulaButtonEventHandler(this.ctlForParameterFilter_FormulaButton);
+            this.forControlParameterFilter.ItemFormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(this.ctlForParameterFilter_Initialize);
             this.forControlParameterFilter.ItemCreating += new ValueEventHandler(this.ctlForParameterFilter_ItemCreating);
             // 
             // tabPageRoles
