@@ -137,7 +137,7 @@ namespace ElleNex
     /// <summary>
     /// A report output written to a local or network file.
     /// </summary>
-    public class LocalFileData : DeliveryData, IXMLSupport
+    public partial class LocalFileData : DeliveryData, IXMLSupport
     {
         public LocalFileData()
         {

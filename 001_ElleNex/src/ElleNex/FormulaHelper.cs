@@ -13,7 +13,7 @@ namespace ElleNex
     /// <summary>
     /// Contains formula helper functions 
     /// </summary>
-    public class FormulaHelper
+    public partial class FormulaHelper
     {
         #region Constructor
         /// <summary>

@@ -65,6 +65,24 @@ namespace FilterComponents
             Record = RecordsetRow,
             Property = 11,
             Variable = 12,
+
+            // Kinds the report's parameter filling (BReport GlobalFunctions) uses: the value of a
+            // sibling parameter of the command (Query), a column of the passed row (DynamicValue), a
+            // report parameter, an expression, the next number of a sequence.
+            Query = 13,
+            DynamicValue = 14,
+            ReportParameter = 15,
+            Expression = 16,
+            NextSequence = 17,
+
+            // Kinds a delivery's parameters (BReport Extensions.CalculateValue) use: a parameter of
+            // the same report, a parameter of the job running the report, a field of the data flow
+            // row, a value a query wrote back, the file the file processor is working on.
+            ReportProperties = 18,
+            SubreportParametersID = 19,
+            FromDataFlow = 20,
+            FromQueryToDataBase = 21,
+            FileProcessorActualFile = 22,
         }
 
         /// <summary>

@@ -149,16 +149,16 @@ namespace BReport
 						}
 						else
 						{
-							condition.Expression.ConditionsCodeResolved[i] = formulaHelper2.Resolve(e);
+							condition.Expression.ConditionsCodeResolved[i] = formulaHelper2.GetResolvedFormulaString(e, resolveType);
 						}
 						formulaHelper2 = null;
 					}
 				}
-				if (condition.Condition != null)
+				if (condition.Conditions != null)
 				{
-					for (int j = 0; j < condition.Condition.Count; j++)
+					for (int j = 0; j < condition.Conditions.Count; j++)
 					{
-						bool flag = condition.Condition[j].ResolveCondition(documentFolder, resolveType);
+						bool flag = condition.Conditions[j].ResolveCondition(documentFolder, resolveType);
 					}
 				}
 			}
@@ -198,7 +198,7 @@ namespace BReport
 					if (data.IfExist != null)
 					{
 						flag = false;
-						switch (data.IfExist.IfExist)
+						switch (data.IfExist.Action)
 						{
 							case ElleNex.IfExist.IfExistAction.Overwrite:
 								forceExistingFileName = true;
@@ -210,7 +210,7 @@ namespace BReport
 							}
 						}
 					}
-					if (flag || data.DeliveryType == ElleNex.DeliveryFileTypes.ExternalUploadAutomaticNaming || tempFile)
+					if (flag || data.DeliveryFileType == ElleNex.DeliveryFileTypes.ExternalUploadAutomaticNaming || tempFile)
 					{
 						result = ZalriLor.FilesGlobalDefinitions.BuildLocalDownloadFile2(text2, text3);
 					}
@@ -242,7 +242,7 @@ namespace BReport
 					edt = new DataTable();
 				}
 				// Only full Compression zips here. Any other mode uploads existingFile as given.
-				if (data.Compress.Compression == ElleNex.Compress.Compression.Compression)
+				if (data.Compress.Type == ElleNex.Compress.Compression.ZIP)
 				{
 					createdFileName = data.EvaluateFileName(app, true, true, "", edt, true);
 					if (!string.IsNullOrWhiteSpace(createdFileName))
@@ -252,7 +252,7 @@ namespace BReport
 						{
 							string text = data.EvaluateFileName(app, true, true, ZalriLor.FileExtValues.ZIP, edt, true);
 							string text2 = createdFileName;
-							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.ZIPPassword, createdFileName);
+							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.Password, createdFileName);
 							if (result)
 							{
 								existingFile = text;
@@ -326,13 +326,13 @@ namespace BReport
 					break;
 				case FilterComponents.Parameter.ValueSourceTypes.UserCode:
 					parameter.Values.Clear();
-					if (!string.IsNullOrWhiteSpace(Convert.ToString(parameter.AssociatedValuesContainer.Value)))
+					if (!string.IsNullOrWhiteSpace(Convert.ToString(parameter.ValueSourceData)))
 					{
-						object codeResult = BSource.SourceExtensions.CreateAndGetProperty(app, Convert.ToString(parameter.AssociatedValuesContainer.Value));
+						object codeResult = app.GetVariable(Convert.ToString(parameter.ValueSourceData)).Value;
 						parameter.Values.Add(codeResult);
 						if (parameter.DefaultValue == null)
 						{
-							parameter.DefaultValue = BSource.SourceExtensions.GetDataDefaultValue(app, Convert.ToString(parameter.AssociatedValuesContainer.Value));
+							parameter.DefaultValue = BSource.SourceExtensions.GetDataDefaultValue(app, Convert.ToString(parameter.ValueSourceData));
 						}
 					}
 					break;
@@ -343,11 +343,11 @@ namespace BReport
 					{
 						// When no collection is given, the parameter's own owning collection is
 						// searched for the referenced name.
-						parameters = parameter.Owner as FilterComponents.Parameters;
+						parameters = parameter.ParentObject as FilterComponents.Parameters;
 					}
 					if (parameters != null)
 					{
-						string text = Convert.ToString(parameter.AssociatedValuesContainer.Value);
+						string text = Convert.ToString(parameter.ValueSourceData);
 						if (!parameters.Contains(text))
 						{
 							throw new ApplicationException(BSystemsRS.S(23341) + text);
@@ -369,11 +369,11 @@ namespace BReport
 					// This always replaces any collection that was passed in, because parent
 					// parameters must come from the owner. A parameter with no owning collection
 					// throws and is caught below.
-					parameters = parameter.Owner as FilterComponents.Parameters;
+					parameters = parameter.ParentObject as FilterComponents.Parameters;
 					FilterComponents.Parameters parameters3 = parameters.GetParentParameters();
 					if (parameters3 != null)
 					{
-						string text2 = Convert.ToString(parameter.AssociatedValuesContainer.Value);
+						string text2 = Convert.ToString(parameter.ValueSourceData);
 						if (!parameters3.Contains(text2))
 						{
 							throw new ApplicationException(BSystemsRS.S(23341) + text2);
@@ -387,11 +387,11 @@ namespace BReport
 				}
 				case FilterComponents.Parameter.ValueSourceTypes.FromDataFlow:
 					parameter.Values.Clear();
-					parameter.Values.Add(values[Convert.ToString(parameter.AssociatedValuesContainer.Value)]);
+					parameter.Values.Add(values[Convert.ToString(parameter.ValueSourceData)]);
 					break;
 				case FilterComponents.Parameter.ValueSourceTypes.FileProcessorActualFile:
 					parameter.Values.Clear();
-					switch (Convert.ToString(parameter.AssociatedValuesContainer.Value).Trim())
+					switch (Convert.ToString(parameter.ValueSourceData).Trim())
 					{
 						case "FileProcessLocal":
 							parameter.Values.Add(null);
@@ -400,16 +400,16 @@ namespace BReport
 						{
 							if (parameters == null)
 							{
-								parameters = parameter.Owner as FilterComponents.Parameters;
+								parameters = parameter.ParentObject as FilterComponents.Parameters;
 							}
 							bool flag = false;
-							if (parameters != null && parameters.Owner != null && parameters.Owner is IParametersOwner)
+							if (parameters != null && parameters.ParentObject != null && parameters.ParentObject is IParametersOwner)
 							{
-								IParametersOwner owner = parameters.Owner as IParametersOwner;
+								IParametersOwner owner = parameters.ParentObject as IParametersOwner;
 								ArrayList associatedValues = null;
 								// The flag is set whenever the owner is found, even if it supplies
 								// no values. A null value is added only when no owner exists.
-								if (owner.GetAssociatedValues(parameter.ParameterId, ref associatedValues))
+								if (owner.GetParameterLastValue(parameter.Name, ref associatedValues))
 								{
 									parameter.SetAssociatedValues(associatedValues);
 								}
@@ -430,7 +430,7 @@ namespace BReport
 					// parameters that have at least one value.
 					if (parameter.Values.Count > 0 && parameter is BDataManager.Parameter)
 					{
-						BDataManager.ParameterExtensions.SetValue((BDataManager.Parameter)parameter, parameter.Values[0]);
+						((BDataManager.Parameter)parameter).Value = parameter.Values[0];
 					}
 				}
 				result = true;
@@ -450,20 +450,20 @@ namespace BReport
 			{
 				// Any compression setting other than NoCompression builds a temp-file name,
 				// because the moved file is then only an input to zipping.
-				createdFileName = data.EvaluateFileName(app, true, data.Compress.Compression != ElleNex.Compress.Compression.NoCompression, "", edt, true);
+				createdFileName = data.EvaluateFileName(app, true, data.Compress.Type != ElleNex.Compress.Compression.DoNotUse, "", edt, true);
 				if (!string.IsNullOrWhiteSpace(createdFileName))
 				{
 					result = ZalriLor.FilesGlobalDefinitions.MoveDownloadedFileToUploadFile(existingFile, createdFileName, !moveExistingFile);
 					if (result)
 					{
-						if (data.Compress.Compression == ElleNex.Compress.Compression.Compression)
+						if (data.Compress.Type == ElleNex.Compress.Compression.ZIP)
 						{
 							// The zip name is built as a non-temp file with the ZIP extension. It
 							// is what the caller receives in createdFileName and what is stored in
 							// LocalFileName.
 							string text = data.EvaluateFileName(app, true, false, ZalriLor.FileExtValues.ZIP, edt, true);
 							string tempFile = createdFileName;
-							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.ZIPPassword, createdFileName);
+							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.Password, createdFileName);
 							if (result)
 							{
 								createdFileName = text;
@@ -496,9 +496,9 @@ namespace BReport
 			{
 				if (vf != null)
 				{
-					if (vf.ValueSource == FilterComponents.Parameter.ValueSourceTypes.ConstantValue)
+					if (vf.Type == FilterComponents.Parameter.ValueSourceTypes.ConstantValue)
 					{
-						string text = vf.Expression;
+						string text = vf.Value;
 						foreach (Col.BListItem current in Col.BExtensions.GetAsBListCollection(FilterComponents.Parameter.ValueSourceTypes.ConstantValue))
 						{
 							// Each constant value name has its '¬' characters swapped for soft
@@ -512,7 +512,7 @@ namespace BReport
 						// The matches were found in the escaped copy but are applied to the raw
 						// expression. This assumes the escaping swaps one character for one
 						// character, so offsets line up between the two strings.
-						text = vf.Expression;
+						text = vf.Value;
 						if (matchCollection != null && matchCollection.Count > 0)
 						{
 							// Matches are replaced from last to first so that replacing one match
@@ -529,7 +529,7 @@ namespace BReport
 									DataTableExtensions.GetParametersValues(edt, text2, false, ElleNex.ResolveTypes.BeforeClone, vf.DefaultValue);
 								}
 								edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
-								ZalriLor.StringExtensions.ReplaceAt(ref text, match.Index, match.Length, edt.ContainValues[text2].Value, "", "");
+								BDataManager.ReplaceHelper.ReplaceAt(ref text, match.Index, match.Length, Convert.ToString(edt.ContainValues[text2].Value), "", "");
 							}
 						}
 						result = text;
@@ -552,11 +552,11 @@ namespace BReport
 			FilterComponents.Parameters result = null;
 			try
 			{
-				if (parameters.Owner != null)
+				if (parameters.ParentObject != null)
 				{
-					if (parameters.Owner is ReportBase)
+					if (parameters.ParentObject is ReportBase)
 					{
-						ReportBase reportBase = parameters.Owner as ReportBase;
+						ReportBase reportBase = parameters.ParentObject as ReportBase;
 						if (reportBase != null && reportBase.JobStepOwner != null && reportBase.JobStepOwner is JobStep)
 						{
 							JobStep jobStep = reportBase.JobStepOwner as JobStep;
@@ -584,36 +584,36 @@ namespace BReport
 				if (vf != null)
 				{
 					object obj = null;
-					switch (vf.ValueSource)
+					switch (vf.Type)
 					{
 						case FilterComponents.Parameter.ValueSourceTypes.ConstantValue:
 							// Expressions wrapped in parameter separators are resolved through the
 							// table. Plain text is returned literally.
-							if (ZalriLor.FilesGlobalDefinitions.IsSeparationSymbolForParameter(vf.Expression))
+							if (ZalriLor.FilesGlobalDefinitions.IsSeparationSymbolForParameter(vf.Value))
 							{
-								if (edt.ContainValues == null || !edt.ContainValues.Contains(vf.Expression))
+								if (edt.ContainValues == null || !edt.ContainValues.Contains(vf.Value))
 								{
-									DataTableExtensions.GetParametersValues(edt, vf.Expression, false, ElleNex.ResolveTypes.BeforeClone, vf.DefaultValue);
+									DataTableExtensions.GetParametersValues(edt, vf.Value, false, ElleNex.ResolveTypes.BeforeClone, vf.DefaultValue);
 								}
 								edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
-								obj = edt.ContainValues[vf.Expression].Value;
+								obj = edt.ContainValues[vf.Value].Value;
 							}
 							else
 							{
-								obj = vf.Expression;
+								obj = vf.Value;
 							}
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.UserCode:
-							obj = BSource.SourceExtensions.CreateAndGetProperty(edt.AppDomain, vf.Expression);
+							obj = edt.AppDomain.GetVariable(vf.Value).Value;
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.ReportProperties:
-							obj = edt.Parameters[vf.Expression].Values[0];
+							obj = edt.Parameters[vf.Value].Values[0];
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.FromDataFlow:
-							obj = edt.DataRow[vf.Expression];
+							obj = edt.DataRow[vf.Value];
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.FromQueryToDataBase:
-							obj = edt.Variables[vf.Expression].Value;
+							obj = edt.Variables[vf.Value].Value;
 							break;
 						case FilterComponents.Parameter.ValueSourceTypes.FileProcessorActualFile:
 							break;

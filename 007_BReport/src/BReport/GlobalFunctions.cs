@@ -27,7 +27,7 @@ namespace BReport
             DocumentFolder = 2
         }
         /// <summary>
-        /// Value that BData.Remove must return for an Expression source to count as a reference to
+        /// Value that RemoveBrackets must return for an Expression source to count as a reference to
         /// a parent parameter. It is matched against the stripped source text in CalculateValues.
         /// </summary>
         public const string ParentPrefix = "prnt";
@@ -40,29 +40,29 @@ namespace BReport
         public static void AddDefaultValues(FilterComponents.Parameter param, bool emulateIfNoDefaultValue)
         {
             //Add the default value
-            if (param.Values != null)
+            if (param.DefaultValues != null)
             {
-                // A non-null but empty Values list is handled like a missing one, so control falls
+                // A non-null but empty DefaultValues list is handled like a missing one, so control falls
                 // through to the not-nullable fallback below.
-                if (param.Values.Count > 0)
+                if (param.DefaultValues.Count > 0)
                 {
                     // Preset values replace whatever the parameter held before, so calling this
                     // more than once never piles up duplicates.
-                    param.Value.Clear();
+                    param.Values.Clear();
 
-                    ZalriLor.SimpleTypes type = param.SimpleType;
+                    ZalriLor.SimpleTypes type = ZalriLor.Functions.TypeToSimpleType(FilterComponents.Extension.GetSystemType(param.ParameterType));
 
-                    foreach (object value in param.Values)
+                    foreach (object value in param.DefaultValues)
                     {
                         // Preset date values are held as invariant-format strings and must be
                         // converted before they are stored. Every other type is copied as it is.
                         if (type == ZalriLor.SimpleTypes.Date)
                         {
-                            param.Value.Add(ZalriLor.GetDateFromInvString(value));
+                            param.Values.Add(ZalriLor.Extensions.ToDateTime(Convert.ToString(value), null));
                         }
                         else
                         {
-                            param.Value.Add(value);
+                            param.Values.Add(value);
                         }
                     }
                     // Returning here keeps the type default below from being added on top of the
@@ -74,11 +74,11 @@ namespace BReport
             // A nullable parameter with no presets is left as it is, which may mean empty. A
             // non-nullable one gets exactly one type default, and only if it holds nothing yet.
             // The emulateIfNoDefaultValue flag is not read by this method.
-            if (!param.IsNullable)
+            if (!param.AllowNull)
             {
-                if (param.Value.Count == 0)
+                if (param.Values.Count == 0)
                 {
-                    param.Value.Add(ZalriLor.GetDefaultValue(param.BindType));
+                    param.Values.Add(FilterComponents.Extension.GetDefaultValue(param.ParameterType));
                 }
             }
         }
@@ -124,7 +124,7 @@ namespace BReport
             {
                 foreach (FilterComponents.Parameter currentParameter in command.Parameters)
                 {
-                    switch (currentParameter.ValueSourceType)
+                    switch (currentParameter.ValueSource)
                     {
                         case FilterComponents.Parameter.ValueSourceTypes.Constant:
 
@@ -135,50 +135,50 @@ namespace BReport
 
                         case FilterComponents.Parameter.ValueSourceTypes.SourceCode:
 
-                            currentParameter.Value.Clear();
+                            currentParameter.Values.Clear();
 
                             // An empty function name leaves the value list empty, so the parameter
                             // ends up with no value at all rather than a null one.
-                            if (!string.IsNullOrEmpty(Convert.ToString(currentParameter.ValueSource.SourceTable)))
+                            if (!string.IsNullOrEmpty(Convert.ToString(currentParameter.ValueSourceData)))
                             {
                                 object value = null;
 
-                                value = BE.ExecuteFunction(app, Convert.ToString(currentParameter.ValueSource.SourceTable));
+                                value = BE.ExecuteFunction(app, Convert.ToString(currentParameter.ValueSourceData));
 
-                                currentParameter.Value.Add(value);
+                                currentParameter.Values.Add(value);
                             }
 
                             break;
 
                         case FilterComponents.Parameter.ValueSourceTypes.Query:
 
-                            currentParameter.Value.Clear();
+                            currentParameter.Values.Clear();
 
                             // Query source: copies the value of a sibling parameter in the same
                             // command, named by SourceTable.
-                            currentParameter.Value.Add(command.Parameters.GetParameterValue(Convert.ToString(currentParameter.ValueSource.SourceTable)));
+                            currentParameter.Values.Add(command.Parameters.GetParameterValue(Convert.ToString(currentParameter.ValueSourceData)));
 
                             break;
 
                         case FilterComponents.Parameter.ValueSourceTypes.DynamicValue:
 
-                            currentParameter.Value.Clear();
+                            currentParameter.Values.Clear();
 
                             // DynamicValue source: reads the column named by SourceTable from the
                             // passed row. This needs a non-null values row that has that column.
-                            currentParameter.Value.Add(values[Convert.ToString(currentParameter.ValueSource.SourceTable)]);
+                            currentParameter.Values.Add(values[Convert.ToString(currentParameter.ValueSourceData)]);
 
                             break;
 
                         case FilterComponents.Parameter.ValueSourceTypes.ReportParameter:
 
-                            currentParameter.Value.Clear();
+                            currentParameter.Values.Clear();
 
                             // When parameters is null, a ReportParameter source is left empty and
                             // no error is raised.
                             if (parameters != null)
                             {
-                                string paraName = Convert.ToString(currentParameter.ValueSource.SourceTable);
+                                string paraName = Convert.ToString(currentParameter.ValueSourceData);
 
                                 // A missing report parameter throws, which ends the loop. The
                                 // error is reported and the method returns false, so the
@@ -190,21 +190,21 @@ namespace BReport
 
                                 // Only the first value of the source parameter is copied. If that
                                 // parameter has no values, this indexer throws.
-                                currentParameter.Value.Add(parameters[paraName].Value[0]);
+                                currentParameter.Values.Add(parameters[paraName].Values[0]);
                             }
                             break;
 
                         case FilterComponents.Parameter.ValueSourceTypes.Expression:
 
-                            currentParameter.Value.Clear();
+                            currentParameter.Values.Clear();
 
                             // After the source text is stripped, only two results are acted on:
                             // empty becomes a single null, and the parent prefix triggers parent
                             // lookup. Any other expression leaves the value list empty.
-                            switch (BData.Remove(Convert.ToString(currentParameter.ValueSource.SourceTable)))
+                            switch (ZalriLor.Functions.RemoveBrackets(Convert.ToString(currentParameter.ValueSourceData)))
                             {
                                 case "":
-                                    currentParameter.Value.Add(null);
+                                    currentParameter.Values.Add(null);
                                     break;
 
                                 case ParentPrefix:
@@ -213,24 +213,24 @@ namespace BReport
                                         // When no parameter list is passed, falls back to the
                                         // collection that owns this parameter. Note this also
                                         // changes parameters for the rest of the loop.
-                                        parameters = (currentParameter.GetOwner() as FilterComponents.Parameters);
+                                        parameters = (currentParameter.ParentObject as FilterComponents.Parameters);
                                     }
 
                                     bool isParent = false;
 
                                     if (parameters != null)
                                     {
-                                        if (parameters.GetParametersOwner() != null)
+                                        if (parameters.ParentObject != null)
                                         {
-                                            if (parameters.GetParametersOwner() != null)
+                                            if (parameters.ParentObject != null)
                                             {
-                                                if (parameters.GetParametersOwner() is BReport.Interfaces.IParametersOwner)
+                                                if (parameters.ParentObject is BReport.Interfaces.IParametersOwner)
                                                 {
-                                                    BReport.Interfaces.IParametersOwner parametersOwner = (parameters.GetParametersOwner() as BReport.Interfaces.IParametersOwner);
+                                                    BReport.Interfaces.IParametersOwner parametersOwner = (parameters.ParentObject as BReport.Interfaces.IParametersOwner);
 
                                                     ArrayList paras = null;
 
-                                                    if (BDocuments.GetParentParameters(parametersOwner, currentParameter.IDString, ref paras))
+                                                    if (BDocuments.GetParentParameters(parametersOwner, currentParameter.IMID.ToString(), ref paras))
                                                     {
                                                         currentParameter.SetParent(paras);
                                                     }
@@ -245,7 +245,7 @@ namespace BReport
 
                                     if (!isParent)
                                     {
-                                        currentParameter.Value.Add(null);
+                                        currentParameter.Values.Add(null);
                                     }
                                     break;
                             }
@@ -257,9 +257,9 @@ namespace BReport
                         // The value is shown only when there is exactly one. Parameters that are
                         // empty or hold several values are not shown, and neither are ones that
                         // are not BDataManager.Parameter.
-                        if ((currentParameter.Value.Count == 1) && (currentParameter is BDataManager.Parameter))
+                        if ((currentParameter.Values.Count == 1) && (currentParameter is BDataManager.Parameter))
                         {
-                            BE.ShowNewValue((BDataManager.Parameter)currentParameter, currentParameter.Value[0]);
+                            BE.ShowNewValue((BDataManager.Parameter)currentParameter, currentParameter.Values[0]);
                         }
                     }
                 }
@@ -300,7 +300,7 @@ namespace BReport
                             {
                                 item.Caption = para.Caption;
                                 item.Parameter = para;
-                                item.Visible = para.Overridable;
+                                item.Visible = para.Adjustable;
                             }
                         }
                     }
@@ -342,9 +342,9 @@ namespace BReport
                     // When no name is given, a SourceCode parameter reuses its existing function
                     // name. Any other parameter gets a new name built from its own name and the
                     // prefix.
-                    if (parameter.ValueSourceType == FilterComponents.Parameter.ValueSourceTypes.SourceCode)
+                    if (parameter.ValueSource == FilterComponents.Parameter.ValueSourceTypes.SourceCode)
                     {
-                        formulaName = Convert.ToString(parameter.ValueSource.SourceTable);
+                        formulaName = Convert.ToString(parameter.ValueSourceData);
                     }
                     else
                     {
@@ -354,7 +354,7 @@ namespace BReport
 
                 // sourceCode is replaced only when the editor returns true, so a cancelled edit
                 // leaves the caller's code unchanged.
-                if (BE.EditSourceCode(ref ns, formulaName, parameter.BindType, item, key))
+                if (BE.EditSourceCode(ref ns, formulaName, parameter.ParameterType, item, key))
                 {
                     sourceCode = ns;
                     isOK = true;
@@ -398,7 +398,7 @@ namespace BReport
                     // The edited formula is stored again as the formula prefix followed by the
                     // text in « and ». The expression is only changed when the editor returns
                     // true.
-                    expression = string.Concat(ZalriLor.FormulaStartPrefix, '«', formula, '»');
+                    expression = string.Concat(BDataManager.ValueFromFunctionHelper.FormulaPrefix, '«', formula, '»');
                     isOk = true;
                 }
             }
@@ -439,7 +439,7 @@ namespace BReport
                             // source.
                             if (!tag.StartsWith("WS."))
                             {
-                                tag = BData.Remove(tag, '[', ']', true);
+                                tag = ZalriLor.Functions.RemoveBrackets(tag, '[', ']');
                             }
                         }
 
@@ -447,7 +447,7 @@ namespace BReport
 
                         if (vs.ValueSourceType == FilterComponents.Parameter.ValueSourceTypes.SourceCode)
                         {
-                            formulaName = Convert.ToString(vs.SourceTable);
+                            formulaName = Convert.ToString(vs.Data);
                         }
                     }
                 }
@@ -680,7 +680,7 @@ namespace BReport
                     if (owner is FilterComponents.Parameter)
                     {
                         FilterComponents.Parameter parameterObj = (FilterComponents.Parameter)owner;
-                        object param_owner = parameterObj.GetOwner();
+                        object param_owner = parameterObj.ParentObject;
 
                         if ((param_owner != null) && (param_owner is BReport.Interfaces.IParametersOwner))
                         {
@@ -713,8 +713,8 @@ namespace BReport
 
                 switch (action)
                 {
-                    case ElleNex.BFormulaProperties.PropertyActions.ClickAsk:
-                        // ClickAsk: the clicked node's Tag holds an encoded value source. That
+                    case ElleNex.BFormulaProperties.PropertyActions.FunctionChosen:
+                        // FunctionChosen: the clicked node's Tag holds an encoded value source. That
                         // source is written into the formula control. Every kind except Expression
                         // can be rewritten first through the processing callback.
                         if (e is System.Windows.Forms.TreeNode)
@@ -732,7 +732,7 @@ namespace BReport
                                         {
                                             processing(ref extraField);
                                         }
-                                        FormulaProperties.SetReportProperties(fControl, extraField, FilterComponents.Parameter.ValueSourceTypes.SourceCode);
+                                        fControl.SetValueSource(extraField, FilterComponents.Parameter.ValueSourceTypes.SourceCode);
                                         break;
 
                                     case FilterComponents.Parameter.ValueSourceTypes.Query:
@@ -740,7 +740,7 @@ namespace BReport
                                         {
                                             processing(ref extraField);
                                         }
-                                        FormulaProperties.SetReportProperties(fControl, extraField, FilterComponents.Parameter.ValueSourceTypes.Query);
+                                        fControl.SetValueSource(extraField, FilterComponents.Parameter.ValueSourceTypes.Query);
                                         break;
 
                                     case FilterComponents.Parameter.ValueSourceTypes.DynamicValue:
@@ -748,7 +748,7 @@ namespace BReport
                                         {
                                             processing(ref extraField);
                                         }
-                                        FormulaProperties.SetReportProperties(fControl, extraField, FilterComponents.Parameter.ValueSourceTypes.DynamicValue);
+                                        fControl.SetValueSource(extraField, FilterComponents.Parameter.ValueSourceTypes.DynamicValue);
                                         break;
 
                                     case FilterComponents.Parameter.ValueSourceTypes.NextSequence:
@@ -756,11 +756,11 @@ namespace BReport
                                         {
                                             processing(ref extraField);
                                         }
-                                        FormulaProperties.SetReportProperties(fControl, extraField, FilterComponents.Parameter.ValueSourceTypes.NextSequence);
+                                        fControl.SetValueSource(extraField, FilterComponents.Parameter.ValueSourceTypes.NextSequence);
                                         break;
 
                                     case FilterComponents.Parameter.ValueSourceTypes.Expression:
-                                        FormulaProperties.SetExpressionProperties(fControl, extraField);
+                                        fControl.SetValueSource(extraField, FilterComponents.Parameter.ValueSourceTypes.Expression);
                                         break;
 
                                     case FilterComponents.Parameter.ValueSourceTypes.ReportParameter:
@@ -768,7 +768,7 @@ namespace BReport
                                         {
                                             processing(ref extraField);
                                         }
-                                        FormulaProperties.SetReportProperties(fControl, extraField, FilterComponents.Parameter.ValueSourceTypes.ReportParameter);
+                                        fControl.SetValueSource(extraField, FilterComponents.Parameter.ValueSourceTypes.ReportParameter);
                                         break;
                                 }
                             }
@@ -776,15 +776,15 @@ namespace BReport
                             {
                                 // This branch cannot run, because the check above already requires
                                 // e to be a non-null TreeNode.
-                                FormulaProperties.SetReportProperties(fControl, null, FilterComponents.Parameter.ValueSourceTypes.Constant);
+                                fControl.SetValueSource(null, FilterComponents.Parameter.ValueSourceTypes.Constant);
                             }
                         }
                         break;
 
-                    // OpenEditor: rebuilds the pick tree from scratch. Preset values come first,
+                    // FunctionList: rebuilds the pick tree from scratch. Preset values come first,
                     // then functions, then job-step functions or report parameters. Any node
                     // matching the control's current source is selected.
-                    case ElleNex.BFormulaProperties.PropertyActions.OpenEditor:
+                    case ElleNex.BFormulaProperties.PropertyActions.FunctionList:
                         {
                             tree = e as System.Windows.Forms.TreeView;
 
@@ -800,9 +800,9 @@ namespace BReport
                                 {
                                     // The current source name is used for selection only when the
                                     // control has a source other than Constant.
-                                    if (fControl.GetValueSource().ValueSourceType != FilterComponents.Parameter.ValueSourceTypes.Constant)
+                                    if (fControl.ValueSource.ValueSourceType != FilterComponents.Parameter.ValueSourceTypes.Constant)
                                     {
-                                        filterName = Convert.ToString(fControl.GetValueSource().SourceTable);
+                                        filterName = Convert.ToString(fControl.ValueSource.Data);
                                     }
                                 }
 
@@ -818,7 +818,7 @@ namespace BReport
 
                                     foreach (Col.BListItem current in currentValues)
                                     {
-                                        System.Windows.Forms.TreeNode node1 = AddNode(Convert.ToString(current.Value), current.Name, (secondary + Convert.ToString(current.Value)), parentNode.Nodes);
+                                        System.Windows.Forms.TreeNode node1 = AddNode(Convert.ToString(current.Value), current.Text, (secondary + Convert.ToString(current.Value)), parentNode.Nodes);
 
                                         if (Convert.ToString(current.Value) == filterName)
                                         {
@@ -892,7 +892,7 @@ namespace BReport
                                             // The current parameter's own ID is excluded from the
                                             // list, so a parameter cannot be chosen as its own
                                             // source.
-                                            filter = parameter.IDString;
+                                            filter = parameter.IMID.ToString();
                                         }
 
                                         LoadParameters(ValueSourceText.Parameter, parameter, reportModule.Parameters, tree, types, "", false, filter, isTypeSensitive, isCascading);
@@ -922,11 +922,11 @@ namespace BReport
                 {
                     // Column nodes are tagged with the DynamicValue source marker followed by the
                     // column name. selectedItem has to match that full tag, not just the name.
-                    string source = BData.Remove(FilterComponents.Parameter.ValueSourceTypes.DynamicValue, '»', '»', true);
+                    string source = ZalriLor.Extensions.Borders(Convert.ToInt32(FilterComponents.Parameter.ValueSourceTypes.DynamicValue).ToString(), '»', '»', true);
 
                     parentNode = AddNode("", parentNodeName, null, tree.Nodes);
 
-                    types = BData.Remove(types);
+                    types = ZalriLor.Functions.RemoveBrackets(types);
 
                     for (int i = 0; i <= (columns.Count - 1); i++)
                     {
@@ -935,11 +935,11 @@ namespace BReport
                         // types is a list of type names separated by ·. A column is kept when its
                         // type name appears between two · markers. An empty list keeps every
                         // column.
-                        if (string.IsNullOrEmpty(types) || (types.IndexOf(string.Concat("·", BData.Remove(BBitMask.GetString(column.Types)), "·")) != -1))
+                        if (string.IsNullOrEmpty(types) || (types.IndexOf(string.Concat("·", ZalriLor.Functions.RemoveBrackets(BBitMask.GetString(column.Types)), "·")) != -1))
                         {
                             string secondary = string.Concat(source, column.Name);
 
-                            System.Windows.Forms.TreeNode node = AddNode(column.Name, column.DisplayName, secondary, parentNode.Nodes);
+                            System.Windows.Forms.TreeNode node = AddNode(column.Name, column.Title, secondary, parentNode.Nodes);
 
                             if (secondary == selectedItem)
                             {
@@ -985,7 +985,7 @@ namespace BReport
 
                     rootNode = AddNode("", parentNodeName, null, tree.Nodes);
 
-                    types = BData.Remove(types);
+                    types = ZalriLor.Functions.RemoveBrackets(types);
 
                     // Wrapping the key in · markers makes IDs match whole entries only. For
                     // example, with the key "·a·b·" the entry "a" matches but "ab" does not.
@@ -995,7 +995,7 @@ namespace BReport
                     {
                         FilterComponents.Parameter param = parameters[i];
 
-                        if (ignoreKey.IndexOf(string.Concat("·", param.IDString, "·")) == -1)
+                        if (ignoreKey.IndexOf(string.Concat("·", param.IMID.ToString(), "·")) == -1)
                         {
                             // When type checking is off, every parameter that is not excluded is
                             // listed.
@@ -1010,7 +1010,7 @@ namespace BReport
                                         // With no type list, only parameters whose bind type
                                         // BData.IsParent accepts against the target's bind type
                                         // are listed. With no target parameter, all of them are.
-                                        if (BData.IsParent(parameter.BindType, param.BindType))
+                                        if (BData.IsParent(parameter.ParameterType, param.ParameterType))
                                         {
                                             isType = true;
                                         }
@@ -1022,7 +1022,7 @@ namespace BReport
                                 }
                                 else
                                 {
-                                    if (types.IndexOf(string.Format("·{0}·", BData.Remove(BBitMask.GetString(param.BindType)))) != -1)
+                                    if (types.IndexOf(string.Format("·{0}·", ZalriLor.Functions.RemoveBrackets(BBitMask.GetString(param.ParameterType)))) != -1)
                                     {
                                         isType = true;
                                     }
@@ -1109,13 +1109,13 @@ namespace BReport
                     // A function's return type is checked against the target only when there is a
                     // parameter, checking is not switched off, and BData.IsParent does not accept
                     // the parameter's bind type against null.
-                    if ((ignoreParameterType) || (para == null) || (BData.IsParent(para.BindType, null)))
+                    if ((ignoreParameterType) || (para == null) || (BData.IsParent(para.ParameterType, null)))
                     {
                         b = true;
                     }
                     else
                     {
-                        b = BSource.CodeArea.AreEqual(BData.GetBindType(area.ReturnType), para.BindType);
+                        b = BSource.CodeArea.AreEqual(BData.GetBindType(area.ReturnType), para.ParameterType);
                     }
 
                     if (b)
