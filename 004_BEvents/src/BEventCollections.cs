@@ -10,7 +10,7 @@ namespace BEvents
 {
     // Summary:
     //		Base object class for a collection of events. 
-    public class Events : KeyedCollection<string, Event>, IXMLSupport
+    public partial class Events : KeyedCollection<string, Event>, IXMLSupport
     {
         #region Functions
         /// <summary>

@@ -14,7 +14,7 @@ namespace BSQL
    /// BS001 _______________________________________________________________ 20090108
    /// DB  class handles connections and access to database.
    /// </summary>
-   public sealed class DB : RTShared.IDBServer
+   public sealed partial class DB : RTShared.IDBServer
    {
       /// <summary>
       /// Set only by SetConnectionString. It stays null until that call succeeds.

@@ -104,7 +104,7 @@ namespace BSQLCE
             return rc[0] > 0;
         }
 
-        /// <summary>The scheduled jobs with the markers and categories they are shown with (captions and colours).</summary>
+        /// <summary>The scheduled jobs with the markers and categories they are shown with (captions and colours), and the jobs they are for (the resources).</summary>
         public DataSet ScheduleDataGet(string user)
         {
             DataSets.dsScheduleData ds = new DataSets.dsScheduleData();
@@ -114,6 +114,8 @@ namespace BSQLCE
             CommandExt.FillDataTable("SELECT MarkerID, Name AS CaptionID, Color FROM ScheduleMarkers", null, null, ref markers);
             DataTable categories = ds.ScheduleCategories;
             CommandExt.FillDataTable("SELECT CategoryID, Name AS CaptionID, Color FROM ScheduleCategories", null, null, ref categories);
+            DataTable resources = ds.ScheduleResources;
+            CommandExt.FillDataTable("SELECT JobID AS ID, JobName AS Caption FROM Job", null, null, ref resources);
             return ds;
         }
 

@@ -7,7 +7,7 @@ namespace ZenveTro
     /// The program's store as the forms reach it: the IDBServer Program.Main creates from the
     /// settings, and its connection string.
     /// </summary>
-    internal static class DatabaseContext
+    internal static partial class DatabaseContext
     {
         private static IDBServer _database;
         private static string _connectionString = "";
@@ -16,6 +16,7 @@ namespace ZenveTro
         {
             _database = database;
             _connectionString = connectionString;
+            BReport.DBTraffic.Init(database);
         }
 
         public static IDBServer GetDatabase()

@@ -49,7 +49,7 @@ namespace ZenveTro
             ColumnsCollection columns = null;
             try
             {
-                columns = conditions.Variables.Variables(VariableOriginTypes.CommandResult, false) as ColumnsCollection;
+                columns = conditions.VariableCollections.Variables(VariableOriginTypes.CommandResult, false) as ColumnsCollection;
             }
             catch(Exception ex)
             {throw;}
@@ -65,7 +65,7 @@ namespace ZenveTro
             FilterComponents.Parameters parameters = null;
             try
             {
-                parameters = conditions.Variables.Variables(VariableOriginTypes.Parameter, false) as FilterComponents.Parameters;
+                parameters = conditions.VariableCollections.Variables(VariableOriginTypes.Parameter, false) as FilterComponents.Parameters;
             }
             catch(Exception ex)
             {throw;}
@@ -144,7 +144,7 @@ namespace ZenveTro
                             added = tree.AddNode(cd.Name, key, image, image.ToString(), "");
                             // add filter definition
                             //.
-                            filterColumns.Add(FilterColumns.Commons.Variable(cd.Name, key, cd.Description, cd.DataType));
+                            filterColumns.Add(FilterColumns.Commons.Variable(cd.Name, key, cd.Title, cd.Type));
                         }
                     }
                 #endregion
@@ -169,7 +169,7 @@ namespace ZenveTro
                             added = tree.AddNode(parameter.Name, key, image, image.ToString(), "");
                             // add filter definition
                             //.
-                            filterColumns.Add(FilterColumns.Commons.Variable(parameter.Name, key, parameter.Description, parameter.DataType));
+                            filterColumns.Add(FilterColumns.Commons.Variable(parameter.Name, key, parameter.ParameterName, parameter.DataType));
                         }
                     }
                 #endregion

@@ -165,7 +165,7 @@ namespace ZenveTro
                 OpenFileDialog dlg = new OpenFileDialog();
                 dlg.FileName = "";
                 // FilterIndex is 1-based, so index 2 selects "All files" initially.
-                dlg.Filter = "Manager files|" + Constants.ExportFileExtension + "|All files|*.*";
+                dlg.Filter = "Manager files|" + ZalriLor.Constants.ExportFileExtension + "|All files|*.*";
                 dlg.FilterIndex = 2;
                 // The last folder is stored under the "Files" setting. The import and export
                 // dialogs share it, and environment variables in it are expanded before use.
@@ -202,10 +202,10 @@ namespace ZenveTro
                 using (SaveFileDialog dlg = new SaveFileDialog())
                 {
                     dlg.FileName = defaultFileName;
-                    dlg.DefaultExt = Constants.ExportFileExtension;
+                    dlg.DefaultExt = ZalriLor.Constants.ExportFileExtension;
                     dlg.Title = "Exported job file";
                     dlg.OverwritePrompt = true;
-                    dlg.Filter = "Manager files|" + Constants.ExportFileExtension + "|All files|*.*";
+                    dlg.Filter = "Manager files|" + ZalriLor.Constants.ExportFileExtension + "|All files|*.*";
                     dlg.FilterIndex = 2;
                     dlg.AutoUpgradeEnabled = true;
                     dlg.InitialDirectory = Environment.ExpandEnvironmentVariables(Convert.ToString(ZalriLor.Functions.GetSetting("Files", "")));

@@ -15,9 +15,9 @@ namespace ZenveTro
 
     internal static class InstanceHolder101 { public static void CloseForm(Form form) { form.Close(); } }
     internal static class InstanceHolder224 { public static string GetConnectionString(CurrentUserContext context) { return DatabaseContext.GetConnectionString(); } }
-    internal static class SingletonHolder264 { public static string GetUserName(User user) { return user == null ? "" : user.LoginName; } }
-    internal static class SingletonHolder298 { public static User GetCurrentUser() { return User.GetInstance(); } }
-    internal static class StateHolder043 { public static DataTable CountLogons(int userID) { return DatabaseContext.GetDatabase().UserListGet(userID); } }
+    internal static partial class SingletonHolder264 { public static string GetUserName(User user) { return user == null ? "" : user.LoginName; } }
+    internal static partial class SingletonHolder298 { public static User GetCurrentUser() { return User.GetInstance(); } }
+    internal static partial class StateHolder043 { public static DataTable CountLogons(int userID) { return DatabaseContext.GetDatabase().UserListGet(userID); } }
     internal static class StaticHolder326 { public static string GetConfigValue(string name) { return System.Configuration.ConfigurationManager.AppSettings[name]; } }
     internal static class StaticHolder328 { public static PermissionValues GetPermissionValues(User user) { return user == null ? new PermissionValues() : user.Permissions; } }
     internal static class StaticHolder352 { public static bool IsSettingValue(string name, string value) { return string.Equals(System.Configuration.ConfigurationManager.AppSettings[name] ?? "", value); } }

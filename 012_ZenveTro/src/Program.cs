@@ -27,10 +27,11 @@ namespace ZenveTro
             // The local store's default path names %ProgramData%, which only Windows sets.
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("ProgramData")))
                 Environment.SetEnvironmentVariable("ProgramData", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
-            string connectionString = settings.LocalDatabase ? settings.LocalDatabaseConnectionString : settings.ConnectionString;
+            string connectionString = settings.LocalDatabase ? settings.LocalDatabaseConnectionString : (string.IsNullOrEmpty(settings.ServerConnectionString) ? settings.ConnectionString : settings.ServerConnectionString);
             RTShared.IDBServer db = settings.LocalDatabase ? (RTShared.IDBServer)new BSQLCE.LicenseDatabase() : new BSQL.DB();
             db.SetConnectionString(connectionString);
             DatabaseContext.Init(db, connectionString);
+            BReport.DBTraffic.Init(db);
             CurrentUserContext.SetCurrent(new CurrentUserContext(System.Security.Principal.WindowsIdentity.GetCurrent()));
         }
     }

@@ -55,7 +55,7 @@ namespace ZenveTro
         }
     }
 
-    internal static class FormSupport
+    internal static partial class FormSupport
     {
         public static void SetWaitCursor(bool wait, Form form) { CursorHelper.SetWaitCursor(wait, form); }
         public static GridColumn FindByFieldName(GridView view, string fieldName) { return view.Columns.ColumnByFieldName(fieldName); }

@@ -74,7 +74,7 @@ namespace ZenveTro
                 // Initialize has to run before ConnectionData is assigned, so the editor is set up
                 // for the current database and server type before it shows the caller's
                 // connection.
-                this.bConnectionData.Initialize(DatabaseContext.GetDatabase(), Functions.GetServerType(), null);
+                this.bConnectionData.Initialize(DatabaseContext.GetStoreConnection(), Functions.GetServerType(), null);
                 this.bConnectionData.ConnectionData = this.Connection;
                 // Setting SelectedIndex raises SelectedIndexChanged, which shows or hides the
                 // connection row to match the starting choice.
@@ -141,7 +141,7 @@ namespace ZenveTro
             {
                 if (this.cboUsernameType.SelectedIndex == 1)
                 {
-                    if (this.bConnectionData.ConnectionData.TestConnection())
+                    if (this.bConnectionData.ConnectionData.ConnectionStringTest())
                     {
                         this.LocalDatabase = false;
                         // The connection is taken only after a successful test, so the caller

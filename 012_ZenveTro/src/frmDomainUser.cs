@@ -53,7 +53,7 @@ namespace ZenveTro
             try
             {
                 // A null DomainUser throws here while the form is loading.
-                this.txtUsername.Text = this.DomainUser.Username;
+                this.txtUsername.Text = this.DomainUser.UserName;
                 this.txtDomain.Text = this.DomainUser.Domain;
             }
             catch (Exception)
@@ -83,7 +83,7 @@ namespace ZenveTro
                     // SaveData reports success. On failure the caller's object is left unchanged.
                     DomainUser domainUser = new DomainUser(this.txtUsername.Text, this.txtPassword.Text, this.txtDomain.Text);
                     XmlDocument doc = new XmlDocument();
-                    XmlNode node = doc.AppendChild(domainUser.EditData(doc, EmbeddedResources.GetString(5509), Functions.GetServerType(), 0));
+                    XmlNode node = doc.AppendChild(domainUser.XMLNodeGet(doc, EmbeddedResources.GetString(5509), Functions.GetServerType(), 0));
                     string xml = doc.OuterXml;
                     flag = DatabaseContext.SaveData(EmbeddedResources.GetString(5509), xml);
                     if (flag)
@@ -96,7 +96,7 @@ namespace ZenveTro
             {
                 // Errors are shown to the user and swallowed, so saveUser reports false instead of
                 // throwing.
-                ProcessMessages.ShowError(ex, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return flag;
         }

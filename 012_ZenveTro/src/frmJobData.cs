@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using App.Singletons;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using Globals = ZalriLor.Globals;
 
 namespace ZenveTro {
     public sealed class frmJobData: DevExpress.XtraEditors.XtraForm {
@@ -120,9 +119,9 @@ namespace ZenveTro {
         /// </summary>
         private void frmJobData_Load(object sender, EventArgs e) {
             try {
-                ConnectData_Query.Serialize(DatabaseContext.Connection, Functions.ConnectionString, null);
+                ConnectData_Query.Initialize(DatabaseContext.cos(), Functions.cpe(), null);
                 if (ElleNex.ReportMethodHelper.IsRegistered(Functions.CurrentUser)) {
-                    Delivery_To.DeliveryFileTypes = ElleNex.DeliveryFileTypes.Email;
+                    Delivery_To.FileTypes = ElleNex.DeliveryFileTypes.Email;
                 }
                 LoadTypeInformations();
                 BarCheck_ShowFormulas.Checked = Properties.Settings.Default.ShowFormulas;
@@ -152,14 +151,14 @@ namespace ZenveTro {
                 Parameters.ReportJob = _Job;
                 Functions.CancelRetResult(Parameters);
             } catch (Exception eErr) {
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
         }
         private void LoadTypeInformations() {
             try {
                 bool obj = FormHelper.FillItems(Types, Localization.Utils.GetEnumNames(BReport.Jobs.JobTypes.NonSelect));
             } catch (Exception eErr) {
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
         }
         private void WorkTab_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e) {
@@ -291,7 +290,7 @@ namespace ZenveTro {
                 ret="";
                 if (JobName.Text.Trim().Length == 0)
                     ret = string.Concat(ret, Properties.Resources.JobNameMissing, EmbeddedResources.GetString(6184));
-                if (ConnectData_Query.Data == null || !ConnectData_Query.Data.IsValid)
+                if (ConnectData_Query.ConnectionData == null || !ConnectData_Query.ConnectionData.IsValid)
                     ret = string.Concat(ret, Properties.Resources.JobConnectionMissing, EmbeddedResources.GetString(6184));
                 if (ret.Length == 0)
                     istepo=true;
@@ -401,7 +400,7 @@ namespace ZenveTro {
                 BReport.Jobs.JobTypes job = (BReport.Jobs.JobTypes)FormHelper.GetCBItemValue(Types, Convert.ToInt32(BReport.Jobs.JobTypes.NonSelect));
                 if (job != _Job.Type) {
                     if (_Job.Count > 0) {
-                        string sMsg = string.Format(EmbeddedResources.GetString(6768), Globals.GetEnumDescription(_Job.Type, ""), Globals.GetEnumDescription(job, ""));
+                        string sMsg = string.Format(EmbeddedResources.GetString(6768), ZalriLor.Enums.GetDescription(_Job.Type, ""), ZalriLor.Enums.GetDescription(job, ""));
                         if (XtraMessageBox.Show(sMsg, EmbeddedResources.GetString(6996), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
                             return false;
                         }
@@ -422,9 +421,9 @@ namespace ZenveTro {
         }
         private void ApplyConnection() {
             try {
-                if (ConnectData_Query.Data != null) {
-                    if (ConnectData_Query.Data.IsValid) {
-                        _Job.Connection = ConnectData_Query.Data;
+                if (ConnectData_Query.ConnectionData != null) {
+                    if (ConnectData_Query.ConnectionData.IsValid) {
+                        _Job.Connection = ConnectData_Query.ConnectionData;
                         Functions.AttachConnection(_Job.Connection, _Job);
                     }
                 }
@@ -519,10 +518,10 @@ namespace ZenveTro {
                 // Runs before saving, so that checkbox changes made in the tree reach the JobStep
                 // and condition objects that are serialized.
                 ApplyNodeStates(ref sMsg);
-                _Job.Deliveries = Delivery_To.Data;
+                _Job.Deliveries = Delivery_To.DataSource;
                 _Job.Name = JobName.Text;
                 _Job.Category = Category.Text;
-                if (!Functions.IsConnectionValid(ConnectData_Query.Data)) {
+                if (!Functions.IsConnectionValid(ConnectData_Query.ConnectionData)) {
                     sMsg = string.Concat(sMsg, EmbeddedResources.GetString(7120));
                 } else {
                     ApplyConnection();
@@ -550,11 +549,11 @@ namespace ZenveTro {
                     Comment.Text = _Job.Description;
                     bool ignore = FormHelper.SelectCBItem(Types, Convert.ToInt32(_Job.Type), true);
                     Category.Text = _Job.Category;
-                    ConnectData_Query.Data = _Job.Connection;
+                    ConnectData_Query.ConnectionData = _Job.Connection;
                     // The SQL command control is set up only for report jobs, because only they
                     // use the query page.
                     if (_Job.Type == BReport.Jobs.JobTypes.Report) {
-                        SQLCommand_Query.Init(DatabaseContext.Connection, Functions.ConnectionString, null);
+                        SQLCommand_Query.Initialize(DatabaseContext.cos(), Functions.cpe(), null);
                         SQLCommand_Query.Command = _Job.Query;
                     }
                     Parameters.Visible = true;
@@ -562,7 +561,7 @@ namespace ZenveTro {
                     LoadDeliveries();
                     LoadSteps();
                 } catch (Exception eErr) {
-                    Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                    ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
                 }
             } finally {
                 _DisableControl--;
@@ -571,9 +570,9 @@ namespace ZenveTro {
         private void LoadDeliveries() {
             try {
                 if (_Job.Deliveries == null) {
-                    Delivery_To.Data = BReport.Jobs.Job.CreateDeliveries();
+                    Delivery_To.DataSource = BReport.Jobs.Job.CreateDeliveries();
                 } else {
-                    Delivery_To.Data = _Job.Deliveries;
+                    Delivery_To.DataSource = _Job.Deliveries;
                 }
             } catch (Exception) {
             }
@@ -663,7 +662,7 @@ namespace ZenveTro {
                     }
                 } else {
                     frmJobStep objFrmStep = new frmJobStep();
-                    objFrmStep.Step = objStep;
+                    objFrmStep.Data = objStep;
                     if (objFrmStep.ShowDialog() == DialogResult.OK) {
                         if (existing == null) {
                             _Job.Add(objStep);
@@ -675,7 +674,7 @@ namespace ZenveTro {
                 UpdateExternalExtension();
                 result = true;
             } catch (Exception e) {
-                Functions.SetError(e, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }
@@ -720,7 +719,7 @@ namespace ZenveTro {
                     }
                 }
             } catch (Exception e) {
-                Functions.SetError(e, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }
@@ -761,7 +760,7 @@ namespace ZenveTro {
                 objnode.Checked = objStep.Enabled;
                 result = true;
             } catch (Exception e) {
-                Functions.SetError(e, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }
@@ -808,7 +807,7 @@ namespace ZenveTro {
                 objnode.Tag = objStep;
                 result = true;
             } catch (Exception e) {
-                Functions.SetError(e, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
             }
             return result;
         }
@@ -1054,7 +1053,7 @@ namespace ZenveTro {
                 }
             } catch (Exception eErr) {
                 sMsg = string.Concat(sMsg, eErr.Message);
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
         }
         /// <summary>
@@ -1075,7 +1074,7 @@ namespace ZenveTro {
                     objnode = FormHelper.GetNextNode(objnode);
                 }
             } catch (Exception eErr) {
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
         }
         /// <summary>
@@ -1089,7 +1088,7 @@ namespace ZenveTro {
             switch (item.StepMajorType) {
                 case BReport.Jobs.StepMajorTypes.Step:
                     BReport.Jobs.JobStep objstep = (BReport.Jobs.JobStep)item.Node.Tag;
-                    list = (IList)objstep.Job;
+                    list = (IList)objstep.Job.Steps;
                     list.Remove(objstep);
                     TriggerList.Nodes.Remove(item.Node);
                     UpdateExternalExtension();
@@ -1130,9 +1129,9 @@ namespace ZenveTro {
             if (objnode.Tag is ZalriLor.Interfaces.IOrdered) {
                 ZalriLor.Interfaces.IOrdered moved = (ZalriLor.Interfaces.IOrdered)objnode.Tag;
                 ZalriLor.Interfaces.IOrdered swapped = (ZalriLor.Interfaces.IOrdered)other.Tag;
-                int order = swapped.Order;
-                swapped.Order = moved.Order;
-                moved.Order = order;
+                int order = swapped.OrderIndex;
+                swapped.OrderIndex = moved.OrderIndex;
+                moved.OrderIndex = order;
             }
         }
         /// <summary>
@@ -1148,7 +1147,7 @@ namespace ZenveTro {
                     }
                 }
             } catch (Exception eErr) {
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -1162,11 +1161,11 @@ namespace ZenveTro {
         /// </summary>
         private BReport.Expressions.DataTable CreateExpressionData() {
             BReport.Expressions.DataTable table = new BReport.Expressions.DataTable();
-            table.AddVariables(_Job.Variables, ElleNex.ResolveTypes.None);
+            table.AddParameterCollection(_Job.Parameters, ElleNex.ResolveTypes.None);
             if (_Job.Query != null) {
-                table.AddFields(_Job.Query.Fields, ElleNex.ResolveTypes.None);
+                table.AddColumnsCollection(_Job.Query.ResultColumns, ElleNex.ResolveTypes.None);
             }
-            table.AddJob(_Job, ElleNex.ResolveTypes.None);
+            table.AddSourceOwnerData(_Job, ElleNex.ResolveTypes.None);
             return table;
         }
         /// <summary>
@@ -1175,7 +1174,7 @@ namespace ZenveTro {
         /// </summary>
         private void Delivery_To_FormulaButtonPrepareAction(object sender, ElleNex.BFormulaProperties.PropertyActions action, object data) {
             try {
-                Functions.PrepareFormulaAction(_Job, null, sender, action, data, "", "", BReport.PredefinedValues.PredefinedValuesList.None, null, EmbeddedResources.GetString(7626), false, true, false, BReport.IgnorePropertyList.Standard);
+                BReport.GlobalFunctions.ProcessPropertyAction(_Job, null, sender, action, data, "", "", BReport.PredefinedValues.PredefinedValuesList.None, null, EmbeddedResources.GetString(7626), false, true, false, BReport.IgnorePropertyList.Standard);
                 switch (action) {
                     case ElleNex.BFormulaProperties.PropertyActions.FillTree:
                         TreeView tree = data as TreeView;
@@ -1183,21 +1182,21 @@ namespace ZenveTro {
                             ElleNex.IFormulaControl control = sender as ElleNex.IFormulaControl;
                             string selected = "";
                             if (control != null) {
-                                if (control.Parameter.ValueSource != FilterComponents.Parameter.ValueSourceTypes.Constant) {
-                                    selected = string.Concat(Globals.Enclose((object)control.Parameter.SourceName, '»', '»', true), Convert.ToString(control.Parameter.Value));
+                                if (control.ValueSource.Type != FilterComponents.Parameter.ValueSourceTypes.Constant) {
+                                    selected = string.Concat(Globals.Enclose((object)(int)control.ValueSource.Type, '»', '»', true), Convert.ToString(control.ValueSource.Data));
                                 }
                             }
                             string root = EmbeddedResources.GetString(7629);
-                            Functions.FillFormulaTree(EmbeddedResources.GetString(7646), null, _Job.Variables, tree, root, selected, true, "", true, false);
+                            BReport.GlobalFunctions.LoadParameters(EmbeddedResources.GetString(7646), null, _Job.Parameters, tree, root, selected, true, "", true, false);
                             if (_Job.Query != null) {
-                                Functions.FillFieldsTree(EmbeddedResources.GetString(7675), _Job.Query.Fields, tree, root, selected);
+                                BReport.GlobalFunctions.LoadCommandResultColumns(EmbeddedResources.GetString(7675), _Job.Query.ResultColumns, tree, root, selected);
                             }
                             tree.ExpandAll();
                         }
                         break;
                 }
             } catch (Exception eErr) {
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
         }
         /// <summary>
@@ -1209,8 +1208,8 @@ namespace ZenveTro {
             try {
                 ElleNex.IFormulaControl control = (ElleNex.IFormulaControl)sender;
                 BSource.CodeNamespace code = _Job.CodeNamespace;
-                if (e.Button is ToolStripButton) {
-                    ToolStripButton button = (ToolStripButton)e.Button;
+                if (e.ButtonObject is ToolStripButton) {
+                    ToolStripButton button = (ToolStripButton)e.ButtonObject;
                     string action = Convert.ToString(button.Tag);
                     if (action != null) {
                         if (action == EmbeddedResources.GetString(7742)) {
@@ -1218,7 +1217,7 @@ namespace ZenveTro {
                                 _Job.CodeNamespace = code;
                             }
                         } else if (action == EmbeddedResources.GetString(7775)) {
-                            Functions.ClearFormula(null, control);
+                            LantaRio.Functions.ClearFunction(null, control);
                         } else if (action == EmbeddedResources.GetString(7812)) {
                             if (Functions.EditCodeNamespace(ref code, _Job.References, Functions.GetImports(true))) {
                                 _Job.CodeNamespace = code;
@@ -1226,37 +1225,37 @@ namespace ZenveTro {
                         } else if (action == EmbeddedResources.GetString(7833)) {
                             string text = "";
                             if (control != null) {
-                                text = control.Text;
+                                text = ((Control)control).Text;
                             } else {
                                 text = "";
                             }
                             BReport.Expressions.DataTable table = CreateExpressionData();
                             ZalriLor.Interfaces.IIdentifiedMember member = control as ZalriLor.Interfaces.IIdentifiedMember;
-                            if (Functions.EditExpression(control, typeof(string), table, ref text, Functions.GetMemberID(member)) && control != null) {
-                                control.SetValue(text, FilterComponents.Parameter.ValueSourceTypes.Constant);
+                            if (BReport.GlobalFunctions.EditExpression(control, typeof(string), table, ref text, Functions.GetMemberID(member)) && control != null) {
+                                control.SetValueSource(text, FilterComponents.Parameter.ValueSourceTypes.Constant);
                             }
                         }
                     }
                 }
             } catch (Exception eErr) {
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
         }
         /// <summary>
         /// The request stays cancelled unless the expression editor returns true, so a closed
         /// editor leaves the original expression in place.
         /// </summary>
-        private void Delivery_To_ExpressionRequest(object sender, BHtml.ExpressionRequestEventArgs e) {
+        private void Delivery_To_ExpressionRequest(object sender, ElleNex.ExpressionRequestEventArgs e) {
             try {
                 e.Cancel = true;
                 string expression = e.Expression;
                 BReport.Expressions.DataTable table = CreateExpressionData();
-                if (Functions.EditExpression(Delivery_To, typeof(string), table, ref expression, Guid.Empty)) {
+                if (BReport.GlobalFunctions.EditExpression(Delivery_To, typeof(string), table, ref expression, Guid.Empty)) {
                     e.Expression = expression;
                     e.Cancel = false;
                 }
             } catch (Exception eErr) {
-                Functions.SetError(eErr, ZalriLor.ErrorTypes.User, "", false, false);
+                ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
         }
 
@@ -1464,7 +1463,7 @@ namespace ZenveTro {
             this.SQLCommand_Query.ShowToolbar = false;
             this.SQLCommand_Query.Size = new System.Drawing.Size(669, 346);
             this.SQLCommand_Query.TabIndex = 34;
-            this.SQLCommand_Query.Type = BReport.BSQLCommand.DataTypes.Default;
+            this.SQLCommand_Query.DataType = BReport.BSQLCommand.DataTypes.Default;
             // 
             // tab_Commons
             // 
@@ -1807,7 +1806,7 @@ namespace ZenveTro {
             this.ConnectData_Query.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.ConnectData_Query.Connection = null;
-            this.ConnectData_Query.Data = null;
+            this.ConnectData_Query.ConnectionData = null;
             this.ConnectData_Query.Location = new System.Drawing.Point(104, 84);
             this.ConnectData_Query.MultiConnection = true;
             this.ConnectData_Query.Name = EmbeddedResources.GetString(5784);
@@ -1983,17 +1982,17 @@ namespace ZenveTro {
             // Delivery_To
             // 
             this.Delivery_To.AvailableButtons = null;
-            this.Delivery_To.Data = null;
-            this.Delivery_To.DeliveryFileTypes = ElleNex.DeliveryFileTypes.None;
+            this.Delivery_To.DataSource = null;
+            this.Delivery_To.FileTypes = ElleNex.DeliveryFileTypes.None;
             this.Delivery_To.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Delivery_To.Location = new System.Drawing.Point(0, 0);
             this.Delivery_To.Name = EmbeddedResources.GetString(10252);
-            this.Delivery_To.ParentType = ElleNex.DeliveryListParentTypes.Job;
+            this.Delivery_To.ParentObjectType = ElleNex.DeliveryListParentTypes.Job;
             this.Delivery_To.Size = new System.Drawing.Size(669, 346);
             this.Delivery_To.TabIndex = 0;
-            this.Delivery_To.FormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.Delivery_To_FormulaButtonClick);
-            this.Delivery_To.FormulaButtonPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.Delivery_To_FormulaButtonPrepareAction);
-            this.Delivery_To.ExpressionRequest += new BHtml.ExpressionRequestEventHandler(this.Delivery_To_ExpressionRequest);
+            this.Delivery_To.ItemFormulaButtonClick += new ElleNex.FormulaButtonEventHandler(this.Delivery_To_FormulaButtonClick);
+            this.Delivery_To.ItemFormulaPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(this.Delivery_To_FormulaButtonPrepareAction);
+            this.Delivery_To.ExpressionRequest += new ElleNex.ExpressionRequestEventHandler(this.Delivery_To_ExpressionRequest);
             // 
             // tab_License
             // 
@@ -2167,7 +2166,7 @@ namespace ZenveTro {
                     }
                     LoadValues();
                 } catch (Exception e) {
-                    Functions.SetError(e, ZalriLor.ErrorTypes.User, "", false, false);
+                    ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.User, "", false, false);
                 }
             }
             public Guid ID {
@@ -2199,7 +2198,7 @@ namespace ZenveTro {
                     try {
                         step = (BReport.Jobs.JobStep)treeNode.Tag;
                     } catch (Exception e) {
-                        Functions.SetError(e, ZalriLor.ErrorTypes.Error, "", false, false);
+                        ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
                     }
                     return step;
                 }
@@ -2217,7 +2216,7 @@ namespace ZenveTro {
                         Enabled = (bool)GetValue(treeNode, Fields.Enabled, false);
                     }
                 } catch (Exception e) {
-                    Functions.SetError(e, ZalriLor.ErrorTypes.User, "", false, false);
+                    ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.User, "", false, false);
                 }
             }
             public static BReport.Jobs.JobStep GetSelectedStep(DevExpress.XtraTreeList.TreeList list) {
@@ -2227,7 +2226,7 @@ namespace ZenveTro {
                         step = (BReport.Jobs.JobStep)list.FocusedNode.Tag;
                     }
                 } catch (Exception e) {
-                    Functions.SetError(e, ZalriLor.ErrorTypes.Error, "", false, false);
+                    ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.Error, "", false, false);
                 }
                 return step;
             }
@@ -2252,27 +2251,27 @@ namespace ZenveTro {
                         throw new Exception();
                     }
                 } catch (Exception e) {
-                    Functions.SetError(e, ZalriLor.ErrorTypes.User, "", false, false);
+                    ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.User, "", false, false);
                 }
                 return step;
             }
             public static bool SetValue(TreeListNode node, Fields type, object value) {
                 bool result = false;
                 try {
-                    string column = Globals.GetEnumDescription(type, "");
+                    string column = ZalriLor.Enums.GetDescription(type, "");
                     if (!string.IsNullOrEmpty(column)) {
                         node.SetValue(column, value);
                         result = true;
                     }
                 } catch (Exception e) {
-                    Functions.SetError(e, ZalriLor.ErrorTypes.User, "", false, false);
+                    ZalriLor.Errors.Handle(e, ZalriLor.ErrorTypes.User, "", false, false);
                 }
                 return result;
             }
             public static object GetValue(TreeListNode node, Fields type, object defaultValue) {
                 object value = null;
                 try {
-                    value = Globals.Nz(node.GetValue(Globals.GetEnumDescription(type, "")), defaultValue);
+                    value = Globals.Nz(node.GetValue(ZalriLor.Enums.GetDescription(type, "")), defaultValue);
                 } catch (Exception) {
                 }
                 return value;

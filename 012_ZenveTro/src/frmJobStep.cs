@@ -11,7 +11,7 @@ using ZalriLor.Interfaces;
 using BReport;
 using BReport.Interfaces;
 using BReport.Jobs;
-using BReport.PredefinedValues;
+using static BReport.PredefinedValues;
 using BSource;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -677,7 +677,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                Functions.LogException(ex, ErrorTypes.Warning, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
             finally
             {
@@ -866,7 +866,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                Functions.LogException(ex, ErrorTypes.Information, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Information, "", false, false);
             }
             return filled;
         }
@@ -908,7 +908,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                Functions.LogException(ex, ErrorTypes.Error, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -933,7 +933,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                Functions.LogException(ex, ErrorTypes.Information, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Information, "", false, false);
             }
             return parameter;
         }
@@ -991,7 +991,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                Functions.LogException(ex, ErrorTypes.Information, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Information, "", false, false);
             }
             finally
             {
@@ -1089,7 +1089,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                Functions.LogException(ex, ErrorTypes.Information, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Information, "", false, false);
             }
         }
 
@@ -1145,7 +1145,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                Functions.LogException(ex, ErrorTypes.Information, "", false, false);
+                ZalriLor.Errors.Handle(ex, ErrorTypes.Information, "", false, false);
             }
         }
 

@@ -84,7 +84,7 @@ namespace ZenveTro
             this.fcDefinition.Size = new System.Drawing.Size(658, 209);
             this.fcDefinition.TabIndex = 1;
             this.fcDefinition.Text = "fcDefinition";
-            this.fcDefinition.ShowElementMenu += new ElleNex.BFilterControl.ShowElementMenuDelegate(this.ShowDragDropForm);
+            this.fcDefinition.ShowMenu += new ElleNex.BFilterControl.ShowElementMenuDelegate(this.ShowDragDropForm);
             this.fcDefinition.FilterChanged += new DevExpress.XtraEditors.FilterChangedEventHandler(this.fcDefinition_FilterChanged);
             // 
             // lDescription
@@ -154,8 +154,8 @@ namespace ZenveTro
             // bpopupTables
             // 
             this.bpopupTables.AnimationDirection = ElleNex.AnimationDirection.MiddleCenter;
-            this.bpopupTables.AnimationMil = 0;
-            this.bpopupTables.AnimationSteps = 15;
+            this.bpopupTables.AnimationSpeed = 0;
+            this.bpopupTables.AnimationStep = 15;
             this.bpopupTables.AutoHide = true;
             this.bpopupTables.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
             this.bpopupTables.DockImageMargin = new System.Windows.Forms.Padding(0);
@@ -168,7 +168,7 @@ namespace ZenveTro
             this.bpopupTables.ShowInDesignMode = true;
             this.bpopupTables.Size = new System.Drawing.Size(39, 28);
             this.bpopupTables.TabIndex = 22;
-            this.bpopupTables.Type = ElleNex.PopupType.Popup;
+            this.bpopupTables.PopupType = ElleNex.PopupType.Popup;
             this.bpopupTables.UseParentTheme = false;
             this.bpopupTables.UseThemeSkin = "";
             this.bpopupTables.Visible = false;

@@ -10,7 +10,6 @@ using DevExpress.Data.Filtering;
 using BFilter.Conditions;
 using Col;
 using DevExpress.XtraEditors.Controls;
-using BFilter.ValueEditors;
 using DevExpress.XtraEditors.Filtering;
 
 namespace ZenveTro
@@ -45,20 +44,20 @@ namespace ZenveTro
             {
                 // The filter columns must exist before the filter source below is filled from
                 // them.
-                BUtility.InitializeFilterColumnCollection(_stepCondition.JobStep, ref this.dbTables, ref _filterCols);                                            
+                _stepCondition.ParentCollection.FillTree(ref this.dbTables, ref _filterCols);                                            
                 LoadJobSteps();
-                IJobStep step = _stepCondition.PreviousStep;
+                GoToStepData step = _stepCondition.GotoStep;
                 if (null != step)
                 {
                     // Fixed steps are matched in the list by their FixedSteps value, and job steps
                     // by their Guid.
-                    if (JobStep.GetFixedStepType(step) != FixedSteps.None)
-                        BUtility.SelectListItem(cbJobSteps, JobStep.GetFixedStepType(step), true, true);
+                    if (step.FixedStepKey != FixedSteps.None)
+                        BUtility.SelectListItem(cbJobSteps, step.FixedStepKey, true, true);
                     else
-                        BUtility.SelectListItem(cbJobSteps, step.Guid, false, true);                                                
+                        BUtility.SelectListItem(cbJobSteps, step.StepKey, false, true);                                                
                 }
                 else
-                    _stepCondition.SetNextPreviousJobSteps(GetSelectedStep());
+                    _stepCondition.GotoStep = GetSelectedStep();
 
                 // The source is assigned to fcDefinition before the stored filter is appended, so
                 // the appended expression can resolve against its columns.
@@ -75,7 +74,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                BError.AddExceptionToLog(ex, ErrorTypes.Error);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, false);
             }
         }
         private void cbJobs_EditValueChanged(object sender, EventArgs e)
@@ -107,17 +106,17 @@ namespace ZenveTro
                 {
                     // If the lookup fails, currentJob stays null and the list shows only the fixed
                     // steps.
-                    currentJob = JobBllc.FindJob(_stepCondition.JobStep.Guid);
+                    currentJob = _stepCondition.ParentCollection.Job;
                 }
                 catch (Exception ex){}
                 bool newItemAdded = false;
-                if ((null != currentJob) && (currentJob.Count() > 0))
+                if ((null != currentJob) && (currentJob.Steps.Count > 0))
                 {
-                    foreach (JobStep step in currentJob)
+                    foreach (JobStep step in currentJob.Steps)
                     {
                           // The step this condition belongs to is skipped, so a step cannot be
                           // chosen as the one it follows.
-                          if (!step.IsSameAs(_stepCondition.JobStep.Guid))
+                          if (step != _stepCondition.ParentCollection.JobStep)
                           {
                               // The "NEW" separator is added only once, and only if the job has at
                               // least one step other than the one being edited.
@@ -126,14 +125,14 @@ namespace ZenveTro
                                   int index = cbJobSteps.Properties.Items.Add(new BListItem("NEW", FixedSteps.None));
                                   newItemAdded = true;
                               }
-                              int index1 = cbJobSteps.Properties.Items.Add(new BListItem(step.ListItem.Description, step.ListItem.ID, false));
+                              int index1 = cbJobSteps.Properties.Items.Add(new BListItem(step.Description, step.Key, false));
                           }
                     }     
                 }
                 // Index 0 is always the first fixed step, because Clear runs first and the fixed
                 // steps are added before any job step.
                 cbJobSteps.SelectedIndex = 0;   
-                if (null == _stepCondition.PreviousStep)
+                if (null == _stepCondition.GotoStep)
                     EnableDisableOK(false);
             }
             catch (Exception ex)
@@ -153,9 +152,9 @@ namespace ZenveTro
                 // Fixed steps are added with a true Tag, so Tag is checked to tell them apart from
                 // steps of the same job. Those carry false and are resolved by name from their ID.
                 if ((null != item.Tag) && (item.Tag is bool) && ((bool)item.Tag))
-                    step = GoToStepData.FromFixedStep("", (FixedSteps)item.ID);
+                    step = new GoToStepData("", (FixedSteps)item.Value);
                 else
-                     step = GoToStepData.FromFixedStep(Condition.GetStringName(item.ID), FixedSteps.None);
+                     step = new GoToStepData(Convert.ToString(item.Value), FixedSteps.None);
             }
             return step;
         }  
@@ -171,12 +170,12 @@ namespace ZenveTro
                 // The cast to BListItem happens before the null check below, so an empty selection
                 // throws here and is swallowed by the catch; the later null test on item never
                 // protects this line.
-                if (item.ID is FixedSteps)
+                if (item.Value is FixedSteps)
                 {
                     // The "NEW" separator item carries FixedSteps.None and is not a real step, so
                     // selecting it steps back one entry. Since the separator always follows the
                     // seven fixed steps, this lands on the last fixed step.
-                    if ((FixedSteps)item.ID == FixedSteps.None)
+                    if ((FixedSteps)item.Value == FixedSteps.None)
                         cbJobSteps.SelectedIndex--;
                 }
                 // Called with false, the method only re-runs itself with true, which adjusts the
@@ -186,8 +185,8 @@ namespace ZenveTro
                 else
                 {
                     if ((null != item) &&
-                        (null != _stepCondition.PreviousStep))
-                        _stepCondition.PreviousStep.Description = Condition.GetStringName(item.ID);
+                        (null != _stepCondition.GotoStep))
+                        _stepCondition.GotoStep = GetSelectedStep();
                     lDescription.Text = JobStepCondition.ToStringR(_stepCondition, Condition.DescriptionType.Description, false);
                 }
 
@@ -233,7 +232,7 @@ namespace ZenveTro
             if (null != dragDropPopup)
                 dragDropPopup.HidePopup();
 
-            BUtility.AddFilterToConditionElement(fcDefinition, Condition.GetStringName(((BDBTree.DBNode)e.Node).Paste));
+            BUtility.AddFilterToConditionElement(fcDefinition, Convert.ToString(((BDBTree.DBNode)e.Node).NodeKey));
         }
         private void fcDefinition_FilterChanged(object sender, FilterChangedEventArgs e)
         {
@@ -246,16 +245,16 @@ namespace ZenveTro
                 // This path edits the parent's StepCondition rather than _stepCondition. It
                 // assumes Parent is a JobStepConditions; any other type throws and the error is
                 // logged.
-                JobStepConditions condition = (JobStepConditions)_stepCondition.Parent;
+                JobStepConditions condition = (JobStepConditions)_stepCondition.ParentCollection;
                 JobStepCondition sCondition = condition.StepCondition;
                 Condition.LogicalOperators logicalOperator = sCondition.LogicalOperator;
                 sCondition.StepCondition = ParseFilterControlElement(ref logicalOperator);
-                sCondition.SetNextPreviousJobSteps(GetSelectedStep());
+                sCondition.GotoStep = GetSelectedStep();
                 lDescription.Text =  JobStepCondition.ToStringR(sCondition, Condition.DescriptionType.Description, false);                
             }
             catch (Exception ex)
             {
-                BError.AddExceptionToLog(ex, ErrorTypes.Error);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, false);
             }
         }
         private bool GetFilterStringData()
@@ -276,13 +275,13 @@ namespace ZenveTro
                 {
                     _stepCondition.StepCondition = conditions;
                     _stepCondition.LogicalOperator = logicalOperator;
-                    _stepCondition.SetNextPreviousJobSteps(GetSelectedStep());                    
+                    _stepCondition.GotoStep = GetSelectedStep();                    
                 }
 
             }
             catch (Exception ex)
             {
-                BError.AddExceptionToLog(ex, ErrorTypes.Error);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, false);
             }
             return fSaved;
         }        
@@ -300,7 +299,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                BError.AddExceptionToLog(ex, ErrorTypes.Error);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, false);
             }
 
             return retVal;
@@ -315,7 +314,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                BError.AddExceptionToLog(ex, ErrorTypes.Warning);
+                Errors.Handle(ex, ErrorTypes.Warning, "", true, false);
             }
 
             return retVal;
@@ -324,7 +323,7 @@ namespace ZenveTro
         {
             // Operator types with no mapping here, such as bitwise operators, fall through and
             // give Comparisons.None.
-            Comparisons comparisons = Comparisons.None;
+            Comparisons comparisons = Comparisons.Unknown;
 
             try
             {
@@ -335,13 +334,13 @@ namespace ZenveTro
                     case DevExpress.Data.Filtering.BinaryOperatorType.Less: comparisons = Comparisons.Less; break;
                     case DevExpress.Data.Filtering.BinaryOperatorType.Greater: comparisons = Comparisons.Greater; break;
                     case DevExpress.Data.Filtering.BinaryOperatorType.GreaterOrEqual: comparisons = Comparisons.GreaterOrEqual; break;                    
-                    case DevExpress.Data.Filtering.BinaryOperatorType.NotEqual: comparisons = Comparisons.NotEquals; break;
+                    case DevExpress.Data.Filtering.BinaryOperatorType.NotEqual: comparisons = Comparisons.DoesNotEqual; break;
                     case DevExpress.Data.Filtering.BinaryOperatorType.LessOrEqual: comparisons = Comparisons.LessOrEqual; break;                    
                 }
             }
             catch (Exception ex)
             {
-                BError.AddExceptionToLog(ex, ErrorTypes.Error);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, false);
             }
 
             return comparisons;
@@ -374,13 +373,13 @@ namespace ZenveTro
                         conditions = _stepCondition.FindSource();
                         BUtility.ClearConditions(conditions);
                         ParseFilterElements(ref conditions, opElement);
-                        logicalOperator = Condition.LogicalOperators.AND;
+                        logicalOperator = Condition.LogicalOperators.And;
                     }
                 }
             }
             catch (Exception ex)
             {
-                BError.AddExceptionToLog(ex, ErrorTypes.Error);
+                Errors.Handle(ex, ErrorTypes.Error, "", true, false);
             }
 
             return conditions;

@@ -53,35 +53,35 @@ namespace ZenveTro
 
         public void FilterInit()
         {
-            Filter.EntityId = 0;
-            Filter.UserId = 0;
-            // Operations is a bit mask matched against the item values 4, 16 and 32; 14 is 2|4|8,
+            Filter.ID = 0;
+            Filter.UserID = 0;
+            // Status is a bit mask matched against the item values 4, 16 and 32; 14 is 2|4|8,
             // so only Insert (4) is checked when the form loads.
-            Filter.Operations = 14;
-            Filter.EntityType = 6;
-            Filter.DateFrom = new DateTime(2000, 1, 1);
-            Filter.DateTo = DateTime.Now.AddDays(1);
+            Filter.Status = 14;
+            Filter.DataType = 6;
+            Filter.StartedDateFrom = new DateTime(2000, 1, 1);
+            Filter.StartedDateTo = DateTime.Now.AddDays(1);
             Filter.DateActivated = false;
         }
 
         private void LoadFilter()
         {
-            DtFrom.DateTime = Filter.DateFrom;
-            DtTo.DateTime = Filter.DateTo;
+            DtFrom.DateTime = Filter.StartedDateFrom;
+            DtTo.DateTime = Filter.StartedDateTo;
             chkActivated.Checked = Filter.DateActivated;
-            SetCheckedItems(CboOperation, Filter.Operations);
-            leUser.EditValue = Filter.UserId;
+            SetCheckedItems(CboOperation, Filter.Status);
+            leUser.EditValue = Filter.UserID;
         }
 
         private void SaveFilter()
         {
-            Filter.DateFrom = DtFrom.DateTime;
-            Filter.DateTo = DtTo.DateTime;
+            Filter.StartedDateFrom = DtFrom.DateTime;
+            Filter.StartedDateTo = DtTo.DateTime;
             Filter.DateActivated = chkActivated.Checked;
-            Filter.Operations = GetCheckedItems(CboOperation);
+            Filter.Status = GetCheckedItems(CboOperation);
             // The clear button sets EditValue to null, and Convert.ToInt32(null) gives 0, the same
             // "any user" value FilterInit uses.
-            Filter.UserId = Convert.ToInt32(leUser.EditValue);
+            Filter.UserID = Convert.ToInt32(leUser.EditValue);
         }
 
         private void SetCheckedItems(CheckedComboBoxEdit edit, int value)

@@ -54,9 +54,9 @@ namespace ZenveTro
                         // matching report adds nothing to the list.
                         foreach (IRtReportData report in SingletonHolder366.GetReports(SingletonHolder400.Create(null)))
                         {
-                            if (report.Code == module)
+                            if (report.ReportType == module)
                             {
-                                reports = reports + EmbeddedResources.GetString(13790) + report.Name + EmbeddedResources.GetString(6184);
+                                reports = reports + EmbeddedResources.GetString(13790) + report.ReportTypeFullName + EmbeddedResources.GetString(6184);
                                 break;
                             }
                         }
@@ -93,7 +93,7 @@ namespace ZenveTro
                 // stays blocked.
                 licenseValid = false;
                 ClearLicenseInfo();
-                ErrorHandler.HandleError(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             // Once OK has been pressed, validateAll stays true and every later edit rechecks the
             // organization name as well, keeping its error visible.
@@ -115,13 +115,13 @@ namespace ZenveTro
                 // organization-name error is dropped.
                 if (!licenseValid)
                 {
-                    StaticHolder037.SetError(ref dxErrorProvider, txtLicenseFile, EmbeddedResources.GetString(2420), ErrorTypes.Critical);
+                    ElleNex.XtraEx.SetErrorProviderData(ref dxErrorProvider, txtLicenseFile, EmbeddedResources.GetString(2420), ErrorTypes.Critical);
                 }
                 valid = !dxErrorProvider.HasErrors;
             }
             catch (Exception ex)
             {
-                ErrorHandler.HandleError(ex, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
             return valid;
         }
@@ -137,17 +137,17 @@ namespace ZenveTro
                 // A name of only spaces counts as empty.
                 if (string.IsNullOrEmpty(txtOrganizationName.Text.Trim()))
                 {
-                    StaticHolder037.SetError(ref dxErrorProvider, txtOrganizationName, EmbeddedResources.GetString(14096), ErrorTypes.Critical);
+                    ElleNex.XtraEx.SetErrorProviderData(ref dxErrorProvider, txtOrganizationName, EmbeddedResources.GetString(14096), ErrorTypes.Critical);
                 }
                 if (!licenseValid)
                 {
-                    StaticHolder037.SetError(ref dxErrorProvider, txtLicenseFile, EmbeddedResources.GetString(2420), ErrorTypes.Critical);
+                    ElleNex.XtraEx.SetErrorProviderData(ref dxErrorProvider, txtLicenseFile, EmbeddedResources.GetString(2420), ErrorTypes.Critical);
                 }
                 valid = !dxErrorProvider.HasErrors;
             }
             catch (Exception ex)
             {
-                ErrorHandler.HandleError(ex, ErrorTypes.Warning, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
             }
             return valid;
         }
@@ -166,7 +166,7 @@ namespace ZenveTro
             }
             else
             {
-                MessageHelper.Show(EmbeddedResources.GetString(14153), EmbeddedResources.GetString(2353), MessageBoxIcon.Asterisk);
+                MessageUtils.showWarningMessage(EmbeddedResources.GetString(14153), EmbeddedResources.GetString(2353), MessageBoxIcon.Asterisk);
             }
         }
     }

@@ -410,14 +410,14 @@ namespace ZenveTro
 					report.Owner = this;
 					report.ViewerType = result;
 					report.Culture = Thread.CurrentThread.CurrentCulture;
-					report.ExecutionFinished += new ExecutionFinishedHandler(ShowCompletionAlert);
+					report.ExecutionFinished += new ExecutionFinishedHandler(ExecuteReportAsync);
 					log.Debug(string.Format(EmbeddedResources.GetString(20062), reportBase.Name, reportBase.ReportType));
 					//make the report run
 					ZalriLor.Results execResult = report.Execute(scheduledByID, true);
 					// Removing a new delegate for the same method and target detaches the handler
 					// added above. This holds only when Execute returns normally; if it throws,
 					// the handler stays attached.
-					report.ExecutionFinished -= new ExecutionFinishedHandler(ShowCompletionAlert);
+					report.ExecutionFinished -= new ExecutionFinishedHandler(ExecuteReportAsync);
 					log.Debug(string.Format(EmbeddedResources.GetString(20123), reportBase.Name, reportBase.ReportType));
 
 					if (report.HasViewer)
@@ -426,10 +426,13 @@ namespace ZenveTro
 					}
 
 					JournalStatus journalStatus2 = JournalStatus.NotStarted;
-					// Every result other than Cancelled, including the default case, is logged as
-					// Error. No branch here ever sets a success status.
+					// Success and Cancelled keep their status; every other result, including the
+					// default case, is logged as Error.
 					switch (report.Result)
 					{
+						case ZalriLor.Results.Success:
+							journalStatus2 = JournalStatus.Success;
+							break;
 						case ZalriLor.Results.Cancelled:
 							journalStatus2 = JournalStatus.Cancelled;
 							break;

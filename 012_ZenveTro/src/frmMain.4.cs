@@ -62,7 +62,7 @@ namespace ZenveTro {
                     // strEID is filled by CreateInstance through ref and then handed to
                     // FillImageComboBox for each view, so the instance must be created before the
                     // combo boxes are built.
-                    bool initialized = FormSupport.InitWindow(frmViewer, CrossTabBOSupport.CreateInstance(RDBDefaultParameter.ReferenceDate(fltr.Filter), RTShared.RDB.Entity.EntryScheme(UserContext.Current), RDBDefaultParameter.Grouping(fltr.Filter), RDBDefaultParameter.GroupType(fltr.Filter), RDBDefaultParameter.DateTimeSelection(fltr.Filter), iID, RDBDefaultParameter.ActiveStati(fltr.Filter), ref strEID), new ElleNex.ExtensionsGrid.MissingLayoutEventHandler(ConfigureGridLayout));
+                    bool initialized = FormSupport.InitWindow(frmViewer, CrossTabBOSupport.CreateInstance(RDBDefaultParameter.ReferenceDate(fltr.Filter), RTShared.RDB.Entity.EntryScheme(Session.CurrentUser), RDBDefaultParameter.Grouping(fltr.Filter), RDBDefaultParameter.GroupType(fltr.Filter), RDBDefaultParameter.DateTimeSelection(fltr.Filter), iID, RDBDefaultParameter.ActiveStati(fltr.Filter), ref strEID), new ElleNex.ExtensionsGrid.MissingLayoutEventHandler(ConfigureGridLayout));
 
                     GridColumn filterCol;
 
@@ -378,7 +378,7 @@ namespace ZenveTro {
 									if (!Int32.TryParse(Convert.ToString(view.GetRowCellValue(hi.RowHandle, EmbeddedResources.GetString(20901))), out iID) || iID == 0 || !StorageLow.CreateEIDString(iID, out strEID)) {
 										return;
 									}
-									bool opened = FileViewerSupport.OpenFile(strEID, "", this, Guid.Empty, true);
+									bool opened = Functions.DocumentView(strEID, "", this, Guid.Empty, true);
 									return;
 								case 2:
 									// Form
@@ -428,7 +428,7 @@ namespace ZenveTro {
 				dsJournalData.DocumentDataRow documentRow = view.GetFocusedDataRow() as dsJournalData.DocumentDataRow;
 				if (documentRow != null) {
 					if (StorageLow.CreateEIDString(documentRow.DocumentID, out strDocEID)) {
-						bool opened = FileViewerSupport.OpenFile(strDocEID, "", this, Guid.Empty, true);
+						bool opened = Functions.DocumentView(strDocEID, "", this, Guid.Empty, true);
 					}
 				}
 			}
@@ -781,7 +781,7 @@ namespace ZenveTro {
 				try {
 					Thread.Sleep(10);
 					if (currentReport.SelectedID > -1) {
-						string fileName = DialogSupport.SelectFile(currentReport.Title);
+						string fileName = Functions.ChooseReportFile(currentReport);
 						// The wait cursor is set only after the file dialog closes, so it is not
 						// shown while the user picks a file.
 						FormSupport.SetWaitCursor(true, this);
@@ -805,7 +805,7 @@ namespace ZenveTro {
 					Thread.Sleep(10);
 					int id = TreeSupport.GetSelectedID(activityTree);
 					if (id > -1) {
-						string fileName = DialogSupport.SelectFile();
+						string fileName = Functions.ChooseImportFile();
 						FormSupport.SetWaitCursor(true, this);
 						if (!String.IsNullOrEmpty(fileName)) {
 							string content = String.Empty;

@@ -7,7 +7,6 @@ using BFilter;
 using ZalriLor;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using ZenveTro.Frames;
 using RTShared;
 using RTShared.RTDataSets;
 

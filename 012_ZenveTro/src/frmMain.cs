@@ -63,7 +63,7 @@ namespace ZenveTro {
 
         private bool bNavigationRefreshRequired;
         private frmSchedule frmSchedule1;
-        private frmDocumentList frmDocList;
+        private frmDocuments frmDocList;
         private BWorkersCollection backgroundWorkerCollection;
 
         private Activities currentActivity;

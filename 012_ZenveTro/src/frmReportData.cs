@@ -13,7 +13,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTab;
-using RTShared.DataSets;
+using RTShared.RTDataSets;
+using BReport;
 
 namespace ZenveTro
 {
@@ -44,7 +45,7 @@ namespace ZenveTro
             Reserved = 10
         }
 
-        private static NLog.Logger _logger = LogFactory.euf();
+        private static NLog.Logger _logger = LogFactory.CreateLogger();
 
         private ReportStep _fmStep;
         /// <summary>
@@ -199,8 +200,8 @@ namespace ZenveTro
                 cboDatabase.Properties.SmallImages = RepozenveTro.GetReportDataCollection(null).Images;
                 for (int index = 0; index < reportData.Length; index++) {
                     BReport.Interfaces.IRtReportData data = reportData[index];
-                    if (!string.IsNullOrEmpty(data.Name))
-                        cboDatabase.Properties.Items.Add(new ImageComboBoxItem(data.Name, data.DataString, index + 2));
+                    if (!string.IsNullOrEmpty(data.ReportTypeFullName))
+                        cboDatabase.Properties.Items.Add(new ImageComboBoxItem(data.ReportTypeFullName, data.ReportType, index + 2));
                 }
                 cboDatabase.SelectedIndex = 0;
 
@@ -215,9 +216,9 @@ namespace ZenveTro
                 // Prepare runs for both new and existing reports, after any report has been
                 // attached.
                 brdParameters.Prepare();
-                rtfEditor.ToolbarType = ElleNex.BRTFEditor.ToolbarTypes.File | ElleNex.BRTFEditor.ToolbarTypes.Clipboard | ElleNex.BRTFEditor.ToolbarTypes.Font | ElleNex.BRTFEditor.ToolbarTypes.Paragraph | ElleNex.BRTFEditor.ToolbarTypes.Insert;
+                rtfEditor.Toolbars = ElleNex.BRTFEditor.ToolbarTypes.Common | ElleNex.BRTFEditor.ToolbarTypes.Clipboard | ElleNex.BRTFEditor.ToolbarTypes.Font | ElleNex.BRTFEditor.ToolbarTypes.Paragraph | ElleNex.BRTFEditor.ToolbarTypes.Additions;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
 
         }
@@ -234,7 +235,7 @@ namespace ZenveTro
                     DialogResult = DialogResult.None;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -248,7 +249,7 @@ namespace ZenveTro
             try {
                 memConnectionString.Text = GetConnection(ReportStep.General).ConnectionString;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -272,7 +273,7 @@ namespace ZenveTro
                 memConnectionString.Enabled = isChecked;
                 btnConnectionString.Enabled = isChecked;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -298,9 +299,9 @@ namespace ZenveTro
                     // starts.
                     System.Threading.Thread.Sleep(0);
                     Update();
-                    Functions.ShowWaitCursor(true, this);
-                    BReport.Interfaces.IRtReport report = RepozenveTro.CreateReport(GetSelectedReportData().DataString, "");
-                    report.CurrentConnection = GetConnection(ReportStep.General);
+                    CursorHelper.SetWaitCursor(true, this);
+                    BReport.Interfaces.IRtReport report = RepozenveTro.CreateReport(GetSelectedReportData().ReportType, "");
+                    report.Connection = GetConnection(ReportStep.General);
                     BReport.AdditionalData additionalData = null;
                     bool loadFailed = false;
                     // SQL reports take their data from ucSQL, so GetAdditionalData is not called
@@ -308,7 +309,7 @@ namespace ZenveTro
                     // File/Url branch below uses it as a fallback.
                     if (report.ReportOrigin != BReport.ReportOrigins.Sql) {
                         try {
-                            additionalData = report.GetAdditionalData();
+                            additionalData = report.ChooseReport();
                         } catch (System.Exception) {
                             loadFailed = true;
                         }
@@ -323,7 +324,7 @@ namespace ZenveTro
                                 string fileName = report.DefaultFileName;
                                 if (!string.IsNullOrEmpty(fileName)) {
                                     additionalData = new BReport.AdditionalData();
-                                    additionalData.AddValue(EmbeddedResources.cpc(26969), fileName, "");
+                                    additionalData.SetValue(EmbeddedResources.cpc(26969), fileName, "");
                                 }
                             }
                             break;
@@ -337,16 +338,16 @@ namespace ZenveTro
                     }
                     // Nothing is applied unless data exists and the report accepts it. The form
                     // fields stay unchanged otherwise.
-                    if (additionalData != null && report.LoadAdditionalData(additionalData)) {
+                    if (additionalData != null && report.CreateInstance(additionalData)) {
                         // The parent connection selector only shows a connection when the report
                         // says its connection comes from the parent.
-                        if (report.CurrentConnection != null && report.CurrentConnectionPosition == BReport.Interfaces.ConnectionPositions.Parent) {
-                            lueParentConnection.SelectedConnection = report.CurrentConnection;
+                        if (report.Connection != null && report.ConnectionPosition == BReport.Interfaces.ConnectionPositions.Parent) {
+                            lueParentConnection.ConnectionData = report.Connection;
                         } else {
-                            lueParentConnection.SelectedConnection = null;
+                            lueParentConnection.ConnectionData = null;
                         }
                         grpConnectionString.Visible = false;
-                        txtSourceFile.Text = report.SourceFile;
+                        txtSourceFile.Text = report.ReportPath;
                         // Name and description are filled only when empty, so values the user
                         // typed are kept. The description falls back to the name.
                         if (txtReportName.Text == "") {
@@ -358,18 +359,18 @@ namespace ZenveTro
                         // AdditionalData is copied before the subreports and settings, in this
                         // order, as the following calls may depend on it.
                         _fmReport.AdditionalData = report.AdditionalData;
-                        _fmReport.Commands = report.Commands;
-                        _fmReport.CurrentConnection = report.CurrentConnection;
-                        _fmReport.LoadSubreports(report.Subreports);
-                        _fmReport.SourceFile = report.SourceFile;
+                        _fmReport.DataSources = report.DataSources;
+                        _fmReport.Connection = report.Connection;
+                        _fmReport.ImportSubreports(report.Subreports);
+                        _fmReport.ReportPath = report.ReportPath;
                         _fmReport.CopySettings(report);
                     }
                 } catch (System.Exception ex) {
-                    ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                    ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
                 }
             } finally {
                 // Restores the cursor even if the inner handler itself throws.
-                Functions.ShowWaitCursor(false, this);
+                CursorHelper.SetWaitCursor(false, this);
             }
         }
 
@@ -383,7 +384,7 @@ namespace ZenveTro
             if (!string.IsNullOrEmpty(commandText)) {
                 additionalData = new BReport.AdditionalData();
                 string commandData = Cryptography.Encrypt(ucSQL.Command.Serialize("", 8));
-                additionalData.AddValue(EmbeddedResources.cpc(8131), commandData, "");
+                additionalData.SetValue(EmbeddedResources.cpc(8131), commandData, "");
             }
             return additionalData;
         }
@@ -399,14 +400,14 @@ namespace ZenveTro
 
             try {
                 BReport.AdditionalData additionalData = null;
-                functionReturnValue = RepozenveTro.CreateReport(e.DataString, "");
+                functionReturnValue = RepozenveTro.CreateReport(e.ReportType, "");
                 switch (functionReturnValue.ReportOrigin) {
                     case BReport.ReportOrigins.File:
                     case BReport.ReportOrigins.Url:
-                        string fileName = e.SourceFile;
+                        string fileName = e.ReportPath;
                         if (!string.IsNullOrEmpty(fileName)) {
                             additionalData = new BReport.AdditionalData();
-                            additionalData.AddValue(EmbeddedResources.cpc(26969), fileName, "");
+                            additionalData.SetValue(EmbeddedResources.cpc(26969), fileName, "");
                         }
                         break;
                     case BReport.ReportOrigins.Custom:
@@ -417,13 +418,13 @@ namespace ZenveTro
                         break;
                 }
                 if (additionalData != null) {
-                    functionReturnValue.LoadAdditionalData(additionalData);
+                    functionReturnValue.CreateInstance(additionalData);
                 } else {
                     // A report with no source data is not returned half-built.
                     functionReturnValue = null;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return functionReturnValue;
         }
@@ -437,10 +438,10 @@ namespace ZenveTro
             if (_fmIndex > 0)
                 return;
             try {
-                _fmReport = RepozenveTro.CreateReport(GetSelectedReportData().DataString, "");
+                _fmReport = RepozenveTro.CreateReport(GetSelectedReportData().ReportType, "");
                 SwitchConnection();
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -450,7 +451,7 @@ namespace ZenveTro
         /// </summary>
         private void SwitchConnection()
         {
-            if (_fmReport.CurrentConnectionPosition == BReport.Interfaces.ConnectionPositions.Report) {
+            if (_fmReport.ConnectionPosition == BReport.Interfaces.ConnectionPositions.Report) {
                 lciReportConnection.Visibility = LayoutVisibility.Always;
                 return;
             }
@@ -465,10 +466,10 @@ namespace ZenveTro
         {
             string dataString = "";
             try {
-                dataString = GetSelectedReportData().DataString;
+                dataString = GetSelectedReportData().ReportType;
             } catch (System.Exception ex) {
                 dataString = "";
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return dataString;
         }
@@ -484,13 +485,13 @@ namespace ZenveTro
                 string selectedValue = Convert.ToString(cboDatabase.EditValue);
                 BReport.Interfaces.IRtReportData[] reportData = RepozenveTro.GetReportDataCollection(null).ToArray();
                 foreach (BReport.Interfaces.IRtReportData data in reportData) {
-                    if (data.DataString == selectedValue) {
+                    if (data.ReportType == selectedValue) {
                         selectedData = data;
                         break;
                     }
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return selectedData;
         }
@@ -505,24 +506,24 @@ namespace ZenveTro
             BDataManager.ConnectionData connection = null;
             try {
                 if (_fmReport != null) {
-                    switch (_fmReport.CurrentConnectionPosition) {
+                    switch (_fmReport.ConnectionPosition) {
                         case BReport.Interfaces.ConnectionPositions.None:
-                            connection = _fmReport.CurrentConnection;
+                            connection = _fmReport.Connection;
                             break;
                         case BReport.Interfaces.ConnectionPositions.Report:
-                            connection = lueExplorerConnection.SelectedConnection;
+                            connection = lueExplorerConnection.ConnectionData;
                             break;
                         case BReport.Interfaces.ConnectionPositions.Parent:
                             // The parent selector sits on the General page, so during Select it is
                             // ignored and null is returned.
                             if (step > ReportStep.Select) {
-                                connection = lueParentConnection.SelectedConnection;
+                                connection = lueParentConnection.ConnectionData;
                             }
                             break;
                     }
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return connection;
         }
@@ -556,8 +557,8 @@ namespace ZenveTro
                 _fmNum = 0;
                 // Taken after removal, so it is the index the first new settings page will get.
                 _fmStart = xtcSettings.TabPages.Count;
-                if (_fmReport.Settings != null) {
-                    foreach (BReport.BReportSettingsData settingsData in _fmReport.Settings) {
+                if (_fmReport.SettingsControls != null) {
+                    foreach (BReport.BReportSettingsData settingsData in _fmReport.SettingsControls) {
                         // Hidden settings get no page and are not counted in _fmNum.
                         if (settingsData.Visible) {
                             BReport.BReportSettingsControl settingsControl = settingsData.CreateControl();
@@ -576,9 +577,9 @@ namespace ZenveTro
                 }
                 // SQL reports cannot use a file connection, so a file connection chosen earlier is
                 // cleared.
-                if (lueExplorerConnection.SelectedConnection != null) {
+                if (lueExplorerConnection.ConnectionData != null) {
                     if (_fmReport.ReportOrigin == BReport.ReportOrigins.Sql) {
-                        if (lueExplorerConnection.SelectedConnection.Type == BDataManager.ConnectionData.enOriginType.File) {
+                        if (lueExplorerConnection.ConnectionData.OriginType == BDataManager.ConnectionData.enOriginType.File) {
                             lueExplorerConnection.ResetConnection();
                         }
                     }
@@ -586,7 +587,7 @@ namespace ZenveTro
                 // Only File reports may pick non-database connections.
                 lueExplorerConnection.DatabaseOnly = _fmReport.ReportOrigin != BReport.ReportOrigins.File;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -595,12 +596,12 @@ namespace ZenveTro
         /// gets a freshly loaded copy from GetFormData. Otherwise its settings are pointed at
         /// _fmReport.
         /// </summary>
-        private void SettingsControl_DataExchange(object sender, BReport.DataExchangeEventArgs e)
+        private void SettingsControl_DataExchange(object sender, object data, bool success)
         {
             try {
                 if (sender is BReport.BReportSettingsControl) {
                     BReport.BReportSettingsControl settingsControl = sender as BReport.BReportSettingsControl;
-                    if (_fmReport.SourceData == null) {
+                    if (_fmReport.ReportObject == null) {
                         BReport.Interfaces.IRtReport sourceReport = GetFormData(_fmReport);
                         settingsControl.Report = sourceReport as BReport.ReportBase;
                     } else {
@@ -608,7 +609,7 @@ namespace ZenveTro
                     }
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -639,7 +640,7 @@ namespace ZenveTro
                 brdParameters.Clear();
                 if (reportID > 0) {
                     // Also fills _fmParentID from the stored report.
-                    RepozenveTro.GetReport(reportID, ref _fmParentID, ref _fmReport, BReport.Modes.Normal, false, null);
+                    RepozenveTro.GetReport(reportID, ref _fmParentID, ref _fmReport, BReport.Modes.Edit, false, null);
                 } else if (!string.IsNullOrEmpty(data)) {
                     RepozenveTro.GetReport(data, ref _fmReport, null);
                 }
@@ -652,7 +653,7 @@ namespace ZenveTro
                 functionReturnValue = LoadFormData(_fmReport);
             } catch (System.Exception ex) {
                 functionReturnValue = false;
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return functionReturnValue;
         }
@@ -671,23 +672,23 @@ namespace ZenveTro
                 brdParameters.Enabled = false;
                 _fmReport = e;
                 brdParameters.Visible = true;
-                CommonFunction.SelectImageComboItem(cboDatabase, _fmReport.DataString, string.Format(EmbeddedResources.cpc(27791), _fmReport.DataString));
+                CommonFunction.SelectImageComboItem(cboDatabase, _fmReport.ReportType, string.Format(EmbeddedResources.cpc(27791), _fmReport.ReportType));
                 SwitchConnection();
                 txtReportName.Text = _fmReport.ReportName;
-                txtDescription.Text = _fmReport.Description;
-                txtSourceFile.Text = _fmReport.SourceFile;
+                txtDescription.Text = _fmReport.ReportDescription;
+                txtSourceFile.Text = _fmReport.ReportPath;
 
-                switch (_fmReport.CurrentConnectionPosition) {
+                switch (_fmReport.ConnectionPosition) {
                     case BReport.Interfaces.ConnectionPositions.Report:
-                        lueExplorerConnection.SelectedConnection = _fmReport.CurrentConnection;
+                        lueExplorerConnection.ConnectionData = _fmReport.Connection;
                         break;
                     case BReport.Interfaces.ConnectionPositions.Parent:
                         // An invalid stored parent connection is shown as none, not as a broken
                         // entry.
-                        if (_fmReport.CurrentConnection.Valid) {
-                            lueParentConnection.SelectedConnection = _fmReport.CurrentConnection;
+                        if (_fmReport.Connection.IsValid) {
+                            lueParentConnection.ConnectionData = _fmReport.Connection;
                         } else {
-                            lueParentConnection.SelectedConnection = null;
+                            lueParentConnection.ConnectionData = null;
                         }
                         break;
                     case BReport.Interfaces.ConnectionPositions.None:
@@ -696,16 +697,16 @@ namespace ZenveTro
                 if (_fmReport.ReportOrigin == BReport.ReportOrigins.Sql) {
                     ucSQL.Initialize(DatabaseContext.cos(), Functions.cpe(), null);
                     // SQL reports are expected to hold their query as the first command.
-                    ucSQL.Command = _fmReport.Commands[0];
+                    ucSQL.Command = _fmReport.DataSources[0];
                 }
-                rtfEditor.richEditControl.RtfText = _fmReport.Remarks;
+                rtfEditor.richEditControl.RtfText = _fmReport.ReportInstructions;
 
                 ZalriLor.OutputFormat defaultOutput = null;
-                foreach (ZalriLor.OutputFormat output in _fmReport.Outputs) {
-                    cboOutput.Properties.Items.Add(new Col.BListItem(output.Description, output));
+                foreach (ZalriLor.OutputFormat output in _fmReport.AvailableOutputFormats) {
+                    cboOutput.Properties.Items.Add(new Col.BListItem(output.Name, output));
                     // The default output is found by format type. If no output matches, nothing is
                     // preselected.
-                    if (output.FormatType == _fmReport.DefaultFormat) {
+                    if (output.Key == _fmReport.DefaultOutputFormat) {
                         defaultOutput = output;
                     }
                 }
@@ -720,7 +721,7 @@ namespace ZenveTro
                 brdParameters.Enabled = true;
                 functionReturnValue = true;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             } finally {
                 _fmIndex -= 1;
             }
@@ -743,7 +744,7 @@ namespace ZenveTro
                 try {
                     ZalriLor.OutputFormat output = GetOutput();
                     if (output != null) {
-                        _fmReport.DefaultFormat = output.FormatType;
+                        _fmReport.DefaultOutputFormat = output.Key;
                     } else {
                         _logger.Info(EmbeddedResources.cpc(28131));
                         message += EmbeddedResources.cpc(28265);
@@ -754,22 +755,22 @@ namespace ZenveTro
                 }
                 _logger.Info(EmbeddedResources.cpc(28340));
                 _fmReport.ReportName = txtReportName.Text;
-                _fmReport.Description = txtDescription.Text;
+                _fmReport.ReportDescription = txtDescription.Text;
                 _logger.Info(EmbeddedResources.cpc(28447));
                 BDataManager.ConnectionData connection = GetConnection(ReportStep.General);
                 // When a connection is required, it must exist and pass a live test. Here the
                 // report's connection is not replaced. Otherwise the chosen connection, even null,
                 // is stored on the report.
-                if (_fmReport.RequiresConnection && _fmReport.CurrentConnectionPosition != BReport.Interfaces.ConnectionPositions.None) {
-                    if (connection == null || !connection.TestConnection()) {
+                if (_fmReport.ConnectionRequired && _fmReport.ConnectionPosition != BReport.Interfaces.ConnectionPositions.None) {
+                    if (connection == null || !connection.TestConnection(Functions.cpe(), DatabaseContext.cos(), false)) {
                         message += EmbeddedResources.cpc(7120);
                     }
                 } else {
-                    _fmReport.CurrentConnection = connection;
+                    _fmReport.Connection = connection;
                 }
-                _fmReport.Remarks = rtfEditor.richEditControl.RtfText;
+                _fmReport.ReportInstructions = rtfEditor.richEditControl.RtfText;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             // An exception above is reported but adds no message, so it does not by itself make
             // the save fail.
@@ -837,8 +838,8 @@ namespace ZenveTro
                     if (!limitReached) {
                         _logger.Info(EmbeddedResources.cpc(28712));
                         string roles = rolRight.GetRoles();
-                        _fmReport.Delivery = bdiDelivery.Delivery;
-                        if (RepozenveTro.SaveReport(_fmReport.ReportID, _fmReport.ReportName, _fmReport.DataString, !string.IsNullOrEmpty(_fmReport.SourceFile), _fmReport.Description, _fmReport.AdditionalDataString, _fmReport.DefaultFormat, _fmParentID, true, txtSourceFile.Text, roles) != 0) {
+                        _fmReport.DeliveryList = bdiDelivery.DataSource;
+                        if (RepozenveTro.SaveReport(_fmReport.ReportID, _fmReport.ReportName, _fmReport.ReportType, !string.IsNullOrEmpty(_fmReport.ReportPath), _fmReport.ReportDescription, _fmReport.GetXML(), _fmReport.DefaultOutputFormat, _fmParentID, true, txtSourceFile.Text, roles) != 0) {
                             functionReturnValue = true;
                         }
                     } else {
@@ -847,7 +848,7 @@ namespace ZenveTro
                     }
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return functionReturnValue;
         }
@@ -866,9 +867,9 @@ namespace ZenveTro
             try {
                 _logger.Info(EmbeddedResources.cpc(27862));
                 Col.BListItem buffer = (Col.BListItem)cboOutput.SelectedItem;
-                objSelectedOutput = (ZalriLor.OutputFormat)buffer.Tag;
+                objSelectedOutput = (ZalriLor.OutputFormat)buffer.Value;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             _logger.Info(EmbeddedResources.cpc(27923));
             return objSelectedOutput;
@@ -882,14 +883,14 @@ namespace ZenveTro
         {
             try {
                 txtSourceFile.Text = "";
-                lueParentConnection.SelectedConnection = null;
+                lueParentConnection.ConnectionData = null;
                 cboOutput.Properties.Items.Clear();
-                foreach (ZalriLor.OutputFormat output in _fmReport.Outputs) {
-                    cboOutput.Properties.Items.Add(new Col.BListItem(output.Description, output));
+                foreach (ZalriLor.OutputFormat output in _fmReport.AvailableOutputFormats) {
+                    cboOutput.Properties.Items.Add(new Col.BListItem(output.Name, output));
                 }
-                CommonFunction.SelectComboItem(cboOutput, _fmReport.Outputs.Default, true);
+                CommonFunction.SelectComboItem(cboOutput, _fmReport.AvailableOutputFormats.DefaultFormat, true);
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -913,7 +914,7 @@ namespace ZenveTro
                             string dataString = GetSelectedDataString();
                             // The report is recreated only when the data source changed, so going
                             // back and forward keeps edits made to the same source.
-                            if (_fmReport == null || _fmReport.DataString != dataString) {
+                            if (_fmReport == null || _fmReport.ReportType != dataString) {
                                 _fmReport = RepozenveTro.CreateReport(dataString, "");
                             }
                             if (_fmReport != null) {
@@ -934,7 +935,7 @@ namespace ZenveTro
                                     lciSourceSql.Visibility = LayoutVisibility.Never;
                                     lciSourceFile.Visibility = LayoutVisibility.Always;
                                 }
-                                if (_fmReport.CurrentConnectionPosition == BReport.Interfaces.ConnectionPositions.Parent) {
+                                if (_fmReport.ConnectionPosition == BReport.Interfaces.ConnectionPositions.Parent) {
                                     lciParentConnection.Visibility = LayoutVisibility.Always;
                                 } else {
                                     lciParentConnection.Visibility = LayoutVisibility.Never;
@@ -949,18 +950,18 @@ namespace ZenveTro
                     case ReportStep.General:
                         // The connection is fixed when leaving General, and the parameter controls
                         // are initialised after it, so they work against that connection.
-                        _fmReport.CurrentConnection = GetConnection(_fmStep);
-                        RepozenveTro.UpdateConnection(_fmReport.CurrentConnection, _fmReport);
+                        _fmReport.Connection = GetConnection(_fmStep);
+                        RepozenveTro.UpdateConnection(_fmReport.Connection, _fmReport);
                         brdParameters.Report = _fmReport;
                         brdSqlCommand.Report = _fmReport;
-                        brdParameters.Initialize(DatabaseContext.cos(), Functions.cpe(), _fmReport.CurrentConnection);
+                        brdParameters.Initialize(DatabaseContext.cos(), Functions.cpe(), _fmReport.Connection);
                         brdParameters.RefreshParameters();
                         GoToStep(ReportStep.Parameters);
                         break;
                     case ReportStep.Parameters:
                         // The SQL mapping step appears only for reports that support a data
                         // source. Otherwise it goes straight to Delivery.
-                        if (_fmReport.SupportsDataSource) {
+                        if (_fmReport.CanUseExternalDataSource) {
                             LoadSqlData();
                             GoToStep(ReportStep.Sql);
                         } else {
@@ -978,7 +979,7 @@ namespace ZenveTro
                         LoadEvents();
                         // The Events step is shown only for one edition. In the others, Delivery
                         // leads straight to Roles. LoadEvents still runs in both cases.
-                        if (ZalriLor.Settings.Current.Edition == EmbeddedResources.cpc(27980)) {
+                        if (LicenseManager.lij().Edition == EmbeddedResources.cpc(27980)) {
                             GoToStep(ReportStep.Events);
                         } else {
                             LoadRoles(false);
@@ -1004,7 +1005,7 @@ namespace ZenveTro
                         break;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1020,7 +1021,7 @@ namespace ZenveTro
                 _fmCustomStep++;
                 GoToStep(ReportStep.DataSource);
                 // The page is selected first, then asked to refresh its data.
-                _fmReport.Settings[_fmCustomStep - 1].Control.RefreshData();
+                _fmReport.SettingsControls[_fmCustomStep - 1].Control.RefreshData();
             }
         }
 
@@ -1041,7 +1042,7 @@ namespace ZenveTro
                         GoToStep(ReportStep.General);
                         break;
                     case ReportStep.Delivery:
-                        if (_fmReport.SupportsDataSource) {
+                        if (_fmReport.CanUseExternalDataSource) {
                             GoToStep(ReportStep.Sql);
                         } else if (_fmReport.Parameters.Count > 0) {
                             GoToStep(ReportStep.Parameters);
@@ -1069,7 +1070,7 @@ namespace ZenveTro
                         GoToStep(ReportStep.Delivery);
                         break;
                     case ReportStep.Roles:
-                        if (ZalriLor.Settings.Current.Edition == EmbeddedResources.cpc(27980)) {
+                        if (LicenseManager.lij().Edition == EmbeddedResources.cpc(27980)) {
                             GoToStep(ReportStep.Events);
                         } else {
                             GoToStep(ReportStep.Delivery);
@@ -1092,7 +1093,7 @@ namespace ZenveTro
                         break;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1163,7 +1164,7 @@ namespace ZenveTro
                         break;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1238,7 +1239,7 @@ namespace ZenveTro
                     XtraMessageBox.Show(message, EmbeddedResources.cpc(6735));
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return valid;
         }
@@ -1263,8 +1264,8 @@ namespace ZenveTro
                 // connection check is skipped.
                 if (_fmReport != null) {
                     BDataManager.ConnectionData connection = GetConnection(ReportStep.Select);
-                    if (_fmReport.CurrentConnectionPosition == BReport.Interfaces.ConnectionPositions.Report && _fmReport.RequiresConnection) {
-                        if (connection == null || !connection.TestConnection()) {
+                    if (_fmReport.ConnectionPosition == BReport.Interfaces.ConnectionPositions.Report && _fmReport.ConnectionRequired) {
+                        if (connection == null || !connection.TestConnection(Functions.cpe(), DatabaseContext.cos(), false)) {
                             message += string.Format(EmbeddedResources.cpc(28877), TranslationLibrary.Translation.ConnectionInvalid);
                         }
                     }
@@ -1274,7 +1275,7 @@ namespace ZenveTro
                 }
             } catch (System.Exception ex) {
                 valid = false;
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return valid;
         }
@@ -1292,12 +1293,12 @@ namespace ZenveTro
                     case BReport.ReportOrigins.File:
                         BDataManager.ConnectionData connection = GetConnection(_fmStep);
                         if (connection == null) {
-                            if (_fmReport.RequiresConnection) {
+                            if (_fmReport.ConnectionRequired) {
                                 message += string.Format(EmbeddedResources.cpc(28877), TranslationLibrary.Translation.ConnectionInvalid);
                             }
-                        } else if (!connection.Valid) {
+                        } else if (!connection.IsValid) {
                             message += string.Format(EmbeddedResources.cpc(28877), TranslationLibrary.Translation.ConnectionInvalid);
-                        } else if (!connection.TestConnection()) {
+                        } else if (!connection.TestConnection(Functions.cpe(), DatabaseContext.cos(), false)) {
                             message += string.Format(EmbeddedResources.cpc(28877), TranslationLibrary.Translation.ConnectionInvalid);
                         }
                         if (chkConnectionString.Checked && string.IsNullOrEmpty(memConnectionString.Text)) {
@@ -1328,7 +1329,7 @@ namespace ZenveTro
                 }
             } catch (System.Exception ex) {
                 valid = false;
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return valid;
         }
@@ -1343,7 +1344,7 @@ namespace ZenveTro
                 }
             } catch (System.Exception ex) {
                 valid = false;
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return valid;
         }
@@ -1379,7 +1380,7 @@ namespace ZenveTro
                 }
             } catch (System.Exception ex) {
                 valid = false;
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return valid;
         }
@@ -1394,19 +1395,19 @@ namespace ZenveTro
         /// </summary>
         private void LoadSqlData()
         {
-            chkSqlDataSource.Checked = _fmReport.UseSqlData;
-            if (_fmReport.Commands != null && _fmReport.Commands.Count > 0) {
-                brdSqlCommand.Initialize(DatabaseContext.cos(), Functions.cpe(), _fmReport.CurrentConnection);
-                brdSqlCommand.Command = _fmReport.Commands[0];
+            chkSqlDataSource.Checked = _fmReport.UseExternalSource;
+            if (_fmReport.DataSources != null && _fmReport.DataSources.Count > 0) {
+                brdSqlCommand.Initialize(DatabaseContext.cos(), Functions.cpe(), _fmReport.Connection);
+                brdSqlCommand.Command = _fmReport.DataSources[0];
                 brdSqlCommand.SelectedTab = BReport.BSQLCommand.TabTypes.Query;
                 dsMiscData.ReportDataSourceMappingDataTable mappings = grdMappings.DataSource as dsMiscData.ReportDataSourceMappingDataTable;
                 if (mappings != null) {
                     foreach (dsMiscData.ReportDataSourceMappingRow row in mappings.Rows) {
                         if (row.IsSubreport) {
                             // Subreport rows are matched to subreports by ReportName.
-                            row.TableName = _fmReport.Subreports[row.ReportName].TableName;
+                            row.TableName = _fmReport.Subreports[row.ReportName].DataMember;
                         } else {
-                            row.TableName = _fmReport.TableName;
+                            row.TableName = _fmReport.DataMember;
                         }
                     }
                 }
@@ -1421,24 +1422,24 @@ namespace ZenveTro
         private void SaveSqlData()
         {
             try {
-                _fmReport.UseSqlData = chkSqlDataSource.Checked;
+                _fmReport.UseExternalSource = chkSqlDataSource.Checked;
                 if (chkSqlDataSource.Checked) {
                     dsMiscData.ReportDataSourceMappingDataTable mappings = grdMappings.DataSource as dsMiscData.ReportDataSourceMappingDataTable;
                     foreach (dsMiscData.ReportDataSourceMappingRow row in mappings.Rows) {
                         if (row.IsSubreport) {
-                            _fmReport.Subreports[row.ReportName].TableName = row.TableName;
+                            _fmReport.Subreports[row.ReportName].DataMember = row.TableName;
                         } else {
-                            _fmReport.TableName = row.TableName;
+                            _fmReport.DataMember = row.TableName;
                         }
                     }
-                    if (_fmReport.Commands != null) {
-                        _fmReport.Commands.Clear();
+                    if (_fmReport.DataSources != null) {
+                        _fmReport.DataSources.Clear();
                     }
-                    _fmReport.Commands = new BDataManager.CommandCollection();
-                    _fmReport.Commands.Add(brdSqlCommand.Command);
+                    _fmReport.DataSources = new BDataManager.Commands();
+                    _fmReport.DataSources.Add(brdSqlCommand.Command);
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1452,17 +1453,17 @@ namespace ZenveTro
                 BReport.BSQLCommand sqlCommand = sender as BReport.BSQLCommand;
                 if (sqlCommand != null) {
                     dsMiscData.ReportDataSourceMappingDataTable mappings = grdMappings.DataSource as dsMiscData.ReportDataSourceMappingDataTable;
-                    LoadTableItems(sqlCommand.Command.Columns);
+                    LoadTableItems(sqlCommand.Command.ResultColumns);
                     if (mappings == null) {
-                        if (sqlCommand.Command.Columns != null && sqlCommand.Command.Columns.Count > 0) {
+                        if (sqlCommand.Command.ResultColumns != null && sqlCommand.Command.ResultColumns.Count > 0) {
                             // New mappings default to the table of the first result column.
-                            mappings = CreateMappingTable(sqlCommand.Command.Columns[0].TableName);
+                            mappings = CreateMappingTable(sqlCommand.Command.ResultColumns[0].Parent);
                         }
                     }
                     grdMappings.DataSource = mappings;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1476,8 +1477,8 @@ namespace ZenveTro
             if (columns != null) {
                 List<string> tableNames = new List<string>();
                 foreach (BDataManager.ColumnData column in columns) {
-                    if (!tableNames.Contains(column.TableName)) {
-                        tableNames.Add(column.TableName);
+                    if (!tableNames.Contains(column.Parent)) {
+                        tableNames.Add(column.Parent);
                     }
                 }
                 foreach (string tableName in tableNames) {
@@ -1510,7 +1511,7 @@ namespace ZenveTro
                     }
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
             return mappings;
         }
@@ -1549,7 +1550,7 @@ namespace ZenveTro
                 _fmReport.Parameters.Merge(sourceReport.Parameters);
                 brdParameters.RefreshParameters();
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1564,12 +1565,12 @@ namespace ZenveTro
         private void LoadDelivery(bool reload)
         {
             try {
-                if (reload || bdiDelivery.Delivery == null) {
-                    bdiDelivery.Delivery = _fmReport.Delivery;
-                    bdiDelivery.Outputs = _fmReport.Outputs;
+                if (reload || bdiDelivery.DataSource == null) {
+                    bdiDelivery.DataSource = _fmReport.DeliveryList;
+                    bdiDelivery.AvailableOutputFormats = _fmReport.AvailableOutputFormats;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1579,36 +1580,36 @@ namespace ZenveTro
                 ElleNex.IFormulaControl formulaControl = (ElleNex.IFormulaControl)sender;
                 BSource.CodeNamespace sourceCode = _fmReport.SourceCode;
                 // Only toolbar buttons carry an action. Their Tag selects the action.
-                if (e.Button is ToolStripButton) {
-                    ToolStripButton button = (ToolStripButton)e.Button;
+                if (e.ButtonObject is ToolStripButton) {
+                    ToolStripButton button = (ToolStripButton)e.ButtonObject;
                     string action = Convert.ToString(button.Tag);
                     if (action == EmbeddedResources.cpc(7742)) {
                         // The source is written back only when the editor reports a confirmed
                         // change.
-                        if (formulaControl.EditSource(typeof(string), ref sourceCode, EmbeddedResources.cpc(7862), "", _fmReport.Name, BSource.CodeTemplates.GetImports(false))) {
+                        if (BReport.GlobalFunctions.EditFunction(formulaControl, typeof(string), ref sourceCode, EmbeddedResources.cpc(7862), "", _fmReport.IMID, BReport.GlobalFunctions.GetSourceCodeType(false))) {
                             _fmReport.SourceCode = sourceCode;
                         }
                     } else if (action == EmbeddedResources.cpc(7775)) {
                         RepozenveTro.ClearFormula(null, formulaControl);
                     } else if (action == EmbeddedResources.cpc(7812)) {
-                        if (SourceEditor.Edit(ref sourceCode, _fmReport.Name, BSource.CodeTemplates.GetImports(false))) {
+                        if (BReport.GlobalFunctions.EditFunction(ref sourceCode, _fmReport.IMID, BReport.GlobalFunctions.GetSourceCodeType(false))) {
                             _fmReport.SourceCode = sourceCode;
                         }
                     } else if (action == EmbeddedResources.cpc(7833)) {
-                        string value = formulaControl.Value;
+                        string value = BDataManager.BValueSourceHelper.RetrieveStringValue(formulaControl.ValueSource);
                         // The expression editor can use the report's parameters and the report
                         // itself.
                         BReport.Expressions.DataTable expressionData = new BReport.Expressions.DataTable();
-                        expressionData.AddParameters(_fmReport.Parameters, ElleNex.ResolveTypes.Default);
-                        expressionData.AddReport(_fmReport, ElleNex.ResolveTypes.Default);
+                        expressionData.AddParameterCollection(_fmReport.Parameters, ElleNex.ResolveTypes.Default);
+                        expressionData.AddSourceOwnerData(_fmReport, ElleNex.ResolveTypes.Default);
                         ZalriLor.Interfaces.IIdentifiedMember member = formulaControl as ZalriLor.Interfaces.IIdentifiedMember;
-                        if (formulaControl.EditExpression(typeof(string), expressionData, ref value, member.Name)) {
-                            formulaControl.SetValue(value, FilterComponents.Parameter.ValueSourceTypes.Value);
+                        if (BReport.GlobalFunctions.EditExpression(formulaControl, typeof(string), expressionData, ref value, member.IMID)) {
+                            formulaControl.SetValueSource(value, FilterComponents.Parameter.ValueSourceTypes.Value);
                         }
                     }
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1619,17 +1620,17 @@ namespace ZenveTro
         private void bdiDelivery_FormulaButtonPrepareAction(object sender, ElleNex.BFormulaProperties.PropertyActions action, object target)
         {
             try {
-                RepozenveTro.PrepareProperty(_fmReport, null, sender, action, target, "", "", BReport.PredefinedValues.PredefinedValuesList.None, null, EmbeddedResources.cpc(7629), false, true, false, BReport.IgnorePropertyList.Standard);
-                if (action == ElleNex.BFormulaProperties.PropertyActions.Load) {
+                BReport.GlobalFunctions.ProcessPropertyAction(_fmReport, null, sender, action, target, "", "", BReport.PredefinedValues.PredefinedValuesList.None, null, EmbeddedResources.cpc(7629), false, true, false, BReport.IgnorePropertyList.NA);
+                if (action == ElleNex.BFormulaProperties.PropertyActions.UpdateControl) {
                     TreeView tree = target as TreeView;
                     if (tree != null) {
                         string parentNode = EmbeddedResources.cpc(7629);
-                        RepozenveTro.FillParameterTree(EmbeddedResources.cpc(28888), null, _fmReport.Parameters, tree, parentNode, EmbeddedResources.cpc(7629), false, "", true, false);
+                        BReport.GlobalFunctions.LoadParameters(EmbeddedResources.cpc(28888), null, _fmReport.Parameters, tree, parentNode, EmbeddedResources.cpc(7629), false, "", true, false);
                         tree.ExpandAll();
                     }
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1645,7 +1646,7 @@ namespace ZenveTro
                     events1.LoadData(_fmReport.Events);
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1658,7 +1659,7 @@ namespace ZenveTro
                 // again.
                 _fmReport.Events = events1.Events.Clone();
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1669,17 +1670,17 @@ namespace ZenveTro
         private void events1_AttemptOpenEditor(object sender, BReport.BEventsEventArgs e)
         {
             try {
-                BSource.CodeNamespace sourceCode = _fmReport.SourceCode.Prepare(BSource.CodeTemplates.GetImports(false));
-                string methodHeader = e.TargetEvent.Signature.Format(EmbeddedResources.cpc(28985), EmbeddedResources.cpc(29000), EmbeddedResources.cpc(29005));
-                string methodBody = e.TargetEvent.Signature.Format("", "", "");
-                string methodName = e.TargetEvent.HandlerName;
-                if (SourceEditor.EditMethod(ref sourceCode, ref methodName, null, methodHeader, methodBody, null, Guid.Empty)) {
+                BSource.CodeNamespace sourceCode = BReport.GlobalFunctions.PrepareSourceCode(_fmReport.SourceCode, BReport.GlobalFunctions.GetSourceCodeType(false));
+                string methodHeader = string.Format(e.TargetEvent.Format, EmbeddedResources.cpc(28985), EmbeddedResources.cpc(29000), EmbeddedResources.cpc(29005));
+                string methodBody = string.Format(e.TargetEvent.Format, "", "", "");
+                string methodName = e.TargetEvent.MethodName;
+                if (LantaRio.Functions.EditMethod(ref sourceCode, ref methodName, null, methodHeader, methodBody, null, Guid.Empty)) {
                     _fmReport.SourceCode = sourceCode;
                     e.MethodName = methodName;
-                    e.Methods = sourceCode.GetMethods(null, EmbeddedResources.cpc(29022), false);
+                    e.Methods = sourceCode.ItemAreas;
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1690,10 +1691,10 @@ namespace ZenveTro
         private void events1_RequestMethods(object sender, BReport.BEventRequestMethodsEventArgs e)
         {
             try {
-                BSource.CodeNamespace sourceCode = _fmReport.SourceCode.Prepare(BSource.CodeTemplates.GetImports(false));
-                e.Methods = sourceCode.GetMethods(null, EmbeddedResources.cpc(29022), false);
+                BSource.CodeNamespace sourceCode = BReport.GlobalFunctions.PrepareSourceCode(_fmReport.SourceCode, BReport.GlobalFunctions.GetSourceCodeType(false));
+                e.Methods = sourceCode.ItemAreas;
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1712,7 +1713,7 @@ namespace ZenveTro
                     rolRight.RefreshRoles();
                 }
             } catch (System.Exception ex) {
-                ErrorHandler.ErrorHandler.ShowErrors(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
+                ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.CRITICAL, "", false, false);
             }
         }
 
@@ -1724,7 +1725,7 @@ namespace ZenveTro
         {
             try {
                 frmSettings settings = new frmSettings();
-                settings.SettingsType = frmSettings.SettingsTypes.Roles;
+                settings.ActiveSettingType = frmSettings.SettingsTypes.Roles;
                 settings.ShowDialog(this);
                 LoadRoles(true);
                 reload = true;
@@ -1904,8 +1905,8 @@ namespace ZenveTro
             // lueExplorerConnection
             // 
             lueExplorerConnection.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            lueExplorerConnection.DataSource = null;
-            lueExplorerConnection.SelectedConnection = null;
+            lueExplorerConnection.AvailableConnections = null;
+            lueExplorerConnection.ConnectionData = null;
             lueExplorerConnection.Location = new Point(86, 36);
             lueExplorerConnection.AllowNew = true;
             lueExplorerConnection.Name = EmbeddedResources.cpc(29072);
@@ -1989,7 +1990,7 @@ namespace ZenveTro
             ucSQL.Appearance.BackColor = SystemColors.Control;
             ucSQL.Appearance.Options.UseBackColor = true;
             ucSQL.Command = null;
-            ucSQL.Variables = BReport.CommandVariablesList.All;
+            ucSQL.Variables = BReport.CommandVariablesList.Functions | BReport.CommandVariablesList.Parameters;
             ucSQL.Location = new Point(125, 36);
             ucSQL.Name = EmbeddedResources.cpc(8146);
             ucSQL.Connection = null;
@@ -2004,8 +2005,8 @@ namespace ZenveTro
             // lueParentConnection
             // 
             lueParentConnection.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            lueParentConnection.DataSource = null;
-            lueParentConnection.SelectedConnection = null;
+            lueParentConnection.AvailableConnections = null;
+            lueParentConnection.ConnectionData = null;
             lueParentConnection.EditValue = "";
             lueParentConnection.Location = new Point(125, 168);
             lueParentConnection.AllowNew = true;
@@ -2470,17 +2471,17 @@ namespace ZenveTro
             // bdiDelivery
             // 
             bdiDelivery.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            bdiDelivery.Outputs = null;
-            bdiDelivery.Delivery = null;
+            bdiDelivery.AvailableOutputFormats = null;
+            bdiDelivery.DataSource = null;
             bdiDelivery.FileTypes = ElleNex.DeliveryFileTypes.None;
             bdiDelivery.Location = new Point(3, 46);
             bdiDelivery.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             bdiDelivery.Name = EmbeddedResources.cpc(10252);
-            bdiDelivery.ParentType = ElleNex.DeliveryListParentTypes.Report;
+            bdiDelivery.CallingParentType = ElleNex.DeliveryListParentTypes.Report;
             bdiDelivery.Size = new Size(723, 289);
             bdiDelivery.TabIndex = 1;
-            bdiDelivery.FormulaButtonClick += new ElleNex.FormulaButtonEventHandler(bdiDelivery_FormulaButtonClick);
-            bdiDelivery.FormulaButtonPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(bdiDelivery_FormulaButtonPrepareAction);
+            bdiDelivery.ItemFormulaButtonClick += new ElleNex.FormulaButtonEventHandler(bdiDelivery_FormulaButtonClick);
+            bdiDelivery.ItemFormulaPrepareAction += new ElleNex.FormulaButtonPrepareActionEventHandler(bdiDelivery_FormulaButtonPrepareAction);
             // 
             // pagEvents
             // 
@@ -2545,7 +2546,7 @@ namespace ZenveTro
             rtfEditor.Name = EmbeddedResources.cpc(31205);
             rtfEditor.Size = new Size(727, 333);
             rtfEditor.TabIndex = 0;
-            rtfEditor.ToolbarType = ElleNex.BRTFEditor.ToolbarTypes.Paragraph;
+            rtfEditor.Toolbars = ElleNex.BRTFEditor.ToolbarTypes.Paragraph;
             rtfEditor.ShowStatusBar = false;
             // 
             // pagFinish

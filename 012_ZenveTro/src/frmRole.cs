@@ -123,7 +123,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
 
             }
         }
@@ -149,7 +149,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             // If fetching throws, the error is shown and the blank role is still returned, so the
             // form opens empty.
@@ -259,14 +259,14 @@ namespace ZenveTro
                 // The node's id is the enum value cast to int. LoadValueForControl and
                 // MappingToRole tell permission rows from category rows only by this id being
                 // above 1000, so a new permission value must stay above that.
-                node = treeListPermissions.AppendNode(new object[] { (int)value, BReport.FixedPermissionsEx.GetName(value), 1, false, IsMethod }, parentNode);
+                node = treeListPermissions.AppendNode(new object[] { (int)value, Enums.GetDescription(value, null), 1, false, IsMethod }, parentNode);
                 // Every permission starts unset. LoadValueForControl then overwrites it from the
                 // stored role.
                 node.CheckState = CheckState.Indeterminate;
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return node;
         }
@@ -295,7 +295,7 @@ namespace ZenveTro
                         // None.
                         if (RoleExFn.ContainKey(role, permissionKey))
                         {
-                            switch (PermissionValueEx.GetValueList(RoleExFn.GetItem(role, permissionKey)))
+                            switch (RoleExFn.GetItem(role, permissionKey).Value)
                             {
                                 case PermissionValueList.Deny:
                                     item.CheckState = CheckState.Unchecked;
@@ -331,7 +331,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -362,7 +362,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             finally
             {
@@ -397,7 +397,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             finally
             {
@@ -432,7 +432,7 @@ namespace ZenveTro
                             case CheckState.Checked:
                                 {
                                     PermissionValue value = new PermissionValue();
-                                    value.PermissionType = (BReport.FixedPermissions)id;
+                                    value.Type = (BReport.FixedPermissions)id;
                                     value.Value = BReport.PermissionValueList.Allow;
                                     pemissionValue = value;
                                     break;
@@ -440,7 +440,7 @@ namespace ZenveTro
                             case CheckState.Unchecked:
                                 {
                                     PermissionValue value = new PermissionValue();
-                                    value.PermissionType = (BReport.FixedPermissions)id;
+                                    value.Type = (BReport.FixedPermissions)id;
                                     value.Value = BReport.PermissionValueList.Deny;
                                     pemissionValue = value;
                                     break;
@@ -471,7 +471,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -574,7 +574,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
 
@@ -602,10 +602,10 @@ namespace ZenveTro
                         // not appear in the message text.
                         DialogResult resultOfMessage = XtraMessageBox.Show(string.Format(null
                                                                             , "PERMISSION_MESSAGE.4"
-                                                                            , FixedPermissionsEx.GetName(FixedPermissions.Permission_Method)
-                                                                            , FixedPermissionsEx.GetName(FixedPermissions.Import_Method)
-                                                                            , FixedPermissionsEx.GetName(FixedPermissions.ImportExternal_Method)
-                                                                            , FixedPermissionsEx.GetName(FixedPermissions.InputOutputStock_Method))
+                                                                            , Enums.GetDescription(FixedPermissions.Permission_Method, null)
+                                                                            , Enums.GetDescription(FixedPermissions.Import_Method, null)
+                                                                            , Enums.GetDescription(FixedPermissions.ImportExternal_Method, null)
+                                                                            , Enums.GetDescription(FixedPermissions.InputOutputStock_Method, null))
                                                                             , "CAPTION_MESSAGE"
                                                                             , MessageBoxButtons.OK
                                                                             , MessageBoxIcon.Error
@@ -639,7 +639,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
         }
         /// <summary>
@@ -726,8 +726,8 @@ namespace ZenveTro
             {
                 // The exception text is also attached to the name field, so the user sees why the
                 // save failed.
-                Boolean isOKTest = DXErrorProviderEx.SetError(ref dxErrorProvider1, txtRoleName, ex.Message, ErrorTypes.Undefined);
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Boolean isOKTest = XtraEx.SetErrorProviderData(ref dxErrorProvider1, txtRoleName, ex.Message, ErrorTypes.Undefined);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             // btnSave carries DialogResult.OK, which would close the dialog. Resetting it to None
             // keeps the form open after a failed check or save.
@@ -751,7 +751,7 @@ namespace ZenveTro
                 // A name made only of spaces counts as empty.
                 if (string.IsNullOrEmpty(txtRoleName.Text.Trim()))
                 {
-                    Boolean isOKTest = DXErrorProviderEx.SetError(ref dxErrorProvider1, txtRoleName, "RULE.VALIDATOR_REQUIRED_01", ErrorTypes.Undefined);
+                    Boolean isOKTest = XtraEx.SetErrorProviderData(ref dxErrorProvider1, txtRoleName, "RULE.VALIDATOR_REQUIRED_01", ErrorTypes.Undefined);
                 }
 
                 // The result reports whether any field holds an error after this check, so it
@@ -760,7 +760,7 @@ namespace ZenveTro
             }
             catch (Exception ex)
             {
-                ErrorConstructor.ShowErrorMessage(ex, ErrorTypes.Error, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             return resultCheck;
         }

@@ -8,6 +8,7 @@ using ZalriLor;
 using BReport.Jobs;
 using ZenveTro.Licenses;
 using App.Singletons;
+using Func = ZalriLor.Functions;
 namespace ZenveTro
 {
 /// <summary>
@@ -75,7 +76,7 @@ public sealed class frmSchedule : Form
                             foreach (BSQLCE.DataSets.dsScheduleData.ScheduleMarkersRow line in ds.ScheduleMarkers)
                             {
                                 string methodinfo = Func.ToString(line.CaptionID);
-                                int color = Func.ToInt32(Ut.IZE(line.Color, 0));
+                                int color = Func.ToInt32(Func.IfNull(line.Color, 0));
                                 int Priority = schedulerStorage.Appointments.Labels.Add(AlphaColor(color), methodinfo, methodinfo);
                             }
                             #endregion Цвета меток
@@ -83,7 +84,7 @@ public sealed class frmSchedule : Form
                             foreach (BSQLCE.DataSets.dsScheduleData.ScheduleCategoriesRow line in ds.ScheduleCategories)
                             {
                                 string methodinfo = Func.ToString(line.CaptionID);
-                                int color = Func.ToInt32(Ut.IZE(line.Color, 0));
+                                int color = Func.ToInt32(Func.IfNull(line.Color, 0));
                                 int Priority = schedulerStorage.Appointments.Statuses.Add(AlphaColor(color), methodinfo, methodinfo);
                             }
                             #endregion Цвета категорий
@@ -101,7 +102,7 @@ public sealed class frmSchedule : Form
                             foreach (BSQL.DataSets.dsScheduleData.ScheduleMarkersRow line in ds.ScheduleMarkers)
                             {
                                 string methodinfo = Func.ToString(line.CaptionID);
-                                int color = Func.ToInt32(Ut.IZE(line.Color, 0));
+                                int color = Func.ToInt32(Func.IfNull(line.Color, 0));
                                 int Priority = schedulerStorage.Appointments.Labels.Add(AlphaColor(color), methodinfo, methodinfo);
                             }
                             #endregion Цвета меток
@@ -109,7 +110,7 @@ public sealed class frmSchedule : Form
                             foreach (BSQL.DataSets.dsScheduleData.ScheduleCategoriesRow line in ds.ScheduleCategories)
                             {
                                 string methodinfo = Func.ToString(line.CaptionID);
-                                int color = Func.ToInt32(Ut.IZE(line.Color, 0));
+                                int color = Func.ToInt32(Func.IfNull(line.Color, 0));
                                 int Priority = schedulerStorage.Appointments.Statuses.Add(AlphaColor(color), methodinfo, methodinfo);
                             }
                             #endregion Цвета категорий
@@ -130,7 +131,7 @@ public sealed class frmSchedule : Form
             }
             catch (System.Exception ex)
             {
-                RTError.CheckError(ex, ErrorTypes.Query, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Query, "", false, false);
             }
         }
 
@@ -181,16 +182,16 @@ public sealed class frmSchedule : Form
             try
             {
                 // Missing or DBNull values fall back to 0, MinValue or false before conversion.
-                int UniqueID = Func.ToInt32(Ut.IZE(schedulerStorage.GetObjectValue(apt, "UniqueID"), 0));
-                int ClientJobID = Func.ToInt32(Ut.IZE(schedulerStorage.GetObjectValue(apt, "ClientJobID"), 0));
-                int ClientPlaceID = Func.ToInt32(Ut.IZE(schedulerStorage.GetObjectValue(apt, "ClientPlaceID"), 0));
-                int PlaceID = Func.ToInt32(Ut.IZE(schedulerStorage.GetObjectValue(apt, "PlaceID"), 0));
+                int UniqueID = Func.ToInt32(Func.IfNull(schedulerStorage.GetObjectValue(apt, "UniqueID"), 0));
+                int ClientJobID = Func.ToInt32(Func.IfNull(schedulerStorage.GetObjectValue(apt, "ClientJobID"), 0));
+                int ClientPlaceID = Func.ToInt32(Func.IfNull(schedulerStorage.GetObjectValue(apt, "ClientPlaceID"), 0));
+                int PlaceID = Func.ToInt32(Func.IfNull(schedulerStorage.GetObjectValue(apt, "PlaceID"), 0));
                 string ClientPlaceName = Func.ToString(schedulerStorage.GetObjectValue(apt, "ClientPlace"));
                 string ClientJobName = Func.ToString(schedulerStorage.GetObjectValue(apt, "ClientJobName"));
-                DateTime TimeLimitStart = Func.ToDate(Ut.IZE(schedulerStorage.GetObjectValue(apt, "TimeLimitStart"), DateTime.MinValue));
-                DateTime TimeLimitEnd = Func.ToDate(Ut.IZE(schedulerStorage.GetObjectValue(apt, "TimeLimitEnd"), DateTime.MinValue));
-                bool NeedReport = Func.ToBoolean(Ut.IZE(schedulerStorage.GetObjectValue(apt, "NeedReport"), false));
-                int TypeOfCallReportID = Func.ToInt32(Ut.IZE(schedulerStorage.GetObjectValue(apt, "TypeOfCallReportID"), 0));
+                DateTime TimeLimitStart = Func.ToDate(Func.IfNull(schedulerStorage.GetObjectValue(apt, "TimeLimitStart"), DateTime.MinValue));
+                DateTime TimeLimitEnd = Func.ToDate(Func.IfNull(schedulerStorage.GetObjectValue(apt, "TimeLimitEnd"), DateTime.MinValue));
+                bool NeedReport = Func.ToBool(Func.IfNull(schedulerStorage.GetObjectValue(apt, "NeedReport"), false));
+                int TypeOfCallReportID = Func.ToInt32(Func.IfNull(schedulerStorage.GetObjectValue(apt, "TypeOfCallReportID"), 0));
                 string Client_x0020_Comment = Func.ToString(schedulerStorage.GetObjectValue(apt, "Client_x0020_Comment"));
                 string RT_x0020_Comment = Func.ToString(schedulerStorage.GetObjectValue(apt, "RT_x0020_Comment"));
                 string PriorityPC = Func.ToString(schedulerStorage.GetObjectValue(apt, "PriorityPC"));
@@ -203,7 +204,7 @@ public sealed class frmSchedule : Form
             }
             catch (System.Exception ex)
             {
-                RTError.CheckError(ex, ErrorTypes.Query, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Query, "", false, false);
             }
             return result;
         }
@@ -244,7 +245,7 @@ public sealed class frmSchedule : Form
                                     }
                                     Paid = line.Paid;
                                     // SetSubject may recalculate Paid through the ref argument.
-                                    int Row = DataRowUtilsSchedule.SetSubject(ref Paid, line.PriorityPC, line.Status, line.FormJobID, line.FirmJobID,
+                                    int Row = DatabaseContext.SaveAppointment(ref Paid, line.PriorityPC, line.Status, line.FormJobID, line.FirmJobID,
                                     line.ClientsJobID, line.ClientJobID, line.ClientPlaceID, line.ClientPlaceName, line.PlaceID, line.ApparatID,
                                     BodyClient, BodyJob);
                                     // Paid is written back only when SetSubject changed it.
@@ -281,7 +282,7 @@ public sealed class frmSchedule : Form
                                         BodyJob = line.BodyJob;
                                     }
                                     Paid = line.Paid;
-                                    int Row = DataRowUtilsSchedule.SetSubject(ref Paid, line.PriorityPC, line.Status, line.FormJobID, line.FirmJobID,
+                                    int Row = DatabaseContext.SaveAppointment(ref Paid, line.PriorityPC, line.Status, line.FormJobID, line.FirmJobID,
                                     line.ClientsJobID, line.ClientJobID, line.ClientPlaceID, line.ClientPlaceName, line.PlaceID, line.ApparatID,
                                     BodyClient, BodyJob);
                                     if (line.Paid != Paid)
@@ -294,9 +295,9 @@ public sealed class frmSchedule : Form
                             case DataRowState.Unchanged:
                                 {
 
-                                    DataColumn col2 = ds_.ScheduledJobs.Columns["PriorityPC"];
+                                    DataColumn col2 = ds_.ScheduledJobs.Columns["ReminderInfo"];
                                     object PriorityPC = line[col2, DataRowVersion.Original];
-                                    DataColumn col3 = ds_.ScheduledJobs.Columns["RT_x0020_Comment"];
+                                    DataColumn col3 = ds_.ScheduledJobs.Columns["RecurrenceInfo"];
                                     object Comment = line[col3, DataRowVersion.Original];
 
                                 }
@@ -328,7 +329,7 @@ public sealed class frmSchedule : Form
             }
             catch (System.Exception ex)
             {
-                RTError.CheckError(ex, ErrorTypes.Query, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Query, "", false, false);
             }
         }
 
@@ -350,7 +351,7 @@ public sealed class frmSchedule : Form
                 // handled and nothing opens.
                 if (IsOnline)
                 {
-                    Job job = Tasks.GetJob(Func.ToInt32(alert.ActualAppointment.Id));
+                    Job job = Job.Load(Func.ToInt32(alert.ActualAppointment.ResourceId));
                     int IDOfClientJob = 0;
                     // The bound row is read directly when the storage returns a DataRowView.
                     // Otherwise the id is taken through the field mapping. Both casts expect
@@ -406,7 +407,7 @@ public sealed class frmSchedule : Form
 
                     if(ff)
                     {
-                        Messages.Show(string.Concat(" You run the unregistered version of the program", job.Name), "ЗАПРЕЩЕНО!", MessageBoxIcon.Hand);
+                        BReport.BMessages.ShowQuestion(string.Concat(" You run the unregistered version of the program", job.Name), "ЗАПРЕЩЕНО!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     else
                     {
@@ -415,7 +416,7 @@ public sealed class frmSchedule : Form
                         if(this.ParentForm is frmMain)
                         {
                              frmMain Main = (frmMain)this.ParentForm;
-                            Main.ShowRealTimeForm(job, IDOfClientJob);
+                            Main.RunJob(job, IDOfClientJob);
                         }
                         else
                         {
@@ -499,18 +500,18 @@ public sealed class frmSchedule : Form
             // schedulerStorage
             // 
             this.schedulerStorage.Appointments.DataSource = this.bindingSource;
-            this.schedulerStorage.Appointments.Mappings.AllDay = "NeedReport";
-            this.schedulerStorage.Appointments.Mappings.Description = "ClientJobName";
-            this.schedulerStorage.Appointments.Mappings.End = "TimeLimitEnd";
-            this.schedulerStorage.Appointments.Mappings.Label = "Label";
-            this.schedulerStorage.Appointments.Mappings.Location = "Client_x0020_Comment";
-            this.schedulerStorage.Appointments.Mappings.RecurrenceInfo = "RT_x0020_Comment";
-            this.schedulerStorage.Appointments.Mappings.ReminderInfo = "PriorityPC";
-            this.schedulerStorage.Appointments.Mappings.ResourceId = "ClientJobID";
-            this.schedulerStorage.Appointments.Mappings.Start = "TimeLimitStart";
-            this.schedulerStorage.Appointments.Mappings.Status = "Status";
-            this.schedulerStorage.Appointments.Mappings.Subject = "ClientPlace";
-            this.schedulerStorage.Appointments.Mappings.Type = "TypeOfCallReportID";
+            this.schedulerStorage.Appointments.Mappings.AllDay = "AllDay";
+            this.schedulerStorage.Appointments.Mappings.Description = "Description";
+            this.schedulerStorage.Appointments.Mappings.End = "EndTime";
+            this.schedulerStorage.Appointments.Mappings.Label = "LabelID";
+            this.schedulerStorage.Appointments.Mappings.Location = "Location";
+            this.schedulerStorage.Appointments.Mappings.RecurrenceInfo = "RecurrenceInfo";
+            this.schedulerStorage.Appointments.Mappings.ReminderInfo = "ReminderInfo";
+            this.schedulerStorage.Appointments.Mappings.ResourceId = "JobID";
+            this.schedulerStorage.Appointments.Mappings.Start = "StartTime";
+            this.schedulerStorage.Appointments.Mappings.Status = "StatusID";
+            this.schedulerStorage.Appointments.Mappings.Subject = "Subject";
+            this.schedulerStorage.Appointments.Mappings.Type = "EventType";
             this.schedulerStorage.Resources.Mappings.Caption = "Caption";
             this.schedulerStorage.Resources.Mappings.Color = "ID";
             this.schedulerStorage.Resources.Mappings.Id = "ID";

@@ -5,7 +5,7 @@ namespace ZenveTro {
    using System.Drawing;
    using System.Windows.Forms;
    using App.Singletons;
-   using ElleNex.ExtensionsGrid;
+   using static ElleNex.ExtensionsGrid;
    using ZalriLor;
    using DevExpress.XtraBars;
    using DevExpress.XtraEditors;
@@ -14,6 +14,7 @@ namespace ZenveTro {
    using DevExpress.XtraGrid.Views.Grid;
    using DevExpress.XtraTreeList;
    using DevExpress.XtraTreeList.Nodes;
+   using Security;
    using Description = System.ComponentModel.DescriptionAttribute;
 
 
@@ -50,15 +51,15 @@ namespace ZenveTro {
       /// </summary>
       public enum SettingsTypes {
          [Description("Unknown")] Unknown,
-         [Description("System")] System,
-         [Description("Dropdown \'Show time as\'")] SchCategories,
-         [Description("Dropdown \'Label\'")] SchMarkers,
+         [Description("System Settings")] System,
+         [Description("Time Settings")] SchCategories,
+         [Description("Type Settings")] SchMarkers,
          [Description("Users")] Users,
          [Description("Roles")] Roles,
-         [Description("Email")] Email,
-         [Description("Documents")] Documents,
+         [Description("Email Settings")] Email,
+         [Description("Document Settings")] Documents,
          [Description("Power User")] PowerUser,
-         [Description("Schedule")] Schedule
+         [Description("Schedule Settings")] Schedule
       }
 
       #endregion // Enumerations
@@ -169,7 +170,7 @@ namespace ZenveTro {
                btnOk.Visible = false;
                _firstNavigationSet = true;
             } else {
-               bool encryptionsFilled = BComboBox.Fill(popupEncryption, BEnum.ToList(EmailEncryptions.None));
+               bool encryptionsFilled = ElleNex.XtraEx.Combo.LoadBListCollection(popupEncryption, Enums.GetBListCol(EmailEncryptions.None));
                GetFormValues();
                SetTree();
             }
@@ -178,7 +179,7 @@ namespace ZenveTro {
             SetTreePermissions();
             ShowDatabaseLocation();
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
       }
 
@@ -215,15 +216,15 @@ namespace ZenveTro {
       private void SetTreePermissions() {
          try {
             BReport.User user = GlobalProperties.CurrentUser;
-            treeMenu.Nodes[0].Nodes[0].Visible = user.Permissions.HasPermission(BReport.FixedPermissions.SettingsSystem);
-            treeMenu.Nodes[0].Nodes[2].Nodes[0].Visible = user.Permissions.HasPermission(BReport.FixedPermissions.SettingsUsers);
-            treeMenu.Nodes[0].Nodes[2].Nodes[1].Visible = user.Permissions.HasPermission(BReport.FixedPermissions.SettingsRoles);
+            treeMenu.Nodes[0].Nodes[0].Visible = user.Permissions.IsAllowed(BReport.FixedPermissions.SettingsSystem);
+            treeMenu.Nodes[0].Nodes[2].Nodes[0].Visible = user.Permissions.IsAllowed(BReport.FixedPermissions.SettingsUsers);
+            treeMenu.Nodes[0].Nodes[2].Nodes[1].Visible = user.Permissions.IsAllowed(BReport.FixedPermissions.SettingsRoles);
             TreeListNode userNode = treeMenu.Nodes[0].Nodes[2];
             BReport.PermissionValues permissions = user.Permissions;
             // The User Settings group stays visible if either child is permitted.
-            userNode.Visible = permissions.HasAnyPermission(new BReport.FixedPermissions[] { BReport.FixedPermissions.SettingsRoles, BReport.FixedPermissions.SettingsUsers });
-            treeMenu.Nodes[0].Nodes[3].Visible = user.Permissions.HasPermission(BReport.FixedPermissions.SettingsEmail);
-            treeMenu.Nodes[0].Nodes[4].Visible = user.Permissions.HasPermission(BReport.FixedPermissions.SettingsDocuments);
+            userNode.Visible = permissions.IsOneAllowed(new BReport.FixedPermissions[] { BReport.FixedPermissions.SettingsRoles, BReport.FixedPermissions.SettingsUsers });
+            treeMenu.Nodes[0].Nodes[3].Visible = user.Permissions.IsAllowed(BReport.FixedPermissions.SettingsEmail);
+            treeMenu.Nodes[0].Nodes[4].Visible = user.Permissions.IsAllowed(BReport.FixedPermissions.SettingsDocuments);
          } catch (Exception) {
             throw;
          }
@@ -238,7 +239,7 @@ namespace ZenveTro {
          try {
             AppSettings settings = AppSettings.GetInstance();
             settings.DatabaseConnectionString = Connection.ConnectionString;
-            settings.SecurityModel = (SecurityModelTypes)Convert.ToInt32(BComboBox.GetSelectedValue(cboUserAccessLevel, 0));
+            settings.SecurityModel = (SecurityModelTypes)Convert.ToInt32(ElleNex.XtraEx.Combo.GetSelectedBIListItemValue(cboUserAccessLevel, 0));
             settings.DisableUser = chkDisableUser.Checked;
             settings.AllowAutoLogin = chkAutoLogin.Checked;
             // The TimeEdit holds a DateTime, so only its time of day counts. For example, 00:10
@@ -248,7 +249,7 @@ namespace ZenveTro {
             settings.AutoLoginTimeout = timeout.TotalMinutes;
             settings.Email.ServerName.Value = popupSMTPname.Text;
             settings.Email.Port.Value = popupPortno.Value.ToString();
-            int encryption = Convert.ToInt32(BComboBox.GetSelectedValue(popupEncryption, 0));
+            int encryption = Convert.ToInt32(ElleNex.XtraEx.Combo.GetSelectedBIListItemValue(popupEncryption, 0));
             settings.Email.Encryption.Value = encryption.ToString();
             settings.Email.DisplayName.Value = popupDisplayname.Text;
             settings.Email.UserName.Value = popupUsername.Text;
@@ -256,7 +257,7 @@ namespace ZenveTro {
             settings.Documents = documentListSettings1.DocumentList;
             result = settings.Save();
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
          return result;
       }
@@ -280,8 +281,8 @@ namespace ZenveTro {
 
             memoLicense.Text = LicenseManager.GetInstance().GetLicenseInfo();
 
-            bool securityFilled = BComboBox.Fill(cboUserAccessLevel, BEnum.ToList(SecurityModelTypes.Normal));
-            bool securitySelected = BComboBox.SelectByValue(cboUserAccessLevel, BConvert.ToInt32(settings.SecurityModel), true);
+            bool securityFilled = ElleNex.XtraEx.Combo.LoadBListCollection(cboUserAccessLevel, Enums.GetBListCol(SecurityModelTypes.Normal));
+            bool securitySelected = ElleNex.XtraEx.Combo.SelectBIListItemValue(cboUserAccessLevel, ZalriLor.Functions.Convert.ToInt(settings.SecurityModel), true);
 
             if (settings.Email == null) {
                settings.Email = new EmailServerSettings();
@@ -293,8 +294,8 @@ namespace ZenveTro {
                settings.Email.Port.Value = "0";
                settings.Email.Encryption.Value = "0";
             }
-            popupPortno.Value = Convert.ToDecimal(BConvert.ToInt32(settings.Email.Port.Value));
-            bool encryptionSelected = BComboBox.SelectByValue(popupEncryption, BConvert.ToInt32(settings.Email.Encryption.Value), true);
+            popupPortno.Value = Convert.ToDecimal(ZalriLor.Functions.Convert.ToInt(settings.Email.Port.Value));
+            bool encryptionSelected = ElleNex.XtraEx.Combo.SelectBIListItemValue(popupEncryption, ZalriLor.Functions.Convert.ToInt(settings.Email.Encryption.Value), true);
             popupDisplayname.Text = settings.Email.DisplayName.Value;
             popupUsername.Text = settings.Email.UserName.Value;
             popupPassword.Text = settings.Email.Password;
@@ -311,7 +312,7 @@ namespace ZenveTro {
             }
             bool documentsLoaded = documentListSettings1.LoadDocumentList(settings.Documents);
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
       }
 
@@ -328,7 +329,7 @@ namespace ZenveTro {
                result = Connection.ConnectionString;
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
          return result;
       }
@@ -361,7 +362,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_SCHEDULECOLORLIST;
                   _dataSettings.DataSource = DatabaseContext.GetCategoryList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool categoriesRestored = gridView1.RestoreGridLayout(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  bool categoriesRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -370,7 +371,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_SCHEDULECOLORLIST;
                   _dataSettings.DataSource = DatabaseContext.GetMarkerList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool markersRestored = gridView1.RestoreGridLayout(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  bool markersRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -379,7 +380,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_USERLIST;
                   _dataSettings.DataSource = DatabaseContext.GetUserList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool usersRestored = gridView1.RestoreGridLayout(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  bool usersRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -388,7 +389,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_ROLELIST;
                   _dataSettings.DataSource = DatabaseContext.GetRoleList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool rolesRestored = gridView1.RestoreGridLayout(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  bool rolesRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -410,7 +411,7 @@ namespace ZenveTro {
                   break;
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
       }
 
@@ -424,25 +425,25 @@ namespace ZenveTro {
          switch (sender.Name) {
             case TABLE_SCHEDULECOLORLIST:
                sender.OptionsBehavior.Editable = false;
-               GridColumn colorId = BGridUI.AddColumn(sender, "ID", "ID", false, 0, 0, true, true);
-               GridColumn colorColumn = BGridUI.AddColumn(sender, "Color", "Color", true, 0, 35, true, false);
+               GridColumn colorId = sender.AddColumn("ID", "ID", false, 0, 0, true, true);
+               GridColumn colorColumn = sender.AddColumn("Color", "Color", true, 0, 35, true, false);
                colorColumn.MinWidth = 35;
                colorColumn.MaxWidth = 35;
                BGridUI.SetColumnAlignment(colorColumn, StringAlignment.Far);
-               GridColumn colorName = BGridUI.AddColumn(sender, "Name", "Name", true, 0, 600, true, true);
+               GridColumn colorName = sender.AddColumn("Name", "Name", true, 0, 600, true, true);
                break;
 
             case TABLE_USERLIST:
                sender.OptionsBehavior.Editable = false;
-               GridColumn userId = BGridUI.AddColumn(sender, "ID", "ID", false, 0, 0, true, false);
-               GridColumn userName = BGridUI.AddColumn(sender, "Name", "Name", true, 0, 0, true, true);
-               GridColumn userRole = BGridUI.AddColumn(sender, "Role", "Role", true, 0, 0, true, true);
+               GridColumn userId = sender.AddColumn("ID", "ID", false, 0, 0, true, false);
+               GridColumn userName = sender.AddColumn("Name", "Name", true, 0, 0, true, true);
+               GridColumn userRole = sender.AddColumn("Role", "Role", true, 0, 0, true, true);
                break;
 
             case TABLE_ROLELIST:
                sender.OptionsBehavior.Editable = false;
-               GridColumn roleId = BGridUI.AddColumn(sender, "ID", "ID", false, 0, 0, true, false);
-               GridColumn roleName = BGridUI.AddColumn(sender, "Name", "Name", true, 0, 0, true, true);
+               GridColumn roleId = sender.AddColumn("ID", "ID", false, 0, 0, true, false);
+               GridColumn roleName = sender.AddColumn("Name", "Name", true, 0, 0, true, true);
                break;
          }
       }
@@ -458,32 +459,32 @@ namespace ZenveTro {
                settingsType = _settingsType;
             } else {
                TreeListNode node = treeMenu.FocusedNode;
-               settingsType = (SettingsTypes)BEnum.ParseDescription(node.GetValue(0).ToString(), SettingsTypes.Unknown);
+               settingsType = (SettingsTypes)Enums.GetValueFromDescription(node.GetValue(0).ToString(), SettingsTypes.Unknown);
             }
 
             // A focused ID is kept only when the type does not change, so it never targets a row
             // in a different list.
             int focusedId = 0;
             if (settingsType == _settingsType) {
-               focusedId = BConvert.ToInt32(gridView1.GetFocusedRowCellValue("ID"));
+               focusedId = ZalriLor.Functions.Convert.ToInt(gridView1.GetFocusedRowCellValue("ID"));
             }
 
             // store the layout of the grid that is left
             switch (_settingsType) {
                case SettingsTypes.SchCategories:
-                  bool categoriesSaved = gridView1.SaveGridLayout(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
+                  bool categoriesSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
                   break;
 
                case SettingsTypes.SchMarkers:
-                  bool markersSaved = gridView1.SaveGridLayout(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
+                  bool markersSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
                   break;
 
                case SettingsTypes.Users:
-                  bool usersSaved = gridView1.SaveGridLayout(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_USERLIST));
+                  bool usersSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_USERLIST));
                   break;
 
                case SettingsTypes.Roles:
-                  bool rolesSaved = gridView1.SaveGridLayout(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_ROLELIST));
+                  bool rolesSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_ROLELIST));
                   break;
             }
 
@@ -503,7 +504,7 @@ namespace ZenveTro {
                }
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
       }
 
@@ -541,7 +542,7 @@ namespace ZenveTro {
       private bool DeleteSelectedItem() {
          bool result = false;
          try {
-            int id = BConvert.ToInt32((_dataSettings.Current as DataRowView)["ID"]);
+            int id = ZalriLor.Functions.Convert.ToInt((_dataSettings.Current as DataRowView)["ID"]);
             if (id > -1) {
                switch (_settingsType) {
                   case SettingsTypes.SchCategories:
@@ -562,7 +563,7 @@ namespace ZenveTro {
                }
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
          return result;
       }
@@ -587,7 +588,7 @@ namespace ZenveTro {
                   break;
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
       }
 
@@ -596,14 +597,14 @@ namespace ZenveTro {
          try {
             frmRole frm = new frmRole();
             if (!addNew) {
-               frm.RoleId = BConvert.ToInt32(gridView1.GetFocusedRowCellValue("ID"));
+               frm.RoleID = ZalriLor.Functions.Convert.ToInt(gridView1.GetFocusedRowCellValue("ID"));
             }
             if (frm.ShowDialog(this) == DialogResult.OK) {
                result = true;
                ShowSelectedSettings();
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
          return result;
       }
@@ -620,14 +621,14 @@ namespace ZenveTro {
                case SettingsTypes.SchCategories:
                   frm.ItemType = BReport.frmItem.ItemTypes.Color;
                   if (!addNew) {
-                     frm.ItemValue = Color.FromArgb(BConvert.ToInt32(gridView1.GetFocusedRowCellValue("Color")));
+                     frm.ItemValue = Color.FromArgb(ZalriLor.Functions.Convert.ToInt(gridView1.GetFocusedRowCellValue("Color")));
                   }
                   break;
 
                case SettingsTypes.SchMarkers:
                   frm.ItemType = BReport.frmItem.ItemTypes.Color;
                   if (!addNew) {
-                     frm.ItemValue = Color.FromArgb(BConvert.ToInt32(gridView1.GetFocusedRowCellValue("Color")));
+                     frm.ItemValue = Color.FromArgb(ZalriLor.Functions.Convert.ToInt(gridView1.GetFocusedRowCellValue("Color")));
                   }
                   break;
             }
@@ -638,7 +639,7 @@ namespace ZenveTro {
             if (frm.ShowDialog() == DialogResult.OK) {
                // A new item has no ID, so 0 is passed to SaveColorItem. A return value above 0
                // counts as saved.
-               int id = BConvert.ToInt32(frm.ItemId ?? 0);
+               int id = ZalriLor.Functions.Convert.ToInt(frm.ItemId ?? 0);
                switch (_settingsType) {
                   case SettingsTypes.SchCategories:
                      Color categoryColor = (Color)frm.ItemValue;
@@ -655,7 +656,7 @@ namespace ZenveTro {
                }
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
          return result;
       }
@@ -665,14 +666,14 @@ namespace ZenveTro {
          try {
             frmUser frm = new frmUser();
             if (!addNew) {
-               frm.UserId = BConvert.ToInt32(gridView1.GetFocusedRowCellValue("ID"));
+               frm.UserId = ZalriLor.Functions.Convert.ToInt(gridView1.GetFocusedRowCellValue("ID"));
             }
             if (frm.ShowDialog() == DialogResult.OK) {
                result = true;
                ShowSelectedSettings();
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
          return result;
       }
@@ -703,14 +704,14 @@ namespace ZenveTro {
                focusPen = new Pen(BGridUI.BORDERCOLOR, 1f);
                colorBrush = new SolidBrush(Color.Empty);
                r = new Rectangle(e.Bounds.X + 4, e.Bounds.Y + 2, e.Bounds.Width - 8, e.Bounds.Height - 6);
-               Color colorVal = Color.FromArgb(BConvert.ToInt32(e.CellValue));
+               Color colorVal = Color.FromArgb(ZalriLor.Functions.Convert.ToInt(e.CellValue));
                colorBrush = new SolidBrush(colorVal);
                e.Graphics.FillRectangle(colorBrush, r);
                e.Graphics.DrawRectangle(focusPen, r);
                e.Handled = true;
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
       }
 
@@ -754,14 +755,14 @@ namespace ZenveTro {
             if (String.Compare(popupPassword.Text, popupPasswordConfirm.Text, false) == 0) {
                // SSL is requested only for the SSL choice. Any other encryption value sends
                // without it.
-               EmailEncryptions encryption = (EmailEncryptions)BComboBox.GetSelectedValue(popupEncryption, 0);
+               EmailEncryptions encryption = (EmailEncryptions)ElleNex.XtraEx.Combo.GetSelectedBIListItemValue(popupEncryption, 0);
                bool sent = BEmail.EmailSender.Send(popupDisplayname.Text, popupSMTPname.Text, Convert.ToInt32(popupPortno.Value), encryption == EmailEncryptions.SSL, popupUsername.Text, popupPassword.Text, popupUsername.Text, "Test email", "This is a test email.", false, "", popupUsername.Text, popupUsername.Text, popupUsername.Text, System.Net.Mail.MailPriority.Normal, "", "", BEmail.Action.None);
-               BMessage.Show("The test email has been sent.", "Email settings", MessageBoxIcon.Asterisk);
+               MessageUtils.showWarningMessage("The test email has been sent.", "Email settings", MessageBoxIcon.Asterisk);
             } else {
-               BMessage.Show(Properties.Resources.PasswordMismatch, "Email settings", MessageBoxIcon.Asterisk);
+               MessageUtils.showWarningMessage(Properties.Resources.PasswordMismatch, "Email settings", MessageBoxIcon.Asterisk);
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
       }
 
@@ -777,7 +778,7 @@ namespace ZenveTro {
             if (settings.PowerUser == null) {
                frm.DomainUser = new DomainUser("", "", "");
             } else {
-               frm.DomainUser = new DomainUser(settings.PowerUser);
+               frm.DomainUser = settings.PowerUser.CloneData();
             }
             if (frm.ShowDialog() == DialogResult.OK) {
                settings.PowerUser = frm.DomainUser;
@@ -785,7 +786,7 @@ namespace ZenveTro {
                popupMessageIndicator.Text = settings.PowerUser.UserName;
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
       }
 
@@ -795,7 +796,7 @@ namespace ZenveTro {
                DialogResult requestResult = frm.ShowDialog();
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
       }
 
@@ -807,7 +808,7 @@ namespace ZenveTro {
                }
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Error, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);
          }
       }
 
@@ -825,7 +826,7 @@ namespace ZenveTro {
                ShowScheduleDatabase();
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
       }
 
@@ -854,7 +855,7 @@ namespace ZenveTro {
                chkAutoLogin.Enabled = true;
             }
          } catch (Exception ex) {
-            BError.Handle(ex, ErrorTypes.Warning, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
       }
 
@@ -871,13 +872,13 @@ namespace ZenveTro {
          try {
             frmDatabase frm = new frmDatabase();
             AppSettings settings = AppSettings.GetInstance();
-            frm.UseLocalDatabase = settings.UseLocalDatabase;
+            frm.LocalDatabase = settings.UseLocalDatabase;
             frm.Connection = new BDataManager.ConnectionData(settings.DatabaseConnectionString);
             if (frm.ShowDialog() == DialogResult.OK) {
                bool apply = false;
                // This compares with the form's Connection, not settings, so an earlier unsaved
                // pick in this session counts as the baseline. Connection string case is ignored.
-               bool changed = settings.UseLocalDatabase != frm.UseLocalDatabase || String.Compare(Connection.ConnectionString, frm.Connection.ConnectionString, true) != 0;
+               bool changed = settings.UseLocalDatabase != frm.LocalDatabase || String.Compare(Connection.ConnectionString, frm.Connection.ConnectionString, true) != 0;
                if (changed) {
                   if (XtraMessageBox.Show("Changing the database requires a restart of the application. Do you want to continue?", "Database", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                      apply = true;
@@ -887,7 +888,7 @@ namespace ZenveTro {
                }
                if (apply) {
                   Connection = frm.Connection;
-                  settings.UseLocalDatabase = frm.UseLocalDatabase;
+                  settings.UseLocalDatabase = frm.LocalDatabase;
                   ShowDatabaseLocation();
                   if (changed) {
                      bool saved = SaveSettings();

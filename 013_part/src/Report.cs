@@ -5,13 +5,9 @@ using System.Data;
 
 using DataManager = BDataManager.DataManager;
 using ErrorManager = BSource.ErrorManager;
-using ErrorType = ZalriLor.ErrorType;
-using ExceptionType = ZalriLor.ExceptionType;
-using Localizer = ZalriLor.Localizer;
+using ErrorType = ZalriLor.ErrorTypes;
 using OutputFormat = ZalriLor.OutputFormat;
-using ReportData = ZalriLor.ReportData;
 using Results = ZalriLor.Results;
-using Version = ZalriLor.Version;
 
 using ReportBase = BReport.ReportBase;
 using GridViewer = BReport.GridViewer;

@@ -21,7 +21,7 @@ using DevExpress.XtraPrinting;
 using BReport;
 using BReport.Interfaces;
 using ZalriLor;
-using ZalriLor.Extensions;
+using static ZalriLor.Extensions;
 using BSource;
 using ElleNex;
 using BDataManager;

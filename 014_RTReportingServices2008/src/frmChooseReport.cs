@@ -8,6 +8,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using NLog;
 using RTReportingServices2008;
+using Report = RTReportingServices2008.Report;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -95,7 +96,7 @@ public sealed class frmChooseReport : XtraForm
         }
         catch (Exception ex)
         {
-            GlobalFuncs.HandleException(ex, ErrorTypes.Error);	
+            Errors.Handle(ex, ErrorTypes.Error, "", false, false);	
         }
     }
 
@@ -274,7 +275,7 @@ public sealed class frmChooseReport : XtraForm
         this.treReports.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
         this.treReports.Size = new Size(419, 242);
         this.treReports.TabIndex = 59;
-        this.treReports.FocusedNodeChanged+=new NodeEventHandler(this.treReports_FocusedNodeChanged);
+        this.treReports.FocusedNodeChanged+=new FocusedNodeChangedEventHandler(this.treReports_FocusedNodeChanged);
         this.treReports.CustomDrawNodeCell +=new CustomDrawNodeCellEventHandler(treReports_CustomDrawNodeCell);
         this.colName.Caption=this.lblReportName.Text;
         this.colName.FieldName="Text";

@@ -9,7 +9,11 @@ namespace RTShared
 	public enum ColorItemTypes
 	{
 		Category,
-		Marker
+		Marker,
+		// Names the settings dialog uses: a category is the status ('show time as') an entry has,
+		// a marker its label.
+		Status = Category,
+		Label = Marker
 	}
 	#endregion
 }

@@ -13,7 +13,7 @@ namespace RTShared
 	/// <summary>
 	/// One contract over the data store, so every member can reach whichever store is connected.
 	/// </summary>
-	public interface IDBServer
+	public partial interface IDBServer
 	{
 		#region Public Methods
 

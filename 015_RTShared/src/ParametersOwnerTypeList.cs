@@ -18,7 +18,12 @@ namespace RTShared
 		// Names the report part (BReport) uses: Undefined is Unknown; ReportVersion owns the
 		// parameters saved for one version of a report definition.
 		Undefined	= Unknown,
-		ReportVersion	= 3
+		ReportVersion	= 3,
+		// Names the main window uses when it loads the saved parameter sets before a run: those
+		// of the report itself (ReportRoot) and those of a job, which it gives its reports
+		// (ReportParameters).
+		ReportRoot	= Report,
+		ReportParameters	= Job
 	}
 	#endregion
 }

@@ -137,14 +137,21 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.XtraScheduler
 {
-    /// <summary>A month calendar that picks the date a scheduler shows.</summary>
+    /// <summary>A month calendar that picks the date a scheduler shows (SchedulerControl.Start).</summary>
     public class DateNavigator : MonthCalendar, ISupportInitialize
     {
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public DateTime DateTime { get => SelectionStart; set => SetDate(value); }
         public DateTime? HotDate { get; set; }
         public bool ShowWeekNumbers { get => base.ShowWeekNumbers; set => base.ShowWeekNumbers = value; }
-        public Control SchedulerControl { get; set; }
+        /// <summary>The scheduler whose first shown day follows the picked date.</summary>
+        public SchedulerControl SchedulerControl { get; set; }
+        protected override void OnDateChanged(DateRangeEventArgs e)
+        {
+            base.OnDateChanged(e);
+            if (SchedulerControl != null)
+                SchedulerControl.Start = e.Start;
+        }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -223,6 +230,8 @@ namespace DevExpress.XtraTreeList
         public Columns.TreeListColumn Column { get; }
         public Graphics Graphics { get; }
         public Rectangle Bounds { get; }
+        /// <summary>The node's value in the column drawn.</summary>
+        public object CellValue => Node?.GetValue(Column);
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public string CellText { get; set; }
         public bool Handled { get; set; }

@@ -7,6 +7,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ImageComboBoxItem() { }
         public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
+        public ImageComboBoxItem(string description, int imageIndex) : this(description, description, imageIndex) { }
         public string Description { get; set; }
         public object Value { get; set; }
         public int ImageIndex { get; set; }

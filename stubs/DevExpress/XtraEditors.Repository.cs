@@ -184,6 +184,7 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; } = "";
         public bool AutoHeight { get; set; } = true;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public bool ReadOnly { get => readOnly; set { readOnly = value; OnChanged(); } }
         public string NullText { get => nullText; set { nullText = value ?? ""; OnChanged(); } }
         public object Tag { get; set; }

@@ -591,6 +591,7 @@ namespace DevExpress.XtraEditors
         protected readonly RepositoryItemTimeEdit fProperties = new RepositoryItemTimeEdit();
         public TimeEdit() { Format = DateTimePickerFormat.Time; ShowUpDown = true; }
         public RepositoryItemTimeEdit Properties => fProperties;
+        public object MenuManager { get; set; }
         public object StyleController { get; set; }
         public DateTime Time { get => Value; set => Value = value; }
         public event EventHandler EditValueChanged;
@@ -685,6 +686,9 @@ namespace DevExpress.XtraEditors
         public Filtering.FilterControlFocusInfo FocusInfo { get; internal set; }
         public event FilterChangedEventHandler FilterChanged;
         public new BorderStyles BorderStyle { get; set; }
+        public HScrollBar HorizontalScrollBar { get; } = new HScrollBar();
+        /// <summary>Where each node is drawn: its line in the list.</summary>
+        public Filtering.FilterControlViewInfo ViewInfo => new Filtering.FilterControlViewInfo(n => { int i = list.Items.IndexOf(n); return i < 0 ? Rectangle.Empty : list.GetItemRectangle(i); });
 
         /// <summary>Shows the menu of an element; here: "add condition" on groups and node actions.</summary>
         protected virtual void ShowElementMenu(Filtering.ElementType type)
@@ -803,6 +807,22 @@ namespace DevExpress.XtraEditors.Filtering
             foreach (var o in AdditionalOperands) s.Append(' ').Append(o);
             return s.ToString();
         }
+    }
+
+    public class FilterControlViewInfo
+    {
+        readonly Func<Node, Rectangle> bounds;
+        internal FilterControlViewInfo(Func<Node, Rectangle> bounds) { this.bounds = bounds; }
+        public FilterControlRowViewInfo GetRow(Node node) => new FilterControlRowViewInfo(new FilterLabelInfoTextViewInfo { Bounds = bounds(node) });
+    }
+    public class FilterControlRowViewInfo
+    {
+        internal FilterControlRowViewInfo(params object[] items) { Items = new List<object>(items); }
+        public List<object> Items { get; }
+    }
+    public class FilterLabelInfoTextViewInfo
+    {
+        public Rectangle Bounds { get; internal set; }
     }
 
     public class FilterControlFocusInfo

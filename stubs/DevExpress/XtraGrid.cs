@@ -343,7 +343,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
     }
-    public class GridOptionsCustomization { public bool AllowGroup { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowSort { get; set; } = true; }
+    public class GridOptionsCustomization { public bool AllowColumnMoving { get; set; } = true; public bool AllowGroup { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowSort { get; set; } = true; }
     public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; }
     public class GridOptionsSelection { internal Action Changed; bool multi; public bool MultiSelect { get => multi; set { multi = value; Changed?.Invoke(); } } public bool EnableAppearanceFocusedCell { get; set; } = true; }
     public class GridOptionsView
@@ -418,6 +418,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event KeyEventHandler KeyDown;
         public event EventHandler Click;
         public event EventHandler DoubleClick;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
 
         DataGridView Dgv => GridControl;
 
@@ -470,6 +471,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var args = new CustomColumnDisplayTextEventArgs(col, e.Value, Convert.ToString(e.Value));
                 CustomColumnDisplayText(this, args);
                 e.Value = args.DisplayText; e.FormattingApplied = true;
+            };
+            g.CellPainting += (s, e) =>
+            {
+                if (CustomDrawCell == null || e.ColumnIndex < 0 || e.RowIndex < 0) return;
+                var col = ColumnOf(g.Columns[e.ColumnIndex]);
+                if (col == null) return;
+                e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                var args = new RowCellCustomDrawEventArgs(e.RowIndex, col, e.Value, e.CellBounds, e.Graphics);
+                CustomDrawCell(this, args);
+                e.Handled = args.Handled;
             };
         }
 

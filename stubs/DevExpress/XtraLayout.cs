@@ -26,7 +26,7 @@ namespace DevExpress.XtraLayout
     public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AutoSizeInLayoutControl }
     public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AutoSize, CustomSize }
 
-    public class OptionsItemText { public int TextToControlDistance { get; set; } = 5; public TextAlignModeGroup TextAlignMode { get; set; } }
+    public class OptionsItemText { public bool AllowCustomizeTextToControlDistance { get; set; } public int TextToControlDistance { get; set; } = 5; public TextAlignModeGroup TextAlignMode { get; set; } }
     public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } }
 
     public abstract class BaseLayoutItem : Component, ISupportInitialize
@@ -58,7 +58,7 @@ namespace DevExpress.XtraLayout
         internal virtual void Attach(LayoutControl owner) { Owner = owner; }
     }
 
-    public class EmptySpaceItem : BaseLayoutItem { }
+    public class EmptySpaceItem : BaseLayoutItem { public bool AllowHotTrack { get; set; } }
 
     public class LayoutControlItem : BaseLayoutItem
     {

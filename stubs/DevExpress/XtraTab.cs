@@ -83,6 +83,9 @@ namespace DevExpress.XtraTab
             }
         }
         public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
+        /// <summary>The border of the control and of its pages (kept; the tab control draws its own).</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
         public event TabPageChangedEventHandler SelectedPageChanged;

@@ -31,11 +31,16 @@ namespace DevExpress.XtraTreeList.Columns
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; }
         public bool AllowIncrementalSearch { get; set; } = true;
+        /// <summary>Kept for the designers (the tree view shows no column summaries).</summary>
+        public bool AllNodesSummary { get; set; }
+        public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
         public Data.UnboundColumnType UnboundType { get; set; }
         public int AbsoluteIndex => Owner == null ? -1 : Owner.Columns.IndexOf(this);
         public override string ToString() => Caption;
     }
+    /// <summary>What the user may do with a column (kept; the inner tree view has no column headers).</summary>
+    public class TreeListOptionsColumn { public bool ReadOnly { get; set; } public bool AllowEdit { get; set; } = true; public bool AllowMove { get; set; } = true; public bool AllowSort { get; set; } = true; }
     public class TreeListColumnCollection : Collection<TreeListColumn>
     {
         readonly TreeList owner;
@@ -54,7 +59,7 @@ namespace DevExpress.XtraTreeList.Nodes
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
         internal TreeNode View;
-        bool check;
+        CheckState check;
         internal TreeListNode(TreeList tree, TreeListNode parent) { TreeList = tree; ParentNode = parent; Nodes = new TreeListNodes(tree, this); }
         public TreeList TreeList { get; }
         public TreeListNode ParentNode { get; internal set; }
@@ -68,10 +73,14 @@ namespace DevExpress.XtraTreeList.Nodes
         TreeListNodes Siblings => ParentNode?.Nodes ?? TreeList.Nodes;
         public TreeListNode NextNode { get { int i = Siblings.IndexOf(this); return i >= 0 && i + 1 < Siblings.Count ? Siblings[i + 1] : null; } }
         public TreeListNode PrevNode { get { int i = Siblings.IndexOf(this); return i > 0 ? Siblings[i - 1] : null; } }
-        public bool Checked { get => check; set { if (check == value) return; check = value; if (View != null && View.Checked != value) View.Checked = value; } }
-        public CheckState CheckState { get => check ? CheckState.Checked : CheckState.Unchecked; set => Checked = value != CheckState.Unchecked; }
+        public bool Checked { get => check != CheckState.Unchecked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+        /// <summary>Three states; the inner view's check box shows Checked only for CheckState.Checked.</summary>
+        public CheckState CheckState { get => check; set { if (check == value) return; check = value; if (View != null && View.Checked != (value == CheckState.Checked)) { View.Checked = value == CheckState.Checked; } } }
         public bool Expanded { get => View?.IsExpanded ?? false; set { if (View == null) return; if (value) View.Expand(); else View.Collapse(); } }
         public bool Visible { get; set; } = true;
+        public int ImageIndex { get => View?.ImageIndex ?? -1; set { if (View != null) View.ImageIndex = value; } }
+        public int StateImageIndex { get; set; } = -1;
+        public int SelectImageIndex { get => View?.SelectedImageIndex ?? -1; set { if (View != null) View.SelectedImageIndex = value; } }
         public object GetValue(object column)
         {
             string key = column is TreeListColumn c ? c.FieldName : column is int i ? (i >= 0 && i < TreeList.Columns.Count ? TreeList.Columns[i].FieldName : null) : Convert.ToString(column);
@@ -105,6 +114,18 @@ namespace DevExpress.XtraTreeList.Nodes
         public int IndexOf(TreeListNode node) => list.IndexOf(node);
         public TreeListNode Add(object[] values) => tree.AppendNode(values, parent);
         internal void AddCore(TreeListNode n) => list.Add(n);
+        /// <summary>Moves a node to another position among its siblings, its view with it.</summary>
+        internal void Move(TreeListNode n, int index)
+        {
+            if (!list.Remove(n)) return;
+            index = Math.Max(0, Math.Min(index, list.Count));
+            list.Insert(index, n);
+            if (n.View == null) return;
+            TreeNodeCollection views = n.View.Parent != null ? n.View.Parent.Nodes : n.View.TreeView?.Nodes;
+            if (views == null) return;
+            views.Remove(n.View);
+            views.Insert(index, n.View);
+        }
         public void Remove(TreeListNode n) { if (list.Remove(n)) tree.RemoveView(n); }
         public void Clear() { foreach (var n in list.ToArray()) Remove(n); }
         public IEnumerator<TreeListNode> GetEnumerator() => list.GetEnumerator();
@@ -116,6 +137,16 @@ namespace DevExpress.XtraTreeList
 {
     public class NodeEventArgs : EventArgs { public NodeEventArgs(TreeListNode node) { Node = node; } public TreeListNode Node { get; } }
     public delegate void NodeEventHandler(object sender, NodeEventArgs e);
+    /// <summary>Raised before a click changes a node's check state: State starts as the current state; a handler may set the
+    /// state the click gives (unchanged, the click toggles Checked/Unchecked), or clear CanCheck to refuse the click.</summary>
+    public class CheckNodeEventArgs : NodeEventArgs
+    {
+        public CheckNodeEventArgs(TreeListNode node, CheckState prevState, CheckState state) : base(node) { PrevState = prevState; State = state; }
+        public CheckState PrevState { get; }
+        public CheckState State { get; set; }
+        public bool CanCheck { get; set; } = true;
+    }
+    public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
     public class FocusedNodeChangedEventArgs : NodeEventArgs
     {
         public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
@@ -123,11 +154,13 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
-    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool DragNodes { get; set; } public bool EnableFiltering { get; set; } public bool AllowExpandOnDblClick { get; set; } = true; }
+    public class TreeListOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableFooterMenu { get; set; } = true; }
+    public class TreeListOptionsBehavior { public bool AllowIndeterminateCheckState { get; set; } public bool AllowIncrementalSearch { get; set; } public bool Editable { get; set; } = true; public bool DragNodes { get; set; } public bool EnableFiltering { get; set; } public bool AllowExpandOnDblClick { get; set; } = true; public bool PopulateServiceColumns { get; set; } }
     public class TreeListOptionsSelection { public bool EnableAppearanceFocusedCell { get; set; } = true; }
     public class TreeListOptionsView
     {
         internal Action Changed; bool checks;
+        public bool EnableAppearanceEvenRow { get; set; }
         public bool AutoWidth { get; set; } = true; public bool ShowColumns { get; set; } = true; public bool ShowIndicator { get; set; } = true;
         public bool ShowVertLines { get; set; } = true; public bool ShowHorzLines { get; set; } = true; public bool ShowRoot { get; set; } = true;
         public bool ShowCheckBoxes { get => checks; set { checks = value; Changed?.Invoke(); } }
@@ -152,9 +185,19 @@ namespace DevExpress.XtraTreeList
             OptionsView.Changed = () => view.CheckBoxes = OptionsView.ShowCheckBoxes;
             Controls.Add(view);
             view.AfterSelect += (s, e) => RaiseFocus();
+            view.BeforeCheck += (s, e) =>
+            {
+                if (BeforeCheckNode == null || e.Action == TreeViewAction.Unknown || !(e.Node?.Tag is TreeListNode n)) return;
+                var ce = new CheckNodeEventArgs(n, n.CheckState, n.CheckState);
+                BeforeCheckNode(this, ce);
+                e.Cancel = true;
+                if (!ce.CanCheck) return;
+                n.CheckState = ce.State != ce.PrevState ? ce.State : (ce.PrevState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked);
+                AfterCheckNode?.Invoke(this, new NodeEventArgs(n));
+            };
             view.AfterCheck += (s, e) =>
             {
-                if (e.Node?.Tag is TreeListNode n && n.Checked != e.Node.Checked)
+                if (e.Action != TreeViewAction.Unknown && e.Node?.Tag is TreeListNode n && n.Checked != e.Node.Checked)
                 {
                     var be = new NodeEventArgs(n);
                     n.Checked = e.Node.Checked;
@@ -173,6 +216,7 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+        public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         // Kept for the designers; the stand-in's view draws the selection and all levels the same way.
         public bool HideSelection { get; set; } = true;
         public int MaxLevel { get; set; } = -1;
@@ -181,11 +225,13 @@ namespace DevExpress.XtraTreeList
         public object SelectImageList { get => view.ImageList; set => view.ImageList = value as ImageList; }
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event NodeEventHandler AfterCheckNode;
+        public event CheckNodeEventHandler BeforeCheckNode;
         public event NodeEventHandler AfterExpand;
         public string KeyFieldName { get => keyField; set { keyField = value ?? ""; LoadData(); } }
         public string ParentFieldName { get => parentField; set { parentField = value ?? ""; LoadData(); } }
         public object RootValue { get; set; } = 0;
-        public object DataSource { get => dataSource; set { dataSource = value; LoadData(); } }
+        /// <summary>Setting it to null takes away the nodes bound from the former source.</summary>
+        public object DataSource { get => dataSource; set { if (value == null && dataSource != null) { Nodes.Clear(); view.Nodes.Clear(); lastFocused = null; } dataSource = value; LoadData(); } }
         public string DataMember { get; set; } = "";
         /// <summary>Conditional appearances of rows (kept; the tree view does not paint them).</summary>
         public StyleFormatConditions.StyleFormatConditionCollection FormatConditions { get; } = new StyleFormatConditions.StyleFormatConditionCollection();
@@ -248,12 +294,25 @@ namespace DevExpress.XtraTreeList
             return n;
         }
         public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId));
+        /// <summary>Adds a node under the node with the given id (none: a root) with its image indexes in the tree's image list.</summary>
+        public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex)
+        {
+            var n = AppendNode(nodeData, FindNodeByID(parentNodeId));
+            n.View.ImageIndex = imageIndex;
+            n.View.SelectedImageIndex = selectImageIndex;
+            return n;
+        }
+        /// <summary>Shows the nodes' current values again.</summary>
+        public void RefreshDataSource() => RefreshView();
         public void DeleteNode(TreeListNode node) => (node.ParentNode?.Nodes ?? Nodes).Remove(node);
+        /// <summary>A node's position among its siblings.</summary>
+        public int GetNodeIndex(TreeListNode node) => (node.ParentNode?.Nodes ?? Nodes).IndexOf(node);
+        public void SetNodeIndex(TreeListNode node, int index) => (node.ParentNode?.Nodes ?? Nodes).Move(node, index);
         internal void RemoveView(TreeListNode n) => n.View?.Remove();
 
         internal string TextOf(TreeListNode n)
         {
-            foreach (var c in Columns) if (c.Visible) { var v = n.GetValue(c); if (v != null) return Convert.ToString(v); }
+            foreach (var c in Columns) if (c.Visible) { var v = n.GetValue(c); if (v != null) return c.ColumnEdit != null ? c.ColumnEdit.GetDisplayText(v) : Convert.ToString(v); }
             return Columns.Count == 0 && n.DataRecord is DataRowView drv && drv.Row.ItemArray.Length > 0 ? Convert.ToString(drv.Row.ItemArray[drv.Row.Table.Columns.Count > 1 ? 1 : 0]) : "";
         }
         internal void UpdateNodeText(TreeListNode n) { if (n.View != null) n.View.Text = TextOf(n); }
@@ -331,7 +390,10 @@ namespace DevExpress.XtraTreeList
             }
             return null;
         }
-        public object GetDataRecordByNode(TreeListNode node) => node?.DataRecord;
+        /// <summary>A bound node's row; with PopulateServiceColumns, an unbound node's values in column order (an ArrayList).</summary>
+        public object GetDataRecordByNode(TreeListNode node) => node?.DataRecord ?? (node != null && OptionsBehavior.PopulateServiceColumns ? new ArrayList(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(Columns, c => node.GetValue(c)))) : null);
+        /// <summary>Fits the tree's width to its nodes' text (the view has one text per node).</summary>
+        public void BestFitColumns() => view.Refresh();
         public TreeListNode GetNodeAt(Point pt) => view.GetNodeAt(pt)?.Tag as TreeListNode;
     }
 }

@@ -8,7 +8,7 @@ namespace ElleNex
     /// Shows the entries of a delivery list (one node per entry, in the list's order) and passes
     /// the formula requests of its items on to the owner.
     /// </summary>
-    public class BDeliveryList : DevExpress.XtraEditors.XtraUserControl
+    public partial class BDeliveryList : DevExpress.XtraEditors.XtraUserControl
     {
         /// <summary>
         /// Asks the owner for a value (for example the list of report fields) by its key name.

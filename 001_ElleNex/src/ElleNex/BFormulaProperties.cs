@@ -16,7 +16,8 @@ namespace ElleNex
 		{
 			FunctionList,	//show function list
 			FunctionChosen,	//function is choosen
-			UpdateControl = FunctionList	//the list is filled for the control
+			UpdateControl = FunctionList,	//the list is filled for the control
+			FillTree = FunctionList	//the function tree is filled
 		}
 		#endregion
 		#region Events

@@ -89,7 +89,7 @@ namespace ElleNex
     /// <summary>
     /// One entry of a delivery list. The list is ordered by Number.
     /// </summary>
-    public class DeliveryData : IDelivery, IComparable<DeliveryData>, ICloneable
+    public partial class DeliveryData : IDelivery, IComparable<DeliveryData>, ICloneable
     {
         private string _key = Guid.NewGuid().ToString();
 

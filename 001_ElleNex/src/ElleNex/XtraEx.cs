@@ -319,9 +319,10 @@ namespace ElleNex
                         case ZalriLor.ErrorTypes.Fatal:
                             errProvider.SetError(control, errText, ErrorType.Critical);
                             break;
+                        default:
+                            errProvider.SetError(control, errText, ErrorType.Default);
+                            break;
                     }
-                    // A type not listed in the switch still returns true although nothing is set
-                    // on the control.
                     bRes = true;
                 }
                 else

@@ -49,7 +49,11 @@ namespace BDataManager
             /// <summary>
             /// The connection is to a local SQL CE store the run creates when it is missing (frmMain.3.cs).
             /// </summary>
-            LocalSQLCE
+            LocalSQLCE,
+            /// <summary>
+            /// The connection is to a file (a report's own data file); SQL reports can't use it (frmReportData).
+            /// </summary>
+            File
         }
 
         #endregion

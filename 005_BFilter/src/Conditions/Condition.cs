@@ -113,7 +113,7 @@ namespace BFilter.Conditions
     /// <summary>
     /// The variables the conditions of a list can compare (variables, output columns, parameters).
     /// </summary>
-    public class ConditionVariableCollections
+    public partial class ConditionVariableCollections
     {
         public ConditionVariableCollections(Conditions owner)
         {

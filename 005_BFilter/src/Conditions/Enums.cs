@@ -49,6 +49,18 @@ namespace BFilter.Conditions
         OutputColumns = 3,
         [Description("Parameters")]
         Parameters = 4,
+        // Origins the job-step condition tree and the document filters name (own values: the
+        // names of this enum are read as text).
+        [Description("Task")]
+        Task = 5,
+        [Description("Column")]
+        Column = 6,
+        [Description("Variable")]
+        Variable = 7,
+        [Description("CommandResult")]
+        CommandResult = 8,
+        [Description("Parameter")]
+        Parameter = 9,
     }
 
     public enum Variables

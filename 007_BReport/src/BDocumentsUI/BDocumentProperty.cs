@@ -158,7 +158,7 @@ namespace BDocumentsUI
     /// <summary>
     /// The properties of a document type by key, and the name attachments are filed under.
     /// </summary>
-    public class BDocumentProperties : KeyedCollection<string, BDocumentProperty>
+    public partial class BDocumentProperties : KeyedCollection<string, BDocumentProperty>
     {
         public string AttachmentName { get; set; }
 

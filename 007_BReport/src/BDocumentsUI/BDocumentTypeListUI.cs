@@ -87,7 +87,7 @@ namespace BDocumentsUI
             {
                 var gridView = ((GridView)sender);
                 DeliveryData delivery = gridView.GetRow(e.RowHandle) as DeliveryData;
-                delivery.SetDeliveryType(Converters.ToInt32(e.Value));
+                delivery.SetDeliveryType(Convert.ToInt32(e.Value));
             }
         }
 

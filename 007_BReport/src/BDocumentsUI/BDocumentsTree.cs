@@ -35,14 +35,34 @@ namespace BDocumentsUI
         }
 
         /// <summary>
-        /// Loads the folders under root. The store holds no document-folder read yet, so the tree
-        /// is left empty and false comes back.
+        /// Loads the document folders of the store under root (a root below 0 leaves the tree
+        /// empty); outside adminMode only the active ones. The folder's id, parent, name, active
+        /// flag and description go to the tree's key, parent, first and second column and preview
+        /// fields. True when the tree was loaded.
         /// </summary>
         public bool LoadData(int root, bool refresh, bool adminMode)
         {
             RootValue = root;
-            DataSource = null;
-            return false;
+            if (root < 0)
+            {
+                DataSource = null;
+                return false;
+            }
+            DataTable folders = BReport.DBTraffic.DataTreeGet(RTShared.Activities.Documents);
+            DataTable table = new DataTable("DocumentFolders");
+            table.Columns.Add(KeyFieldName, typeof(int));
+            table.Columns.Add(ParentFieldName, typeof(int));
+            table.Columns.Add(Columns.Count > 0 ? Columns[0].FieldName : "TreeNodeName", typeof(string));
+            table.Columns.Add(Columns.Count > 1 ? Columns[1].FieldName : "TreeNodeValue", typeof(bool));
+            table.Columns.Add(string.IsNullOrEmpty(PreviewFieldName) ? "TreeNodeDescription" : PreviewFieldName, typeof(string));
+            foreach (DataRow folder in folders.Rows)
+            {
+                bool active = Convert.ToInt32(folder["TreeNodeValue"]) != 0;
+                if (adminMode || active)
+                    table.Rows.Add(Convert.ToInt32(folder["TreeNodeID"]), Convert.ToInt32(folder["ParentID"]), folder["TreeNodeName"], active, folder["TreeNodeDescription"]);
+            }
+            DataSource = table;
+            return true;
         }
 
         /// <summary>The int key of the given (or focused) folder node, else defaultValue.</summary>
@@ -52,10 +72,18 @@ namespace BDocumentsUI
             return key is int ? (int)key : defaultValue;
         }
 
-        /// <summary>The Guid key of the given (or focused) document node, else Guid.Empty.</summary>
+        /// <summary>
+        /// The Guid key of the given document node; without a node, that of the document focused in
+        /// the document list (GridControl). Else Guid.Empty.
+        /// </summary>
         public Guid GetSelectedDocumentId(TreeListNode node)
         {
             object key = GetNodeKey(node);
+            if (!(key is Guid) && node == null && GridControl != null && GridControl.MainView is DevExpress.XtraGrid.Views.Grid.GridView)
+            {
+                DataRow row = ((DevExpress.XtraGrid.Views.Grid.GridView)GridControl.MainView).GetFocusedDataRow();
+                key = row != null && row.Table.Columns.Contains("Key") ? row["Key"] : null;
+            }
             return key is Guid ? (Guid)key : Guid.Empty;
         }
 

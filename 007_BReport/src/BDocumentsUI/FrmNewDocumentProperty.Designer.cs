@@ -207,7 +207,7 @@ namespace BDocumentsUI
             | System.Windows.Forms.AnchorStyles.Right)));
             this.Command.Appearance.BackColor = System.Drawing.SystemColors.Window;
             this.Command.Appearance.Options.UseBackColor = true;
-            this.Command.Content = null;
+            this.Command.Command = null;
             this.Command.Location = new System.Drawing.Point(383, 225);
             this.Command.Name = "Command";
             this.Command.KeyValue = null;

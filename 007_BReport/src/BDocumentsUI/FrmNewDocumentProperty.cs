@@ -219,7 +219,7 @@ namespace BDocumentsUI
                         output = _otblDiscreteValues;
                         break;
                     case Parameter.DataSourceTypes.Command:
-                        output = Command.Content;
+                        output = Command.Command;
                         break;
                 }
             }
@@ -403,11 +403,11 @@ namespace BDocumentsUI
                         Command.Initialize(CommandSettings.DefaultConnection, CommandSettings.DefaultDatabase, null);
                         if (_DocumentProperty != null && _DocumentProperty.DataSourceType == Parameter.DataSourceTypes.Command)
                         {
-                            Command.Content = (BDataManager.Command)_DocumentProperty.Value.DataSourceValue;
+                            Command.Command = (BDataManager.Command)_DocumentProperty.Value.DataSourceValue;
                         }
                         else
                         {
-                            Command.Content = null;
+                            Command.Command = null;
                         }
                         Command.SelectedTab = BReport.BSQLCommand.TabTypes.Settings;
                         Command.Visible = true;

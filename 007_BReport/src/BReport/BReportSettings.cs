@@ -113,7 +113,7 @@ namespace BReport
     /// <summary>
     /// The control that edits one settings page of a report type.
     /// </summary>
-    public class BReportSettingsControl : DevExpress.XtraEditors.XtraUserControl
+    public partial class BReportSettingsControl : DevExpress.XtraEditors.XtraUserControl
     {
         private ReportBase _report;
 

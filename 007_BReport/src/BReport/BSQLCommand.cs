@@ -4,12 +4,13 @@ namespace BReport
     /// The editor of the command a document property or parameter reads its choices from: the
     /// command's text, on the connection and database it is bound to.
     /// </summary>
-    public class BSQLCommand : DevExpress.XtraEditors.XtraUserControl
+    public partial class BSQLCommand : DevExpress.XtraEditors.XtraUserControl
     {
         public enum TabTypes
         {
             Command = 0,
-            Settings = 1
+            Settings = 1,
+            Query = Command
         }
 
         private readonly DevExpress.XtraEditors.MemoEdit _text = new DevExpress.XtraEditors.MemoEdit();
@@ -18,14 +19,14 @@ namespace BReport
         public BSQLCommand()
         {
             _text.Dock = System.Windows.Forms.DockStyle.Fill;
-            _text.TextChanged += (sender, e) => { if (_content != null) _content.CommandText = _text.Text; };
+            _text.TextChanged += (sender, e) => { if (_content != null) { _content.CommandText = _text.Text; CommandChanged?.Invoke(this, System.EventArgs.Empty); } };
             Controls.Add(_text);
         }
 
         /// <summary>
         /// The command edited.
         /// </summary>
-        public BDataManager.Command Content
+        public BDataManager.Command Command
         {
             get { return _content; }
             set

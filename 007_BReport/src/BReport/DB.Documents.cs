@@ -53,6 +53,8 @@ namespace BReport
                 documents.Columns.Add("JournalID", typeof(int));
                 documents.Columns.Add("Tags", typeof(string));
                 documents.Columns.Add("CheckedOutFile", typeof(string));
+                documents.Columns.Add("FolderID", typeof(int));
+                documents.Columns.Add("Key", typeof(Guid));
                 DataTable versions = ds.Tables.Add("Versions");
                 versions.Columns.Add("ID", typeof(int));
                 versions.Columns.Add("DocumentID", typeof(int));
@@ -162,6 +164,8 @@ namespace BReport
                     document["JournalID"] = journalID;
                     document["Tags"] = tags ?? "";
                     document["CheckedOutFile"] = "";
+                    document["FolderID"] = 0;
+                    document["Key"] = Guid.NewGuid();
                     documents.Rows.Add(document);
                     AddVersion(ds, (int)document["ID"], filePath);
                     Save(ds);

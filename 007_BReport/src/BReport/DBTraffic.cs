@@ -13,7 +13,7 @@ namespace BReport {
     /// Static gateway over one shared IDBServer. Every member except CheckIfSPExists passes
     /// _conn on, so Init must run before any of them; until then they receive null.
     /// </summary>
-    public class DBTraffic {
+    public partial class DBTraffic {
         static IDBServer _conn;
         /// <summary>
         /// A later call replaces the connection for all callers, because _conn is a single static

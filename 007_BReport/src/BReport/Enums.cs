@@ -65,7 +65,9 @@ namespace BReport
     /// <summary>None</summary>
     NA = 0,   
     /// <summary>Parameters</summary>
-    Parameters
+    Parameters,
+    /// <summary>The standard processing: nothing ignored.</summary>
+    Standard = NA
   }
   #endregion
 
@@ -89,7 +91,13 @@ namespace BReport
     /// <summary>
     /// Instantiate report from the report server.
     /// </summary>
-    Server = 3
+    Server = 3,
+    // Names the report types and the report wizard (frmReportData) use for the same origins: a report
+    // from a report server's address, the built-in SQL query report, a report-type defined source.
+    Url = Server,
+    Sql = Internal,
+    Built_In = Internal,
+    Custom = Script
   }
 
   /// <summary>
@@ -441,7 +449,11 @@ namespace BReport
     Allowed = 1,
     /// <summary>Not Set.</summary>
     [Description("Not Set")]
-    NotSet = 3
+    NotSet = 3,
+    // Names the role dialog (frmRole) uses for the values above.
+    Deny = NotAllowed,
+    Allow = Allowed,
+    None = NotSet
   }
   #endregion
 

@@ -96,7 +96,7 @@ namespace BReport
             BReport.Interfaces.IRtReport report = null;
             try
             {
-                Local.GetReport(reportID, ref _intParentID, ref report, Modes.Edit, false, null);
+                RepozenveTro.GetReport(reportID, ref _intParentID, ref report, Modes.Edit, false, null);
             }
             catch (Exception ex)
             {

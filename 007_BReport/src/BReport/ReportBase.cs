@@ -20,7 +20,7 @@ namespace BReport
     /// definition, parameters, data sources, output formats and viewer, saved as one XML
     /// document. A report type overrides what it does differently (execution, export, cache).
     /// </summary>
-    public abstract class ReportBase : IRtReport
+    public abstract partial class ReportBase : IRtReport
     {
         #region Fields the report types set
 
@@ -378,10 +378,10 @@ namespace BReport
             get { return _frmViewer; }
         }
 
-        public Type ViewerType
-        {
-            get { return _frmViewer != null ? _frmViewer.GetType() : null; }
-        }
+        /// <summary>
+        /// The viewer type the host chose for this run (ReportViewers.GetViewerType; 0 = none).
+        /// </summary>
+        public int ViewerType { get; set; }
 
         public int DisplayMode { get; set; }
 
@@ -470,11 +470,6 @@ namespace BReport
         public virtual Control LoadInViewer(string file)
         {
             return null;
-        }
-
-        public virtual bool RunEvent(ObjectEvents eventValue, object[] parameters)
-        {
-            return false;
         }
 
         /// <summary>
@@ -607,6 +602,12 @@ namespace BReport
                 if (code != null)
                     element.AppendChild(code);
             }
+            if (Events != null)
+            {
+                XmlElement events = Events.XMLNodeGet(xmlDoc, "Events", password, options);
+                if (events != null)
+                    element.AppendChild(events);
+            }
             return element;
         }
 
@@ -642,6 +643,12 @@ namespace BReport
                 if (_sourceCode == null)
                     _sourceCode = new CodeNamespace();
                 _sourceCode.XMLNodeSet(child, password, options);
+            }
+            child = element.node("Events");
+            if (child != null)
+            {
+                Events = new Events();
+                Events.XMLNodeSet(child, password, options);
             }
             _status = Status.Initialized;
             return true;

@@ -8,7 +8,7 @@ namespace BReport
     /// The window a report type shows its result in (the plug-ins' frmViewer derives from it):
     /// it holds the report, takes the result data and loads saved layouts.
     /// </summary>
-    public class ReportViewer : DevExpress.XtraEditors.XtraForm, IReportViewer
+    public partial class ReportViewer : DevExpress.XtraEditors.XtraForm, IReportViewer
     {
         private IRtReport _report;
         private DataSet[] _data;

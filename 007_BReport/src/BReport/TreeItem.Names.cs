@@ -22,5 +22,14 @@ namespace BReport
 			get { return Description; }
 			set { Description = value; }
 		}
+
+		/// <summary>
+		/// The value the item dialog carries for the item: its ID (0 for a new folder).
+		/// </summary>
+		public int Value
+		{
+			get { return ID; }
+			set { ID = value; }
+		}
 	}
 }

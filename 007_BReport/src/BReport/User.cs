@@ -8,7 +8,7 @@ namespace BReport
     /// <summary>
     /// Process-wide holder for the signed-in user; only the Init overloads replace it.
     /// </summary>
-    public class User
+    public partial class User
     {
         private static NLog.Logger _logger = LogManager.GetCurrentClassLogger();
 

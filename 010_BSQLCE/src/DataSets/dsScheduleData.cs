@@ -37,13 +37,13 @@ namespace BSQLCE.DataSets
         public ScheduleResourcesDataTable ScheduleResources { get { return this.tableScheduleResources; } }
 
         /// <summary>
-        /// The scheduled jobs (the appointments of the schedule): the store's columns come with the
-        /// rows it reads; the typed ones are those the schedule form reads and writes.
+        /// The scheduled jobs (the appointments of the schedule): the store's columns, UniqueID being the
+        /// entry's id (ID) as the schedule form reads it.
         /// </summary>
         public partial class ScheduledJobsDataTable : DataTable, IEnumerable<ScheduledJobsRow>
         {
-            internal static readonly string[] IntColumns = { "UniqueID", "ApparatID", "ClientJobID", "ClientPlaceID", "ClientsJobID", "FirmJobID", "FormJobID", "Paid", "PlaceID", "PriorityPC", "Status" };
-            internal static readonly string[] TextColumns = { "BodyClient", "BodyJob", "ClientPlaceName", "RT_x0020_Comment" };
+            internal static readonly string[] IntColumns = { "UniqueID", "ID", "JobID", "StatusID", "LabelID", "EventType" };
+            internal static readonly string[] TextColumns = { "Subject", "Description", "Location", "RecurrenceInfo", "ReminderInfo" };
 
             public ScheduledJobsDataTable()
             {
@@ -52,6 +52,9 @@ namespace BSQLCE.DataSets
                     this.Columns.Add(name, typeof(int));
                 foreach (string name in TextColumns)
                     this.Columns.Add(name, typeof(string));
+                this.Columns.Add("StartTime", typeof(DateTime));
+                this.Columns.Add("EndTime", typeof(DateTime));
+                this.Columns.Add("AllDay", typeof(bool));
             }
 
             public IEnumerator<ScheduledJobsRow> GetEnumerator()
@@ -70,22 +73,31 @@ namespace BSQLCE.DataSets
         {
             internal ScheduledJobsRow(DataRowBuilder rb) : base(rb) { }
 
-            public int ApparatID { get { return (int)this["ApparatID"]; } set { this["ApparatID"] = value; } }
-            public int ClientJobID { get { return (int)this["ClientJobID"]; } set { this["ClientJobID"] = value; } }
-            public int ClientPlaceID { get { return (int)this["ClientPlaceID"]; } set { this["ClientPlaceID"] = value; } }
-            public int ClientsJobID { get { return (int)this["ClientsJobID"]; } set { this["ClientsJobID"] = value; } }
-            public int FirmJobID { get { return (int)this["FirmJobID"]; } set { this["FirmJobID"] = value; } }
-            public int FormJobID { get { return (int)this["FormJobID"]; } set { this["FormJobID"] = value; } }
-            public int Paid { get { return (int)this["Paid"]; } set { this["Paid"] = value; } }
-            public int PlaceID { get { return (int)this["PlaceID"]; } set { this["PlaceID"] = value; } }
-            public int PriorityPC { get { return (int)this["PriorityPC"]; } set { this["PriorityPC"] = value; } }
-            public int Status { get { return (int)this["Status"]; } set { this["Status"] = value; } }
-            public string ClientPlaceName { get { return (string)this["ClientPlaceName"]; } set { this["ClientPlaceName"] = value; } }
-            public string BodyClient { get { return (string)this["BodyClient"]; } set { this["BodyClient"] = value; } }
-            public string BodyJob { get { return (string)this["BodyJob"]; } set { this["BodyJob"] = value; } }
+            // The schedule form saves a row (frmSchedule.cs savingtodatabase) by these names, in the order of
+            // the store's save (IDBServer.ScheduleJobEventSave: id, job, status, label, subject, description,
+            // start, end, all day, event type, location, recurrence, reminder); each reads its store column,
+            // an empty one as 0, MinValue, false or null. Paid is the entry's id: 0 until it is saved.
+            public int Paid { get { return Value("UniqueID", 0); } set { this["UniqueID"] = value; } }
+            public int PriorityPC { get { return Value("JobID", 0); } set { this["JobID"] = value; } }
+            public int Status { get { return Value("StatusID", 0); } set { this["StatusID"] = value; } }
+            public int FormJobID { get { return Value("LabelID", 0); } set { this["LabelID"] = value; } }
+            public string FirmJobID { get { return Value<string>("Subject", null); } set { this["Subject"] = value; } }
+            public string ClientsJobID { get { return Value<string>("Description", null); } set { this["Description"] = value; } }
+            public DateTime ClientJobID { get { return Value("StartTime", DateTime.MinValue); } set { this["StartTime"] = value; } }
+            public DateTime ClientPlaceID { get { return Value("EndTime", DateTime.MinValue); } set { this["EndTime"] = value; } }
+            public bool ClientPlaceName { get { return Value("AllDay", false); } set { this["AllDay"] = value; } }
+            public int PlaceID { get { return Value("EventType", 0); } set { this["EventType"] = value; } }
+            public string ApparatID { get { return Value<string>("Location", null); } set { this["Location"] = value; } }
+            public string BodyClient { get { return Value<string>("RecurrenceInfo", null); } set { this["RecurrenceInfo"] = value; } }
+            public string BodyJob { get { return Value<string>("ReminderInfo", null); } set { this["ReminderInfo"] = value; } }
 
-            public bool IsBodyClientNull() { return this.IsNull("BodyClient"); }
-            public bool IsBodyJobNull() { return this.IsNull("BodyJob"); }
+            public bool IsBodyClientNull() { return this.IsNull("RecurrenceInfo"); }
+            public bool IsBodyJobNull() { return this.IsNull("ReminderInfo"); }
+
+            private T Value<T>(string column, T nullValue)
+            {
+                return this.IsNull(column) ? nullValue : (T)this[column];
+            }
         }
 
         /// <summary>The schedule's resources.</summary>

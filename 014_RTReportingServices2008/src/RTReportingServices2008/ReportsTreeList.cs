@@ -68,7 +68,7 @@ namespace RTReportingServices2008
             }
             catch (Exception ex)
             {
-                GlobalFuncs.HandleException(ex, ErrorTypes.Error);	
+                Errors.Handle(ex, ErrorTypes.Error, "", false, false);	
             }
         }
 

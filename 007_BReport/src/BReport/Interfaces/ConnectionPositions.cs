@@ -10,6 +10,8 @@ namespace BReport.Interfaces
     /// <summary>Connection is set on the report type.</summary>
     ReportType = 1,
     /// <summary>Connection is set on the report.</summary>
-    Report = 2
+    Report = 2,
+    /// <summary>The connection set on the report type, chosen as the report's parent connection (frmReportData).</summary>
+    Parent = ReportType
   }
 }

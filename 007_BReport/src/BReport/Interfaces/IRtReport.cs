@@ -25,7 +25,7 @@ namespace BReport.Interfaces
   /// <summary>
   /// Defines the behavior of an object that can be used as a report object.
   /// </summary>
-  public interface IRtReport : IParametersOwner,  IConnectionOwner, 
+  public partial interface IRtReport : IParametersOwner,  IConnectionOwner, 
     IMultivalueSupport, IExecutable, IRtReportData, ILayoutSupport,
     IAttachedFunctionOwner, IParent, IXMLSupport, ICloneable, IDisposable
   {

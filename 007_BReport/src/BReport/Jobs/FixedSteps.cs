@@ -20,6 +20,16 @@ namespace BReport.Jobs
     /// <summary>Exit. </summary>     
     Exit,
     /// <summary>ExitJob. </summary>     
-    ExitJob
+    ExitJob,
+    /// <summary>The steps the condition editor offers by name; a job run has no step for them.</summary>
+    PreviousLeaseInactivity,
+    LastPeriodStatement,
+    ThisLease,
+    TemplateEmail,
+    ClientInvoiceAndStatement,
+    ActivityProcessing,
+    Invoicing,
+    /// <summary>A step named by its key (the editor's name for Unknown).</summary>
+    None = Unknown
   }
 }

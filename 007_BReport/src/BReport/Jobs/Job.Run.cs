@@ -9,8 +9,9 @@ using ZalriLor;
 namespace BReport.Jobs
 {
     /// <summary>
-    /// A job's run: its report steps executed in order, with start, progress and finish told to
-    /// the host (the main window's activity list).
+    /// A job's run: its report steps executed in order (a met step condition sends the run to its
+    /// goto step or ends it), with start, progress and finish told to the host (the main window's
+    /// activity list).
     /// </summary>
     public partial class Job
     {
@@ -49,8 +50,9 @@ namespace BReport.Jobs
         }
 
         /// <summary>
-        /// Runs the enabled report steps in order. A step that fails or is cancelled ends the run
-        /// with Failure or Interupted; otherwise the result is Success.
+        /// Runs the enabled report steps in order. A step's met condition (before it, or after it on
+        /// its result) sends the run to the condition's goto step or ends it. Otherwise a step that
+        /// fails or is cancelled ends the run with Failure or Interupted; else the result is Success.
         /// </summary>
         public JobResults Execute(int scheduledByID)
         {
@@ -64,8 +66,17 @@ namespace BReport.Jobs
                     if (step.Enabled && step.Report != null)
                         steps.Add(step);
                 Result = JobResults.Success;
+                JobStep target;
                 for (int i = 0; i < steps.Count; i++)
                 {
+                    // A met condition before the step sends the run elsewhere without running it.
+                    if (steps[i].Conditions.Decide(true, Result == JobResults.Success, i, out target))
+                    {
+                        if (target == null || !steps.Contains(target))
+                            break;
+                        i = steps.IndexOf(target) - 1;
+                        continue;
+                    }
                     IRtReport report = steps[i].Report;
                     report.Mode = ExecutionMode;
                     ReportBase reportBase = report as ReportBase;
@@ -77,6 +88,14 @@ namespace BReport.Jobs
                     Results stepResult = report.Execute();
                     if (JobProgress != null)
                         JobProgress(this, new JobProgressEventArgs { CurrentJobNumber = i, JobsCount = steps.Count });
+                    // A met condition after the step (on its result) decides where the run goes on.
+                    if (stepResult != Results.Cancelled && steps[i].Conditions.Decide(false, stepResult == Results.Success, i, out target))
+                    {
+                        if (target == null || !steps.Contains(target))
+                            break;
+                        i = steps.IndexOf(target) - 1;
+                        continue;
+                    }
                     if (stepResult == Results.Cancelled)
                     {
                         Result = JobResults.Interupted;

@@ -191,6 +191,7 @@ namespace BReport.Jobs
             element.SetAttribute(XmlConstants.strXML_NAME, _name);
             element.SetAttribute(XmlConstants.strXML_DESCRIPTION, _description);
             element.SetAttribute(XmlConstants.strXML_TYPE, ((int)_jobType).ToString());
+            element.SetAttribute("Category", _category);
             // The report levels of a batch job (the store reads them into its job levels); a job
             // built here has none.
             element.AppendChild(xmlDoc.CreateElement(XmlConstants.strXML_LEVELS));
@@ -213,6 +214,7 @@ namespace BReport.Jobs
             int type;
             if (int.TryParse(element.GetAttribute(XmlConstants.strXML_TYPE), out type))
                 _jobType = (JobTypes)type;
+            _category = element.GetAttribute("Category");
             _steps.Clear();
             XmlNode steps = element.SelectSingleNode(XmlConstants.strXML_STEPS);
             if (steps != null)

@@ -8,7 +8,7 @@ namespace BReport.Jobs
     /// One step of a job: a report, a command or a file step, with the conditions checked before
     /// and after it.
     /// </summary>
-    public class JobStep : IXMLSupport
+    public partial class JobStep : IXMLSupport
     {
         private string _key = "";
         private string _name = "";
@@ -117,6 +117,8 @@ namespace BReport.Jobs
             XmlElement conditions = _conditions.XMLNodeGet(xmlDoc, "Conditions", password, options);
             if (conditions != null)
                 element.AppendChild(conditions);
+            if (_elseConditions != null && _elseConditions.Count > 0)
+                element.AppendChild(_elseConditions.XMLNodeGet(xmlDoc, "ElseConditions", password, options));
             return element;
         }
 
@@ -137,6 +139,9 @@ namespace BReport.Jobs
             XmlNode conditions = element.node("Conditions");
             if (conditions != null)
                 _conditions.XMLNodeSet(conditions, password, options);
+            XmlNode elseConditions = element.node("ElseConditions");
+            if (elseConditions != null)
+                ElseConditions.XMLNodeSet(elseConditions, password, options);
             return true;
         }
     }

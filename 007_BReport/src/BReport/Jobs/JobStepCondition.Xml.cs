@@ -10,6 +10,10 @@ namespace BReport.Jobs
         public override XmlElement XMLNodeGet(XmlDocument xmlDoc, string name, string password, int options)
         {
             XmlElement element = base.XMLNodeGet(xmlDoc, name, password, options);
+            if (element != null)
+                element.SetAttribute("Before", this.IsBeforeCondition.ToString());
+            if (element != null && _conditions != null && _conditions.Count > 0)
+                element.AppendChild(_conditions.XMLNodeGet(xmlDoc, "Rule", password, options));
             if (element != null && this.GotoStep != null)
                 element.AppendChild(this.GotoStep.XMLNodeGet(xmlDoc, XmlConstants.strXML_REPORT_JOB_BEGIN_CONDITION_ACTION_GOTO, password, options));
             return element;

@@ -8,7 +8,7 @@ namespace BReport.Jobs
     /// The conditions of one job step, run before or after it; each can send the job to another
     /// step.
     /// </summary>
-    public class JobStepConditions : Conditions
+    public partial class JobStepConditions : Conditions
     {
         private readonly JobStep _step;
 
@@ -55,6 +55,10 @@ namespace BReport.Jobs
                     continue;
                 JobStepCondition condition = new JobStepCondition(this);
                 condition.XMLNodeSet(child, password, options);
+                condition.IsBeforeCondition = ((XmlElement)child).GetAttribute("Before") == bool.TrueString;
+                XmlNode rule = child.SelectSingleNode("Rule");
+                if (rule != null)
+                    condition.StepCondition.XMLNodeSet(rule, password, options);
                 Add(condition);
             }
             return true;

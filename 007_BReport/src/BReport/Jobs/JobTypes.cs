@@ -14,6 +14,21 @@ namespace BReport.Jobs {
     /// Batch job.
     /// </summary>
     [Description("Batch list")]
-    Batch = 1
+    Batch = 1,
+    /// <summary>
+    /// Report job (its steps run over the rows of the job's query).
+    /// </summary>
+    [Description("Report job")]
+    Report = 2,
+    /// <summary>
+    /// Job with parameters its steps take values from.
+    /// </summary>
+    [Description("Parametrized job")]
+    Parametrized = 3,
+    /// <summary>
+    /// No type chosen yet (the job editor's type list starts without a choice).
+    /// </summary>
+    [Description("")]
+    NonSelect = -1
   }
 }

@@ -24,6 +24,14 @@ namespace BReport.Jobs
     /// <summary>
     /// File.
     /// </summary>
-    File
+    File,
+    /// <summary>
+    /// A step (report, script or external file).
+    /// </summary>
+    Step,
+    /// <summary>
+    /// A group of conditions (Then or Else).
+    /// </summary>
+    SetAction
   }
 }

@@ -20,6 +20,27 @@ namespace BReport.Jobs
   /// <summary>Service condition after. </summary>     
   ServiceConditionAfter,
   /// <summary>File. </summary>     
-  File
+  File,
+  // The kinds the job editor (frmJobData, frmJobStep) shows in its step tree.
+  /// <summary>No kind (a tree node without a step). </summary>
+  None = 100,
+  /// <summary>Report step. </summary>
+  ReportStep,
+  /// <summary>Script step. </summary>
+  ScriptStep,
+  /// <summary>Step running an external file. </summary>
+  ExecuteStep,
+  /// <summary>Condition of the Then group. </summary>
+  Condition,
+  /// <summary>Condition of the Else group. </summary>
+  ElseCondition,
+  /// <summary>The Then group of a step's conditions. </summary>
+  Action,
+  /// <summary>The Else group of a step's conditions. </summary>
+  ElseAction,
+  /// <summary>Step processing a report. </summary>
+  Process,
+  /// <summary>Step delivering through a command. </summary>
+  Delivery
   }
 }
