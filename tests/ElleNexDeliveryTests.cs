@@ -119,6 +119,17 @@ namespace Tests
         }
 
         [Fact]
+        public void LocalFileDialogOpensAndAsksForTheMissingName()
+        {
+            using (frmDILocalFile dialog = new frmDILocalFile { Data = new LocalFileData(), FileType = DeliveryFileTypes.LocalNetworkFile })
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Assert.Equal(ZalriLor.ErrorTypes.ValueCannotBeNull, dialog.GetValidationErrorName().ErrorType);
+            }
+        }
+
+        [Fact]
         public void SelectOutputFilesDialogListsTheFilesInTheirOrder()
         {
             DeliveryList list = new DeliveryList();

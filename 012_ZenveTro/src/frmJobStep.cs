@@ -125,8 +125,8 @@ namespace ZenveTro
         {
             try
             {
-                Events.RefreshReportConnections(mnsReportConnection, DatabaseContext.Current, Functions.GetAvailableConnectionstList(), null);
-                Events.RefreshReportConnections(mnsReportConnectionData, DatabaseContext.Current, Functions.GetAvailableConnectionstList(), null);
+                Functions.RefreshReportConnections(mnsReportConnection, DatabaseContext.Current, Functions.GetAvailableConnectionstList(), null);
+                Functions.RefreshReportConnections(mnsReportConnectionData, DatabaseContext.Current, Functions.GetAvailableConnectionstList(), null);
 
                 dcbSteps.ShowTabHeader = DefaultBoolean.False;
                 dcbSteps.BorderStyle = BorderStyles.NoBorder;
@@ -383,7 +383,7 @@ namespace ZenveTro
                 }
                 else if (Data.Report.Parameters != null)
                 {
-                    Data.Report.UpdateParameters(true, -1);
+                    Data.Report.UpdateParameters();
                     Data.Report.Parameters.Validate(ref Error);
                 }
 
@@ -506,7 +506,7 @@ namespace ZenveTro
             {
                 if (Identifier <= 0)
                 {
-                    BDBTree.DBNode node = uccReport.SelectedNode;
+                    BDBTree.DBNode node = uccReport.SelectedItem;
                     if (node == null)
                         return loaded;
 
@@ -556,7 +556,7 @@ namespace ZenveTro
                     {
                         foreach (FilterComponents.Parameter parameter in Data.Report.Parameters)
                         {
-                            if (parameter.ValueSourceType == FilterComponents.Parameter.ValueSourceTypes.JobParameter)
+                            if (parameter.ValueSource == FilterComponents.Parameter.ValueSourceTypes.JobParameter)
                             {
                                 parameter.SetValueSource(null, FilterComponents.Parameter.ValueSourceTypes.Constant);
                                 changed = true;
@@ -568,7 +568,7 @@ namespace ZenveTro
                 {
                     foreach (BDataManager.Parameter parameter in Data.Command.Parameters)
                     {
-                        if (parameter.ValueSourceType == FilterComponents.Parameter.ValueSourceTypes.JobParameter)
+                        if (parameter.ValueSource == FilterComponents.Parameter.ValueSourceTypes.JobParameter)
                         {
                             parameter.SetValueSource(null, FilterComponents.Parameter.ValueSourceTypes.Constant);
                             changed = true;
@@ -596,7 +596,7 @@ namespace ZenveTro
                         Data.ProcessConditions = chkProcessConditions.Checked
                                                      ? JobStep.ProcessConditionList.Conditional
                                                      : JobStep.ProcessConditionList.None;
-                        Data.Delivery = cdlvDelivery.Delivery;
+                        Data.Delivery = cdlvDelivery.DataSource;
                         break;
                     case StepTypes.Delivery:
                         // With no command selected this throws. The catch leaves saved false, so
@@ -663,12 +663,12 @@ namespace ZenveTro
             {
                 bedCommand.Enabled = Data.Connection != null;
                 ctnDeliveryParameters.SuspendLayout();
-                ctnDeliveryParameters.ClearItems();
+                ctnDeliveryParameters.Reset();
                 if (Data.Command != null)
                 {
                     bedCommand.Text = Data.Command.CommandText;
                     bedCommand.Enabled = true;
-                    ctnDeliveryParameters.LoadParameters(Data.Command);
+                    BReport.GlobalFunctions.ShowCommandParameters(ctnDeliveryParameters, Data.Command);
                 }
                 else
                 {
@@ -695,7 +695,7 @@ namespace ZenveTro
             bool selected = false;
             try
             {
-                Functions.SetWaitCursor(true, this);
+                FormHelper.SetWaitCursor(true, this);
                 Functions.ShowWaitCircle(0);
                 Refresh();
 
@@ -705,7 +705,7 @@ namespace ZenveTro
                     // The provider comes from the data connection editor. Its ConnectionChanged
                     // handler keeps that connection equal to Data.Connection.
                     Data.Command = new BDataManager.Command(BDataManager.Command.CommandTypes.Text, DataType.Table,
-                                                            mnsReportConnectionData.ConnectionData.Provider);
+                                                            mnsReportConnectionData.ConnectionData.Type);
                     Data.Command.CommandText = commandText;
                     Data.Command.Connection = Data.Connection;
                     // Parameters are derived from the new command text before the panel is filled.
@@ -718,7 +718,7 @@ namespace ZenveTro
             }
             finally
             {
-                Functions.SetWaitCursor(false, this);
+                FormHelper.SetWaitCursor(false, this);
             }
             return selected;
         }
@@ -731,7 +731,7 @@ namespace ZenveTro
         /// </summary>
         private void ShowReport(IRtReport Report)
         {
-            mnsReportConnection.AvailableConnections = Functions.GetDefinedConnections();
+            mnsReportConnection.AvailableConnections = Functions.GetAvailableConnectionstList();
             BDataManager.ConnectionData connection = null;
             if (Report.AvailableConnections != null)
             {
@@ -781,7 +781,7 @@ namespace ZenveTro
         {
             if (Data != null && Data.Job != null)
             {
-                mnsReportConnectionData.AvailableConnections = Functions.GetDefinedConnections();
+                mnsReportConnectionData.AvailableConnections = Functions.GetAvailableConnectionstList();
                 BDataManager.ConnectionData connection =
                     Data.Job.AvailableConnections.GetConnection(AvailableConnections.AvailableConnectionTypes.Load);
                 mnsReportConnectionData.AvailableConnections.Add(connection);
@@ -819,7 +819,7 @@ namespace ZenveTro
                         int identifier = Data.Report.Identifier;
                         // Connections and parameters are restored only when the stored report is
                         // still present in the tree.
-                        if (uccReport.SelectNode(identifier.ToString()))
+                        if (uccReport.SelectItem(identifier.ToString()))
                         {
                             Functions.UpdateReportConnections(Data.Report, Functions.GetAvailableConnectionstList());
                             Functions.RefreshAvailableConnections(Data.Report.AvailableConnections,
@@ -859,9 +859,9 @@ namespace ZenveTro
             bool filled = false;
             try
             {
-                if (Force || cdlvDelivery.Delivery == null)
+                if (Force || cdlvDelivery.DataSource == null)
                 {
-                    cdlvDelivery.Delivery = Data.Delivery;
+                    cdlvDelivery.DataSource = Data.Delivery;
                 }
             }
             catch (Exception ex)
@@ -897,7 +897,7 @@ namespace ZenveTro
             try
             {
                 object value = false;
-                if (Functions.TryGetProperty(e.Properties, EmbeddedResources.LookupString(11765), ref value))
+                if (Functions.TryGetProperty(e.Value, EmbeddedResources.LookupString(11765), ref value))
                 {
                     if ((bool)value)
                     {
@@ -924,7 +924,7 @@ namespace ZenveTro
                 switch (Data.StepType)
                 {
                     case StepTypes.Process:
-                        parameter = Data.Report.Parameters.GetByName(Name);
+                        parameter = Data.Report.Parameters.FindParameter(Name);
                         break;
                     case StepTypes.Delivery:
                         parameter = Data.Command.Parameters.GetByName(Name);
@@ -947,10 +947,10 @@ namespace ZenveTro
         {
             try
             {
-                Functions.SetWaitCursor(true, this);
+                FormHelper.SetWaitCursor(true, this);
 
-                BFilter.Item item = Tools.GetParent(sender as Control) as BFilter.Item;
-                FilterComponents.Parameter parameter = GetParameterByName(item.ParameterName);
+                BFilter.Item item = BReport.GlobalFunctions.GetParentFilterItem(sender as Control) as BFilter.Item;
+                FilterComponents.Parameter parameter = GetParameterByName(item.SearchItem);
                 Job job = Data.Parent as Job;
 
                 if (parameter != null)
@@ -960,7 +960,7 @@ namespace ZenveTro
                     IFormulaControl formulaControl = sender as IFormulaControl;
                     CodeNamespace codeNamespace = FunctionsCC.CreateCodeNamespace(job);
 
-                    ToolStripButton button = e.UsedButton as ToolStripButton;
+                    ToolStripButton button = e.ButtonObject as ToolStripButton;
                     if (button != null)
                     {
                         string action = button.Tag.ToString();
@@ -969,19 +969,19 @@ namespace ZenveTro
                             if (FormsFunctions.EditFormula(parameter, formulaControl, ref codeNamespace,
                                                            EmbeddedResources.LookupString(7862), "",
                                                            job.GetJobConnectionData(),
-                                                           FormulaDesignerFormHelper.GetUsingClausules(true)))
+                                                           Functions.GetImports(true)))
                             {
                                 FunctionsCC.SetCodeNamespace(job, codeNamespace);
                             }
                         }
                         else if (action == EmbeddedResources.LookupString(7775))
                         {
-                            FormsFunctions.Select(parameter, formulaControl);
+                            LantaRio.Functions.ClearFunction(parameter, formulaControl);
                         }
                         else if (action == EmbeddedResources.LookupString(7812))
                         {
                             if (FormsFunctions.SQLEditor(ref codeNamespace, job.GetJobConnectionData(),
-                                                         FormulaDesignerFormHelper.GetUsingClausules(true)))
+                                                         Functions.GetImports(true)))
                             {
                                 FunctionsCC.SetCodeNamespace(job, codeNamespace);
                             }
@@ -995,7 +995,7 @@ namespace ZenveTro
             }
             finally
             {
-                Functions.SetWaitCursor(false, this);
+                FormHelper.SetWaitCursor(false, this);
             }
         }
 
@@ -1047,7 +1047,7 @@ namespace ZenveTro
                 Job job = Data.Parent as Job;
                 CodeNamespace codeNamespace = FunctionsCC.CreateCodeNamespace(job);
 
-                ToolStripButton button = e.UsedButton as ToolStripButton;
+                ToolStripButton button = e.ButtonObject as ToolStripButton;
                 if (button != null)
                 {
                     string action = button.Tag.ToString();
@@ -1056,33 +1056,33 @@ namespace ZenveTro
                         if (FormsFunctions.EditFormula(formulaControl, typeof(string), ref codeNamespace,
                                                        EmbeddedResources.LookupString(7862), "",
                                                        job.GetJobConnectionData(),
-                                                       FormulaDesignerFormHelper.GetUsingClausules(false)))
+                                                       Functions.GetImports(false)))
                         {
                             FunctionsCC.SetCodeNamespace(job, codeNamespace);
                         }
                     }
                     else if (action == EmbeddedResources.LookupString(7775))
                     {
-                        FormsFunctions.Select((FilterComponents.Parameter)null, formulaControl);
+                        LantaRio.Functions.ClearFunction((FilterComponents.Parameter)null, formulaControl);
                     }
                     else if (action == EmbeddedResources.LookupString(7812))
                     {
                         if (FormsFunctions.SQLEditor(ref codeNamespace, job.GetJobConnectionData(),
-                                                     FormulaDesignerFormHelper.GetUsingClausules(false)))
+                                                     Functions.GetImports(false)))
                         {
                             FunctionsCC.SetCodeNamespace(job, codeNamespace);
                         }
                     }
                     else if (action == EmbeddedResources.LookupString(7833))
                     {
-                        string value = formulaControl.Text;
+                        string value = ((Control)formulaControl).Text;
                         BReport.Expressions.DataTable table = new BReport.Expressions.DataTable();
-                        FormsFunctions.AddDocumentColumns(table, job.Document, ResolveTypes.All);
-                        FormsFunctions.AddJobColumns(table, job, ResolveTypes.All);
+                        table.AddParameterCollection(job.Parameters, ResolveTypes.All);
+                        table.AddSourceOwnerData(job, ResolveTypes.All);
                         IIdentifiedMember member = formulaControl as IIdentifiedMember;
-                        if (FormsFunctions.Resolve(formulaControl, typeof(string), table, ref value, member.Identifier))
+                        if (BReport.GlobalFunctions.EditExpression(formulaControl, typeof(string), table, ref value, member.IMID))
                         {
-                            Functions.SetFormulaValue(formulaControl, value, FilterComponents.Parameter.ValueSourceTypes.Constant);
+                            formulaControl.SetValueSource(value, FilterComponents.Parameter.ValueSourceTypes.Constant);
                         }
                     }
                 }
@@ -1102,17 +1102,17 @@ namespace ZenveTro
             try
             {
                 Job job = Data.Parent as Job;
-                BFilter.Item item = Tools.GetParent(sender as Control) as BFilter.Item;
+                BFilter.Item item = BReport.GlobalFunctions.GetParentFilterItem(sender as Control) as BFilter.Item;
                 PredefinedValuesList valuesList = PredefinedValuesList.FromVariable;
                 FilterComponents.Parameter parameter = null;
 
                 if (item != null)
                 {
-                    parameter = GetParameterByName(item.ParameterName);
+                    parameter = GetParameterByName(item.SearchItem);
                     valuesList = PredefinedValuesList.All;
                 }
 
-                FormsFunctions.SetInitialSourceType(job, parameter, sender, Action, Value, "", "", valuesList, null,
+                BReport.GlobalFunctions.ProcessPropertyAction(job, parameter, sender, Action, Value, "", "", valuesList, null,
                                                     EmbeddedResources.LookupString(7626), false, true, false,
                                                     IgnorePropertyList.Name);
 
@@ -1127,17 +1127,17 @@ namespace ZenveTro
                         // For a non-constant source, the suggested text is the wrapped value
                         // followed by the source value, so the tree can mark the current choice.
                         if (formulaControl != null &&
-                            formulaControl.ValueSource.SourceType != FilterComponents.Parameter.ValueSourceTypes.Constant)
+                            formulaControl.ValueSource.Type != FilterComponents.Parameter.ValueSourceTypes.Constant)
                         {
                             suggestedText = string.Concat(
-                                Functions.Wrap(formulaControl.ValueSource.Value, '»', '»', true),
-                                formulaControl.ValueSource.SourceValue.ToString());
+                                Globals.Enclose((int)formulaControl.ValueSource.Type, '»', '»', true),
+                                formulaControl.ValueSource.Data.ToString());
                         }
 
                         string name = Functions.GetControlName(sender);
-                        FormsFunctions.LoadAndMarkTree(EmbeddedResources.LookupString(7646), parameter, job.Document, tree,
+                        BReport.GlobalFunctions.LoadParameters(EmbeddedResources.LookupString(7646), parameter, job.Parameters, tree,
                                                        name, suggestedText, true, "", true, false);
-                        FormsFunctions.LoadVariablesTree(EmbeddedResources.LookupString(7675), Data.Variables, tree, name,
+                        BReport.GlobalFunctions.LoadCommandResultColumns(EmbeddedResources.LookupString(7675), Data.Variables, tree, name,
                                                          suggestedText);
                         tree.ExpandAll();
                     }
@@ -1387,8 +1387,8 @@ namespace ZenveTro
             this.ctnParameters.DataSource = null;
             this.ctnParameters.Dock = DockStyle.Fill;
             this.ctnParameters.DrawBorder = false;
-            this.ctnParameters.HorizontalSpacing = 6;
-            this.ctnParameters.ItemAutoSize = true;
+            this.ctnParameters.HorizontalSpace = 6;
+            this.ctnParameters.ItemAutoHeight = true;
             this.ctnParameters.ItemHeight = 20;
             this.ctnParameters.LeftMargin = 6;
             this.ctnParameters.Location = new Point(2, 21);
@@ -1398,10 +1398,10 @@ namespace ZenveTro
             this.ctnParameters.TabIndex = 0;
             this.ctnParameters.TopMargin = 6;
             this.ctnParameters.UseFormulaButton = FormulaButonType.All;
-            this.ctnParameters.VerticalSpacing = 6;
-            this.ctnParameters.FormulaSourceAction += new FormulaButtonEventHandler(this.Parameters_FormulaSourceAction);
-            this.ctnParameters.FormulaSourcePrepareAction += new FormulaButtonPrepareActionEventHandler(this.Parameters_FormulaSourcePrepareAction);
-            this.ctnParameters.ItemLoaded += new ValueEventHandler(this.ctnParameters_ItemLoaded);
+            this.ctnParameters.VerticalDistance = 6;
+            this.ctnParameters.ItemFormulaButtonClick += new FormulaButtonEventHandler(this.Parameters_FormulaSourceAction);
+            this.ctnParameters.ItemFormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(this.Parameters_FormulaSourcePrepareAction);
+            this.ctnParameters.ItemCreating += new ValueEventHandler(this.ctnParameters_ItemLoaded);
             // 
             // mnsReportConnection
             // 
@@ -1412,7 +1412,7 @@ namespace ZenveTro
             this.mnsReportConnection.Location = new Point(86, 36);
             this.mnsReportConnection.MenuVisible = true;
             this.mnsReportConnection.Name = EmbeddedResources.LookupString(12193);
-            this.mnsReportConnection.OnlyDefaults = false;
+            this.mnsReportConnection.OnlyDefault = false;
             this.mnsReportConnection.Properties.AppearanceReadOnly.BackColor = SystemColors.Window;
             this.mnsReportConnection.Properties.AppearanceReadOnly.Options.UseBackColor = true;
             this.mnsReportConnection.Properties.Buttons.AddRange(new EditorButton[] {
@@ -1514,7 +1514,7 @@ namespace ZenveTro
             this.mnsReportConnectionData.Location = new Point(97, 12);
             this.mnsReportConnectionData.MenuVisible = true;
             this.mnsReportConnectionData.Name = EmbeddedResources.LookupString(12416);
-            this.mnsReportConnectionData.OnlyDefaults = false;
+            this.mnsReportConnectionData.OnlyDefault = false;
             this.mnsReportConnectionData.Properties.AppearanceReadOnly.BackColor = SystemColors.Window;
             this.mnsReportConnectionData.Properties.AppearanceReadOnly.Options.UseBackColor = true;
             this.mnsReportConnectionData.Properties.Buttons.AddRange(new EditorButton[] {
@@ -1558,8 +1558,8 @@ namespace ZenveTro
             this.ctnDeliveryParameters.DataSource = null;
             this.ctnDeliveryParameters.Dock = DockStyle.Fill;
             this.ctnDeliveryParameters.DrawBorder = false;
-            this.ctnDeliveryParameters.HorizontalSpacing = 6;
-            this.ctnDeliveryParameters.ItemAutoSize = true;
+            this.ctnDeliveryParameters.HorizontalSpace = 6;
+            this.ctnDeliveryParameters.ItemAutoHeight = true;
             this.ctnDeliveryParameters.ItemHeight = 20;
             this.ctnDeliveryParameters.LeftMargin = 6;
             this.ctnDeliveryParameters.Location = new Point(2, 21);
@@ -1569,9 +1569,9 @@ namespace ZenveTro
             this.ctnDeliveryParameters.TabIndex = 0;
             this.ctnDeliveryParameters.TopMargin = 6;
             this.ctnDeliveryParameters.UseFormulaButton = FormulaButonType.All;
-            this.ctnDeliveryParameters.VerticalSpacing = 6;
-            this.ctnDeliveryParameters.FormulaSourceAction += new FormulaButtonEventHandler(this.Parameters_FormulaSourceAction);
-            this.ctnDeliveryParameters.FormulaSourcePrepareAction += new FormulaButtonPrepareActionEventHandler(this.Parameters_FormulaSourcePrepareAction);
+            this.ctnDeliveryParameters.VerticalDistance = 6;
+            this.ctnDeliveryParameters.ItemFormulaButtonClick += new FormulaButtonEventHandler(this.Parameters_FormulaSourceAction);
+            this.ctnDeliveryParameters.ItemFormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(this.Parameters_FormulaSourcePrepareAction);
             // 
             // lycgConnection
             // 
@@ -1635,16 +1635,16 @@ namespace ZenveTro
             // cdlvDelivery
             // 
             this.cdlvDelivery.CurrentDocument = null;
-            this.cdlvDelivery.Delivery = null;
+            this.cdlvDelivery.DataSource = null;
             this.cdlvDelivery.DisabledFileTypes = DeliveryFileTypes.None;
             this.cdlvDelivery.Dock = DockStyle.Fill;
             this.cdlvDelivery.Location = new Point(0, 0);
             this.cdlvDelivery.Name = EmbeddedResources.LookupString(10252);
-            this.cdlvDelivery.ParentType = DeliveryListParentTypes.JobStep;
+            this.cdlvDelivery.ParentObjectType = DeliveryListParentTypes.JobStep;
             this.cdlvDelivery.Size = new Size(667, 349);
             this.cdlvDelivery.TabIndex = 1;
-            this.cdlvDelivery.FormulaSourceAction += new FormulaButtonEventHandler(this.cdlvDelivery_FormulaSourceAction);
-            this.cdlvDelivery.FormulaSourcePrepareAction += new FormulaButtonPrepareActionEventHandler(this.Parameters_FormulaSourcePrepareAction);
+            this.cdlvDelivery.ItemFormulaButtonClick += new FormulaButtonEventHandler(this.cdlvDelivery_FormulaSourceAction);
+            this.cdlvDelivery.ItemFormulaPrepareAction += new FormulaButtonPrepareActionEventHandler(this.Parameters_FormulaSourcePrepareAction);
             // 
             // lblStep
             // 

@@ -146,7 +146,7 @@ public sealed partial class Report
             if (CreateViewer(outputFormat))
             {
                 _blnRequireViewer = true;
-                _frmViewer = new BReport.ReportViewer();
+                _frmViewer = new frmViewer();
             }
         }
     }
@@ -293,7 +293,7 @@ public sealed partial class Report
             BDataManager.Command cmd = DataManager.GetCommand(DataSources, 0);
             // The connection from the data source definition is kept when it names a server; the
             // report's connection string is only used when it is missing or has a blank server.
-            if (cmd.Connection == null || String.IsNullOrWhiteSpace(cmd.Connection._strServer))
+            if (cmd.Connection == null || String.IsNullOrWhiteSpace(cmd.Connection.Server))
                 DataManager.SetConnection(cmd, this.ConnectionString);
 
 
@@ -306,8 +306,8 @@ public sealed partial class Report
                 // that the command does not define fails through the indexer.
                 if (!String.IsNullOrWhiteSpace(parameter.ReportParameterName))
                 {
-                    _logger.Debug(String.Format("Setting parameter {0}={1}", parameter.ParameterName,parameter.ParameterValue));
-                    DataManager.GetParameters(cmd)[parameter.ReportParameterName].ParameterValue = parameter.ParameterValue;
+                    _logger.Debug(String.Format("Setting parameter {0}={1}", parameter.ParameterName,parameter.Value));
+                    DataManager.GetParameters(cmd)[parameter.ReportParameterName].Value = parameter.Value;
                 }
             }
 
@@ -358,7 +358,7 @@ public sealed partial class Report
             if (_frmViewer == null)
             {
                 _logger.Debug("inside _frmViewer == null condition");
-                _frmViewer = new ReportViewer();
+                _frmViewer = new frmViewer();
                 blnCreateFrmViewer = true;
             }
 
@@ -367,7 +367,7 @@ public sealed partial class Report
 
 
             // we need the extension
-            string strEXT = ZalriLor.Globals.Trim(ZalriLor.Globals.GetFileExtensionFromOutputFormat(format));
+            string strEXT = Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format));
 
             _logger.Debug("read the data result");
 
@@ -388,22 +388,22 @@ public sealed partial class Report
 
                         bool blnProcessAdditionalFileNameArguments = _frmViewer.SetAdditionalFileNameArguments(lfd.AdditionalFileNameArguments);
                         // A non-blank delivery file name overrides the extension passed to
-                        // ReplaceRevisionTags and ExportFile.
-                        if (!String.IsNullOrWhiteSpace(lfd.DeliveryFileName))
-                            strEXT = lfd.DeliveryFileName;
+                        // EvaluateFileName and ExportFile.
+                        if (!String.IsNullOrWhiteSpace(lfd.FileExtension))
+                            strEXT = lfd.FileExtension;
 
                         // The target path is built from the delivery settings; the compression
                         // flag is true whenever compression is not None.
-                        exportServerPath = BDataManager.DataManager.ReplaceRevisionTags(lfd, _appDomain, true, (lfd.Compress.Compression != ElleNex.Compress.Compression.None), strEXT, edt, true);
+                        exportServerPath = BReport.Extensions.EvaluateFileName(lfd, _appDomain, true, (lfd.Compress.Type != ElleNex.Compress.Compression.DoNotUse), strEXT, edt, true);
                         break;
                     case ElleNex.DeliveryFileTypes.ECMS:
                         ElleNex.DMFileData dmfile = deliveryData as ElleNex.DMFileData;
 
                         bool blnECMProcessAdditionalFileNameArguments = _frmViewer.SetAdditionalFileNameArguments(dmfile.AdditionalFileNameArguments);
-                        if (!String.IsNullOrWhiteSpace(dmfile.DeliveryFileName))
-                            strEXT = dmfile.DeliveryFileName;
+                        if (!String.IsNullOrWhiteSpace(dmfile.FileExtension))
+                            strEXT = dmfile.FileExtension;
 
-                        exportServerPath = BDataManager.DataManager.ReplaceRevisionTags(dmfile, _appDomain, true, (dmfile.Compress.Compression != ElleNex.Compress.Compression.None), strEXT, edt, true);
+                        exportServerPath = BReport.Extensions.EvaluateFileName(dmfile, _appDomain, true, (dmfile.Compress.Type != ElleNex.Compress.Compression.DoNotUse), strEXT, edt, true);
                         break;
                     default:
 
@@ -421,7 +421,7 @@ public sealed partial class Report
                 bool blnSetDefaultAdditionalFileNameArgumentsDef = _frmViewer.SetAdditionalFileNameArguments("");
 
             }
-            _logger.Debug(String.Format("ExportDSFile {0} to format {1}", exportServerPath, ZalriLor.Globals.Trim(ZalriLor.Globals.GetFileExtensionFromOutputFormat(format))));
+            _logger.Debug(String.Format("ExportDSFile {0} to format {1}", exportServerPath, Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format))));
 
             // The export result path comes back through the out argument even when no file exists;
             // boolReturn is what tells the caller whether a file was produced.
@@ -431,7 +431,7 @@ public sealed partial class Report
 
             _logger.Debug("Output file : " + exportServerPath);
 
-            if (ZalriLor.Globals.FileExists(file))
+            if (Globals.FileExists(file))
             {
                 boolReturn = true;
                 _logger.Debug("File exist " + file);
@@ -496,7 +496,7 @@ public sealed partial class Report
 
             bool blnCompleted = false;
              // show the report in the viewer if that is desired
-            if (ZalriLor.Globals.FileExists(_strOutputFileName))
+            if (Globals.FileExists(_strOutputFileName))
             {
                 if (BReport.ReportViewer.IsPreview(_format))
                     ExecuteView(this, Guid.Empty, show, ref blnCompleted);
@@ -549,7 +549,7 @@ public sealed partial class Report
             if (_frmViewer == null)
             {
                 _logger.Debug("inside _frmViewer == null condition");
-                _frmViewer = new ReportViewer();
+                _frmViewer = new frmViewer();
                 blnCreateFrmViewer = true;
             }
 
@@ -602,18 +602,18 @@ public sealed partial class Report
                     bool blnSetAdditionalFileNameArgumentsDef = _frmViewer.SetAdditionalFileNameArguments("");
 
                 }
-                _logger.Debug(String.Format("ExportDSFile {0} to format {1}", exportServerPath, ZalriLor.Globals.Trim(ZalriLor.Globals.GetFileExtensionFromOutputFormat(format))));
+                _logger.Debug(String.Format("ExportDSFile {0} to format {1}", exportServerPath, Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format))));
 
                 // Unlike CreateFile, a delivery file name is ignored; the format's own extension
                 // is always used.
-                _strOutputFileName = BReport.ReportViewer.ExportFile(_frmViewer, exportServerPath, ZalriLor.Globals.Trim(ZalriLor.Globals.GetFileExtensionFromOutputFormat(format)), false, true);
+                _strOutputFileName = BReport.ReportViewer.ExportFile(_frmViewer, exportServerPath, Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format)), false, true);
 
 
 
                 _logger.Debug("Output file set as " + _strOutputFileName);
 
                 // just to make sure that the file really do exist
-                if (ZalriLor.Globals.FileExists(_strOutputFileName))
+                if (Globals.FileExists(_strOutputFileName))
                 {
                     _result = Results.NotCompleted;
                     _logger.Debug("File exist " + _strOutputFileName);
@@ -648,7 +648,7 @@ public sealed partial class Report
             // without an xlsx format, nothing is printed.
             foreach (OutputFormat ofEntry in AvailableOutputFormats)
             {
-                if (String.Compare(ZalriLor.Globals.GetFileExtensionFromOutputFormat(ofEntry), "xlsx", true) == 0)
+                if (String.Compare(Globals.GetFileExtensionFromOutputFormat(ofEntry), "xlsx", true) == 0)
                 {
                     format = ofEntry;
                     break;
@@ -658,7 +658,7 @@ public sealed partial class Report
             if (format != null)
             {
                 if (_frmViewer == null)
-                    _frmViewer = new ReportViewer();
+                    _frmViewer = new frmViewer();
 
                 // The parent is set again on every call, even for a viewer that already exists.
                 ReportViewer.SetReportParent(_frmViewer, this);
@@ -669,12 +669,12 @@ public sealed partial class Report
 
                 bool blnSetAdditionalFileNameArgumentsDef = _frmViewer.SetAdditionalFileNameArguments("");
 
-                _logger.Debug(String.Format("ExportDSFile {0} to format {1}", _strExportFilePath, ZalriLor.Globals.Trim(ZalriLor.Globals.GetFileExtensionFromOutputFormat(format))));
+                _logger.Debug(String.Format("ExportDSFile {0} to format {1}", _strExportFilePath, Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format))));
 
                 // An empty export path leaves the choice of location for the temporary print file
                 // to ExportFile.
                 string exportServerPath = "";
-                string strPrintFile = BReport.ReportViewer.ExportFile(_frmViewer, exportServerPath, ZalriLor.Globals.Trim(ZalriLor.Globals.GetFileExtensionFromOutputFormat(format)), false, true);
+                string strPrintFile = BReport.ReportViewer.ExportFile(_frmViewer, exportServerPath, Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format)), false, true);
 
 
 
@@ -682,7 +682,7 @@ public sealed partial class Report
 
 
                 // just to make sure that the file really do exist
-                if (ZalriLor.Globals.FileExists(strPrintFile))
+                if (Globals.FileExists(strPrintFile))
                 {
                     _logger.Debug(String.Format("Printing data result {0} with excel on {1}", strPrintFile, printerName));
                     System.Diagnostics.Process p = new System.Diagnostics.Process();
@@ -778,12 +778,12 @@ public sealed partial class Report
                         // entities or DTDs.
                         xmlDocument.XmlResolver = null;
                         xmlDocument.LoadXml(strCmdType);
-                        XmlNode node = ZalriLor.XmLTools.GetNode(xmlDocument, "DataProvider");
+                        XmlNode node = xmlDocument.SelectSingleNode("//DataProvider");
 
                         BDataManager.Command command = DataManager.InsertConnection(node, "", 0, "", null);
 
                         if (_dataSources == null)
-                            _dataSources = new DataSetCollection();
+                            _dataSources = new BDataManager.Commands();
 
                         //Initialize connection when calling from DM
                         this.Connection = command.Connection;
@@ -794,7 +794,7 @@ public sealed partial class Report
                 }
                 else
                 {
-                    strDataSource = ZalriLor.Globals.Trim(data);
+                    strDataSource = Globals.Trim(data);
                 }
 
                 SetTemplateName(strDataSource);
@@ -808,7 +808,7 @@ public sealed partial class Report
             foreach (BDataManager.Parameter prm in DataManager.GetParameters(DataManager.GetCommand(DataSources, 0)))
             {
                 // Return-value parameters are not shown as report filters.
-                if(prm.ParameterDirection != ParameterDirection.ReturnValue)
+                if(prm.Direction != ParameterDirection.ReturnValue)
                 {
                     FilterComponents.Parameter p = prm;
                     p.ReportParameterName = prm.ParameterName;

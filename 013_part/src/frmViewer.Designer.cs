@@ -142,7 +142,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -174,7 +174,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
 
         return fullpath;
@@ -209,7 +209,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
@@ -339,7 +339,7 @@ public sealed class frmViewer : ReportViewer
             catch (Exception ex)
             {
                 m_btn_delete_layout.Enabled = m_edt_bar_layout.EditValue != null;
-                Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+                Errors.Handle(ex, ErrorTypes.Application, "", false, false);
             }
         }
         finally
@@ -388,7 +388,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return layout;
     }
@@ -477,7 +477,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -494,7 +494,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -542,7 +542,7 @@ public sealed class frmViewer : ReportViewer
                 if (tf)
                 {
                     Col.BListItem item = new Col.BListItem(Convert.ToString(c.Name), c, c.Name);
-                    if (!reportitems.Exists(item.Caption))
+                    if (!reportitems.Contains(item.Text))
                         reportitems.Add(item);
                 }
             }
@@ -571,7 +571,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -600,7 +600,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
@@ -632,7 +632,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
@@ -649,7 +649,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -690,7 +690,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -714,7 +714,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -744,7 +744,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -760,7 +760,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -774,7 +774,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
@@ -789,7 +789,7 @@ public sealed class frmViewer : ReportViewer
         if (m_domain == null)
         {
             int report_id = Report.ReportID;
-            DomainManager.GetDomain(Report, ref m_domain, string.Concat(ResourceBlob.GetString(2512), report_id.ToString()), false);
+            Report.GetAppDomain(ref m_domain, string.Concat(ResourceBlob.GetString(2512), report_id.ToString()), false);
         }
     }
 
@@ -811,25 +811,25 @@ public sealed class frmViewer : ReportViewer
                 {
                     schema.Columns.Add(column);
                     ColumnData cdata = new ColumnData();
-                    cdata.FieldName = fieldname;
-                    cdata.DataType = typeof(decimal);
+                    cdata.Name = fieldname;
+                    cdata.Type = typeof(decimal);
                     columns.Add(cdata);
                 }
             }
         }
 
         tblField.Load(schema.CreateDataReader());
-        tblField.SetColumns(columns, ResolveTypes.Resolve);
-        tblField.SetReport(Report, ResolveTypes.Resolve);
+        tblField.AddColumnsCollection(columns, ResolveTypes.Resolve);
+        tblField.AddSourceOwnerData(Report, ResolveTypes.Resolve);
         LoadDomain();
-        tblField.Domain = m_domain;
+        tblField.AppDomain = m_domain;
 
         foreach (GridGroupSummaryItem sumitem in m_view_grid.GroupSummary)
         {
             if (sumitem.SummaryType == SummaryItemType.Custom)
             {
                 string col_name = sumitem.FieldName.ToUpper().Trim();
-                tblField.AddColumn(col_name, false, ResolveTypes.None, ResourceBlob.GetString(2515));
+                tblField.AddFormula(col_name, false, ResolveTypes.None, ResourceBlob.GetString(2515));
                 ht_ctv_result.Add(sumitem.FieldName, col_name);
             }
         }
@@ -856,8 +856,8 @@ public sealed class frmViewer : ReportViewer
                     {
                         schema.Columns.Add(column);
                         ColumnData cdata = new ColumnData();
-                        cdata.FieldName = fieldname;
-                        cdata.DataType = typeof(decimal);
+                        cdata.Name = fieldname;
+                        cdata.Type = typeof(decimal);
                         columns.Add(cdata);
                         sa_grid.Add(fieldname, sumitem);
                     }
@@ -866,10 +866,10 @@ public sealed class frmViewer : ReportViewer
         }
 
         tblDecimalField.Load(schema.CreateDataReader());
-        tblDecimalField.SetColumns(columns, ResolveTypes.Resolve);
-        tblDecimalField.SetReport(Report, ResolveTypes.Resolve);
+        tblDecimalField.AddColumnsCollection(columns, ResolveTypes.Resolve);
+        tblDecimalField.AddSourceOwnerData(Report, ResolveTypes.Resolve);
         LoadDomain();
-        tblDecimalField.Domain = m_domain;
+        tblDecimalField.AppDomain = m_domain;
         ht_grid_result = new Hashtable();
 
         foreach (GridColumn gc in m_view_grid.Columns)
@@ -879,7 +879,7 @@ public sealed class frmViewer : ReportViewer
                 if (sumitem.SummaryType == SummaryItemType.Custom)
                 {
                     string col_name = sumitem.FieldName.ToUpper().Trim();
-                    tblDecimalField.AddColumn(col_name, false, ResolveTypes.None, ResourceBlob.GetString(2515));
+                    tblDecimalField.AddFormula(col_name, false, ResolveTypes.None, ResourceBlob.GetString(2515));
                     if (!ss_grid.ContainsKey(col_name))
                     {
                         ss_grid.Add(col_name, sumitem);
@@ -913,11 +913,11 @@ public sealed class frmViewer : ReportViewer
                             if (sumitem.SummaryType != SummaryItemType.Custom && sumitem.SummaryType != SummaryItemType.None)
                             {
                                 string name = string.Format(ResourceBlob.GetString(2497), sumitem.SummaryType, sumitem.FieldName);
-                                tblField.SetValue(name, entry.Value);
+                                tblField.SetDataRowFieldValue(name, entry.Value);
                             }
                         }
-                        tblField.Calculate(true);
-                        e.TotalValue = Convert.ToDecimal(tblField.ResultRow[Convert.ToString(ht_ctv_result[fieldname])]);
+                        tblField.CalculateValues(true);
+                        e.TotalValue = Convert.ToDecimal(tblField.DataRow[Convert.ToString(ht_ctv_result[fieldname])]);
                     }
 
                     if (e.IsTotalSummary)
@@ -931,18 +931,18 @@ public sealed class frmViewer : ReportViewer
                                 GridSummaryItem sumitem = entry.Value as GridSummaryItem;
                                 if (sumitem != null)
                                     if (sumitem.SummaryValue != null)
-                                        tblDecimalField.SetValue(Convert.ToString(entry.Key), sumitem.SummaryValue);
+                                        tblDecimalField.SetDataRowFieldValue(Convert.ToString(entry.Key), sumitem.SummaryValue);
                             }
-                            tblDecimalField.Calculate(true);
+                            tblDecimalField.CalculateValues(true);
                         }
-                        e.TotalValue = Convert.ToDecimal(tblDecimalField.ResultRow[Convert.ToString(ht_grid_result[fieldname])]);
+                        e.TotalValue = Convert.ToDecimal(tblDecimalField.DataRow[Convert.ToString(ht_grid_result[fieldname])]);
                     }
                 }
             }
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -1007,7 +1007,8 @@ public sealed class frmViewer : ReportViewer
             if (Report != null)
             {
                 int n_pos = 0;
-                IRtReport report = RepozenveTro.LoadReport(Report.ReportID, ref n_pos);
+                IRtReport report = null;
+                RepozenveTro.GetReport(Report.ReportID, ref n_pos, ref report, Modes.View, true, null);
                 if (report != null)
                 {
                     Report = report;
@@ -1031,7 +1032,7 @@ public sealed class frmViewer : ReportViewer
 
     private int SaveReport()
     {
-        return RepozenveTro.SaveReport(Report.ReportID, Report.ReportName, Report.ReportDefinition, !string.IsNullOrEmpty(Report.ParameterXml), Report.IsPublic, Report.Users, Report.GroupID, -1, true, Report.ParameterXml, null);
+        return RepozenveTro.SaveReport(Report.ReportID, Report.ReportName, Report.ReportType, !string.IsNullOrEmpty(Report.ReportPath), Report.ReportDescription, Report.GetXML(), Report.DefaultOutputFormat, -1, true, Report.ReportPath, null);
     }
 
     private bool CreateNewLayout()
@@ -1047,11 +1048,11 @@ public sealed class frmViewer : ReportViewer
                 if (dial.ShowDialog() == DialogResult.OK)
                 {
                     if (Report.ReportLayouts == null)
-                        Report.ReportLayouts = new ReportLayoutCollection();
+                        Report.ReportLayouts = new ReportLayouts();
                     if (!Report.ReportLayouts.Contains(m_layout_name.Trim()))
                     {
                         ReportLayout layout = GetReportLayout();
-                        layout.LayoutName = m_layout_name;
+                        layout.Name = m_layout_name;
                         Report.ReportLayouts.Add(layout);
                         int report_id = Report.ReportID;
                         result = SaveReport() == report_id;
@@ -1063,7 +1064,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
@@ -1103,7 +1104,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
     }
 
@@ -1128,7 +1129,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
@@ -1149,12 +1150,12 @@ public sealed class frmViewer : ReportViewer
                         foreach (ReportLayout layout in Report.ReportLayouts)
                         {
                             Col.BListItem item = new Col.BListItem();
-                            item.Caption = layout.LayoutName;
-                            item.Value = layout.LayoutName;
+                            item.Text = layout.Name;
+                            item.Value = layout.Name;
                             m_cbo_layout.Items.Add(item);
                         }
                         if (reselect && selected != null)
-                            SelectLayout(selected.Caption);
+                            SelectLayout(selected.Text);
                     }
                 }
             }
@@ -1176,7 +1177,7 @@ public sealed class frmViewer : ReportViewer
             bool found = false;
             foreach (Col.BListItem item in m_cbo_layout.Items)
             {
-                if (string.Compare(item.Caption, layoutname) == 0)
+                if (string.Compare(item.Text, layoutname) == 0)
                 {
                     found = true;
                     break;
@@ -1218,7 +1219,7 @@ public sealed class frmViewer : ReportViewer
         }
         catch (Exception ex)
         {
-            Global.HandleException(ex, ErrorTypes.Application, "", false, false);
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
@@ -1234,7 +1235,7 @@ public sealed class frmViewer : ReportViewer
                 {
                     string layout_name = Convert.ToString(m_edt_bar_layout.EditValue);
                     if (Report.ReportLayouts == null)
-                        Report.ReportLayouts = new ReportLayoutCollection();
+                        Report.ReportLayouts = new ReportLayouts();
 
                     ReportLayout layout = GetReportLayout();
                     if (Report.ReportLayouts.Contains(layout_name.Trim()))
@@ -1244,7 +1245,7 @@ public sealed class frmViewer : ReportViewer
                     }
                     else
                     {
-                        layout.LayoutName = layout_name;
+                        layout.Name = layout_name;
                         Report.ReportLayouts.Add(layout);
                     }
                     int report_id = Report.ReportID;

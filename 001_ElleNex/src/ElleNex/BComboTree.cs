@@ -22,7 +22,7 @@ namespace ElleNex
     /// Drop-down tree picker. A BComboBase shows the selected node's text, and BDBTree opens in a
     /// BPopup. SelectedItemChange can cancel a change; SelectedItemChanged reports it afterwards.
     /// </summary>
-    public class BComboTree : UserControl
+    public partial class BComboTree : UserControl
     {
         #region Fields (5)
 

@@ -17,7 +17,8 @@ namespace ElleNex
 			FunctionList,	//show function list
 			FunctionChosen,	//function is choosen
 			UpdateControl = FunctionList,	//the list is filled for the control
-			FillTree = FunctionList	//the function tree is filled
+			FillTree = FunctionList,	//the function tree is filled
+			Resolve = FunctionList	//the tree of what a formula can resolve to is filled
 		}
 		#endregion
 		#region Events

@@ -53,7 +53,11 @@ namespace BDataManager
             /// <summary>
             /// The connection is to a file (a report's own data file); SQL reports can't use it (frmReportData).
             /// </summary>
-            File
+            File,
+            /// <summary>
+            /// The connection is the one a report brings (the job editor's step offers it).
+            /// </summary>
+            Report
         }
 
         #endregion

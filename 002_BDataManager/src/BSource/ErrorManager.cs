@@ -7,7 +7,7 @@ namespace BSource
     /// Collects the errors of the data and report layers: each goes to the program's error
     /// handling (log, no dialog).
     /// </summary>
-    public static class ErrorManager
+    public static partial class ErrorManager
     {
         public static void AddMessage(Exception ex)
         {

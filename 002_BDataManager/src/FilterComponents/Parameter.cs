@@ -59,6 +59,8 @@ namespace FilterComponents
             ValueSourceClient = SourceCode,
             ValueSourceSQLField = RecordsetRow,
             ValueSourceGlobal = 10,
+            // A parameter of the job a step belongs to (the job editor's steps).
+            [Description("JobParameter")] JobParameter = 11,
 
             // Names the report part (BReport expressions) uses: a field of the record (Record), a
             // property of the owner's source code and a variable of its compiled code.

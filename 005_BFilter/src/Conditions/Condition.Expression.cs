@@ -15,6 +15,7 @@ namespace BFilter.Conditions
         public Conditions Conditions
         {
             get { return _conditions; }
+            set { _conditions = value; }
         }
     }
 

@@ -509,7 +509,9 @@ namespace ZalriLor
             /// whole numbers (NumberInt).
             /// </summary>
             Integer = NumberInt,
-            Numeric = NumberInt
+            Numeric = NumberInt,
+            // The name the SQL query report type's viewer (013) gives the numbers with decimals.
+            Decimal = NumberDbl
         }
 
         /// <summary>

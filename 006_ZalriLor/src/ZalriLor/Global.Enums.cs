@@ -103,7 +103,9 @@ namespace ZalriLor
         /// <summary>
         /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
         /// </summary>
-        Emergency = 99
+        Emergency = 99,
+        // The error of an input that does not pass its checks (013 frmViewer's layout name).
+        Validation = Input
     }
 
 
@@ -181,6 +183,13 @@ namespace ZalriLor
         Cancelled = 7,
         CompletedWithWarnings = 8,
         DataSchemaError = 9,
-        LicenseError = 10
+        LicenseError = 10,
+        /// <summary>
+        /// A run whose output was handed on (a file for delivery, data for a viewer) and is not
+        /// finished yet, and a run whose output is not made yet (the report types, 011-014).
+        /// </summary>
+        NotCompleted = 11,
+        NotGenerated = 12,
+        Failed = Failure
     }
 }

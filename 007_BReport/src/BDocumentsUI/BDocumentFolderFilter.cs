@@ -171,10 +171,10 @@ namespace BDocumentsUI {
                 for (int i = 0; i < node.AdditionalOperands.Count; i++) {
                     OperandValue operandValue = node.AdditionalOperands[i] as OperandValue;
                     if (!ReferenceEquals(operandValue, null)) {
-                        values.Add(new Col.BListItem(i + 1, operandValue.Value));
+                        values.Add(new Col.BListItem(Convert.ToString(i + 1), operandValue.Value));
                     } else {
                         OperandProperty operandProperty = node.AdditionalOperands[i] as OperandProperty;
-                        values.Add(new Col.BListItem(i + 1, ("[" + operandProperty.PropertyName + "]")));
+                        values.Add(new Col.BListItem(Convert.ToString(i + 1), ("[" + operandProperty.PropertyName + "]")));
                     }
                 }
                 tagFilter.ColumnValues = values;
@@ -187,14 +187,14 @@ namespace BDocumentsUI {
                 // runs.
                 fClick = true;
 
-                string selectedColumnName = Support.GetDescription(VariableOriginTypes.Column) + tagFilter.ColumnName;
+                string selectedColumnName = ZalriLor.Functions.Enum.GetText(VariableOriginTypes.Column) + tagFilter.ColumnName;
                 // A column missing from _fields is added both to _fields and to the folder's
                 // props, as "name,type full name" (for example "Amount,System.Decimal"). This
                 // happens before UpdateFilterElementCriteria references the column.
                 if (this._fields != null) {
                     if (!this._fields.Contains(tagFilter.ColumnName)) {
                         Type columnType = Type.GetType(tagFilter.ColumnType);
-                        ColumnData cd = Support.CreateColumnData(tagFilter.ColumnName, columnType);
+                        ColumnData cd = new ColumnData(tagFilter.ColumnName, columnType);
                         this._fields.Add(cd);
                         int i = Support.AddOutputColumnField(this._documentFolder.Props, string.Format("{0},{1}", tagFilter.ColumnName, columnType.FullName));
                         this.ucFilter.FocusedElementChanged();
@@ -202,7 +202,7 @@ namespace BDocumentsUI {
                 }
 
 
-                this.ucFilter.UpdateFilterElementCriteria(selectedColumnName, tagFilter.ColumnValues, tagFilter.Comparison, node);
+                this.ucFilter.EditClause(selectedColumnName, tagFilter.Comparison, tagFilter.ColumnValues, node);
                 fClick = false;
 
                 this.ProcessFilterControl();
@@ -219,10 +219,10 @@ namespace BDocumentsUI {
                 for (int i = 0; i < node.AdditionalOperands.Count; i++) {
                     OperandValue operandValue = node.AdditionalOperands[i] as OperandValue;
                     if (!ReferenceEquals(operandValue, null)) {
-                        values.Add(new Col.BListItem(i + 1, operandValue.Value));
+                        values.Add(new Col.BListItem(Convert.ToString(i + 1), operandValue.Value));
                     } else {
                         OperandProperty operandProperty = node.AdditionalOperands[i] as OperandProperty;
-                        values.Add(new Col.BListItem(i + 1, ("[" + operandProperty.PropertyName + "]")));
+                        values.Add(new Col.BListItem(Convert.ToString(i + 1), ("[" + operandProperty.PropertyName + "]")));
                     }
                 }
                 propertyFilter.PropertyValues = values;
@@ -230,8 +230,8 @@ namespace BDocumentsUI {
 
             if (propertyFilter.ShowDialog() == DialogResult.OK) {
                 fClick = true;
-                string selectedPropertyName = Support.GetDescription(VariableOriginTypes.Column) + propertyFilter.PropertyName;
-                this.ucFilter.UpdateFilterElementCriteria(selectedPropertyName, propertyFilter.PropertyValues, propertyFilter.Comparison, node);
+                string selectedPropertyName = ZalriLor.Functions.Enum.GetText(VariableOriginTypes.Column) + propertyFilter.PropertyName;
+                this.ucFilter.EditClause(selectedPropertyName, propertyFilter.Comparison, propertyFilter.PropertyValues, node);
                 fClick = false;
                 this.ProcessFilterControl();
             }
@@ -247,7 +247,7 @@ namespace BDocumentsUI {
                     // dialog opens. The description is not refreshed here, because the dialog
                     // paths refresh it themselves on OK. If the dialog is cancelled, the label
                     // keeps its previous text.
-                    if (X.String.Contains(e.CurrentNode.ToString(), "Between") || X.String.StartsWith(e.CurrentNode.ToString(), "NotBetween")) {
+                    if (e.CurrentNode.ToString().Contains("Between") || e.CurrentNode.ToString().StartsWith("NotBetween")) {
                         resumeProcessing = false; // prevent from looping
                         DevExpress.XtraEditors.Filtering.ClauseNode node = e.CurrentNode as DevExpress.XtraEditors.Filtering.ClauseNode;
                         this.ShowElementMenu(node);
@@ -280,19 +280,19 @@ namespace BDocumentsUI {
                 // editor's criteria then go into a fresh conditions collection attached to the new
                 // top-level condition.
                 if (this._condition != null) {
-                    Condition x = BDataManager.Conditions.Process.GetOperator(_condition);
+                    Condition x = _condition;
                     foreach (Col.BListItem li in x.Descendents) {
                         condition.Descendents.Add(li);
                     }
                 }
 
-                ConditionExpression.SetOperator(condition, Condition.Conditions(condition));
-                Conditions conditions = ConditionExpression.GetOperator(condition);
+                condition.Conditions = new Conditions(condition);
+                Conditions conditions = condition.Conditions;
 
                 // A non-empty group becomes the top-level list with the group's logical operator.
                 // A single criterion becomes a one-item list joined with And.
-                if (ucFilter.Conditions is GroupOperator) {
-                    var group = ucFilter.Conditions as GroupOperator;
+                if (ucFilter.OperatorElement is GroupOperator) {
+                    var group = ucFilter.OperatorElement as GroupOperator;
                     if (CriteriaConditions.IsGroupIsNotEmpty(group)) {
                         CriteriaOperatorCollection clist = group.Operands;
                         this.ProcessFilterControl(ref conditions, clist);
@@ -302,8 +302,8 @@ namespace BDocumentsUI {
                     }
                 } else {
                     // Or a single operator
-                    if (ucFilter.Conditions != null) {
-                        CriteriaOperator co = ucFilter.Conditions;
+                    if (ucFilter.OperatorElement != null) {
+                        CriteriaOperator co = ucFilter.OperatorElement;
                         if (CriteriaConditions.IsGroupIsNotEmpty(co)) {
                             // Subscribers may replace a single top-level criterion by ref before
                             // conversion. Members of a group are not passed to this event.
@@ -331,7 +331,7 @@ namespace BDocumentsUI {
             // Creates a collection owned by this control when none is passed. The target is always
             // cleared, so each call rebuilds it entirely from the criteria.
             if (conditions == null) {
-                conditions = Condition.Conditions(this);
+                conditions = new Conditions(this);
             }
             conditions.Clear();
 
@@ -348,7 +348,7 @@ namespace BDocumentsUI {
             // ... taking care of operators first.
             if (co is BinaryOperator) {
                 BinaryOperator bo = (BinaryOperator)co;
-                columnName = URemoveColumnNamePlaceholder(CriteriaConstants.GetOperandPropertyValue(bo.LeftOperand));
+                columnName = URemoveColumnNamePlaceholder(((OperandProperty)bo.LeftOperand).PropertyName);
                 condition.Comparison = ProcessFilterControl(bo.OperatorType);
                 // A right operand that is not an OperandValue is stored as the operand object
                 // itself.
@@ -412,10 +412,10 @@ namespace BDocumentsUI {
                 // Could be this is a 2nd  level group.
                 
                 if (unOp.OperatorType != UnaryOperatorType.IsNull) {
-                    if (ConditionExpression.GetOperator(condition) == null) {
-                        ConditionExpression.SetOperator(condition, Condition.Conditions(condition));
+                    if (condition.Conditions == null) {
+                        condition.Conditions = new Conditions(condition);
                     }
-                    Conditions subConditions = ConditionExpression.GetOperator(condition);
+                    Conditions subConditions = condition.Conditions;
                     CriteriaOperatorCollection cc = new CriteriaOperatorCollection();
                     cc.Add(unOp.Operand);
                     this.ProcessFilterControl(ref subConditions, cc);
@@ -423,10 +423,10 @@ namespace BDocumentsUI {
             } else if (co is GroupOperator) {
                 GroupOperator go = (GroupOperator)co;
 
-                if (ConditionExpression.GetOperator(condition) == null) {
-                    ConditionExpression.SetOperator(condition, Condition.Conditions(condition));
+                if (condition.Conditions == null) {
+                    condition.Conditions = new Conditions(condition);
                 }
-                Conditions conditions2 = ConditionExpression.GetOperator(condition);
+                Conditions conditions2 = condition.Conditions;
 
                 // The nested group keeps its own And/Or, using the same enum cast as the top
                 // level.
@@ -439,7 +439,7 @@ namespace BDocumentsUI {
             // Criteria with neither a column name nor a nested sub-collection are dropped. That
             // covers unhandled operator types and the unary types that set nothing. The new
             // condition only reaches the collection through this Add.
-            if (!X.String.IsNullOrEmpty(columnName) || ConditionExpression.GetOperator(condition) != null) {
+            if (!string.IsNullOrEmpty(columnName) || condition.Conditions != null) {
                 condition.Element = columnName;
                 conditions.Add(condition);
             }
@@ -471,8 +471,8 @@ namespace BDocumentsUI {
         private string URemoveColumnNamePlaceholder(string s) {
             string x = s;
             try {
-                if (X.String.Contains(s, "[[^^__]]")) {
-                    if (X.String.StartsWith(s, "[")) {
+                if (s.Contains("[[^^__]]")) {
+                    if (s.StartsWith("[")) {
                         x = s.Substring(1, s.Length - 2);
                     }
                 }

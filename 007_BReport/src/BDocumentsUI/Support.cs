@@ -7,7 +7,7 @@ namespace BDocumentsUI
     /// <summary>
     /// The main window's actions on the documents of the store, for a user.
     /// </summary>
-    public class Support
+    public partial class Support
     {
         private IDBServer _database;
         private string _userName;

@@ -67,7 +67,9 @@ namespace BReport
     /// <summary>Parameters</summary>
     Parameters,
     /// <summary>The standard processing: nothing ignored.</summary>
-    Standard = NA
+    Standard = NA,
+    /// <summary>Names</summary>
+    Name = 2
   }
   #endregion
 
@@ -184,7 +186,11 @@ namespace BReport
     /// <summary>Pivot control.</summary>     
     Pivot = 2,
     /// <summary>Chart control.</summary>     
-    Chart = 4
+    Chart = 4,
+    // The names of the viewer controls the SQL query report type (013 frmViewer) lays out.
+    GridControl = Grid,
+    PivotGridControl = Pivot,
+    ChartControl = Chart
   }
 
   #region Permissions

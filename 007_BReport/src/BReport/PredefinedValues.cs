@@ -11,7 +11,9 @@ namespace BReport
         {
             Undefined = -1,
             None = 0,
-            All = 1
+            All = 1,
+            // Only the values of variables (a control outside a parameter item).
+            FromVariable = 2
         }
     }
 }

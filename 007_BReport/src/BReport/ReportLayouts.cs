@@ -27,6 +27,7 @@ namespace BReport
         public Collection<object> ReportLayoutItems
         {
             get { return _items; }
+            set { _items = value ?? new Collection<object>(); }
         }
     }
 

@@ -9,7 +9,7 @@ namespace BReport
     /// a category or marker with its colour (Color). ItemId and ItemValue are carried for the
     /// caller; a Color item's ItemValue is its colour.
     /// </summary>
-    public class frmItem : DevExpress.XtraEditors.XtraForm
+    public partial class frmItem : DevExpress.XtraEditors.XtraForm
     {
         public enum ItemTypes
         {

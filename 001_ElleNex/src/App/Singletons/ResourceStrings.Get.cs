@@ -2,13 +2,14 @@ namespace App.Singletons
 {
     /// <summary>
     /// The hidden strings of the program, by number. They are not decoded: the number comes back
-    /// as text. (012's generated ResourceStrings joins this class as a partial.)
+    /// as text, in 32 digits, as the designers parse some of them as Guids (control IDs). (012's
+    /// generated ResourceStrings joins this class as a partial.)
     /// </summary>
     internal sealed partial class ResourceStrings
     {
         internal static string Get(int id)
         {
-            return id.ToString();
+            return id.ToString("D32");
         }
     }
 }

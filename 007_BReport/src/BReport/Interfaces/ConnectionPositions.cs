@@ -12,6 +12,8 @@ namespace BReport.Interfaces
     /// <summary>Connection is set on the report.</summary>
     Report = 2,
     /// <summary>The connection set on the report type, chosen as the report's parent connection (frmReportData).</summary>
-    Parent = ReportType
+    Parent = ReportType,
+    /// <summary>Each data source of the report has its own connection (several databases; the SQL query report type).</summary>
+    MultiDBMultiDS = 3
   }
 }

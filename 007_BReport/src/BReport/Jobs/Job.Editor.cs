@@ -50,6 +50,23 @@ namespace BReport.Jobs
             return CodeNamespace;
         }
 
+        /// <summary>The connections the job offers its steps: it loads its data with its Connection.</summary>
+        public AvailableConnections AvailableConnections
+        {
+            get
+            {
+                AvailableConnections connections = new AvailableConnections();
+                connections.SetConnection(AvailableConnections.AvailableConnectionTypes.Load, Connection);
+                return connections;
+            }
+        }
+
+        /// <summary>The connection the job's code and formulas work with.</summary>
+        public BDataManager.ConnectionData GetJobConnectionData()
+        {
+            return Connection;
+        }
+
         /// <summary>A job's step by its position.</summary>
         public JobStep this[int index]
         {

@@ -27,6 +27,48 @@ namespace BReport.Jobs
             }
         }
 
+        /// <summary>Whether the step's conditions are checked when it runs.</summary>
+        public enum ProcessConditionList
+        {
+            None = 0,
+            Conditional = 1
+        }
+
+        /// <summary>The step's kind (Type under the name the step editor uses).</summary>
+        public StepTypes StepType
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+
+        /// <summary>The connection the step's report or command runs on.</summary>
+        public BDataManager.ConnectionData Connection { get; set; }
+
+        /// <summary>The command a delivery step runs.</summary>
+        public BDataManager.Command Command { get; set; }
+
+        /// <summary>Where a process step's result goes.</summary>
+        public ElleNex.DeliveryList Delivery { get; set; }
+
+        public ProcessConditionList ProcessConditions { get; set; }
+
+        /// <summary>The job the step belongs to.</summary>
+        public object Parent
+        {
+            get { return _job; }
+        }
+
+        /// <summary>The fields of the job's query a step's formulas can use.</summary>
+        public BDataManager.ColumnsCollection Variables
+        {
+            get { return _job != null && _job.Query != null ? _job.Query.ResultColumns : null; }
+        }
+
+        public void ClearReport()
+        {
+            _report = null;
+        }
+
         /// <summary>The step's position in its job.</summary>
         public int Order { get; set; }
 

@@ -119,6 +119,13 @@ namespace BReport.Jobs
                 element.AppendChild(conditions);
             if (_elseConditions != null && _elseConditions.Count > 0)
                 element.AppendChild(_elseConditions.XMLNodeGet(xmlDoc, "ElseConditions", password, options));
+            element.SetAttribute("ProcessConditions", ((int)ProcessConditions).ToString());
+            if (Connection != null)
+                element.AppendChild(Connection.XMLNodeGet(xmlDoc, "Connection", password, options));
+            if (Command != null)
+                element.AppendChild(Command.XMLNodeGet(xmlDoc, "Command", password, options));
+            if (Delivery != null)
+                element.AppendChild(Delivery.XMLNodeGet(xmlDoc, "Delivery", password, options));
             return element;
         }
 
@@ -142,6 +149,21 @@ namespace BReport.Jobs
             XmlNode elseConditions = element.node("ElseConditions");
             if (elseConditions != null)
                 ElseConditions.XMLNodeSet(elseConditions, password, options);
+            int processConditions;
+            if (int.TryParse(element.GetAttribute("ProcessConditions"), out processConditions))
+                ProcessConditions = (ProcessConditionList)processConditions;
+            XmlNode connection = element.node("Connection");
+            if (connection != null)
+                Connection = new BDataManager.ConnectionData(connection, password);
+            XmlNode command = element.node("Command");
+            if (command != null)
+                Command = new BDataManager.Command(command, password, options, "", null);
+            XmlNode delivery = element.node("Delivery");
+            if (delivery != null)
+            {
+                Delivery = new ElleNex.DeliveryList();
+                Delivery.XMLNodeSet(delivery, password, options);
+            }
             return true;
         }
     }
