@@ -42,6 +42,9 @@ namespace Tests
             condition.Comparison = BFilter.Conditions.Comparisons.Equals;
             condition.Values.Add("0");
             condition.GotoStep = new GoToStepData("s2", FixedSteps.Unknown);
+            // The rule the condition editor writes: clauses joined by the condition's operator.
+            condition.StepCondition.Add(new BFilter.Conditions.Condition { Key = "C1", Element = "VCurrentStepIndex", Comparison = BFilter.Conditions.Comparisons.Greater, Values = { "3" } });
+            condition.LogicalOperator = BFilter.Conditions.Condition.LogicalOperators.Or;
             return job;
         }
 
@@ -59,6 +62,8 @@ namespace Tests
             JobStepCondition condition = (JobStepCondition)loaded.Steps["s1"].Conditions.Single();
             Assert.Equal("Rows", condition.Element);
             Assert.Same(loaded.Steps["s2"], condition.GotoStep.GetStep(loaded, "s1"));
+            Assert.Equal("VCurrentStepIndex", condition.StepCondition.Single().Element);
+            Assert.Equal(BFilter.Conditions.Condition.LogicalOperators.Or, condition.LogicalOperator);
         }
 
         [Fact]

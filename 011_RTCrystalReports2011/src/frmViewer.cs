@@ -8,6 +8,7 @@ using BReport;
 using ZalriLor;
 using NLog;
 using CrystalDecisions.Windows.Forms;
+using Report = RTCrystalReports2011.Report;
 
 /// <summary>
 /// Shows the report in a CrystalReportViewer and handles the viewer's refresh itself.

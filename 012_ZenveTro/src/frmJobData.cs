@@ -1928,7 +1928,7 @@ namespace ZenveTro {
             // 
             this.Parameters.AllowEdit = false;
             this.Parameters.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Parameters.ID = new System.Guid(EmbeddedResources.GetString(10085));
+            this.Parameters.LayoutGuid = new System.Guid(EmbeddedResources.GetString(10085));
             this.Parameters.Location = new System.Drawing.Point(0, 0);
             this.Parameters.Name = EmbeddedResources.GetString(10158);
             this.Parameters.ReportJob = null;

@@ -709,7 +709,7 @@ namespace ZenveTro
                     Data.Command.CommandText = commandText;
                     Data.Command.Connection = Data.Connection;
                     // Parameters are derived from the new command text before the panel is filled.
-                    Data.Command.LoadParameters();
+                    Data.Command.RetrieveParameters();
                 }
                 selected = LoadCommandParameters();
             }

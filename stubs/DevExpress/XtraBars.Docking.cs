@@ -46,6 +46,8 @@ namespace DevExpress.XtraBars.Docking
         public AppearanceObject Appearance { get; }
         public Guid ID { get; set; }
         public Size OriginalSize { get; set; }
+        /// <summary>Where the panel goes when it floats.</summary>
+        public Point FloatLocation { get; set; }
         public DockingStyle SavedDock { get; set; }
         public int SavedIndex { get; set; }
         public override string Text { get => base.Text; set { base.Text = value; caption.Text = value; } }

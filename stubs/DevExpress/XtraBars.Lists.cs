@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
+    public enum BarMdiMenuMergeStyle { Always, WhenChildActivated, OnlyWhenChildMaximized, Never }
+
     /// <summary>An item that shows the links it holds in place of itself (a drop-down of them).</summary>
     public class BarLinkContainerItem : BarCustomContainerItem { }
 

@@ -86,9 +86,11 @@ namespace DevExpress.XtraBars.Ribbon
     }
 
     /// <summary>The menu of the application button.</summary>
-    public class ApplicationMenu : Component
+    public class ApplicationMenu : Component, ISupportInitialize
     {
         public ApplicationMenu() { }
+        public void BeginInit() { }
+        public void EndInit() { }
         public ApplicationMenu(IContainer container) : this() { container?.Add(this); }
         public string Name { get; set; } = "";
         public RibbonControl Ribbon { get; set; }

@@ -10,8 +10,10 @@ using DevExpress.XtraBars.Ribbon;
 namespace DevExpress.XtraBars
 {
     /// <summary>The links shown in a pop-up menu.</summary>
-    public class PopupMenuBase : Component
+    public class PopupMenuBase : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public string Name { get; set; } = "";
         public RibbonControl Ribbon { get; set; }
         public BarManager Manager { get; set; }
@@ -103,8 +105,10 @@ namespace DevExpress.XtraTab
 namespace DevExpress.XtraTabbedMdi
 {
     /// <summary>Shows the MDI children of its parent as tabbed, maximized windows.</summary>
-    public class XtraTabbedMdiManager : Component
+    public class XtraTabbedMdiManager : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         Form parent;
         public XtraTabbedMdiManager() { }
         public XtraTabbedMdiManager(IContainer container) : this() { container?.Add(this); }

@@ -88,12 +88,14 @@ namespace DevExpress.XtraBars
         bool down;
         public int GroupIndex { get; set; }
         public bool AllowAllUp { get; set; }
+        public event ItemClickEventHandler DownChanged;
         public bool Down
         {
             get => down;
             set
             {
                 if (down == value) return; down = value; Update();
+                DownChanged?.Invoke(this, new ItemClickEventArgs(this, null));
                 if (value && GroupIndex != 0 && Manager != null)
                     foreach (var i in Manager.Items) if (i != this && i is BarBaseButtonItem o && o.GroupIndex == GroupIndex) o.Down = false;
             }
@@ -328,6 +330,7 @@ namespace DevExpress.XtraBars
         public Control Form { get => form; set { form = value; BuildLater(); } }
         public object Images { get; set; }
         public object LargeImages { get; set; }
+        public BarMdiMenuMergeStyle MdiMenuMergeStyle { get; set; }
         public int MaxItemId { get; set; }
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
@@ -358,8 +361,10 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A panel that can be shown as a pop-up.</summary>
-    public class PopupControlContainer : Panel
+    public class PopupControlContainer : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         ToolStripDropDown dropDown;
         public PopupControlContainer() { Visible = false; base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();

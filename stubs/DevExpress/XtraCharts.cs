@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -36,7 +37,7 @@ namespace DevExpress.XtraCharts
 
     public class AxisY : AxisBase { }
 
-    public class Diagram { }
+    public class Diagram : ISupportInitialize { public void BeginInit() { } public void EndInit() { } }
 
     public class XYDiagram : Diagram
     {
@@ -44,11 +45,11 @@ namespace DevExpress.XtraCharts
         public AxisY AxisY { get; } = new AxisY();
     }
 
-    public class SeriesLabelBase { public bool Visible { get; set; } = true; }
+    public class SeriesLabelBase : ISupportInitialize { public bool Visible { get; set; } = true; public void BeginInit() { } public void EndInit() { } }
 
     public class PointSeriesLabel : SeriesLabelBase { public bool LineVisible { get; set; } }
 
-    public class SeriesViewBase { }
+    public class SeriesViewBase : ISupportInitialize { public void BeginInit() { } public void EndInit() { } }
 
     public class LineSeriesView : SeriesViewBase { }
 
@@ -57,8 +58,10 @@ namespace DevExpress.XtraCharts
         public void AddRange(string[] members) { foreach (string m in members) Add(m); }
     }
 
-    public class SeriesBase
+    public class SeriesBase : ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public string ArgumentDataMember { get; set; }
         public SeriesLabelBase Label { get; set; } = new PointSeriesLabel();
         public SeriesViewBase View { get; set; } = new LineSeriesView();
@@ -80,8 +83,10 @@ namespace DevExpress.XtraCharts
         protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
     }
 
-    public class ChartControl : Control
+    public class ChartControl : Control, ISupportInitialize
     {
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() { ResumeLayout(); Invalidate(); }
         static readonly Color[] colors = { Color.SteelBlue, Color.IndianRed, Color.SeaGreen, Color.DarkOrange, Color.MediumPurple, Color.Sienna };
         object dataSource;
 

@@ -595,7 +595,9 @@ namespace DevExpress.XtraEditors
         public object StyleController { get; set; }
         public DateTime Time { get => Value; set => Value = value; }
         public event EventHandler EditValueChanged;
-        public object EditValue { get => Value; set { if (value != null && value != DBNull.Value) Value = Convert.ToDateTime(value); } }
+        DateTime day;
+        /// <summary>Any DateTime (also before the picker's MinDate); the picker shows and edits its time of day.</summary>
+        public object EditValue { get => day.Date + Value.TimeOfDay; set { if (value != null && value != DBNull.Value) { DateTime t = Convert.ToDateTime(value); day = t.Date; Value = Value.Date + t.TimeOfDay; } } }
         protected override void OnValueChanged(EventArgs e) { base.OnValueChanged(e); EditValueChanged?.Invoke(this, e); }
     }
 

@@ -85,6 +85,8 @@ namespace DevExpress.XtraGrid
         public string FieldName { get; set; } = "";
         public SummaryItemType SummaryType { get; set; } = SummaryItemType.None;
         public string DisplayFormat { get; set; } = "";
+        /// <summary>The value the summary came to (GridView.LayoutChanged computes it).</summary>
+        public object SummaryValue { get; internal set; }
     }
     public class GridGroupSummaryItem : GridSummaryItem { }
     public class GridGroupSummaryItemCollection : Collection<GridGroupSummaryItem>
@@ -131,7 +133,7 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumnFilter { public bool AllowFilter { get; set; } = true; public bool AllowAutoFilter { get; set; } = true; }
 
     /// <summary>A column of a grid view; shown as a DataGridView column while Visible.</summary>
-    public class GridColumn : Component
+    public partial class GridColumn : Component
     {
         string caption, fieldName = "", unboundExpression = "";
         bool visible; int visibleIndex = -1, width = 75;
@@ -342,8 +344,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowIncrementalSearch { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
+        public bool AutoExpandAllGroups { get; set; }
     }
-    public class GridOptionsCustomization { public bool AllowColumnMoving { get; set; } = true; public bool AllowGroup { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowSort { get; set; } = true; }
+    public class GridOptionsCustomization { public bool AllowColumnMoving { get; set; } = true; public bool AllowGroup { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowSort { get; set; } = true; public bool AllowRowSizing { get; set; } }
     public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; }
     public class GridOptionsSelection { internal Action Changed; bool multi; public bool MultiSelect { get => multi; set { multi = value; Changed?.Invoke(); } } public bool EnableAppearanceFocusedCell { get; set; } = true; }
     public class GridOptionsView
@@ -368,7 +371,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridViewAppearances { public AppearanceObject Row { get; } = new AppearanceObject(); }
 
     /// <summary>A table view of the grid control's DataGridView.</summary>
-    public class GridView : ColumnView
+    public partial class GridView : ColumnView
     {
         bool syncing, wired;
         int lastRow = GridControl.InvalidRowHandle;

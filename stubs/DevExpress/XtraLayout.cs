@@ -66,6 +66,7 @@ namespace DevExpress.XtraLayout
         public Control Control { get => control; set { control = value; Owner?.RefreshItems(); } }
         public TextAlignModeItem TextAlignMode { get; set; }
         public int TextToControlDistance { get; set; } = 5;
+        public bool AllowHide { get; set; } = true;
         public Locations TextLocation { get; set; }
         protected override void OnVisibilityChanged() { Apply(); }
         internal override void Attach(LayoutControl owner) { base.Attach(owner); Apply(); }

@@ -22,8 +22,10 @@ namespace DevExpress.XtraPrinting
         public void AddRange(object[] links) { base.AddRange(links); }
     }
 
-    public class PrintingSystem : Component
+    public class PrintingSystem : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public PrintingSystem() { }
         public PrintingSystem(IContainer container) { container?.Add(this); }
         public LinkCollection Links { get; } = new LinkCollection();

@@ -7,6 +7,12 @@ namespace ElleNex
         /// <summary>Asks the owner to edit an expression of an entry (the job editor answers).</summary>
         public event ExpressionRequestEventHandler ExpressionRequest;
 
+        /// <summary>The kinds of delivery the list does not offer (the licence's edition may exclude some).</summary>
+        public DeliveryFileTypes DisabledFileTypes { get; set; }
+
+        /// <summary>The definition of the report whose result the list delivers.</summary>
+        public object CurrentDocument { get; set; }
+
         /// <summary>The names of the buttons the list offers (null: all).</summary>
         public string[] AvailableButtons { get; set; }
 

@@ -11,7 +11,7 @@ namespace BFilter.Conditions
         /// none were set and create is false. With create, the result columns of CommandResult
         /// and the parameters of Parameter start as empty lists.
         /// </summary>
-        public object Variables(VariableOriginTypes origin, bool create)
+        public virtual object Variables(VariableOriginTypes origin, bool create)
         {
             object variables;
             if (!_variables.TryGetValue(origin, out variables) && create)

@@ -66,6 +66,7 @@ namespace BReport
 
         protected ReportBase()
         {
+            _colParameters = new FilterComponents.Parameters(this);
         }
 
         #region Identity

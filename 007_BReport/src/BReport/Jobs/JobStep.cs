@@ -120,6 +120,8 @@ namespace BReport.Jobs
             if (_elseConditions != null && _elseConditions.Count > 0)
                 element.AppendChild(_elseConditions.XMLNodeGet(xmlDoc, "ElseConditions", password, options));
             element.SetAttribute("ProcessConditions", ((int)ProcessConditions).ToString());
+            if (_report != null && _report.ReportID > 0)
+                element.SetAttribute("ReportID", _report.ReportID.ToString());
             if (Connection != null)
                 element.AppendChild(Connection.XMLNodeGet(xmlDoc, "Connection", password, options));
             if (Command != null)
@@ -158,6 +160,17 @@ namespace BReport.Jobs
             XmlNode command = element.node("Command");
             if (command != null)
                 Command = new BDataManager.Command(command, password, options, "", null);
+            // The step's report is read from the store, with the step's connection.
+            int reportID;
+            ReportBase report = null;
+            int count = 0;
+            if (int.TryParse(element.GetAttribute("ReportID"), out reportID) && reportID > 0
+                && BReport.Report.Load(reportID, ref count, ref report, Modes.Run, false, null))
+            {
+                _report = report;
+                if (Connection != null)
+                    _report.Connection = Connection;
+            }
             XmlNode delivery = element.node("Delivery");
             if (delivery != null)
             {

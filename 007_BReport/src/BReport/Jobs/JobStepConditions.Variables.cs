@@ -48,6 +48,9 @@ namespace BReport.Jobs
             char prefix = ConditionVariable.Prefix(VariableOriginTypes.Variable);
             values[prefix + Variables.ActionResult.ToString()] = actionResult;
             values[prefix + Variables.CurrentStepIndex.ToString()] = stepIndex;
+            if (Job != null && Job.Parameters != null)
+                foreach (FilterComponents.Parameter parameter in Job.Parameters)
+                    values[ConditionVariable.Prefix(VariableOriginTypes.Parameter) + parameter.Name] = parameter.Value;
             foreach (Condition item in this)
             {
                 JobStepCondition condition = item as JobStepCondition;
@@ -58,6 +61,34 @@ namespace BReport.Jobs
                 return true;
             }
             return false;
+        }
+    }
+}
+
+namespace BReport.Jobs
+{
+    /// <summary>
+    /// The variables a step's conditions can test besides the job's own: the result columns of the
+    /// step's command and the job's parameters.
+    /// </summary>
+    public class JobStepVariableCollections : BFilter.Conditions.ConditionVariableCollections
+    {
+        private readonly JobStepConditions _conditions;
+
+        public JobStepVariableCollections(JobStepConditions conditions)
+            : base(conditions)
+        {
+            _conditions = conditions;
+        }
+
+        public override object Variables(BFilter.Conditions.VariableOriginTypes origin, bool create)
+        {
+            JobStep step = _conditions.JobStep;
+            if (origin == BFilter.Conditions.VariableOriginTypes.CommandResult && step != null && step.Command != null)
+                return step.Command.ResultColumns;
+            if (origin == BFilter.Conditions.VariableOriginTypes.Parameter && _conditions.Job != null && _conditions.Job.Parameters != null)
+                return _conditions.Job.Parameters;
+            return base.Variables(origin, create);
         }
     }
 }

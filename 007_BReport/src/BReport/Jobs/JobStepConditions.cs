@@ -16,6 +16,7 @@ namespace BReport.Jobs
             : base(step)
         {
             _step = step;
+            VariableCollections = new JobStepVariableCollections(this);
         }
 
         public JobStep JobStep
