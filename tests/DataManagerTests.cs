@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Data;
 using System.Data.Odbc;
@@ -71,6 +72,23 @@ namespace Tests
             command.CommandText = "SELECT Region FROM Sales WHERE Amount > {minimum}";
             Assert.ThrowsAny<Exception>(() => command.Execute());
             File.Delete(file);
+        }
+
+        [Fact]
+        public void CommandIsWrittenToXmlAndReadBackWithItsTypeAndParameters()
+        {
+            Command command = new Command(Command.CommandTypes.StoredProcedure, DataType.Scalar, SQLConnectionTypes.ODBC);
+            command.CommandText = "SELECT 1";
+            command.Parameters.Add("region", SqlDbType.VarChar, ParameterDirection.Input, 10, "North");
+            XmlDocument doc = new XmlDocument();
+            XmlElement node = command.XMLNodeGet(doc, "Command", "", 2);
+
+            Command read = new Command(Command.CommandTypes.Text, DataType.DataTable, SQLConnectionTypes.ODBC);
+            Assert.True(read.XMLNodeSet(node, "", 2));
+            Assert.Equal(Command.CommandTypes.StoredProcedure, read.Type);
+            Assert.Equal(DataType.Scalar, read.Returns);
+            Assert.Equal("SELECT 1", read.CommandText);
+            Assert.Equal("region", Assert.Single(read.Parameters.Cast<BDataManager.Parameter>()).Name);
         }
 
         [Fact]

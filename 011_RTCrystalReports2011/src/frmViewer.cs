@@ -46,7 +46,7 @@ public sealed class frmViewer : BReport.ReportViewer
         }
         catch (Exception err)
         {
-            ErrorHandler.HandleError(err, ErrorTypes.Error, "", false, false);
+            Errors.Handle(err, ErrorTypes.Error, "", false, false);
         }
     }
     

@@ -9,7 +9,7 @@ namespace ElleNex
 	/// Shows a property tree in a titled popup below the editor in place of the button strip, and
 	/// reports the chosen node.
 	/// </summary>
-	public class BFormulaProperties: BFormulaToolbar , IFormulaButton 
+	public partial class BFormulaProperties: BFormulaToolbar , IFormulaButton 
 	{
 		#region Enums 
 		public enum PropertyActions
@@ -18,7 +18,9 @@ namespace ElleNex
 			FunctionChosen,	//function is choosen
 			UpdateControl = FunctionList,	//the list is filled for the control
 			FillTree = FunctionList,	//the function tree is filled
-			Resolve = FunctionList	//the tree of what a formula can resolve to is filled
+			Resolve = FunctionList,	//the tree of what a formula can resolve to is filled
+			NodePrepare = FunctionList,	//the property tree is filled (formula panels of the report types)
+			NodeSelectChange = FunctionChosen	//a property of the tree is chosen
 		}
 		#endregion
 		#region Events

@@ -180,9 +180,9 @@ namespace BDataManager
                 node = XMLProcessing.BuildNode(xmlDoc, name);
                 var changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, _imid);
                 changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, Literals.ID, Key);
-                changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, My.Literals.Returns, Returns.ToString());
-                changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, My.Literals.CommType, Type.ToString());
-                changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, My.Literals.CacheL, CacheAction.ToString());
+                changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, My.Literals.Returns, EnumProcessing.GetXMLString(Returns));
+                changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, My.Literals.CommType, EnumProcessing.GetXMLString(Type));
+                changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, My.Literals.CacheL, EnumProcessing.GetXMLString(CacheAction));
                 // Writes the full connection when not caching. When caching it writes just the
                 // connection's type, or this command's own type when there is no connection.
                 if (!forCaching && Connection != null)

@@ -16,7 +16,7 @@ namespace BDataManager
 			
 			try
 			{
-				Ret = xmlDoc.CreateNamedElement(ElementTypes.PARAMETERS.ToString());
+				Ret = xmlDoc.CreateNamedElement(name);
 				
 				// ReturnValue parameters are not written to XML.
 				foreach(Parameter PT in this)

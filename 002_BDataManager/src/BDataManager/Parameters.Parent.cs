@@ -3,11 +3,10 @@ using ZalriLor.Interfaces;
 namespace BDataManager
 {
     /// <summary>
-    /// The element names of the XML form of a parameter list.
+    /// The element name of a parameter in the XML form of a parameter list.
     /// </summary>
     public enum ElementTypes
     {
-        PARAMETERS,
         PARAMETER,
     }
 

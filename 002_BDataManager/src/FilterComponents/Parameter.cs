@@ -59,6 +59,16 @@ namespace FilterComponents
             ValueSourceClient = SourceCode,
             ValueSourceSQLField = RecordsetRow,
             ValueSourceGlobal = 10,
+            // The kinds of formula parts the Crystal report type's record formula resolves
+            // (011 FormulaProcessor): literals, code functions, SQL of a variable, parameters,
+            // recordset fields, and the values a remote call or the screen gives.
+            Literals = Constant,
+            Activatables = SourceCode,
+            Enclosed = Formula,
+            ExpressionParameters = Parameter,
+            EnclosedJobFields = RecordsetRow,
+            DefaultRemoteCallParameters = 30,
+            ScreenFields = 31,
             // A parameter of the job a step belongs to (the job editor's steps).
             [Description("JobParameter")] JobParameter = 11,
 

@@ -105,7 +105,9 @@ namespace ZalriLor
         /// </summary>
         Emergency = 99,
         // The error of an input that does not pass its checks (013 frmViewer's layout name).
-        Validation = Input
+        Validation = Input,
+        // The error of a report type's settings that cannot be read (011's record formula).
+        Configuration = 29
     }
 
 

@@ -69,7 +69,9 @@ namespace BReport
     /// <summary>The standard processing: nothing ignored.</summary>
     Standard = NA,
     /// <summary>Names</summary>
-    Name = 2
+    Name = 2,
+    /// <summary>Nothing ignored (the name the Crystal report type's formula panel uses).</summary>
+    None = NA
   }
   #endregion
 

@@ -230,9 +230,9 @@ namespace BReport
 
                                                     ArrayList paras = null;
 
-                                                    if (BDocuments.GetParentParameters(parametersOwner, currentParameter.IMID.ToString(), ref paras))
+                                                    if (parametersOwner.GetParameterLastValue(currentParameter.IMID.ToString(), ref paras))
                                                     {
-                                                        currentParameter.SetParent(paras);
+                                                        currentParameter.SetAssociatedValues(paras);
                                                     }
                                                     // The parameter counts as a parent even when no
                                                     // parent parameters are found. In that case it gets
@@ -285,7 +285,7 @@ namespace BReport
                     // only once, when it resumes in the finally block.
                     container.SuspendLayout();
                 }
-                container.Clear();
+                container.Reset();
 
                 if (command.Parameters != null)
                 {
@@ -295,10 +295,10 @@ namespace BReport
                         // but hidden, so they stay attached to the container.
                         if (para.Direction != ParameterDirection.ReturnValue)
                         {
-                            BFilter.Item item = container.AddItem(para, false, false, 0);
+                            BFilter.Item item = container.EnsureItem(para, false, false, 0);
                             if (item != null)
                             {
-                                item.Caption = para.Caption;
+                                item.Caption = para.Name;
                                 item.Parameter = para;
                                 item.Visible = para.Adjustable;
                             }
@@ -348,13 +348,13 @@ namespace BReport
                     }
                     else
                     {
-                        formulaName = BE.GetFunctionName(parameter.Name, methodPrefix);
+                        formulaName = ZalriLor.Functions.GetMethodNameFromKey(parameter.Name, methodPrefix);
                     }
                 }
 
                 // sourceCode is replaced only when the editor returns true, so a cancelled edit
                 // leaves the caller's code unchanged.
-                if (BE.EditSourceCode(ref ns, formulaName, parameter.ParameterType, item, key))
+                if (LantaRio.Functions.EditFunction(ref ns, formulaName, FilterComponents.Extension.GetSystemType(parameter.ParameterType), item, key))
                 {
                     sourceCode = ns;
                     isOK = true;
@@ -384,14 +384,14 @@ namespace BReport
                 // If the stored expression is wrapped in a pair of delimiters, they are stripped
                 // so the editor gets only the bare formula. For example, a 7-character value
                 // becomes its 5 inner characters.
-                if (BCe.StringExtending.StartsAndEndsWith(formula))
+                if (ZalriLor.Functions.StartsWith(formula, "«") && ZalriLor.Functions.EndsWith(formula, "»"))
                 {
                     formula = formula.Substring(1, formula.Length - 2);
                 }
 
                 ElleNex.BExpressionEditor editor = new ElleNex.BExpressionEditor();
 
-                editor.SetSourceCode(item, table, type, formula);
+                editor.Init(item, table, type, formula);
 
                 if (editor.EditSourceCode(ref formula))
                 {
@@ -430,7 +430,7 @@ namespace BReport
                     // built from the control's name.
                     if ((item as System.Windows.Forms.Control).Tag != null)
                     {
-                        string tag = BDataManager.BValueSource.GetTagString((item as System.Windows.Forms.Control).Tag);
+                        string tag = Convert.ToString((item as System.Windows.Forms.Control).Tag);
 
                         if (!string.IsNullOrEmpty(tag))
                         {
@@ -454,10 +454,10 @@ namespace BReport
 
                 if (string.IsNullOrEmpty(formulaName))
                 {
-                    formulaName = BE.GetFunctionName((item as System.Windows.Forms.Control).Name, methodPrefix);
+                    formulaName = ZalriLor.Functions.GetMethodNameFromKey((item as System.Windows.Forms.Control).Name, methodPrefix);
                 }
 
-                if (BE.EditSourceCode(ref ns, formulaName, type, item, key))
+                if (LantaRio.Functions.EditFunction(ref ns, formulaName, type, item, key))
                 {
                     sourceCode = ns;
                     isOK = true;
@@ -494,7 +494,7 @@ namespace BReport
             {
                 BSource.CodeNamespace ns = PrepareSourceCode(sourceCode, sourceCodeType);
 
-                if (BE.EditSourceCode(ref ns, key))
+                if (LantaRio.Functions.EditModule(ref ns, key))
                 {
                     sourceCode = ns;
                     isOK = true;
@@ -519,16 +519,16 @@ namespace BReport
                 if ((nm == null) ||
                     string.IsNullOrEmpty(nm.Text))
                 {
-                    nm = BSource.BSource.CreateNameSpace();
+                    nm = new BSource.CodeNamespace();
 
-                    nm.Namespace.Usings.Add(R.SDtNameSpace);
-                    nm.Namespace.Usings.Add(R.System);
-                    nm.Namespace.Usings.Add(R.BnsNameSpace);
-                    nm.Namespace.Usings.Add(R.SystemDotData);
+                    nm.CompilerParameters.ReferencedAssemblies.Add(R.SDtNameSpace);
+                    nm.CompilerParameters.ReferencedAssemblies.Add(R.System);
+                    nm.CompilerParameters.ReferencedAssemblies.Add(R.BnsNameSpace);
+                    nm.CompilerParameters.ReferencedAssemblies.Add(R.SystemDotData);
 
                     string prefix = OpenHelper.Current.FormulaGloablVariablePrefix;
 
-                    nm.Namespace.Usings.Add(prefix + R.PVAL);
+                    nm.CompilerParameters.ReferencedAssemblies.Add(prefix + R.PVAL);
 
                     nm.Name = R.ID;
                     nm.Text = R.IM;
@@ -549,8 +549,8 @@ namespace BReport
 
                     if (sourceCodeType != SourceCodeTypes.DocumentFolder)
                     {
-                        nm.Namespace.Usings.Add(prefix + R.PVAL + "Filter");
-                        nm.Namespace.Usings.Add(prefix + R.PVAL + "and");
+                        nm.CompilerParameters.ReferencedAssemblies.Add(prefix + R.PVAL + "Filter");
+                        nm.CompilerParameters.ReferencedAssemblies.Add(prefix + R.PVAL + "and");
                         nm.Text += R.SL;
                         nm.Text += R.CR;
                         nm.Text += R.RW;
@@ -580,7 +580,7 @@ namespace BReport
                     }
                     else
                     {
-                        nm.Namespace.Usings.Add(prefix + R.DR);
+                        nm.CompilerParameters.ReferencedAssemblies.Add(prefix + R.DR);
                         nm.Text += R.FD;
                         nm.Text += R.PC;
                         nm.Text += R.CT;
@@ -597,7 +597,7 @@ namespace BReport
                     string text = nm.Text.Replace(R.ER, R.E118);
                     int start = text.IndexOf(R.TO);
                     int length = text.Length;
-                    nm.Regions.SetRegionText(R.RS, R.RE, start, length);
+                    nm.ReadOnlyAreas.AddItem(R.RS, R.RE, start, length);
                     nm.Text += R.ER;
                     nm.Text += R.VF;
                     nm.Text += R.LV;
@@ -935,7 +935,7 @@ namespace BReport
                         // types is a list of type names separated by ·. A column is kept when its
                         // type name appears between two · markers. An empty list keeps every
                         // column.
-                        if (string.IsNullOrEmpty(types) || (types.IndexOf(string.Concat("·", ZalriLor.Functions.RemoveBrackets(BBitMask.GetString(column.Types)), "·")) != -1))
+                        if (string.IsNullOrEmpty(types) || (types.IndexOf(string.Concat("·", ZalriLor.Functions.RemoveBrackets(ZalriLor.Functions.GetStringFromType(column.Type)), "·")) != -1))
                         {
                             string secondary = string.Concat(source, column.Name);
 
@@ -1022,7 +1022,7 @@ namespace BReport
                                 }
                                 else
                                 {
-                                    if (types.IndexOf(string.Format("·{0}·", ZalriLor.Functions.RemoveBrackets(BBitMask.GetString(param.ParameterType)))) != -1)
+                                    if (types.IndexOf(string.Format("·{0}·", ZalriLor.Functions.RemoveBrackets(ZalriLor.Functions.GetStringFromType(FilterComponents.Extension.GetSystemType(param.ParameterType))))) != -1)
                                     {
                                         isType = true;
                                     }
@@ -1115,13 +1115,13 @@ namespace BReport
                     }
                     else
                     {
-                        b = BSource.CodeArea.AreEqual(BData.GetBindType(area.ReturnType), para.ParameterType);
+                        b = ZalriLor.g.AreEqual(BData.GetBindType(area.ReturnType), para.ParameterType);
                     }
 
                     if (b)
                     {
-                        // Only areas that BDocuments.IsMethodStub accepts are added as nodes.
-                        if (BDocuments.IsMethodStub(e.SourceCode, area))
+                        // Only public areas are added as nodes.
+                        if (e.SourceCode.IsItemAreaPublic(area))
                         {
                             System.Windows.Forms.TreeNode node1 = AddNode(string.Concat(formula, area.Name), area.Name, string.Concat(formula, area.Name), node.Nodes);
 

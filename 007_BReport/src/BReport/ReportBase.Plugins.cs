@@ -41,6 +41,9 @@ namespace BReport
         /// <summary>The control the report runs in; exports and prints are made on its thread.</summary>
         public Control ParentControl { get; set; }
 
+        /// <summary>The variables of the master job the report runs in (name: SQL statement); null outside a job run.</summary>
+        public Col.BListCollection MasterJobDSpecBuilder { get; set; }
+
         /// <summary>The report type's own report object (a report document, a query).</summary>
         public virtual object ReportSource
         {

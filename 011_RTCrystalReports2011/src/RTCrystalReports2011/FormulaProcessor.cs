@@ -67,9 +67,9 @@ namespace RTCrystalReports2011
                 FormulaHelper formulaHelper = new FormulaHelper();
                 // Parts are extracted from the bound text, not from Formula, so their positions
                 // are offsets into m_udfResult.
-                m_udfResult = ElleNex.MultiConnect.BindFieldsToBizagiSyntax(formulaHelper, Formula, ResolveTypes.EnclosedJobFields);
+                m_udfResult = formulaHelper.GetResolvedFormulaString(Formula, ResolveTypes.EnclosedJobFields);
 
-                FormulaParts formulaParts = ElleNex.DevelopmentFactory.ExtractFormulaParts(formulaHelper, m_udfResult, ResolveTypes.Activatables);
+                FormulaParts formulaParts = formulaHelper.GetFormulaParts(m_udfResult, ResolveTypes.Activatables);
 
                 // Stays empty unless the owner is a ReportBase or a Job, and is passed on to
                 // GetSourceCode when each parameter is resolved.
@@ -82,7 +82,7 @@ namespace RTCrystalReports2011
                 else if (ParametersOwner is Job)
                 {
                     Job job = ParametersOwner as Job;
-                    from = String.Format(StringConstants.JobTablesClause, job.JobID);
+                    from = String.Format(StringConstants.JobTablesClause, job.ID);
                 }
 
                 if (formulaParts != null)
@@ -100,7 +100,7 @@ namespace RTCrystalReports2011
                         {
                             ElleNex.FormulaPart formulaPart = formulaParts[i];
                             string activatableAction = ArrayHelper.GetActivatableTextBetweenDelimeters(formulaPart);
-                            switch (formulaPart.ValueSourceType)
+                            switch (formulaPart.SourceType)
                             {
                                 case FilterComponents.Parameter.ValueSourceTypes.Activatables:
                                     if (codeNamespace != null)
@@ -145,9 +145,9 @@ namespace RTCrystalReports2011
                             // so that collection grows by one for every part processed.
                             FilterComponents.Parameter parameter = new FilterComponents.Parameter(activatableAction, builtInParameters);
                             BValueSource valueSource = new BValueSource();
-                            valueSource.Source = activatableAction;
-                            valueSource.SourceType = formulaPart.ValueSourceType;
-                            parameter.ValueSource = valueSource;
+                            valueSource.Data = activatableAction;
+                            valueSource.Type = formulaPart.SourceType;
+                            parameter.ValueSourceData = valueSource;
                             builtInParameters.Add(parameter);
                             bool resolved = parameter.Resolve(ParametersOwner.MasterJobDSpecBuilder, sourceCodeOwner.GetSourceCode(from, false), null);
                             // Positions are sorted and then replaced from last to first. A
@@ -158,7 +158,7 @@ namespace RTCrystalReports2011
                             formulaPart.Positions.Sort();
                             for (int j = formulaPart.Positions.Count - 1; j > -1; j--)
                             {
-                                StringHelper.ReplaceAt(ref m_udfResult, formulaPart.Positions[j].Start, formulaPart.Positions[j].Length, GetParameterSQLValue(parameter), "", "");
+                                ReplaceHelper.ReplaceAt(ref m_udfResult, formulaPart.Positions[j].Start, formulaPart.Positions[j].Length, GetParameterSQLValue(parameter), "", "");
                             }
                         }
                     }

@@ -120,8 +120,8 @@ namespace RTCrystalReports2011
 
             this.chkUseRecordSelectionFormula.Checked = this.m_ParentObject.UseFormula;
 
-            this.propertiesGridControl1.ButtonClicked += new FormulaButtonEventHandler(frmButton_Click);
-            this.propertiesGridControl1.PopulateButtonNeeded += new FormulaButtonPrepareActionEventHandler(frmButton_PopulateButtonNeeded);
+            this.propertiesGridControl1.FormulaButtonClick += new FormulaButtonEventHandler(frmButton_Click);
+            this.propertiesGridControl1.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(frmButton_PopulateButtonNeeded);
         }
 
         #endregion
@@ -154,7 +154,7 @@ namespace RTCrystalReports2011
             }
             catch (Exception ex)
             {
-                Globals.ReportAssistant.ShowError(ex, ErrorTypes.Application);
+                Errors.Handle(ex, ErrorTypes.Application, "", false, false);
             }
         }
 
@@ -168,7 +168,7 @@ namespace RTCrystalReports2011
             }
             catch (Exception ex)
             {
-                Globals.ReportAssistant.ShowError(ex, ErrorTypes.Application);
+                Errors.Handle(ex, ErrorTypes.Application, "", false, false);
             }
         }
 
@@ -190,9 +190,9 @@ namespace RTCrystalReports2011
                     if (editorObject != null)
                     {
                         CodeNamespace propertyNamespace = editorObject.CompiledSource;
-                        if (e.ActiveButton is System.Windows.Forms.ToolStripButton) //IS A BUTTON BAR ITEM
+                        if (e.ButtonObject is System.Windows.Forms.ToolStripButton) //IS A BUTTON BAR ITEM
                         {
-                            System.Windows.Forms.ToolStripButton btn = (System.Windows.Forms.ToolStripButton)e.ActiveButton;
+                            System.Windows.Forms.ToolStripButton btn = (System.Windows.Forms.ToolStripButton)e.ButtonObject;
                             string btnName;
                             // This throws if the button has no Tag, and the error is then shown by
                             // the catch below.
@@ -220,7 +220,7 @@ namespace RTCrystalReports2011
             }
             catch (Exception ex)
             {
-                Globals.ReportAssistant.ShowError(ex, ErrorTypes.Application);
+                Errors.Handle(ex, ErrorTypes.Application, "", false, false);
             }
             finally
             {
@@ -249,7 +249,7 @@ namespace RTCrystalReports2011
                             currentparam,
                             sender,
                             action,
-                            this.propertiesGridControl1.ButtonGroup,
+                            this.propertiesGridControl1.Tree,
                             "",
                             "",
                             BReport.PredefinedValues.PredefinedValuesList.Undefined,
@@ -286,7 +286,7 @@ namespace RTCrystalReports2011
             }
             catch (Exception ex)
             {
-                Globals.ReportAssistant.ShowError(ex, ErrorTypes.Application);
+                Errors.Handle(ex, ErrorTypes.Application, "", false, false);
             }
         }
 
@@ -307,7 +307,7 @@ namespace RTCrystalReports2011
             }
             catch (Exception ex)
             {
-                Globals.ReportAssistant.ShowError(ex, ErrorTypes.Application);
+                Errors.Handle(ex, ErrorTypes.Application, "", false, false);
             }
         }
 

@@ -14,7 +14,7 @@ using CrystalDecisions.CrystalReports.Engine;
 namespace RTCrystalReports2011
 {
     #region RecordFormulaData
-    public sealed class RecordFormulaData : BReportSettingsData
+    public sealed partial class RecordFormulaData : BReportSettingsData
     { 
         private ReportDocument m_ReportObject;
         private string m_RecordSelectionFormula;
@@ -87,13 +87,13 @@ namespace RTCrystalReports2011
                 base.XMLNodeSet(node, password, options);
 
                 //LOAD FORMULA:
-                this.Formula = Globals.XmlAssistant.GetValueFromNodes(node, "RecordFormula", "");
+                this.Formula = XMLHelper.GetNodeInnerText(node, "RecordFormula", "");
                 // When the node is missing, the defaults are an empty formula and a disabled flag.
-                this.UseFormula = Globals.XmlAssistant.GetValueFromNodesAsBool(node, "UseRecordFormula", false);
+                this.UseFormula = Convert.ToBoolean(XMLHelper.GetNodeInnerText(node, "UseRecordFormula", "False"));
             }
             catch (Exception ex)
             {
-                Globals.ReportAssistant.ShowError(ex, ErrorTypes.Configuration);
+                Errors.Handle(ex, ErrorTypes.Configuration, "", false, false);
             }
 
             return okay;

@@ -8,7 +8,7 @@ namespace BReport.Interfaces
   /// <summary>
   /// Defines a behavior for an object that can have parameters. 
   /// </summary>
-  public interface IParametersOwner : IConnectionOwner, 
+  public partial interface IParametersOwner : IConnectionOwner, 
     IMultivalueSupport, IIdentifiedMember, ISourceCodeOwner
   {
     /// <summary>
