@@ -28,7 +28,7 @@ namespace Tests
         [Fact]
         public void AReportOfAPluginTypeRunsOnAWorkerOfTheCollection()
         {
-            IRtReport report = Report.Create("<Report Type=\"Tests.RunTestReport\" Name=\"Sales\" />", "");
+            IRtReport report = BReport.Report.Create("<Report Type=\"Tests.RunTestReport\" Name=\"Sales\" />", "");
             Assert.NotNull(report);
             string error = "";
             Assert.Equal(1, ReportViewers.GetViewerType(report.ReportType, 0, 0, 0, 0, 0, ref error));

@@ -13,7 +13,7 @@ using Report = RTCrystalReports2011.Report;
 /// <summary>
 /// Shows the report in a CrystalReportViewer and handles the viewer's refresh itself.
 /// </summary>
-public sealed class frmViewer : BReport.ReportViewer
+public sealed partial class frmViewer : BReport.ReportViewer
 {
     private System.ComponentModel.IContainer components;
     private CrystalDecisions.Windows.Forms.CrystalReportViewer m_reportToPreview;

@@ -811,15 +811,15 @@ public sealed partial class Report
                 if(prm.Direction != ParameterDirection.ReturnValue)
                 {
                     FilterComponents.Parameter p = prm;
-                    p.ReportParameterName = prm.ParameterName;
+                    p.ReportParameterName = prm.Name;
                     p.AllowMultiValue = true;
 
                     // When a parameter with the same name already exists, its saved settings are
                     // kept and only its type is refreshed from the command.
-                    if (_colParameters.Contains(p))
+                    if (_colParameters.Contains(p.Name))
                     {
                         // if there is a parameter with the same name we add to that the retrieved information
-                        p = _colParameters[p.ParameterName];
+                        p = _colParameters[p.Name];
                         p.ReportParameterType = prm.ParameterType;
                     }
                     else

@@ -12,7 +12,7 @@ namespace ElleNex
     using System.Data;
     using System.Windows.Forms;
 
-    public class BExpressionEditor
+    public partial class BExpressionEditor
     {
         private bool formulaAccepted;
         private ExpressionEditorForm editorForm;

@@ -16,7 +16,7 @@ namespace BDataManager
     /// Provider of a value through a sql Command, a query created by the user or a discretevalues
     /// This class is being used as the source of values in a parameter ot through a control in a GUI
     /// </summary>
-    public class BDataSource : IXMLSupport, ICloneable
+    public partial class BDataSource : IXMLSupport, ICloneable
     {
         #region Constructors
 

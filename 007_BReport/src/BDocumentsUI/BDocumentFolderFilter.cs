@@ -247,7 +247,7 @@ namespace BDocumentsUI {
                     // dialog opens. The description is not refreshed here, because the dialog
                     // paths refresh it themselves on OK. If the dialog is cancelled, the label
                     // keeps its previous text.
-                    if (e.CurrentNode.ToString().Contains("Between") || e.CurrentNode.ToString().StartsWith("NotBetween")) {
+                    if (X.String.Contains(e.CurrentNode.ToString(), "Between") || X.String.StartsWith(e.CurrentNode.ToString(), "NotBetween")) {
                         resumeProcessing = false; // prevent from looping
                         DevExpress.XtraEditors.Filtering.ClauseNode node = e.CurrentNode as DevExpress.XtraEditors.Filtering.ClauseNode;
                         this.ShowElementMenu(node);
@@ -439,7 +439,7 @@ namespace BDocumentsUI {
             // Criteria with neither a column name nor a nested sub-collection are dropped. That
             // covers unhandled operator types and the unary types that set nothing. The new
             // condition only reaches the collection through this Add.
-            if (!string.IsNullOrEmpty(columnName) || condition.Conditions != null) {
+            if (!X.String.IsNullOrEmpty(columnName) || condition.Conditions != null) {
                 condition.Element = columnName;
                 conditions.Add(condition);
             }
@@ -471,8 +471,8 @@ namespace BDocumentsUI {
         private string URemoveColumnNamePlaceholder(string s) {
             string x = s;
             try {
-                if (s.Contains("[[^^__]]")) {
-                    if (s.StartsWith("[")) {
+                if (X.String.Contains(s, "[[^^__]]")) {
+                    if (X.String.StartsWith(s, "[")) {
                         x = s.Substring(1, s.Length - 2);
                     }
                 }

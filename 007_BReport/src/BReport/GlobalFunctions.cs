@@ -295,7 +295,7 @@ namespace BReport
                         // but hidden, so they stay attached to the container.
                         if (para.Direction != ParameterDirection.ReturnValue)
                         {
-                            BFilter.Item item = container.EnsureItem(para, false, false, 0);
+                            BFilter.Item item = container.AddItem(para, false, false, 0);
                             if (item != null)
                             {
                                 item.Caption = para.Name;

@@ -33,7 +33,14 @@ namespace BReport
         /// <summary>The data source the report reads (for a query report, its connection).</summary>
         public string DataSource { get; set; }
 
-        public string ConnectionString { get; set; }
+        /// <summary>The report's connection string; the one of its connection when none was set.</summary>
+        public string ConnectionString
+        {
+            get { return _connectionString ?? (Connection != null ? Connection.ConnectionString : null); }
+            set { _connectionString = value; }
+        }
+
+        private string _connectionString;
 
         /// <summary>The name the report's output files are made from.</summary>
         public string TemplateName { get; private set; }

@@ -47,17 +47,27 @@ namespace BReport
 
         /// <summary>
         /// Exports what the viewer shows (its data in the report's default layout) to a file with
-        /// this extension in the folder (the temporary folder when it is empty), named after the
-        /// report; returns the file written, or an empty text when nothing was written.
+        /// this extension: the file path given (a delivery's file name), or in the folder given (the
+        /// temporary folder when it is empty) a file named after the report. Returns the file
+        /// written, or an empty text when nothing was written.
         /// </summary>
         public static string ExportFile(ReportViewer viewer, string path, string extension, bool show, bool manageAutoWidth)
         {
-            string folder = string.IsNullOrEmpty(path) ? Path.GetTempPath() : path;
-            Directory.CreateDirectory(folder);
-            string name = viewer._ReportParent == null || string.IsNullOrEmpty(viewer._ReportParent.ReportName) ? "Report" : viewer._ReportParent.ReportName;
-            foreach (char c in Path.GetInvalidFileNameChars())
-                name = name.Replace(c, '_');
-            string file = Path.Combine(folder, name + viewer._additionalFileNameArguments + "." + (extension ?? "").TrimStart('.'));
+            string file;
+            if (!string.IsNullOrEmpty(path) && !Directory.Exists(path) && Path.HasExtension(path))
+            {
+                file = path;
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            }
+            else
+            {
+                string folder = string.IsNullOrEmpty(path) ? Path.GetTempPath() : path;
+                Directory.CreateDirectory(folder);
+                string name = viewer._ReportParent == null || string.IsNullOrEmpty(viewer._ReportParent.ReportName) ? "Report" : viewer._ReportParent.ReportName;
+                foreach (char c in Path.GetInvalidFileNameChars())
+                    name = name.Replace(c, '_');
+                file = Path.Combine(folder, name + viewer._additionalFileNameArguments + "." + (extension ?? "").TrimStart('.'));
+            }
             viewer.LayoutLoad("");
             return viewer.ExportTo(file, extension, show, manageAutoWidth) ?? "";
         }

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Xml;
+using BReport;
+using Xunit;
+
+namespace Tests
+{
+    public class CrystalReportTests
+    {
+        [Fact]
+        public void TheCrystalReportTypeGivesItsDocumentTheParametersAndTheRecordSelectionFormula()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".rpt");
+            File.WriteAllText(file, "report");
+            ReportBase report = BReport.Report.CreateInstance("RTCrystalReports2011.Report") as ReportBase;
+            Assert.NotNull(report);
+            report.ReportPath = file;
+            FilterComponents.Parameter region = new FilterComponents.Parameter("Region", report.Parameters);
+            region.Value = "North";
+            report.Parameters.Add(region);
+
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<Settings><RecordFormula>{Orders.Region} = {?Region} AND {Orders.Amount} &gt; 5</RecordFormula><UseRecordFormula>True</UseRecordFormula></Settings>");
+            report.SettingsControls["RecordFormula"].XMLNodeSet(doc.DocumentElement, "", 0);
+
+            Assert.Equal(ZalriLor.Results.Success, report.Execute(0, false));
+            var document = (CrystalDecisions.CrystalReports.Engine.ReportDocument)report.ReportObject;
+            Assert.Equal(file, document.FileName);
+            Assert.Equal("North", document.ParameterValues["Region"]);
+            Assert.Equal("{Orders.Region} = {?Region} AND {Orders.Amount} > 5", document.RecordSelectionFormula);
+
+            // Without Use Record Selection the document gets no formula.
+            doc.LoadXml("<Settings><RecordFormula>{Orders.Amount} &gt; 5</RecordFormula><UseRecordFormula>False</UseRecordFormula></Settings>");
+            report.SettingsControls["RecordFormula"].XMLNodeSet(doc.DocumentElement, "", 0);
+            report.Execute(0, false);
+            Assert.Equal("", document.RecordSelectionFormula);
+            File.Delete(file);
+        }
+    }
+}
