@@ -42,6 +42,16 @@ namespace ZenveTro
             bsiStatusUser = userNameItem;
             bsiStatusServer = serverTimeItem;
             bsiStatusDatabase = userStatusItem;
+            // The buttons loadUserRights shows or hides by permission belong to the earlier ribbon:
+            // BuildLayout's ribbon has none of them, so they stand outside it.
+            btbReport_Print = new BarButtonItem(); btbReportsParams_Print = new BarButtonItem(); btbReport_PrintPreview = new BarButtonItem();
+            btbReport_PrintSchedule = new BarButtonItem(); btbReport_PrintOptions = new BarButtonItem(); btbReport_Regedit = new BarButtonItem();
+            btbReportsParams_PrintPreview = new BarButtonItem(); btbReportsParams_PrintSchedule = new BarButtonItem(); btbReportsParams_Regedit = new BarButtonItem();
+            btbDocument_AddNew = new BarButtonItem(); btbDocument_Edit = new BarButtonItem(); btbDocument_Delete = new BarButtonItem();
+            btbDocument_DocumentOptions = new BarButtonItem(); btbDocument_Print = new BarButtonItem(); btbDocument_New = new BarButtonItem();
+            btbDocumentParams_Print = new BarButtonItem(); btbSettings_Users = new BarButtonItem(); btbSettings_Groups = new BarButtonItem();
+            btbSettings_Journal = new BarButtonItem(); btbSettingsParams_Users = new BarButtonItem(); btbSettingsParams_Groups = new BarButtonItem();
+            btbSettingsParams_Journal = new BarButtonItem();
         }
 
         private delegate void ShowFormDelegate(Form form);

@@ -382,7 +382,10 @@ namespace DevExpress.XtraBars
             HidePopup();
             Visible = true;
             dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-            dropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = Size });
+            var host = new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = Size };
+            // The host only lends the control to the drop-down; Mono's finalizer of an undisposed host would re-parent it.
+            GC.SuppressFinalize(host);
+            dropDown.Items.Add(host);
             dropDown.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             dropDown.Show(screenPoint);
             Popup?.Invoke(this, EventArgs.Empty);

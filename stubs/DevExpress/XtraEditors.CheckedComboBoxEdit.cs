@@ -75,6 +75,7 @@ namespace DevExpress.XtraEditors
             list.ItemCheck += (s, e) => ((CheckedListBoxItem)list.Items[e.Index]).CheckState = e.NewValue;
             list.Size = new Size(Math.Max(Width, 80), Math.Max(list.ItemHeight * Properties.Items.Count + 4, 20));
             var host = new ToolStripControlHost(list) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = list.Size };
+            GC.SuppressFinalize(host);
             dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             dropDown.Items.Add(host);
             dropDown.Closed += (s, e) => { if (IsPopupOpen) ClosePopup(); };

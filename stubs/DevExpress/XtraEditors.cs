@@ -288,6 +288,7 @@ namespace DevExpress.XtraEditors
             pc.OwnerEdit = this;
             pc.Visible = true;
             var host = new ToolStripControlHost(pc) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = pc.Size };
+            GC.SuppressFinalize(host);
             dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             dropDown.Items.Add(host);
             dropDown.Closed += (s, e) => { if (IsPopupOpen) ClosePopup(); };

@@ -22,12 +22,11 @@ namespace ElleNex
         }
 
         /// <summary>
-        /// Re-reads the columns of the filter source (after a column was added to it) so the
-        /// focused clause can offer them.
+        /// Redraws the editor after its focused element was changed from outside (a column added).
         /// </summary>
         public void FocusedElementChanged()
         {
-            FilterSource = _filterSource;
+            Refresh();
         }
 
         /// <summary>
