@@ -150,6 +150,8 @@ namespace DevExpress.XtraBars
         protected internal override ToolStripItem CreateView(BarItemLink link)
         {
             var cb = new ToolStripComboBox { AutoSize = false, Width = Width > 0 ? Width : 100 };
+            // A view dropped when the bar is rebuilt is not disposed; Mono's finalizer of a control host would re-parent its combo.
+            GC.SuppressFinalize(cb);
             if (Edit is RepositoryItemComboBox rc) foreach (var i in rc.Items) cb.Items.Add(i);
             cb.TextChanged += (s, e) => { EditValue = cb.Text; EditValueChanged?.Invoke(this, EventArgs.Empty); };
             return cb;
