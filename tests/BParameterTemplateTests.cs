@@ -29,6 +29,8 @@ namespace Tests
             LicenseDatabase store = new LicenseDatabase();
             store.SetConnectionString("Data Source=" + Path.Combine(dir, "RTDB.sdf"));
             DBTraffic.Init(store);
+            // No one is signed in (an earlier test may have left its user): the template belongs to user 0.
+            User.Init("nobody");
         }
 
         public void Dispose()

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Reflection;
+using BReport;
+using RTShared.RTDataSets;
+using Xunit;
+using ZenveTro;
+
+namespace Tests
+{
+    /// <summary>
+    /// The main window's report run (ExecuteReportForm, the worker's job): a report of a plug-in
+    /// type runs, and its activity row ends with the run's result.
+    /// </summary>
+    [Collection("start")]
+    public class MainReportRunTests : IDisposable
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
+
+        public MainReportRunTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("ProgramData", dir);
+            ZenveTro.Program.Start();
+            // The store finds a user by the name given to Init in its e-mail column.
+            DatabaseContext.GetDatabase().UserSave(-1, "Ann", "Lee", "ann", "pw", "ann@example.org", "<roles />");
+            User.Init("ann@example.org");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void ARunReportEndsItsActivityRowWithTheRunsResult()
+        {
+            using (frmMain form = new frmMain())
+            {
+                ReportBase report = (ReportBase)BReport.Report.Create("<Report Type=\"Tests.RunTestReport\" Name=\"Sales\" />", "");
+                report.Connection = new BDataManager.ConnectionData();
+                typeof(frmMain).GetField("currentReport", Private).SetValue(form, report);
+
+                typeof(frmMain).GetMethod("ExecuteReportForm", Private).Invoke(form, new object[] { report, 0, false });
+
+                dsMiscData.ActivityDataDataTable activities = (dsMiscData.ActivityDataDataTable)typeof(frmMain).GetField("activityTable", Private).GetValue(form);
+                dsMiscData.ActivityDataRow row = (dsMiscData.ActivityDataRow)Assert.Single(activities.Rows);
+                Assert.Equal("Sales", row.Name);
+                Assert.Equal((int)JournalStatus.Success, row.Status);
+            }
+        }
+    }
+}
