@@ -23,6 +23,10 @@ namespace Tests
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<Settings><RecordFormula>{Orders.Region} = {?Region} AND {Orders.Amount} &gt; 5</RecordFormula><UseRecordFormula>True</UseRecordFormula></Settings>");
             report.SettingsControls["RecordFormula"].XMLNodeSet(doc.DocumentElement, "", 0);
+            // The settings page's panel edits those settings: the report it is given is theirs.
+            using (BReportSettingsControl panel = report.SettingsControls["RecordFormula"].CreateControl())
+                panel.Report = report;
+            Assert.Same(report, report.SettingsControls["RecordFormula"].Report);
 
             Assert.Equal(ZalriLor.Results.Success, report.Execute(0, false));
             var document = (CrystalDecisions.CrystalReports.Engine.ReportDocument)report.ReportObject;

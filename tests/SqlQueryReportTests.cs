@@ -1,22 +1,27 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using BDataDrawer;
 using BDataManager;
 using BReport;
 using Xunit;
+using Results = ZalriLor.Results;
 
 namespace Tests
 {
     public class SqlQueryReportTests
     {
-        [Fact]
-        public void TheSqlQueryReportTypeRunsItsQueryWithItsParameterOverOdbc()
+        /// <summary>
+        /// A report of the SQL query type over a new SQLite file (Sales: North 10, South 20, North 5),
+        /// its query taking the region as a parameter over ODBC.
+        /// </summary>
+        private static ReportBase SalesReport(string file)
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
             string connectionString = "Driver=SQLite3;Database=" + file;
             using (OdbcConnection setup = new OdbcConnection(connectionString))
             {
@@ -39,6 +44,15 @@ namespace Tests
             // A command whose connection names no server runs over the report's own connection.
             report.Connection = command.Connection;
             Assert.True(report.CreateInstance(null));
+            return report;
+        }
+
+        [Fact]
+        public void TheSqlQueryReportTypeRunsItsQueryWithItsParameterOverOdbc()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            ReportBase report = SalesReport(file);
+            Command command = report.DataSources[0];
             FilterComponents.Parameter region = report.Parameters["region"];
             Assert.True(region.AllowMultiValue);
             region.Value = "North";
@@ -54,8 +68,69 @@ namespace Tests
             Assert.True(copy.CreateInstance(null));
             Assert.Equal(command.CommandText, copy.DataSources[0].CommandText);
             Assert.Equal(new[] { "region" }, copy.Parameters.Cast<FilterComponents.Parameter>().Select(p => p.Name).ToArray());
+            // The saved parameter still gives its value to the query's parameter, also once saved again.
+            copy = BReport.Report.Create(copy.GetXML(), "") as ReportBase;
+            Assert.True(copy.CreateInstance(null));
+            copy.Parameters["region"].Value = "South";
+            DataSet south = (DataSet)copy.CacheGet(true);
+            Assert.Equal(new long[] { 20 }, south.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["Amount"])).ToArray());
 
             File.Delete(file);
+        }
+
+        [Fact]
+        public void ARunOfTheSqlQueryReportShowsItsRowsInTheViewersGridAndExportsThemToAFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            string dir = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
+            string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("ProgramData", dir);
+            var seen = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                // Any message box is closed and counted.
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f.Modal) { seen.Add(f.Text); f.Close(); } };
+                timer.Start();
+                // The program's store: the viewer looks its report up there as it opens.
+                ZenveTro.Program.Start();
+                ReportBase report = SalesReport(file);
+                report.ReportName = "Sales " + Guid.NewGuid().ToString("N");
+                report.Parameters["region"].Value = "North";
+
+                // On screen (format 0): no file; the viewer, which the host shows, has the rows in its grid.
+                Assert.Equal(Results.Success, report.Execute(0, true));
+                Assert.True(report.HasViewer);
+                Form viewer = report.ViewerForm;
+                viewer.Show();
+                Application.DoEvents();
+                DevExpress.XtraGrid.GridControl grid = Descendants(viewer).OfType<DevExpress.XtraGrid.GridControl>().Single();
+                Assert.Equal(new[] { "North:5", "North:10" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value).ToArray());
+
+                // Text (format 107): the rows written to a file named after the report.
+                Assert.Equal(Results.Success, report.Execute(107, false));
+                string output = report.OutputFileName;
+                Assert.Equal(report.ReportName + ".txt", Path.GetFileName(output));
+                Assert.Equal(new[] { "Region\tAmount", "North\t5", "North\t10" }, File.ReadAllLines(output));
+                File.Delete(output);
+                viewer.Dispose();
+            }
+            // One error: the store's report lookup as the viewer opens (its query calls a function,
+            // fnGetUserReportPermissions, the local store does not have).
+            Assert.Single(seen);
+            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
+            Directory.Delete(dir, true);
+            File.Delete(file);
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
         }
     }
 }

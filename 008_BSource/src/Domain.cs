@@ -6,7 +6,7 @@ namespace BSource
     /// The compiled user code of one source owner: the assembly built from its source code under
     /// the domain's name, and the values read from it.
     /// </summary>
-    public class Domain
+    public partial class Domain
     {
         private Assembly _assembly;
 

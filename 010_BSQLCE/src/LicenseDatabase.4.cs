@@ -842,6 +842,7 @@ namespace BSQLCE
                                         id);
 
                     logger.Trace("NodeParentSet: Done update...");
+                    Return = RC[0] > 0;
                     
                     if (RC[0] == 0)
                     {
@@ -862,8 +863,6 @@ namespace BSQLCE
                                             false);
                 Return = false;
             }
-            // This returns false on every path, success included, since Return is never set to
-            // true.
             return Return;
         }
         //------------------------------------------------------------------------

@@ -438,9 +438,10 @@ namespace ZenveTro {
 			// Setting Handled to true takes over visibility completely, so the tree's own filter
 			// logic is not applied.
 			e.Handled = true;
-			// A match uses Contains on the trimmed text, so it is case-sensitive; a node with no
-			// value converts to an empty string and matches only an empty filter.
-			if (Convert.ToString(e.Node.GetValue(EmbeddedResources.GetString(19283))).Trim().Contains(currentFilter)) {
+			// The filter comes upper-cased (OnEditNodeEvent), so the trimmed text is compared
+			// upper-cased too, as FindNodeRecursive does; a node with no value converts to an
+			// empty string and matches only an empty filter.
+			if (Convert.ToString(e.Node.GetValue(EmbeddedResources.GetString(19283))).Trim().ToUpper().Contains(currentFilter)) {
 				e.Node.Visible = true;
 				return;
 			}

@@ -153,10 +153,19 @@ namespace DevExpress.XtraBars
             // A view dropped when the bar is rebuilt is not disposed; Mono's finalizer of a control host would re-parent its combo.
             GC.SuppressFinalize(cb);
             if (Edit is RepositoryItemComboBox rc) foreach (var i in rc.Items) cb.Items.Add(i);
-            cb.TextChanged += (s, e) => { EditValue = cb.Text; EditValueChanged?.Invoke(this, EventArgs.Empty); };
+            // Raised when the user changes the text to another value (not when the combo shows the value it has).
+            cb.TextChanged += (s, e) => { if (showing || cb.Text == Convert.ToString(EditValue)) return; EditValue = cb.Text; EditValueChanged?.Invoke(this, EventArgs.Empty); };
             return cb;
         }
-        protected internal override void UpdateView(ToolStripItem v) { base.UpdateView(v); v.DisplayStyle = ToolStripItemDisplayStyle.Text; }
+        bool showing;
+        /// <summary>The combo shows the edit value (the caption stays the tooltip).</summary>
+        protected internal override void UpdateView(ToolStripItem v)
+        {
+            showing = true;
+            try { base.UpdateView(v); v.Text = Convert.ToString(EditValue); }
+            finally { showing = false; }
+            v.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        }
     }
 
     public class BarCustomContainerItem : BarItem

@@ -436,6 +436,8 @@ namespace BFilter
         {
             try
             {
+                if (ValueChanged != null)
+                    ValueChanged(sender, e as ValueEventArgs ?? new ValueEventArgs(((Item)sender).Value));
                 if (ItemInternalValueChange != null)
                 {
                     ItemInternalValueChange(sender, e);

@@ -7,7 +7,7 @@ namespace BFilter
     /// <summary>
     /// Class definition 
     /// </summary>
-    public class Items : KeyedCollection<string, Item>
+    public partial class Items : KeyedCollection<string, Item>
     {
         /// <summary>
         /// Constructor 

@@ -10,7 +10,7 @@ namespace BDataManager
     /// What a report type does with its data sources: picks a command, sets its connection and
     /// parameters, runs it into a DataSet, and finds the printer the result goes to.
     /// </summary>
-    public static class DataManager
+    public static partial class DataManager
     {
         /// <summary>The command at this position; null when there is none.</summary>
         public static Command GetCommand(Commands commands, int index)

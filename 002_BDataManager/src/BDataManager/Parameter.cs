@@ -400,6 +400,7 @@ namespace BDataManager
                 }
 
                 bool added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_Name, this.Name);
+                added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, "ReportParameterName", this.ReportParameterName ?? "", "");
 
 
                 added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterType, BUtility.EnumToString(this.DBType, ""), "");

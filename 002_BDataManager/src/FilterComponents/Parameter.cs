@@ -95,6 +95,18 @@ namespace FilterComponents
             FromDataFlow = 20,
             FromQueryToDataBase = 21,
             FileProcessorActualFile = 22,
+
+            // Where a document folder's filter takes a value (BDocumentsUI
+            // ProcessDocumentFolderDocumentParameterData): the folder's code, the row of the object
+            // the folder relates to, an execution of the document class.
+            ValueSourceDocument = 32,
+            ValueSourceEvent = 33,
+            ValueSourceExecution = 34,
+
+            // Where a new document's parameter value comes from (BDocumentsUI frmNewDocumentData):
+            // typed in, or taken from a report.
+            Input = 35,
+            Report = 36,
         }
 
         /// <summary>
@@ -307,7 +319,8 @@ namespace FilterComponents
         #region IXMLSupport
 
         /// <summary>
-        /// Writes name, value source and its data as attributes of a new element.
+        /// Writes name, value source and its data, and the report parameter it gives its value to,
+        /// as attributes of a new element.
         /// </summary>
         public virtual XmlElement XMLNodeGet(XmlDocument xmlDoc, string name, string password, int options)
         {
@@ -316,6 +329,8 @@ namespace FilterComponents
             xe.SetAttribute("ValueSource", ((int)this.ValueSource).ToString());
             if (this.ValueSourceData != null)
                 xe.SetAttribute("ValueSourceData", this.ValueSourceData.ToString());
+            if (!string.IsNullOrEmpty(this.ReportParameterName))
+                xe.SetAttribute("ReportParameterName", this.ReportParameterName);
             return xe;
         }
 
@@ -333,6 +348,9 @@ namespace FilterComponents
             attribute = node.Attributes["ValueSourceData"];
             if (attribute != null)
                 this.ValueSourceData = attribute.Value;
+            attribute = node.Attributes["ReportParameterName"];
+            if (attribute != null)
+                this.ReportParameterName = attribute.Value;
             return true;
         }
 

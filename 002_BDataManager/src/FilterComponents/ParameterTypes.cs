@@ -112,5 +112,10 @@ namespace FilterComponents
         /// </summary>
         Number = NumberDbl,
         Formula = 31,
+
+        // Kinds of document properties a folder query can't compare (BDocumentsUI
+        // ProcessDocumentFolderDocumentParameterData): a folder, a dimension.
+        Folder = 32,
+        Dimension = 33,
     }
 }

@@ -9,7 +9,7 @@ namespace Col
 	/// <summary>
 	/// Класс, описывающий переопределённую коллекцию элементов перечисления BListItem
 	/// </summary>
-	public class BListCollection : KeyedCollection<string, BListItem>
+	public partial class BListCollection : KeyedCollection<string, BListItem>
 	{
 		/// <summary>
 		/// Конструктор
@@ -138,7 +138,7 @@ namespace Col
 	/// <summary>
 	/// Класс, описывающий отдельный элемент перечисления
 	/// </summary>
-	public class BListItem
+	public partial class BListItem
 	{
         /// <summary>
         /// Поле, описывающие отображаемую строку

@@ -117,6 +117,8 @@ namespace BDocumentsUI
             element.SetAttribute("ParentID", ParentID ?? "");
             element.SetAttribute("Required", Required.ToString());
             element.SetAttribute("OrderIndex", OrderIndex.ToString());
+            if (Parameter != null)
+                element.SetAttribute("ParameterType", ((int)Parameter.ParameterType).ToString());
             return element;
         }
 
@@ -138,6 +140,8 @@ namespace BDocumentsUI
             ParentID = element.GetAttribute("ParentID");
             Required = bool.TryParse(element.GetAttribute("Required"), out flag) && flag;
             OrderIndex = int.TryParse(element.GetAttribute("OrderIndex"), out number) ? number : 0;
+            if (int.TryParse(element.GetAttribute("ParameterType"), out number))
+                Parameter = new FilterComponents.Parameter { Name = Key, ParameterType = (FilterComponents.ParameterTypes)number };
             return true;
         }
     }

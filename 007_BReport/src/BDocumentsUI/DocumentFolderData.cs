@@ -6,7 +6,7 @@ namespace BDocumentsUI
     /// A document folder as the document forms walk it: its class definition, its row, the row
     /// of the object it relates to, and the folder it sits in.
     /// </summary>
-    public class DocumentFolderData
+    public partial class DocumentFolderData
     {
         public DocumentClassDefinition ClassDefinition { get; set; }
 
@@ -20,7 +20,7 @@ namespace BDocumentsUI
     /// <summary>
     /// The definition of a kind of document folder.
     /// </summary>
-    public class DocumentClassDefinition
+    public partial class DocumentClassDefinition
     {
         public string Key { get; set; }
     }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Sql = BSql.Util;
+using BData = BReport.BData;
 
 using RTDataSets = RTShared.RTDataSets;
 
@@ -231,7 +232,7 @@ namespace BDocumentsUI
     {
         ElleNex.BMatchCollection mc = null;
 
-        if (value.HasMatches(ElleNex.ResolveTypes.None, ref mc))
+        if (ElleNex.FormulaFunctions.ParseFormulaString(value, ElleNex.ResolveTypes.None, ref mc))
         {
             System.Collections.Hashtable resolvedMatches = new System.Collections.Hashtable();
 
@@ -378,7 +379,7 @@ namespace BDocumentsUI
                     resolvedMatches.Add(match.Value, resolvedValue);
                 }
 
-                ElleNex.BText.ReplaceAt(ref value, match.Index, match.Length, resolvedValue, BData.Constants.LepiBr, BData.Constants.RepiBr);
+                BDataManager.ReplaceHelper.ReplaceAt(ref value, match.Index, match.Length, resolvedValue, BData.Constants.LepiBr, BData.Constants.RepiBr);
             }
         }
 

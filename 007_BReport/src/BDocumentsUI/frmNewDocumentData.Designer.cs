@@ -120,24 +120,24 @@ namespace BDocumentsUI
             this.componentContainer1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.componentContainer1.BottomPadding = 6;
+            this.componentContainer1.BottomMargin = 6;
             this.componentContainer1.CaptionWidth = 120;
             this.componentContainer1.DataSource = null;
             this.componentContainer1.DisplayHeader = false;
             this.componentContainer1.HorizontalSpace = 6;
             this.componentContainer1.IsExpandable = false;
             this.componentContainer1.ItemHeight = 20;
-            this.componentContainer1.LeftPadding = 6;
+            this.componentContainer1.LeftMargin = 6;
             this.componentContainer1.Location = new System.Drawing.Point(5, 25);
             this.componentContainer1.Name = "componentContainer1";
-            this.componentContainer1.RightPadding = 6;
+            this.componentContainer1.RightMargin = 6;
             this.componentContainer1.Size = new System.Drawing.Size(440, 213);
             this.componentContainer1.TabIndex = 34;
-            this.componentContainer1.TopPadding = 6;
-            this.componentContainer1.TypeOfFormulaButton = ElleNex.FormulaButonType.None;
-            this.componentContainer1.VerticalSpacing = 6;
+            this.componentContainer1.TopMargin = 6;
+            this.componentContainer1.UseFormulaButton = ElleNex.FormulaButonType.None;
+            this.componentContainer1.VerticalDistance = 6;
             this.componentContainer1.ValueChanged += new ElleNex.ValueEventHandler(this.componentContainer1_ValueChanged);
-            this.componentContainer1.ParametersChanged += new System.EventHandler(this.componentContainer1_ParametersChanged);
+            this.componentContainer1.ItemInternalValueChange += new System.EventHandler(this.componentContainer1_ParametersChanged);
             // 
             // frmNewDocumentData
             // 

@@ -12,6 +12,7 @@ using BFilter;
 using BFilter.Conditions;
 using BReport.Expressions;
 using FilterComponents;
+using Constants = ZalriLor.Constants;
 
 namespace BDocumentsUI
 {
@@ -94,35 +95,35 @@ namespace BDocumentsUI
                         if (item is BDocumentProperty)
                         {
                             BDocumentProperty property = item as BDocumentProperty;
-                            Item cItem = componentContainer1.FilterComponent.GetItemByParameterID(property.Parameter);
+                            Item cItem = componentContainer1.Parameters.GetItemByParameterID(property.Parameter);
                             // Lookup parameters are registered under the generic message-parameter
                             // type instead of their column type; their row value is the lookup's
                             // displayed text, not its key.
-                            if ((cItem != null) && (cItem.Data is BLookUp))
+                            if ((cItem != null) && (cItem.ValueControl is BLookUp))
                             {
                                 //Exclude table parameter
                                 RecipientsDataTableHelper.AddRow(table, property.Parameter, ElleNex.Localizer.GetLocalizedResourceString("MessageParameter"));
                                 continue;
                             }                            
-                            RecipientsDataTableHelper.AddRow(table, property.Parameter, ParameterTypeHelper.GetTypeName(property.Column.ParameterType));
+                            RecipientsDataTableHelper.AddRow(table, property.Parameter, ParameterTypeHelper.GetTypeName(property.Parameter.ParameterType));
                         }
                     }
                     //Fill Attachment Name
                     //Must be after parameter filling
                     RecipientsDataTableHelper.AddRow(table, Constants.DocumentData.MailParameters.AttatchmentName, Localizer.GetLocalizedResourceString("MessageParameter"));
                     DataRow tableRow = RecipientsDataTableHelper.GetEmptyRow(table);
-                    foreach (Item item in componentContainer1.FilterComponent)
+                    foreach (Item item in componentContainer1.Parameters)
                     {
-                        if (item.Data is BLookUp)
+                        if (item.ValueControl is BLookUp)
                         {
-                            BLookUp look = item.Data as BLookUp;
+                            BLookUp look = item.ValueControl as BLookUp;
                             // Lookups store the visible text so the name expression gets readable
                             // text rather than an ID.
-                            tableRow.SetField<object>(item.Parameter.ID, look.Text);
+                            tableRow.SetField<object>(Convert.ToString(item.Parameter.ID), look.Text);
                         }
                         else
                         {
-                            tableRow.SetField<object>(item.Parameter.ID, item.Value);
+                            tableRow.SetField<object>(Convert.ToString(item.Parameter.ID), item.Value);
                         }
                     }
                     // The attachment-name column is fed the document name with diacritics
@@ -137,7 +138,7 @@ namespace BDocumentsUI
                     // The attachment-name row is added last (after every parameter row), so its ID
                     // is the last row index; adding rows after it would shift this ID.
                     int attatchmentNameParameterID = table.Rows.Count - 1;
-                    object value = editor.GetParameterValue(attatchmentNameParameterID);
+                    object value = editor.GetValue(attatchmentNameParameterID);
                     // A null evaluation result clears the attachment name rather than keeping the
                     // previous text.
                     if (value != null)
@@ -167,7 +168,7 @@ namespace BDocumentsUI
             {
                 if (Records == null)
                 {
-                    Records = DocumentTypesHelper.GetDocumentTypes(true, availableDocumentTypes, true);
+                    Records = BDocumentTypesAdapter.Load(true, availableDocumentTypes, true);
                 }
                 lkpDocument.Properties.DataSource = Records;
                 lkpDocument.Properties.DisplayMember = Constants.DocumentTypes.DisplayMember;
@@ -256,7 +257,7 @@ namespace BDocumentsUI
                     {
                         item.Code = ((ColumnData)parameter).ID;
                         // Only the first IN value of the condition is used.
-                        item.Description = GetString(InCondition.GetInValues(co)[0]);
+                        item.Description = GetString(co.Values[0]);
                         if (result == null)
                         {
                             result = new Col.BListCollection();
@@ -264,11 +265,11 @@ namespace BDocumentsUI
                         result.Add(item);
                     }
                 }
-                if ((Group.GetSubconditions(co) != null))
+                if ((co.Conditions != null))
                 {
-                    if (Group.GetSubconditions(co).Count > 0)
+                    if (co.Conditions.Count > 0)
                     {
-                        foreach (Condition item in Group.GetSubconditions(co))
+                        foreach (Condition item in co.Conditions)
                         {
                             AddParameter(item, ref result);
                         }
@@ -345,12 +346,12 @@ namespace BDocumentsUI
                         componentContainer1.SuspendLayout();
                         bool b = FilterControl.CanShow(componentContainer1);
                         _reportProperties = new BDocumentProperties();
-                        bool bHasData = AttachementReportProperties.Fill(_reportProperties, id);
+                        bool bHasData = _reportProperties.ReadType(id);
                         //Add ReportProperties
                         foreach (IDocumentProperty item in _reportProperties)
                         {
                             // Subject properties get no parameter control.
-                            if (DocumentPropertyHelper.IsSubject(item.Name))
+                            if (DocumentPropertyHelper.IsSubject(item.Key))
                             {
                                 continue;
                             }
@@ -375,50 +376,50 @@ namespace BDocumentsUI
                                 }
                             }
                             BDataManager.Parameter parameter = new BDataManager.Parameter();
-                            parameter.SetParameterName(property.Parameter);
-                            parameter.SetDescription(property.Description);
+                            parameter.ParameterName = property.Key;
+                            parameter.Name = property.Description;
                             if (property.DataSource == FilterComponents.Parameter.DataSourceTypes.None)
                             {
-                                parameter.SetParameterType(property.Column.ParameterType);
+                                parameter.ParameterType = property.Parameter.ParameterType;
                             }
                             else
                             {
-                                parameter.SetParameterType(FilterComponents.ParameterTypes.List);
+                                parameter.ParameterType = FilterComponents.ParameterTypes.List;
                                 bool bd = parameter.ListSource.SetSource(DocumentListSource.Table, DocumentListSource.Column, false);
                             }
-                            parameter.SetParameterID(property.ID);
+                            parameter.ID = property.ID;
                             parameter.Direction = ParameterDirection.Input;
                             // An explicit property value wins; the folder-derived value is only
                             // used when the property has none.
-                            if (string.IsNullOrEmpty(property.Value))
+                            if (string.IsNullOrEmpty(property.DefaultValue))
                             {
                                 if (li != null)
                                 {
                                     if (li.Value != null)
                                     {
-                                        int setValue = parameter.ValueView.SetValue(ParameterValueConverter.Convert(li.Value, property.Column.ParameterType));
+                                        bool setValue = parameter.SetValue(FilterComponents.Functions.ConvertValueToType(li.Value, property.Parameter.ParameterType), FilterComponents.Parameter.ValueSourceTypes.Constant);
                                     }
                                 }
                             }
                             else
                             {
-                                int setValue = parameter.ValueView.SetValue(property.Value);
+                                bool setValue = parameter.SetValue(property.DefaultValue, FilterComponents.Parameter.ValueSourceTypes.Constant);
                             }
-                            parameter.SetTypeName(ParameterTypeHelper.GetTypeName(property.Column.ParameterType));
-                            parameter.SetSource(property.Source);
-                            parameter.SetKey(property.ID.ToString(Constants.GuidFormat));
-                            Item newItem = componentContainer1.AddParameter(parameter, true, false, 0);
+                            parameter.DataType = property.Parameter.ParameterType.GetSystemType();
+                            parameter.Source = property.Source;
+                            parameter.IMID = property.IMID;
+                            Item newItem = componentContainer1.AddItem(parameter, true, false, 0);
                             if (newItem != null)
                             {
-                                newItem.ParameterID = parameter.ParameterID;
-                                newItem.SetParameter(parameter);
-                                newItem.UseInUserFilter = parameter.UseInUserFilter;
+                                newItem.IMID = parameter.IMID;
+                                newItem.Parameter = parameter;
+                                newItem.UseInUserFilter = parameter.Adjustable;
                                 // Parameters not meant for the user filter are shown read-only.
-                                newItem.Data.ReadOnly = !parameter.UseInUserFilter;
+                                newItem.ValueControl.Enabled = parameter.Adjustable;
                             }
                             // The property is rebound to the new parameter's ID so Fill() can find
                             // its control by that ID.
-                            property.Parameter = parameter.ParameterID.ToString(Constants.GuidFormat);
+                            property.Parameter = parameter;
                         }
                         Fill();
                     }

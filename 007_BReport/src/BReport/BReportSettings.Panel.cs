@@ -11,8 +11,11 @@ namespace BReport
     {
         private readonly PanelProgress _progress = new PanelProgress();
 
-        /// <summary>The panel seen as report settings (its Report).</summary>
-        protected IReportSettingsControl iReport
+        /// <summary>
+        /// The settings the panel edits (their Report is the panel's report): those CreateControl gave
+        /// it; a report type's panel that is given its settings under another name returns those.
+        /// </summary>
+        protected virtual IReportSettingsControl iReport
         {
             get { return Settings; }
         }

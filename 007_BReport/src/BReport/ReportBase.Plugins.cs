@@ -255,12 +255,14 @@ namespace BReport
         }
 
         /// <summary>
-        /// Ends a run: shows its result in the report type's viewer when the run is shown, then
-        /// tells the host the run is over (isShown: whether the host saw it shown).
+        /// Ends a run: gives its result to the report type's viewer when the run is shown (show: the
+        /// run's output is shown now; a run in a view format, such as on screen, makes no file and
+        /// leaves its viewer to the host, which shows ViewerForm), then tells the host the run is
+        /// over (isShown: whether the host saw its output shown).
         /// </summary>
         protected bool ExecuteView(ReportBase report, Guid key, bool show, ref bool isShown)
         {
-            if (show && report._blnShow)
+            if (report._blnShow && (show || report.CreateViewer(report._format)))
             {
                 report.InitViewer(report._format == null ? 0 : report._format.Key);
                 if (report._frmViewer != null)
@@ -269,7 +271,8 @@ namespace BReport
                     object data = report.GetDataSource();
                     if (data is DataSet)
                         report._frmViewer.DataSources = new DataSet[] { (DataSet)data };
-                    report._frmViewer.Show();
+                    if (show)
+                        report._frmViewer.Show();
                 }
             }
             isShown = report.OnExecutionFinished(show);

@@ -12,9 +12,10 @@ namespace BReport
 		{
 			Group = 0,
 			Item = 1,
-			// Names the main window uses: a folder of the tree, and a report or job (RT) in it.
+			// Names the main window uses for a folder of the tree: it opens a new sub-folder or a
+			// new report/job under a node of type RT (frmMain.3.cs RefreshTaskTree, OpenSelectedTreeItem).
 			Folder = Group,
-			RT = Item
+			RT = Group
 		}
 
 		private int _ID;

@@ -39,10 +39,15 @@ namespace RTMSSQLServer.Functions
             return Export((IComponent)pivot, path, format, show);
         }
 
-        /// <summary>An empty path writes a new file in the temporary folder; show opens the file written.</summary>
+        /// <summary>
+        /// An empty path writes a new file in the temporary folder; show opens the file written. A
+        /// format with no extension (on screen) writes no file and gives an empty text.
+        /// </summary>
         private static string Export(IComponent component, string path, string format, bool show)
         {
             string extension = (format ?? "").Trim().TrimStart('.').ToLowerInvariant();
+            if (extension.Length == 0)
+                return "";
             string file = string.IsNullOrEmpty(path) ? Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "." + extension) : path;
             PrintableComponentLink link = new PrintableComponentLink();
             link.Component = component;
