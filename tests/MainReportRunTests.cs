@@ -51,6 +51,9 @@ namespace Tests
                 dsMiscData.ActivityDataRow row = (dsMiscData.ActivityDataRow)Assert.Single(activities.Rows);
                 Assert.Equal("Sales", row.Name);
                 Assert.Equal((int)JournalStatus.Success, row.Status);
+                // The shown viewer's window is written to its activity row (doOnReportSchedule_Finish).
+                typeof(frmMain).GetMethod("SetActivityJournalId", Private).Invoke(form, new object[] { row.ActivityID, 42L });
+                Assert.Equal(42L, row.WindowHandle);
             }
         }
     }

@@ -234,6 +234,8 @@ namespace RTShared.RTDataSets
             private void InitClass()
             {
                 this.columnActivityID = new DataColumn("ActivityID", typeof(long), null, MappingType.Element);
+                // Each activity row gets its own number as it is added (HandleJournalEntry sets none).
+                this.columnActivityID.AutoIncrement = true;
                 this.Columns.Add(this.columnActivityID);
                 this.columnActivityType = new DataColumn("ActivityType", typeof(int), null, MappingType.Element);
                 this.Columns.Add(this.columnActivityType);
