@@ -56,5 +56,22 @@ namespace Tests
                 Assert.Equal(42L, row.WindowHandle);
             }
         }
+
+        [Fact]
+        public void AFinishedJobEndsItsActivityRowAsSuccess()
+        {
+            using (frmMain form = new frmMain())
+            {
+                BReport.Jobs.Job job = new BReport.Jobs.Job { Name = "Nightly" };
+                job.InstanceKey = Guid.NewGuid();
+                typeof(frmMain).GetMethod("HandleJournalEntry", Private).Invoke(form, new object[] { new JournalData { InstanceKey = job.InstanceKey, Name = job.Name } });
+                job.JobFinished += form.job_JobFinished;
+
+                Assert.Equal(BReport.Jobs.JobResults.Completed, job.Execute(0));
+
+                dsMiscData.ActivityDataDataTable activities = (dsMiscData.ActivityDataDataTable)typeof(frmMain).GetField("activityTable", Private).GetValue(form);
+                Assert.Equal((int)JournalStatus.Success, ((dsMiscData.ActivityDataRow)Assert.Single(activities.Rows)).Status);
+            }
+        }
     }
 }

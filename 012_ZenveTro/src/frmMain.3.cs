@@ -561,8 +561,7 @@ namespace ZenveTro
 					Job job = sender as Job;
 					JournalStatus journalStats;
 					journalStats = JournalStatus.NotStarted;
-					// Completed keeps NotStarted, and any result not listed also keeps NotStarted,
-					// so the alert shows NotStarted for those runs.
+					// Any result not listed keeps NotStarted, so the alert shows NotStarted for it.
 					switch (job.Result)
 					{
 						case JobResults.Cancelled:
@@ -572,6 +571,7 @@ namespace ZenveTro
 							journalStats = JournalStatus.Error;
 							break;
 						case JobResults.Completed:
+							journalStats = JournalStatus.Success;
 							break;
 					}
 					if (InvokeRequired)
