@@ -11,28 +11,16 @@ namespace BDocumentsUI
     /// the folder's or a new name), the comparison and the values (one a line). ColumnValues comes
     /// in as the clause's operands and goes out as the values to set (text, List source).
     /// </summary>
-    public class frmTagFilterItem : XtraForm
+    public class frmTagFilterItem : FilterItemForm
     {
-        private ComboBox cmbColumn;
-        private ComboBox cmbComparison;
-        private TextBox txtValues;
-        private SimpleButton btnOK;
-        private SimpleButton btnCancel;
-
-        public frmTagFilterItem()
+        public frmTagFilterItem() : base(new ComboBox(), "Filter item")
         {
-            this.InitializeComponent();
-            foreach (ClauseType type in Enum.GetValues(typeof(ClauseType)))
-                this.cmbComparison.Items.Add(type);
-            this.Comparison = ClauseType.Equals;
         }
-
-        public BDocuments.DocumentFolder DocumentFolder { get; set; }
 
         public string ColumnName
         {
-            get { return this.cmbColumn.Text; }
-            set { this.cmbColumn.Text = value; }
+            get { return this.nameField.Text; }
+            set { this.nameField.Text = value; }
         }
 
         /// <summary>
@@ -49,16 +37,10 @@ namespace BDocumentsUI
             }
         }
 
-        public ClauseType Comparison
-        {
-            get { return (ClauseType)this.cmbComparison.SelectedItem; }
-            set { this.cmbComparison.SelectedItem = value; }
-        }
-
         public Col.BListCollection ColumnValues
         {
-            get { return FilterItemValues.Get(this.txtValues); }
-            set { FilterItemValues.Set(this.txtValues, value); }
+            get { return this.Values; }
+            set { this.Values = value; }
         }
 
         protected override void OnLoad(EventArgs e)
@@ -67,19 +49,73 @@ namespace BDocumentsUI
             DataRow props = this.DocumentFolder == null ? null : this.DocumentFolder.Props;
             if (props != null)
                 foreach (DataColumn column in props.Table.Columns)
-                    this.cmbColumn.Items.Add(column.ColumnName);
+                    ((ComboBox)this.nameField).Items.Add(column.ColumnName);
+        }
+    }
+
+    /// <summary>
+    /// The dialog of one clause of a document folder's filter: a name field (given by the kind of
+    /// clause), the comparison and the values in a text box, one a line.
+    /// </summary>
+    public class FilterItemForm : XtraForm
+    {
+        protected readonly Control nameField;
+        private ComboBox cmbComparison;
+        private TextBox txtValues;
+        private SimpleButton btnOK;
+        private SimpleButton btnCancel;
+
+        protected FilterItemForm(Control nameField, string text)
+        {
+            this.nameField = nameField;
+            this.InitializeComponent();
+            this.Text = text;
+            foreach (ClauseType type in Enum.GetValues(typeof(ClauseType)))
+                this.cmbComparison.Items.Add(type);
+            this.Comparison = ClauseType.Equals;
+        }
+
+        public BDocuments.DocumentFolder DocumentFolder { get; set; }
+
+        public ClauseType Comparison
+        {
+            get { return (ClauseType)this.cmbComparison.SelectedItem; }
+            set { this.cmbComparison.SelectedItem = value; }
+        }
+
+        /// <summary>
+        /// The lines as values for BFilterControl.EditClause (the text with a List source); set,
+        /// the clause's operands (the items' values), one a line.
+        /// </summary>
+        protected Col.BListCollection Values
+        {
+            get
+            {
+                Col.BListCollection values = new Col.BListCollection();
+                foreach (string line in this.txtValues.Lines)
+                    if (line.Length > 0)
+                        values.Add(new Col.BListItem(line, FilterComponents.Parameter.ValueSourceTypes.List));
+                return values;
+            }
+            set
+            {
+                System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+                if (value != null)
+                    foreach (Col.BListItem item in value)
+                        lines.Add(Convert.ToString(item.Value));
+                this.txtValues.Lines = lines.ToArray();
+            }
         }
 
         private void InitializeComponent()
         {
-            this.cmbColumn = new ComboBox();
             this.cmbComparison = new ComboBox();
             this.txtValues = new TextBox();
             this.btnOK = new SimpleButton();
             this.btnCancel = new SimpleButton();
             this.SuspendLayout();
-            this.cmbColumn.Location = new System.Drawing.Point(12, 12);
-            this.cmbColumn.Size = new System.Drawing.Size(260, 21);
+            this.nameField.Location = new System.Drawing.Point(12, 12);
+            this.nameField.Size = new System.Drawing.Size(260, 21);
             this.cmbComparison.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbComparison.Location = new System.Drawing.Point(12, 39);
             this.cmbComparison.Size = new System.Drawing.Size(260, 21);
@@ -95,45 +131,14 @@ namespace BDocumentsUI
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(284, 211);
-            this.Controls.Add(this.cmbColumn);
+            this.Controls.Add(this.nameField);
             this.Controls.Add(this.cmbComparison);
             this.Controls.Add(this.txtValues);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Filter item";
             this.ResumeLayout(false);
-        }
-    }
-
-    /// <summary>
-    /// The values of a filter item dialog in its text box, one a line.
-    /// </summary>
-    internal static class FilterItemValues
-    {
-        /// <summary>
-        /// The lines as values for BFilterControl.EditClause: the text with a List source.
-        /// </summary>
-        public static Col.BListCollection Get(TextBox box)
-        {
-            Col.BListCollection values = new Col.BListCollection();
-            foreach (string line in box.Lines)
-                if (line.Length > 0)
-                    values.Add(new Col.BListItem(line, FilterComponents.Parameter.ValueSourceTypes.List));
-            return values;
-        }
-
-        /// <summary>
-        /// Shows the clause's operands (the items' values), one a line.
-        /// </summary>
-        public static void Set(TextBox box, Col.BListCollection values)
-        {
-            System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
-            if (values != null)
-                foreach (Col.BListItem item in values)
-                    lines.Add(Convert.ToString(item.Value));
-            box.Lines = lines.ToArray();
         }
     }
 }
