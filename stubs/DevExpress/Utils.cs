@@ -10,6 +10,31 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
+    /// <summary>
+    /// A drop-down that shows a control of the stand-in (a popup container, a checked list) under
+    /// its owner, and puts it away again.
+    /// </summary>
+    internal static class DropDownHost
+    {
+        public static ToolStripDropDown Create(Control content)
+        {
+            var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
+            // The host only lends the control to the drop-down; Mono's finalizer of an undisposed host would re-parent it.
+            GC.SuppressFinalize(host);
+            var dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            dropDown.Items.Add(host);
+            return dropDown;
+        }
+
+        /// <summary>Closes the drop-down if it is shown and gives its control back; the field is cleared first.</summary>
+        public static void Close(ref ToolStripDropDown dropDown)
+        {
+            var d = dropDown;
+            dropDown = null;
+            if (d != null) { if (d.Visible) d.Close(); d.Items.Clear(); }
+        }
+    }
+
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }

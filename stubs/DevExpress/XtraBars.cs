@@ -392,17 +392,13 @@ namespace DevExpress.XtraBars
         {
             HidePopup();
             Visible = true;
-            dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-            var host = new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = Size };
-            // The host only lends the control to the drop-down; Mono's finalizer of an undisposed host would re-parent it.
-            GC.SuppressFinalize(host);
-            dropDown.Items.Add(host);
+            dropDown = DropDownHost.Create(this);
             dropDown.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             dropDown.Show(screenPoint);
             Popup?.Invoke(this, EventArgs.Empty);
         }
         public void ShowPopup(BarManager manager, Point screenPoint) => ShowPopup(screenPoint);
-        public void HidePopup() { var d = dropDown; dropDown = null; if (d != null) { if (d.Visible) d.Close(); d.Items.Clear(); } }
+        public void HidePopup() => DropDownHost.Close(ref dropDown);
     }
 }
 

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -74,10 +75,7 @@ namespace DevExpress.XtraEditors
             foreach (CheckedListBoxItem item in Properties.Items) list.Items.Add(item, item.CheckState);
             list.ItemCheck += (s, e) => ((CheckedListBoxItem)list.Items[e.Index]).CheckState = e.NewValue;
             list.Size = new Size(Math.Max(Width, 80), Math.Max(list.ItemHeight * Properties.Items.Count + 4, 20));
-            var host = new ToolStripControlHost(list) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = list.Size };
-            GC.SuppressFinalize(host);
-            dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-            dropDown.Items.Add(host);
+            dropDown = DropDownHost.Create(list);
             dropDown.Closed += (s, e) => { if (IsPopupOpen) ClosePopup(); };
             dropDown.Show(this, new Point(0, Height));
             return true;
@@ -85,8 +83,7 @@ namespace DevExpress.XtraEditors
 
         protected override void DoClosePopup()
         {
-            var dd = dropDown; dropDown = null;
-            if (dd != null) { if (dd.Visible) dd.Close(); dd.Items.Clear(); }
+            DropDownHost.Close(ref dropDown);
             RefreshCheckedText();
         }
 

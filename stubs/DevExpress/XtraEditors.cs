@@ -287,18 +287,14 @@ namespace DevExpress.XtraEditors
             if (pc == null) return false;
             pc.OwnerEdit = this;
             pc.Visible = true;
-            var host = new ToolStripControlHost(pc) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = pc.Size };
-            GC.SuppressFinalize(host);
-            dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-            dropDown.Items.Add(host);
+            dropDown = DropDownHost.Create(pc);
             dropDown.Closed += (s, e) => { if (IsPopupOpen) ClosePopup(); };
             dropDown.Show(this, new Point(0, Height));
             return true;
         }
         protected override void DoClosePopup()
         {
-            var dd = dropDown; dropDown = null;
-            if (dd != null) { if (dd.Visible) dd.Close(); dd.Items.Clear(); }
+            DropDownHost.Close(ref dropDown);
             var r = new QueryResultValueEventArgs(EditValue);
             QueryResultValue?.Invoke(this, r);
             EditValue = r.Value;
