@@ -46,15 +46,10 @@ namespace ZenveTro
             string content = string.Empty;
             if (!ReadFile(fileName, ref content))
                 return false;
-            string name = "", type = "", description = "", path = "", data = "";
-            int parentID = 0, outputType = 0, permissions = 0;
-            bool isActive = false;
-            DateTime lastModified = DateTime.MinValue;
-            User user = User.GetInstance();
-            if (!DBTraffic.ReportDataGet(reportId, user != null ? user.ID : 0, ref name, ref type, ref parentID, ref isActive,
-                ref description, ref path, ref data, ref outputType, ref lastModified, ref permissions))
+            StoredReport stored = StoredReport.Read(reportId);
+            if (stored == null)
                 return false;
-            return DBTraffic.ReportDataSave(reportId, name, type, !string.IsNullOrEmpty(path), description, content, outputType, parentID, isActive, path, "") > 0;
+            return DBTraffic.ReportDataSave(reportId, stored.Name, stored.Type, !string.IsNullOrEmpty(stored.Path), stored.Description, content, stored.OutputType, stored.ParentID, stored.IsActive, stored.Path, "") > 0;
         }
     }
 

@@ -50,24 +50,14 @@ namespace BReport
         /// </summary>
         public static bool Load(int reportId, ref int count, ref ReportBase report, Modes mode, bool refresh, object[] args)
         {
-            string name = "", type = "", description = "", path = "", data = "";
-            int parentID = 0, outputType = 0, permissions = 0;
-            bool isActive = false;
-            DateTime lastModified = DateTime.MinValue;
-            User user = User.GetInstance();
-            if (!DBTraffic.ReportDataGet(reportId, user != null ? user.ID : 0, ref name, ref type, ref parentID, ref isActive,
-                ref description, ref path, ref data, ref outputType, ref lastModified, ref permissions))
+            StoredReport stored = StoredReport.Read(reportId);
+            if (stored == null)
                 return false;
-            ReportBase loaded = CreateInstance(type) as ReportBase;
+            ReportBase loaded = CreateInstance(stored.Type) as ReportBase;
             if (loaded == null)
                 return false;
-            loaded.LoadFromXML(data);
+            stored.ApplyTo(loaded);
             loaded.ReportID = reportId;
-            loaded.ReportName = name;
-            loaded.ReportDescription = description;
-            loaded.ReportPath = path;
-            loaded.DefaultOutputFormat = outputType;
-            loaded.Permissions = permissions;
             if (args != null && args.Length > 0 && args[0] is BFilter.BContainer)
                 loaded.ShowParameters((BFilter.BContainer)args[0], true);
             report = loaded;

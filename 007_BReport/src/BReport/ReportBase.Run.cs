@@ -123,20 +123,10 @@ namespace BReport
         {
             if (!refresh && Status == Status.Initialized)
                 return true;
-            string name = "", type = "", description = "", path = "", data = "";
-            int parentID = 0, outputType = 0, permissions = 0;
-            bool isActive = false;
-            DateTime lastModified = DateTime.MinValue;
-            User user = User.GetInstance();
-            if (!DBTraffic.ReportDataGet(_reportID, user != null ? user.ID : 0, ref name, ref type, ref parentID, ref isActive,
-                ref description, ref path, ref data, ref outputType, ref lastModified, ref permissions))
+            StoredReport stored = StoredReport.Read(_reportID);
+            if (stored == null)
                 return false;
-            LoadFromXML(data);
-            ReportName = name;
-            ReportDescription = description;
-            ReportPath = path;
-            DefaultOutputFormat = outputType;
-            Permissions = permissions;
+            stored.ApplyTo(this);
             return true;
         }
 
