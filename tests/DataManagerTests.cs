@@ -45,10 +45,11 @@ namespace Tests
             Assert.False(connection.ConnectionStringTest());
         }
 
-        [Fact]
-        public void QueryWithParameterRunsOverOdbcAgainstSqlite()
+        /// <summary>
+        /// A new SQLite file with Sales (North 10, South 20, North 5); gives its ODBC connection string.
+        /// </summary>
+        internal static string SalesDatabase(string file)
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
             string connectionString = "Driver=SQLite3;Database=" + file;
             using (OdbcConnection setup = new OdbcConnection(connectionString))
             {
@@ -56,6 +57,14 @@ namespace Tests
                 new OdbcCommand("CREATE TABLE Sales (Region TEXT, Amount INTEGER)", setup).ExecuteNonQuery();
                 new OdbcCommand("INSERT INTO Sales VALUES ('North', 10), ('South', 20), ('North', 5)", setup).ExecuteNonQuery();
             }
+            return connectionString;
+        }
+
+        [Fact]
+        public void QueryWithParameterRunsOverOdbcAgainstSqlite()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            string connectionString = SalesDatabase(file);
 
             Command command = new Command(Command.CommandTypes.Text, DataType.DataTable, SQLConnectionTypes.ODBC);
             command.Connection = new ConnectionData(connectionString);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Odbc;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,13 +21,7 @@ namespace Tests
         /// </summary>
         private static ReportBase SalesReport(string file)
         {
-            string connectionString = "Driver=SQLite3;Database=" + file;
-            using (OdbcConnection setup = new OdbcConnection(connectionString))
-            {
-                setup.Open();
-                new OdbcCommand("CREATE TABLE Sales (Region TEXT, Amount INTEGER)", setup).ExecuteNonQuery();
-                new OdbcCommand("INSERT INTO Sales VALUES ('North', 10), ('South', 20), ('North', 5)", setup).ExecuteNonQuery();
-            }
+            string connectionString = DataManagerTests.SalesDatabase(file);
 
             // The report's data source: a query with a parameter over an ODBC connection.
             Command command = new Command(Command.CommandTypes.Text, DataType.DataSet, SQLConnectionTypes.ODBC);
