@@ -84,8 +84,8 @@ namespace BSQLCE
                         parentID = R.GetInt32(3);
                         isActive = R.GetBoolean(4);
                         description = R.GetString(5);
-                        reportData = R.GetString(6);
-                        reportPath = R.GetString(7);
+                        reportPath = R.GetString(6);
+                        reportData = R.GetString(7);
                         lastModified = R.GetDateSafe(8);
                         outputType = R.GetInt32(9);
                         permissions = R.GetInt32(10);

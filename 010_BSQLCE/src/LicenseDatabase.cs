@@ -22,6 +22,12 @@ namespace BSQLCE
     #region Methods
 
     #region Public methods
+    static LicenseDatabase()
+    {
+      // The store's SQL function, bound to each store connection as it opens.
+      Mono.Data.Sqlite.SqliteFunction.RegisterFunction(typeof(UserReportPermissionsFunction));
+    }
+
     public LicenseDatabase()
     {
     }
