@@ -685,7 +685,8 @@ namespace BReport
         }
 
         /// <summary>
-        /// A new report of the same type read from this one's XML.
+        /// A new report of the same type read from this one's XML, with its parameters' values
+        /// (the XML carries none).
         /// </summary>
         public virtual object Clone()
         {
@@ -693,6 +694,13 @@ namespace BReport
             copy.ReportID = ReportID;
             copy.Permissions = Permissions;
             copy.LoadFromXML(GetXML());
+            foreach (FilterComponents.Parameter parameter in Parameters)
+                if (copy.Parameters.Contains(parameter.Name))
+                {
+                    FilterComponents.Parameter values = (FilterComponents.Parameter)parameter.Clone();
+                    copy.Parameters[parameter.Name].RowValue = values.RowValue;
+                    copy.Parameters[parameter.Name].Values = values.Values;
+                }
             return copy;
         }
 

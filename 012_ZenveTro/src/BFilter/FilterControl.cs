@@ -53,8 +53,7 @@ namespace BFilter
         /// <summary>Rebuilds the items from the report's parameters.</summary>
         public void RefreshParameters()
         {
-            Controls.Clear();
-            Parameters?.Clear();
+            Reset();
             if (_report == null || _report.Parameters == null)
                 return;
             foreach (FilterComponents.Parameter parameter in _report.Parameters)
