@@ -43,7 +43,7 @@ namespace ZenveTro {
                     Support.DefaultSelection(fltr.Filter, TreeSupport.GetTreeItem(activityTree.FocusedNode));
 
                     // The value in iID tells CrossTabBOSupport.CreateInstance which kind of
-                    // cross-tab to build: 2 when the journal view is active, 4 otherwise.
+                    // cross-tab to build: 2 in the report view (Journal), 4 otherwise.
                     iID = 2;
                 }
                 else
@@ -754,7 +754,7 @@ namespace ZenveTro {
 					case Activities.Journal:
 						bool loaded = TryLoadFromFile();
 						break;
-					case Activities.Reports:
+					case Activities.Jobs:
 						break;
 				}
 			} catch (System.Exception exc) {
@@ -768,7 +768,7 @@ namespace ZenveTro {
 					case Activities.Journal:
 						bool loaded = TryLoadFromTree();
 						break;
-					case Activities.Reports:
+					case Activities.Jobs:
 						break;
 				}
 			} catch (System.Exception exc) {

@@ -21,14 +21,14 @@ namespace RTShared
 		JobsSave	= Jobs,
 		ReportsSave	= Reports,
 		DataDefinition	= 16,
-		// Names the main window (frmMain) uses for its views: Processes and RTs are the report tree,
-		// Diagnostics the schedule calendar, Class the data definitions; Journal, Activity and Contacts
+		// Names the main window (frmMain) uses for its views: Processes, RTs and Journal are the report
+		// tree, Diagnostics the schedule calendar, Class the data definitions; Activity and Contacts
 		// are views without a tree.
 		Processes	= Reports,
 		RTs		= Reports,
 		Diagnostics	= Schedule,
 		Class		= DataDefinition,
-		Journal		= 32,
+		Journal		= Reports,
 		Activity	= 64,
 		Contacts	= 128
 	}

@@ -10,10 +10,10 @@ namespace BDocument
         public static class Filter
         {
             /// <summary>
-            /// The filter turned pattern first: the first pair's pattern, then each pair with the
-            /// prefix before its description ("*.rpt|prefix Reports|*.rpt|prefix All files|*.*"), so
-            /// the text after the first separator is a dialog filter. A filter without a separator is
-            /// its own description.
+            /// The filter turned pattern first: the first pair's pattern, then the prefix (a
+            /// description and the separator, "Sales | ") with that pattern, then the filter's pairs
+            /// ("*.rpt|Sales | *.rpt|Reports|*.rpt|All files|*.*"), so the text after the first
+            /// separator is a dialog filter. A filter without a separator is its own description.
             /// </summary>
             public static string Inverse(string filter, string prefix, string separator)
             {
@@ -24,8 +24,8 @@ namespace BDocument
                     string description = parts[i].Trim();
                     string pattern = i + 1 < parts.Length ? parts[i + 1].Trim() : description;
                     if (i == 0)
-                        sb.Append(pattern);
-                    sb.Append(separator).Append(prefix).Append(description).Append(separator).Append(pattern);
+                        sb.Append(pattern).Append(separator).Append(prefix).Append(pattern);
+                    sb.Append(separator).Append(description).Append(separator).Append(pattern);
                 }
                 return sb.ToString();
             }
