@@ -145,7 +145,9 @@ namespace DevExpress.XtraBars
     public class BarEditItem : BarItem
     {
         public RepositoryItem Edit { get; set; }
-        public object EditValue { get; set; }
+        object editValue;
+        /// <summary>A new value is shown and raises EditValueChanged, also when the code sets it.</summary>
+        public object EditValue { get => editValue; set { if (Equals(editValue, value)) return; editValue = value; Update(); EditValueChanged?.Invoke(this, EventArgs.Empty); } }
         public event EventHandler EditValueChanged;
         protected internal override ToolStripItem CreateView(BarItemLink link)
         {
@@ -154,7 +156,7 @@ namespace DevExpress.XtraBars
             GC.SuppressFinalize(cb);
             if (Edit is RepositoryItemComboBox rc) foreach (var i in rc.Items) cb.Items.Add(i);
             // Raised when the user changes the text to another value (not when the combo shows the value it has).
-            cb.TextChanged += (s, e) => { if (showing || cb.Text == Convert.ToString(EditValue)) return; EditValue = cb.Text; EditValueChanged?.Invoke(this, EventArgs.Empty); };
+            cb.TextChanged += (s, e) => { if (showing || cb.Text == Convert.ToString(EditValue)) return; EditValue = cb.Text; };
             return cb;
         }
         bool showing;

@@ -368,6 +368,8 @@ namespace DevExpress.XtraTreeList
                 }
             }
             finally { view.EndUpdate(); }
+            // Like the real tree, the first node is focused once the data is loaded.
+            if (Nodes.Count > 0) FocusedNode = Nodes[0];
         }
         static object Field(object rec, string field)
         {
