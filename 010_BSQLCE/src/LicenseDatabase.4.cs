@@ -833,7 +833,7 @@ namespace BSQLCE
                     {
                         table = "ReportData";
                     }
-                    CommandExt.ExecuteInsert(NODE_PARENT_SET.FormatWith(table),
+                    CommandExt.ExecuteInsert(NODE_PARENT_SET.FormatWith(table, isJob ? "ParentID" : "RepParent", isJob ? "JobID" : "RepID"),
                                         null,
                                         null,
                                         CommandExt.InsertResult.AtEnd,

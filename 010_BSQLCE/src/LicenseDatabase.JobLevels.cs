@@ -22,7 +22,7 @@ namespace BSQLCE
         /// <summary>Drops the levels of the job (@jobID) that are not among the saved level ids {0}.</summary>
         private const string JOB_UPDATE_LEVELS_NEXTLEVEL = "DELETE FROM JobLevels WHERE JobID = @jobID AND JobLevelID NOT IN ({0})";
 
-        /// <summary>Moves the node (@id) of table {0} under the parent @parentID.</summary>
-        private const string NODE_PARENT_SET = "UPDATE {0} SET ParentID = @parentID WHERE JobID = @id";
+        /// <summary>Moves the node (@id, key column {2}) of table {0} under the parent @parentID (column {1}).</summary>
+        private const string NODE_PARENT_SET = "UPDATE {0} SET {1} = @parentID WHERE {2} = @id";
     }
 }

@@ -528,6 +528,7 @@ namespace ZenveTro
                     }
                     else
                     {
+                        frmItem.ItemName = item.Name;
                         frmItem.ItemDescription = item.Desc;
                         frmItem.ItemValue = item.Value;
                         frmItem.Text = EmbeddedResources.GetString(19321);
