@@ -19,7 +19,7 @@ namespace Tests
         /// A report of the SQL query type over a new SQLite file (Sales: North 10, South 20, North 5),
         /// its query taking the region as a parameter over ODBC.
         /// </summary>
-        private static ReportBase SalesReport(string file)
+        internal static ReportBase SalesReport(string file)
         {
             string connectionString = DataManagerTests.SalesDatabase(file);
 
@@ -108,8 +108,7 @@ namespace Tests
                 File.Delete(output);
                 viewer.Dispose();
             }
-            // One error: the store's report lookup as the viewer opens (its query calls a function,
-            // fnGetUserReportPermissions, the local store does not have).
+            // One error: the store's report lookup as the viewer opens (the report is not in the store).
             Assert.Single(seen);
             Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
             Directory.Delete(dir, true);

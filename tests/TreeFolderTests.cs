@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Reflection;
-using System.Windows.Forms;
-using App.Singletons;
 using BReport;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -22,61 +18,18 @@ namespace Tests
     /// store's folders (DataTreeGet) to the tree, in TreeItem's columns and the tree's text column.
     /// </summary>
     [Collection("start")]
-    public class TreeFolderTests : IDisposable
+    public class TreeFolderTests : MainWindowTests
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "tree-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
-        private readonly frmMain form;
-        private readonly Timer timer = new Timer();
-        private readonly List<string> seen = new List<string>();
-        private string answerName;
         private readonly Dictionary<TreeList, string> keyColumns = new Dictionary<TreeList, string>();
 
         public TreeFolderTests()
         {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("ProgramData", dir);
-            ZenveTro.Program.Start();
-            LicenseManager.Load("");
-            DatabaseContext.GetDatabase().UserSave(-1, "Ann", "Lee", "ann", "pw", "ann@example.org", "<roles />");
-            User.Init("ann@example.org");
-            form = new frmMain();
-            typeof(frmMain).GetMethod("JoinLayoutNames", Private).Invoke(form, null);
             // The key column the designer gives each tree (ValidateNodeDrop reads a node's id under it).
             foreach (string name in new[] { "activityTree", "reportTree" })
                 keyColumns[Tree(name)] = Tree(name).KeyFieldName;
-            // The item dialog gets the name answerName and OK (Cancel when null); message boxes are closed.
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                var open = new List<Form>();
-                foreach (Form f in Application.OpenForms) open.Add(f);
-                foreach (Form f in open)
-                {
-                    if (f is frmMain) continue;
-                    seen.Add(f.GetType().Name);
-                    frmItem item = f as frmItem;
-                    if (item != null && answerName != null) { item.ItemName = answerName; f.DialogResult = DialogResult.OK; }
-                    else f.DialogResult = DialogResult.Cancel;
-                    f.Close();
-                }
-            };
-            timer.Start();
         }
 
-        public void Dispose()
-        {
-            timer.Dispose();
-            form.Dispose();
-            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
-        }
-
-        private TreeList Tree(string name) { return (TreeList)typeof(frmMain).GetField(name, Private).GetValue(form); }
-        private object Call(string method, params object[] args) { return typeof(frmMain).GetMethod(method, Private).Invoke(form, args); }
-        private void View(Activities activity) { typeof(frmMain).GetProperty("activeView", Private).SetValue(form, activity, null); }
+        private TreeList Tree(string name) { return Field<TreeList>(name); }
 
         /// <summary>The store's folders of the activity bound to the tree; inactive ones only when asked.</summary>
         private void Reload(TreeList tree, Activities activity, bool withInactive)
@@ -115,13 +68,13 @@ namespace Tests
             return null;
         }
 
-        private static int JobParent(int job)
+        private static int Parent(string table, int id)
         {
             using (var cn = new System.Data.SqlServerCe.SqlCeConnection(DatabaseContext.GetConnectionString()))
             {
                 cn.Open();
-                var cmd = new System.Data.SqlServerCe.SqlCeCommand("SELECT ParentID FROM Job WHERE JobID = @id", cn);
-                cmd.Parameters.AddWithValue("@id", job);
+                var cmd = new System.Data.SqlServerCe.SqlCeCommand(table == "Job" ? "SELECT ParentID FROM Job WHERE JobID = @id" : "SELECT RepParent FROM ReportData WHERE RepID = @id", cn);
+                cmd.Parameters.AddWithValue("@id", id);
                 return Convert.ToInt32(cmd.ExecuteScalar());
             }
         }
@@ -164,6 +117,7 @@ namespace Tests
             answerName = "Weekly";
             Call("EditSelectedJob");
 
+            Assert.Equal("Nightly", shownName);
             Reload(tree, Activities.Jobs, false);
             Assert.Null(Find(tree.Nodes, "Nightly"));
             Assert.NotNull(Find(tree.Nodes, "Weekly"));
@@ -196,32 +150,49 @@ namespace Tests
         }
 
         [Fact]
-        public void AJobDroppedIntoAFolderOfTheJobTreeIsMovedThereInTheStore()
+        public void AJobOrAReportDroppedIntoAFolderOfItsTreeIsMovedThereInTheStore()
         {
-            TreeList tree = Tree("reportTree");
             AddFolder(0, "Daily", Activities.Jobs);
-            int folder = AddFolder(0, "Archive", Activities.Jobs);
+            int jobFolder = AddFolder(0, "Archive", Activities.Jobs);
             int job = DatabaseContext.GetDatabase().JobDataSave(0, "Backup", "", "<job><levels /></job>", 0, true);
             Assert.True(job > 0);
+            AddFolder(0, "Sales", Activities.Reports);
+            int reportFolder = AddFolder(0, "Old", Activities.Reports);
+            int report;
+            using (var cn = new System.Data.SqlServerCe.SqlCeConnection(DatabaseContext.GetConnectionString()))
+            {
+                cn.Open();
+                new System.Data.SqlServerCe.SqlCeCommand("INSERT INTO ReportData (RepName, RepParent, Active) VALUES ('Stock', 0, 1)", cn).ExecuteNonQuery();
+                report = Convert.ToInt32(new System.Data.SqlServerCe.SqlCeCommand("SELECT last_insert_rowid()", cn).ExecuteScalar());
+            }
             View(Activities.Jobs);
-            Reload(tree, Activities.Jobs, false);
-            // The dropped job's node under the folder's node, as the tree holds it after the drag.
-            DataTable table = (DataTable)tree.DataSource;
-            DataRow row = table.Rows.Add(job, folder, (int)TreeItem.Types.Item, "Backup", "", 1);
-            row[tree.Columns[0].FieldName] = "Backup";
-            row[keyColumns[tree]] = job;
-            tree.DataSource = null;
-            tree.DataSource = table;
+            foreach (var drop in new[] { Tuple.Create("reportTree", Activities.Jobs, job, jobFolder, "Job"), Tuple.Create("activityTree", Activities.Reports, report, reportFolder, "ReportData") })
+            {
+                TreeList tree = Tree(drop.Item1);
+                Reload(tree, drop.Item2, false);
+                // The dropped item's node under the folder's node, as the tree holds it after the drag;
+                // ValidateNodeDrop reads the nodes' ids under the job tree's key column.
+                DataTable table = (DataTable)tree.DataSource;
+                DataRow row = table.Rows.Add(drop.Item3, drop.Item4, (int)TreeItem.Types.Item, "Dropped", "", 1);
+                row[tree.Columns[0].FieldName] = "Dropped";
+                string idColumn = keyColumns[Tree("reportTree")];
+                if (!table.Columns.Contains(idColumn))
+                    table.Columns.Add(idColumn, typeof(int));
+                foreach (DataRow r in table.Rows)
+                    r[idColumn] = r["ID"];
+                tree.DataSource = null;
+                tree.DataSource = table;
 
-            seen.Clear();
-            Call("ValidateNodeDrop", tree, new NodeEventArgs(Find(tree.Nodes, "Backup")));
+                seen.Clear();
+                Call("ValidateNodeDrop", tree, new NodeEventArgs(Find(tree.Nodes, "Dropped")));
 
-            Assert.Empty(seen);
-            Assert.Equal(folder, JobParent(job));
+                Assert.Empty(seen);
+                Assert.Equal(drop.Item4, Parent(drop.Item5, drop.Item3));
+            }
         }
 
         [Fact]
-        public void ASearchShowsTheMatchingFolderAndItsParentAndHidesTheOthers()
+        public void ASearchShowsTheMatchingFolderAndItsParentAndItsClearButtonShowsAllAgain()
         {
             TreeList tree = Tree("activityTree");
             int sales = AddFolder(0, "Sales", Activities.Reports);
@@ -230,13 +201,20 @@ namespace Tests
             View(Activities.RTs);
             Reload(tree, Activities.Reports, false);
 
-            Call("ApplySearch", "QUART");
+            // The search box's text, then its clear button (refreshItem).
+            var search = Field<DevExpress.XtraBars.BarEditItem>("searchEditItem");
+            search.EditValue = "quart";
             Assert.True(Find(tree.Nodes, "Quarterly").Visible);
             Assert.True(Find(tree.Nodes, "Sales").Visible);
             Assert.False(Find(tree.Nodes, "Stock").Visible);
 
-            Call("ApplySearch", "");
+            Call("OnClearItemClick", null, null);
             Assert.True(Find(tree.Nodes, "Stock").Visible);
+
+            // The show-all toggle (documentsSearchItem) on the tree as loaded.
+            seen.Clear();
+            Call("OnHideEmptyClick", null, null);
+            Assert.Empty(seen);
         }
 
         [Fact]
