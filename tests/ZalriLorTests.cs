@@ -19,7 +19,10 @@ namespace Tests
             string cipher = AES.Encrypt("secret text", "pass");
             Assert.NotEqual("secret text", cipher);
             Assert.Equal("secret text", AES.Decrypt(cipher, "pass"));
-            Assert.ThrowsAny<Exception>(() => AES.Decrypt(cipher, "other"));
+            // A wrong key fails its padding check, or (1 time in 256) reads as other bytes.
+            string wrong = null;
+            try { wrong = AES.Decrypt(cipher, "other"); } catch (Exception) { }
+            Assert.NotEqual("secret text", wrong);
             Assert.Equal("Holk", AES.DecryptInt(AES.EncryptInt("Holk", "pass"), "pass"));
             Assert.Equal("", AES.DecryptInt("12", "pass"));
         }
