@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BReport;
 using DevExpress.XtraEditors;
@@ -23,6 +26,7 @@ namespace Tests
         {
             Directory.CreateDirectory(dir);
             report = SqlQueryReportTests.SalesReport(Path.Combine(dir, "sales.db"));
+            report.ReportName = "Sales " + Guid.NewGuid().ToString("N");
             report.Parameters["region"].Value = "North";
             report.CacheGet(true);
         }
@@ -70,6 +74,53 @@ namespace Tests
             Assert.True(report.CreateFile(format, data));
             Assert.Equal(Path.Combine(dir, "Sales North.txt"), report.OutputFileName);
             Assert.Equal(new[] { "Region\tAmount", "North\t5", "North\t10" }, File.ReadAllLines(report.OutputFileName));
+        }
+
+        /// <summary>The e-mail dialog filled in (recipient, subject) and finished.</summary>
+        private static EmailData EmailDialog(string to, string subject)
+        {
+            using (frmDIEmail dialog = new frmDIEmail { Data = new EmailData() })
+            {
+                dialog.Show();
+                Application.DoEvents();
+                BEmailData options = Field<BEmailData>(dialog, "MailDeliveryOptionsDataSource");
+                Field<BTextBox>(options, "txtTo").Text = to;
+                Field<BTextBox>(options, "txtSubject").Text = subject;
+                DevExpress.XtraWizard.WizardControl wizard = Field<DevExpress.XtraWizard.WizardControl>(dialog, "DIWizbrd_Email");
+                wizard.SelectedPageIndex = wizard.Pages.Count - 1;
+                ElleNexDeliveryTests.FindButton(wizard, "Finish").PerformClick();
+                return dialog.Data;
+            }
+        }
+
+        [Fact]
+        public void AnEmailDeliverySendsTheRunAsAnAttachmentThroughTheMailServerOfTheSettings()
+        {
+            ZalriLor.OutputFormat text = ReportBase.GetOutputFormat(report.AvailableOutputFormats, 107);
+            EmailData data = EmailDialog("ann@example.org", "Sales North");
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            // A new store, its mail server this machine's listener.
+            using (new SettingsTests())
+            {
+                SettingsTests.SaveMailSettings("127.0.0.1", port);
+                string received = null;
+                Thread server = new Thread(() => received = SettingsTests.ReceiveOneMail(listener));
+                server.Start();
+
+                report.ProcessDelivery(text, data);
+                Assert.True(server.Join(10000));
+                Assert.Contains("To: ann@example.org", received);
+                Assert.Contains("Subject: Sales North", received);
+                Assert.Contains("filename=\"" + Path.GetFileName(report.OutputFileName) + "\"", received);
+                Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(report.OutputFileName)), received);
+
+                // With no server listening, the delivery fails.
+                listener.Stop();
+                Assert.Throws<System.Net.Mail.SmtpException>(() => report.ProcessDelivery(text, data));
+                File.Delete(report.OutputFileName);
+            }
         }
     }
 }

@@ -178,7 +178,7 @@ namespace Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        private static Button FindButton(Control parent, string text)
+        internal static Button FindButton(Control parent, string text)
         {
             foreach (Control child in parent.Controls)
             {

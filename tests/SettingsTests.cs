@@ -67,7 +67,7 @@ namespace Tests
         }
 
         /// <summary>The e-mail page of the settings dialog filled in and saved, as OK saves it.</summary>
-        private static void SaveMailSettings(string server, int port)
+        internal static void SaveMailSettings(string server, int port)
         {
             using (frmSettings frm = new frmSettings())
             {
@@ -98,7 +98,7 @@ namespace Tests
         }
 
         /// <summary>A mail server on this machine that takes one mail and hands back its text.</summary>
-        private static string ReceiveOneMail(TcpListener listener)
+        internal static string ReceiveOneMail(TcpListener listener)
         {
             using (TcpClient client = listener.AcceptTcpClient())
             using (NetworkStream stream = client.GetStream())

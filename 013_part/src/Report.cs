@@ -618,6 +618,9 @@ public sealed partial class Report
                     _result = Results.NotCompleted;
                     _logger.Debug("File exist " + _strOutputFileName);
                 }
+                // An e-mail delivery sends the file written as its attachment.
+                if (deliveryData is ElleNex.EmailData)
+                    BEmail.EmailSender.Send((ElleNex.EmailData)deliveryData, _strOutputFileName);
             }
             if (blnCreateFrmViewer)
             {

@@ -40,15 +40,35 @@ namespace BEmail
                 message.Priority = priority;
                 foreach (string file in (attachments ?? "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                     message.Attachments.Add(new Attachment(file.Trim()));
-                using (SmtpClient client = new SmtpClient(host, port))
+                try
                 {
-                    client.EnableSsl = enableSsl;
-                    if (!string.IsNullOrEmpty(userName))
-                        client.Credentials = new NetworkCredential(userName, password);
-                    client.Send(message);
+                    using (SmtpClient client = new SmtpClient(host, port))
+                    {
+                        client.EnableSsl = enableSsl;
+                        if (!string.IsNullOrEmpty(userName))
+                            client.Credentials = new NetworkCredential(userName, password);
+                        client.Send(message);
+                    }
+                }
+                finally
+                {
+                    // Mono's MailMessage.Dispose leaves the attached files open.
+                    foreach (Attachment attachment in message.Attachments)
+                        attachment.Dispose();
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// Sends an e-mail delivery through the mail server the settings keep (their e-mail page):
+        /// to its recipients, with its subject and body and the file attached. A failure throws.
+        /// </summary>
+        public static bool Send(ElleNex.EmailData data, string attachment)
+        {
+            ZenveTro.EmailServerSettings mail = ZenveTro.AppSettings.GetInstance().Email;
+            return Send(mail.DisplayName.Value, mail.ServerName.Value, ZalriLor.Functions.Convert.ToInt(mail.Port.Value), ZalriLor.Functions.Convert.ToInt(mail.Encryption.Value) == (int)ZalriLor.EmailEncryptions.SSL,
+                mail.UserName.Value, mail.Password, mail.UserName.Value, data.Subject, data.Body, false, attachment, data.To, data.Cc, data.Bcc, MailPriority.Normal, "", "", Action.None);
         }
 
         private static void AddAddresses(MailAddressCollection list, string addresses)
