@@ -7,7 +7,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BReport;
+using DalviRex;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
 using ElleNex;
 using Xunit;
 
@@ -121,6 +123,72 @@ namespace Tests
                 Assert.Throws<System.Net.Mail.SmtpException>(() => report.ProcessDelivery(text, data));
                 File.Delete(report.OutputFileName);
             }
+        }
+
+        /// <summary>Acts on the dialog of type T once what runs next shows it (modally).</summary>
+        private static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>The site box's button: the connection dialog, given the address, closed with OK.</summary>
+        private static string ConnectTo(frmDISharePoint dialog, string address)
+        {
+            WhenShown<frmConnection>(connection =>
+            {
+                Field<TextEdit>(Field<Connect>(connection, "connect"), "edServer").Text = address;
+                Field<Button>(connection, "btnOK").PerformClick();
+            });
+            ButtonEdit site = Field<ButtonEdit>(dialog, "txtSiteConn");
+            site.PerformClick(site.Properties.Buttons[0]);
+            return site.Text;
+        }
+
+        [Fact]
+        public void ASharePointDeliveryUploadsTheRunIntoAPickedFolderOfALocalSite()
+        {
+            string site = Path.Combine(dir, "site");
+            Directory.CreateDirectory(Path.Combine(site, "Reports", "Monthly"));
+            SharePointFileData data;
+            using (frmDISharePoint dialog = new frmDISharePoint { DeliveryListParentType = DeliveryListParentTypes.Report })
+            {
+                dialog.Show();
+                Application.DoEvents();
+                // A site that is not local can't be reached: it is not kept.
+                Assert.Equal("", ConnectTo(dialog, "http://sharepoint.example.org/sites/reports"));
+                Assert.Equal(site, ConnectTo(dialog, site));
+
+                // The picker lists the site's lists and their folders; Monthly is picked.
+                object[] lists = null;
+                WhenShown<frmSharepointFolder>(picker =>
+                {
+                    TreeList tree = Field<TreeList>(picker, "tvwSelect");
+                    lists = tree.Nodes.Select(n => n.GetValue(0)).ToArray();
+                    tree.FocusedNode = tree.FindNodeByFieldValue("Key", "/Reports/Monthly");
+                    Field<SimpleButton>(picker, tree.FocusedNode == null ? "btnCancel" : "btnConfirm").PerformClick();
+                });
+                Field<SimpleButton>(dialog, "btnRefresh").PerformClick();
+                Assert.Equal(new object[] { "Reports" }, lists);
+                Field<TextEdit>(dialog, "txtDeliveryName").Text = "Sales upload";
+                Field<BTextBox>(dialog, "txtFilename").Text = "Sales North.txt";
+                Field<SimpleButton>(dialog, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                data = dialog.SharePointData;
+            }
+
+            report.ProcessDelivery(ReportBase.GetOutputFormat(report.AvailableOutputFormats, 107), data);
+            Assert.Equal(File.ReadAllLines(report.OutputFileName), File.ReadAllLines(Path.Combine(site, "Reports", "Monthly", "Sales North.txt")));
+            File.Delete(report.OutputFileName);
         }
     }
 }

@@ -618,9 +618,13 @@ public sealed partial class Report
                     _result = Results.NotCompleted;
                     _logger.Debug("File exist " + _strOutputFileName);
                 }
-                // An e-mail delivery sends the file written as its attachment.
+                // An e-mail delivery sends the file written as its attachment; a SharePoint
+                // delivery uploads it into its folder of the site.
+                string uploaded;
                 if (deliveryData is ElleNex.EmailData)
                     BEmail.EmailSender.Send((ElleNex.EmailData)deliveryData, _strOutputFileName);
+                else if (deliveryData is DalviRex.SharePointFileData)
+                    BReport.Extensions.UploadFile((DalviRex.SharePointFileData)deliveryData, _appDomain, _strOutputFileName, false, null, out uploaded);
             }
             if (blnCreateFrmViewer)
             {

@@ -1,10 +1,13 @@
 // Stand-in for the SharePoint client object model (namespace Microsoft.SharePoint.Client), written for this
 // project from its callers (001_ElleNex/src/DalviRex); not the vendor's code. There is no SharePoint server
-// here: a context whose URL is a local folder (a path or a file:// URI) stores uploaded files in that folder;
-// any other URL cannot be reached and ExecuteQuery/SaveBinaryDirect throw.
+// here: a context whose URL is a local folder (a path or a file:// URI) stores uploaded files in that folder,
+// its sub-folders are the site's lists and theirs the lists' folders; any other URL cannot be reached and
+// ExecuteQuery/SaveBinaryDirect throw.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 
 namespace Microsoft.SharePoint.Client
@@ -36,11 +39,16 @@ namespace Microsoft.SharePoint.Client
 
     public class ClientObject
     {
+        /// <summary>Reads the object's data from the site's folder (what a query loads).</summary>
+        internal virtual void Retrieve(string root)
+        {
+        }
     }
 
     public class ClientContext : IDisposable
     {
         private readonly string _url;
+        private readonly List<ClientObject> _toLoad = new List<ClientObject>();
 
         public ClientContext(string webFullUrl)
         {
@@ -48,6 +56,17 @@ namespace Microsoft.SharePoint.Client
                 throw new ArgumentException("The site URL is empty.", "webFullUrl");
             _url = webFullUrl;
             RequestTimeout = 180000;
+            Web = new Web();
+        }
+
+        public Web Web { get; private set; }
+
+        /// <summary>
+        /// Asks for the object's data with the next ExecuteQuery; until then it holds none.
+        /// </summary>
+        public void Load<T>(T clientObject) where T : ClientObject
+        {
+            _toLoad.Add(clientObject);
         }
 
         public string Url { get { return _url; } }
@@ -85,6 +104,9 @@ namespace Microsoft.SharePoint.Client
                 ExecutingWebRequest(this, args);
             if (LocalRoot == null || !Directory.Exists(LocalRoot))
                 throw new WebException(string.Format("The SharePoint site '{0}' cannot be reached.", _url));
+            foreach (ClientObject clientObject in _toLoad)
+                clientObject.Retrieve(LocalRoot);
+            _toLoad.Clear();
         }
 
         public void Dispose()
@@ -119,11 +141,75 @@ namespace Microsoft.SharePoint.Client
 
         public string Title { get; set; }
         public FieldCollection Fields { get { return _fields; } }
+        public Folder RootFolder { get; internal set; }
+    }
+
+    public class Web : ClientObject
+    {
+        private readonly ListCollection _lists = new ListCollection();
+
+        public ListCollection Lists { get { return _lists; } }
+    }
+
+    /// <summary>
+    /// The lists of the site: once loaded, one for each folder at the top of the site's folder.
+    /// </summary>
+    public class ListCollection : ClientObject, IEnumerable<List>
+    {
+        private readonly List<List> _lists = new List<List>();
+
+        internal override void Retrieve(string root)
+        {
+            _lists.Clear();
+            foreach (string directory in Directory.GetDirectories(root).OrderBy(d => d, StringComparer.OrdinalIgnoreCase))
+            {
+                string name = Path.GetFileName(directory);
+                _lists.Add(new List { Title = name, RootFolder = new Folder { Name = name, ServerRelativeUrl = "/" + name } });
+            }
+        }
+
+        public IEnumerator<List> GetEnumerator() { return _lists.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class Folder : ClientObject
     {
+        public Folder()
+        {
+            Folders = new FolderCollection(this);
+        }
+
+        public string Name { get; set; }
         public string ServerRelativeUrl { get; set; }
+        public FolderCollection Folders { get; private set; }
+    }
+
+    /// <summary>
+    /// The sub-folders of a folder: once loaded, the folders below it in the site's folder.
+    /// </summary>
+    public class FolderCollection : ClientObject, IEnumerable<Folder>
+    {
+        private readonly Folder _parent;
+        private readonly List<Folder> _folders = new List<Folder>();
+
+        internal FolderCollection(Folder parent)
+        {
+            _parent = parent;
+        }
+
+        internal override void Retrieve(string root)
+        {
+            _folders.Clear();
+            string path = Path.Combine(root, _parent.ServerRelativeUrl.TrimStart('/').Replace('/', Path.DirectorySeparatorChar));
+            foreach (string directory in Directory.GetDirectories(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase))
+            {
+                string name = Path.GetFileName(directory);
+                _folders.Add(new Folder { Name = name, ServerRelativeUrl = _parent.ServerRelativeUrl + "/" + name });
+            }
+        }
+
+        public IEnumerator<Folder> GetEnumerator() { return _folders.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class File : ClientObject

@@ -39,9 +39,12 @@ namespace DalviRex
         private void btnOK_Click(object sender, EventArgs e)
         {
             // The entries are checked and written into SharePointData; the dialog stays open
-            // while a field is marked.
+            // while a field is marked. Then the site is connected to: its caller keeps the
+            // connection when it is valid.
             if (!connect.CheckData() || !connect.UpdateData(false))
                 DialogResult = DialogResult.None;
+            else
+                SharePointData.TestConnection();
         }
     }
 }

@@ -265,7 +265,7 @@ namespace BReport
 						}
 					}
 				}
-				edt.AddFormula(data.RelativeDirectory, true, ElleNex.ResolveTypes.BeforeClone, "");
+				edt.AddFormula(data.FolderPath, true, ElleNex.ResolveTypes.BeforeClone, "");
 				edt.AddFormula(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
 				edt.AddFormula(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
 				IDictionary<string, object> dictionary = new Dictionary<string, object>();
@@ -297,7 +297,7 @@ namespace BReport
 				{
 					text3 = string.Concat("{0}", text3);
 				}
-				string text4 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
+				string text4 = BDocuments.FormulaFormatter.FormatFileName(data.FolderPath, edt);
 				BDataManager.FileProcess.UploadToSharePointServer(data, text3, text4, existingFile, dictionary, data.IfExist, data.KeepFileNameWhenUploading);
 			}
 			catch (Exception ex)
