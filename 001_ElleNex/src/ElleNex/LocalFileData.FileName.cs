@@ -8,14 +8,15 @@ namespace ElleNex
     public partial class LocalFileData
     {
         /// <summary>
-        /// Directory of the file, relative to the output folder; may hold formula placeholders.
+        /// Directory of the file, relative to the output folder; may hold formula placeholders: the
+        /// path the delivery dialog keeps in FormulaForFileName.
         /// </summary>
-        public string RelativeDirectory { get; set; }
+        public string RelativeDirectory => FormulaForFileName;
 
         /// <summary>
-        /// Name of the file without extension; may hold formula placeholders.
+        /// Name of the file without extension; may hold formula placeholders: the dialog's FileName.
         /// </summary>
-        public string RelativeFileName { get; set; }
+        public string RelativeFileName => FileName;
 
         /// <summary>
         /// Extension of the file (e.g. ".pdf").
@@ -25,6 +26,6 @@ namespace ElleNex
         /// <summary>
         /// Full path of the file last written for this delivery.
         /// </summary>
-        public string LocalFileName { get; set; }
+        public string LocalFileName { get; set; } = "";
     }
 }
