@@ -38,9 +38,9 @@ namespace BReport.Jobs
   Action,
   /// <summary>The Else group of a step's conditions. </summary>
   ElseAction,
-  /// <summary>Step processing a report. </summary>
-  Process,
   /// <summary>Step delivering through a command. </summary>
-  Delivery
+  Delivery,
+  /// <summary>Step processing a report: the report step, under the name the step editor (frmJobStep) uses. </summary>
+  Process = ReportStep
   }
 }
