@@ -201,6 +201,13 @@ namespace BReport.Jobs
             element.AppendChild(steps);
             if (CodeNamespace != null)
                 element.AppendChild(CodeNamespace.XMLNodeGet(xmlDoc, "SourceCode", password, options));
+            // What the editor keeps on the job (Job.Editor.cs): its connection, query and deliveries.
+            if (_connection != null)
+                element.AppendChild(_connection.XMLNodeGet(xmlDoc, "Connection", password, options));
+            if (Query != null)
+                element.AppendChild(Query.XMLNodeGet(xmlDoc, "Query", password, options));
+            if (Deliveries != null)
+                element.AppendChild(Deliveries.XMLNodeGet(xmlDoc, "Deliveries", password, options));
             return element;
         }
 
@@ -230,6 +237,18 @@ namespace BReport.Jobs
             {
                 CodeNamespace = new BSource.CodeNamespace();
                 CodeNamespace.XMLNodeSet(code, password, options);
+            }
+            XmlNode connection = element.node("Connection");
+            if (connection != null)
+                _connection = new BDataManager.ConnectionData(connection, password);
+            XmlNode query = element.node("Query");
+            if (query != null)
+                Query = new BDataManager.Command(query, password, options, "", null);
+            XmlNode deliveries = element.node("Deliveries");
+            if (deliveries != null)
+            {
+                Deliveries = new ElleNex.DeliveryList();
+                Deliveries.XMLNodeSet(deliveries, password, options);
             }
             return true;
         }
