@@ -10,8 +10,8 @@ namespace BReport.Jobs
 {
     /// <summary>
     /// A job's run: its report steps executed in order (a met step condition sends the run to its
-    /// goto step or ends it), with start, progress and finish told to the host (the main window's
-    /// activity list).
+    /// goto step or ends it), each step's output handed to its deliveries, with start, progress and
+    /// finish told to the host (the main window's activity list).
     /// </summary>
     public partial class Job
     {
@@ -57,8 +57,14 @@ namespace BReport.Jobs
         public JobResults Execute(int scheduledByID)
         {
             Result = JobResults.Unknown;
+            // The host's activity list adds a row for the run from its journal entry.
             if (JobStarted != null)
-                JobStarted(this, EventArgs.Empty);
+            {
+                User user = User.GetInstance();
+                JournalData journal = new JournalData { InstanceKey = InstanceKey, Started = DateTime.Now, Name = _name, StatusID = JournalStatus.Running,
+                    UserName = user != null ? user.LoginName : "", Description = _description, ActivityType = (int)RTShared.Activities.Jobs };
+                JobStarted(this, new JobProgressEventArgs { Data = journal });
+            }
             try
             {
                 List<JobStep> steps = new List<JobStep>();
@@ -86,6 +92,18 @@ namespace BReport.Jobs
                         reportBase.Culture = Culture;
                     }
                     Results stepResult = report.Execute();
+                    // The step's output goes through its deliveries: a file to its place in the
+                    // delivery's format, any other delivery as the report type delivers it.
+                    if (stepResult == Results.Success && steps[i].Delivery != null)
+                        foreach (ElleNex.DeliveryData delivery in steps[i].Delivery)
+                        {
+                            ElleNex.LocalFileData file = delivery as ElleNex.LocalFileData;
+                            string created;
+                            if (file != null)
+                                report.CreateFile(ReportBase.GetOutputFormat(report.AvailableOutputFormats, file.FileFormatSubType), file, null, out created);
+                            else
+                                report.ProcessDelivery(null, delivery);
+                        }
                     if (JobProgress != null)
                         JobProgress(this, new JobProgressEventArgs { CurrentJobNumber = i, JobsCount = steps.Count });
                     // A met condition after the step (on its result) decides where the run goes on.
