@@ -36,7 +36,8 @@ namespace ZenveTro
 
         private ReportBase currentReport;
         private string currentFilter = "";
-        private RTShared.RTDataSets.dsMiscData.ActivityDataDataTable activityTable = new RTShared.RTDataSets.dsMiscData().ActivityData;
+        // Made and bound to the activity grid by the first run's entry (HandleJournalEntry).
+        private RTShared.RTDataSets.dsMiscData.ActivityDataDataTable activityTable;
         private Dictionary<JournalStatus, object> formRegistry = new Dictionary<JournalStatus, object>();
         private frmDocuments documentListForm;
         private frmSchedule scheduleForm;
