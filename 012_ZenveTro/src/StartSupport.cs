@@ -26,7 +26,20 @@ namespace ZenveTro
     internal static class InstanceHolder111 { public static void ShowForm(Form form) { form.Show(); } }
     internal static class InstanceHolder170 { public static void RefreshUserSettings(Properties.Settings settings) { settings.Reload(); } }
     internal static class StaticHolder362 { public static void RemoveWorker(BWorkersCollection workers, string name) { workers.RemoveItem(name); } }
-    internal static class StaticHolder374 { public static void AttachToOwner(Form form, Form owner) { form.MdiParent = owner; } }
+    /// <summary>
+    /// A run's result window joins the main window; its Tag keeps a record of the handle its activity
+    /// row knows it by (read before the move gives it a new one), which FocusMatchingWindow compares.
+    /// </summary>
+    internal static class StaticHolder374
+    {
+        public static void AttachToOwner(Form form, Form owner)
+        {
+            IntPtr record = IntPtr.Zero;
+            Memory.AllocStructure(ref record, form.Handle.ToInt64());
+            form.Tag = record;
+            form.MdiParent = owner;
+        }
+    }
     internal static class StaticHolder376 { public static void DetachDoWork(BackgroundWorker worker, DoWorkEventHandler handler) { worker.DoWork -= handler; } }
     internal static class StaticHolder378 { public static void SetSkin(UserLookAndFeel lookAndFeel, string skinName) { lookAndFeel.SkinName = skinName; } }
     internal static class StaticHolder380 { public static string GetSkinName(Properties.Settings settings) { return settings.Skin; } }

@@ -229,7 +229,7 @@ namespace ZenveTro
 		#region Report Job Result Calls
 		/// <summary>
 		/// Marks an activity row finished and shows a desktop alert. Callers on worker threads
-		/// marshal to the UI thread before calling this. The alert's Tag holds the journal ID.
+		/// marshal to the UI thread before calling this. The alert's Tag holds the run's instance key (the row's ID).
 		/// </summary>
 		private void ShowCompletionAlert(Guid instanceKey, JournalStatus journalStats, object outInformation)
 		{
@@ -271,7 +271,7 @@ namespace ZenveTro
 					string caption = string.Concat(alertTitle, EmbeddedResources.GetString(19514));
 					string body = string.Format(EmbeddedResources.GetString(19545), alertTitle, r.Name, Convert.ToString(journalStats), r.StartTime, duration);
 					AlertInfo alertInfo = new AlertInfo(caption, body, SystemIcons.Information.ToBitmap());
-					alertInfo.Tag = r.JournalID;
+					alertInfo.Tag = r.InstanceKey;
 					alertControl.FormShowingEffect = AlertFormShowingEffect.SlideHorizontal;
 					alertControl.AutoHeight = true;
 					alertControl.ShowPinButton = false;

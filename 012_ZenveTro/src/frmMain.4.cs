@@ -831,10 +831,10 @@ namespace ZenveTro {
 					Guid id = (Guid)e.Info.Tag;
 					dsMiscData.ActivityDataRow row = activityTable.FindByID(id);
 					if (row != null) {
-						// Alerts for rows whose journal id is 0 are ignored.
-						if (row.JournalID != 0L) {
+						// Alerts for rows without a result window (handle 0) are ignored.
+						if (row.WindowHandle != 0L) {
 							string status = GetActivityStatusText(row, EmbeddedResources.GetString(21304)).Trim();
-							bool focused = FocusMatchingWindow(row.JournalID, "", String.Format(EmbeddedResources.GetString(21313), status, row.Name));
+							bool focused = FocusMatchingWindow(row.WindowHandle, "", String.Format(EmbeddedResources.GetString(21313), status, row.Name));
 						}
 					}
 				}
@@ -847,9 +847,9 @@ namespace ZenveTro {
 			string text = defaultText;
 			try {
 				if (!row.IsStatusNull()) {
-					// A status of 1 maps to one text and any other non-null value to the other; a
-					// null status keeps the given default.
-					if (row.Status == 1) {
+					// A finished run's success maps to one text and any other non-null value to the
+					// other; a null status keeps the given default.
+					if (row.Status == (int)JournalStatus.Success) {
 						text = EmbeddedResources.GetString(9158);
 					} else {
 						text = EmbeddedResources.GetString(11539);

@@ -85,8 +85,8 @@ namespace ZenveTro
                         // We are viewing an Activity
                         String productCode = Convertor.NullToEmpty(GetActivityStatusText(drActivity, EmbeddedResources.GetCaption(21304)));
 
-                        // Matching uses the journal ID, as the alert click does.
-                        FocusMatchingWindow(drActivity.JournalID,
+                        // Matching uses the result window's handle, as the alert click does.
+                        FocusMatchingWindow(drActivity.WindowHandle,
                             String.Format(EmbeddedResources.GetCaption(21413), productCode, drActivity.Name),
                             String.Format(EmbeddedResources.GetCaption(21313), productCode, drActivity.Name));
                     }
