@@ -1,36 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using BDataManager;
+using BReport;
 using BReport.Jobs;
+using DevExpress.XtraEditors;
+using ElleNex;
+using RTShared.RTDataSets;
 using Xunit;
 using ZenveTro;
 
 namespace Tests
 {
     /// <summary>
-    /// The checks of the job-step editor (frmJobStep) before it takes a step.
+    /// The job editor (frmJobData with its step editor frmJobStep) as a user works it, behind the
+    /// licence check with a store user signed in, and the main window's run of the job.
     /// </summary>
-    public class JobFormTests
+    [Collection("start")]
+    public class JobFormTests : IDisposable
     {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "jobform-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer timer = new Timer { Interval = 100 };
+        /// <summary>What the open step editor is given, as the user would fill it in.</summary>
+        private Action<frmJobStep> fillStep;
+        /// <summary>Answers another modal window (true when it did); the rest are closed.</summary>
+        private Func<Form, bool> answer = f => false;
+
+        public JobFormTests()
+        {
+            MainReportRunTests.StartSignedIn(dir);
+            // A step editor opened modally is filled in; any other modal window is closed and its text kept.
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f is frmJobStep && fillStep != null)
+                    {
+                        Action<frmJobStep> fill = fillStep;
+                        fillStep = null;
+                        // Filled outside the tick, so that the timer answers the windows it opens; a failed
+                        // check closes the editor, so that the test goes on to fail.
+                        f.BeginInvoke(new MethodInvoker(() => { try { fill((frmJobStep)f); } catch (Exception ex) { messages.Add(ex.Message); f.Close(); } }));
+                    }
+                    else if (f.Modal && !(f is frmJobStep) && !answer(f))
+                    {
+                        // A message box keeps its text in a field of its own.
+                        FieldInfo text = f.GetType().GetField("msgbox_text", Private);
+                        messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.Close();
+                    }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
+        }
+
+        private static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, Private).Invoke(owner, args);
+        }
+
         [Fact]
         public void AStepWithoutANameIsRefusedAndANamedOneIsTaken()
         {
             JobStep step = new JobStep();
             using (frmJobStep form = new frmJobStep { Data = step })
             {
-                MethodInfo validateStart = typeof(frmJobStep).GetMethod("ValidateStart", BindingFlags.NonPublic | BindingFlags.Instance);
                 object[] args = { "" };
-                Assert.False((bool)validateStart.Invoke(form, args));
+                Assert.False((bool)Call(form, "ValidateStart", args));
                 Assert.Contains(RToolsStrs.NameNotSet, (string)args[0]);
 
-                Control("edtName", form).Text = "Sales";
+                Field<TextEdit>(form, "edtName").Text = "Sales";
                 args[0] = "";
-                Assert.True((bool)validateStart.Invoke(form, args));
+                Assert.True((bool)Call(form, "ValidateStart", args));
                 Assert.Equal("Sales", step.Name);
             }
         }
 
-        private static System.Windows.Forms.Control Control(string name, frmJobStep form)
+        [Fact]
+        public void AJobOfTwoReportStepsIsSavedReopenedRunAndDeliversEachStepsOutputToItsFolder()
         {
-            return (System.Windows.Forms.Control)typeof(frmJobStep).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ConnectionData connection = new ConnectionData(DataManagerTests.SalesDatabase(Path.Combine(dir, "sales.db")));
+            string[] regions = { "North", "South" };
+            var reports = new List<ReportBase>();
+            int id;
+            using (frmJobData editor = new frmJobData())
+            {
+                editor.Show();
+                Application.DoEvents();
+                Field<TextEdit>(editor, "JobName").Text = "Nightly";
+                Field<BConnectionData>(editor, "ConnectData_Query").ConnectionData = connection;
+                Field<SimpleButton>(editor, "Button_Next").PerformClick();
+                foreach (string region in regions)
+                {
+                    fillStep = step =>
+                    {
+                        // The report the user picks in the step's report tree, and the step's connection.
+                        ReportBase report = SqlQueryReportTests.SalesReport(Path.Combine(dir, region + ".db"));
+                        report.Parameters["region"].Value = region;
+                        reports.Add(report);
+                        step.Data.Report = report;
+                        Field<TextEdit>(step, "edtName").Text = region;
+                        Field<SimpleButton>(step, "btnNext").PerformClick();
+                        Field<BConnectionData>(step, "mnsReportConnection").ConnectionData = report.Connection;
+                        Field<SimpleButton>(step, "btnNext").PerformClick();
+                        DeliveryList deliveries = new DeliveryList();
+                        deliveries.Append(new LocalFileData { Name = region, FileFormatSubType = 107, FormulaForFileName = Path.Combine(dir, region), FileName = "Sales" });
+                        Field<BDeliveryList>(step, "cdlvDelivery").DataSource = deliveries;
+                        Field<SimpleButton>(step, "btnFinish").PerformClick();
+                    };
+                    Field<DevExpress.XtraBars.BarButtonItem>(editor, "BarButton_NewReport").PerformClick();
+                }
+                Assert.Equal(new[] { "North", "South" }, editor.Data.Select(s => s.Name).ToArray());
+                Field<SimpleButton>(editor, "Button_Next").PerformClick();
+                Field<SimpleButton>(editor, "Button_Next").PerformClick();
+                DeliveryList jobDeliveries = new DeliveryList();
+                jobDeliveries.Append(new LocalFileData { Name = "Archive" });
+                Field<BDeliveryList>(editor, "Delivery_To").DataSource = jobDeliveries;
+                Field<SimpleButton>(editor, "Button_Finish").PerformClick();
+                // Unlicensed, Finish shows the licence page instead of saving; the job is saved as it would have been.
+                Assert.Same(Field<DevExpress.XtraTab.XtraTabPage>(editor, "tab_License"), Field<DevExpress.XtraTab.XtraTabControl>(editor, "WorkTab").SelectedTabPage);
+                id = ZenveTro.Functions.SaveJob(0, editor.Data.Name, editor.Data.Category, editor.Data.ToXml(2), 0, true);
+            }
+            Job job;
+            using (frmJobData editor = new frmJobData { JobID = id })
+            {
+                editor.Show();
+                Application.DoEvents();
+                Assert.Equal(connection.ConnectionString, Field<BConnectionData>(editor, "ConnectData_Query").ConnectionData.ConnectionString);
+                Assert.Equal("Archive", Assert.Single(Field<BDeliveryList>(editor, "Delivery_To").DataSource).Name);
+                job = editor.Data;
+            }
+            // A step keeps its report by the report's ID in the store, where the local store can't
+            // read reports (README): each step gets back the report it was made with.
+            Assert.Equal(regions, job.Select(s => s.Name).ToArray());
+            for (int i = 0; i < regions.Length; i++)
+                job[i].Report = reports[i];
+            using (frmMain main = new frmMain())
+            {
+                job.InstanceKey = Guid.NewGuid();
+                Call(main, "RunBackgroundWork", new BackgroundWorker(), new DoWorkEventArgs(new object[] { job, 0 }));
+                dsMiscData.ActivityDataDataTable activities = Field<dsMiscData.ActivityDataDataTable>(main, "activityTable");
+                dsMiscData.ActivityDataRow row = Assert.Single(activities);
+                Assert.Equal(new object[] { "Nightly", (int)JournalStatus.Success }, new object[] { row.Name, row.Status });
+                Assert.Same(activities, Field<DevExpress.XtraGrid.GridControl>(main, "activityGrid").DataSource);
+            }
+            foreach (string region in regions)
+                Assert.Equal(new[] { "Region\tAmount", region + "\t" + (region == "North" ? "5" : "20") }, File.ReadAllLines(Directory.GetFiles(Path.Combine(dir, region)).Single()).Take(2).ToArray());
+            Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void AJobNeedsItsNameAndAScriptStepItsCommand()
+        {
+            using (frmJobData editor = new frmJobData())
+            {
+                editor.Show();
+                Application.DoEvents();
+                Field<BConnectionData>(editor, "ConnectData_Query").ConnectionData = new ConnectionData(DataManagerTests.SalesDatabase(Path.Combine(dir, "sales.db")));
+                Field<SimpleButton>(editor, "Button_Next").PerformClick();
+                Assert.StartsWith(ZenveTro.Properties.Resources.JobNameMissing, Assert.Single(messages));
+                Assert.Same(Field<DevExpress.XtraTab.XtraTabPage>(editor, "tab_Commons"), Field<DevExpress.XtraTab.XtraTabControl>(editor, "WorkTab").SelectedTabPage);
+
+                Field<TextEdit>(editor, "JobName").Text = "Load";
+                Field<SimpleButton>(editor, "Button_Next").PerformClick();
+                fillStep = step =>
+                {
+                    Field<SimpleButton>(step, "btnNext").PerformClick();
+                    Field<SimpleButton>(step, "btnFinish").PerformClick();
+                    Assert.Equal(RToolsStrs.CommandNotSelected, messages.Last());
+                    // The step's connection is picked, and the command typed into its command dialog.
+                    Field<BConnectionData>(step, "mnsReportConnectionData").ConnectionData = editor.Data.Connection;
+                    answer = f => { BSQLCommand command = f.Controls.OfType<BSQLCommand>().FirstOrDefault(); if (command == null) return false; command.Controls[0].Text = "DELETE FROM Sales"; f.AcceptButton.PerformClick(); return true; };
+                    Call(step, "bedCommand_ButtonClick", null, null);
+                    Field<SimpleButton>(step, "btnFinish").PerformClick();
+                };
+                Field<DevExpress.XtraBars.BarButtonItem>(editor, "BarButton_NewScript").PerformClick();
+                Assert.Equal("DELETE FROM Sales", Assert.Single(editor.Data).Command.CommandText);
+            }
+        }
+
+        [Fact]
+        public void ARunsAlertLeadsToTheWindowOfItsResult()
+        {
+            using (frmMain main = new frmMain())
+            {
+                ReportBase report = (ReportBase)BReport.Report.Create("<Report Type=\"Tests.ViewedTestReport\" Name=\"Sales\" />", "");
+                report.Connection = new ConnectionData();
+                typeof(frmMain).GetField("currentReport", Private).SetValue(main, report);
+                Form window = (Form)Call(main, "ExecuteReportForm", report, 0, false);
+                // The worker's end (with the start-up's workers) puts the result window into the main window.
+                typeof(frmMain).GetField("backgroundWorkerCollection", Private).SetValue(main, ZalriLor.BWorkersCollection.GetInstance());
+                Call(main, "doOnReportSchedule_Finish", "run", EmbeddedResources.LookupString(17889), new BackgroundWorker(), new RunWorkerCompletedEventArgs(window, null, false), false);
+                window.Hide();
+                bool shown = false;
+                window.VisibleChanged += (a, b) => shown = true;
+                Form alert = main.OwnedForms.Single(f => f.Controls.OfType<LinkLabel>().Any());
+                Assert.StartsWith(EmbeddedResources.GetString(9158), alert.Text);
+
+                Call(alert.Controls.OfType<LinkLabel>().Single(), "OnClick", EventArgs.Empty);
+                Assert.True(shown);
+                Assert.Empty(messages);
+            }
+        }
+    }
+
+    /// <summary>A report whose run shows its result in a viewer window.</summary>
+    public class ViewedTestReport : ReportBase
+    {
+        public override ZalriLor.Results Execute(int format, bool show)
+        {
+            _frmViewer = new ReportViewer();
+            _result = ZalriLor.Results.Success;
+            return _result;
         }
     }
 }

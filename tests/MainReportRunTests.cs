@@ -21,6 +21,12 @@ namespace Tests
 
         public MainReportRunTests()
         {
+            StartSignedIn(dir);
+        }
+
+        /// <summary>The program started on a new store in this folder, with a store user signed in.</summary>
+        internal static void StartSignedIn(string dir)
+        {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("ProgramData", dir);
             ZenveTro.Program.Start();
