@@ -99,7 +99,6 @@ namespace Tests
         {
             ConnectionData connection = new ConnectionData(DataManagerTests.SalesDatabase(Path.Combine(dir, "sales.db")));
             string[] regions = { "North", "South" };
-            var reports = new List<ReportBase>();
             int id;
             using (frmJobData editor = new frmJobData())
             {
@@ -112,10 +111,11 @@ namespace Tests
                 {
                     fillStep = step =>
                     {
-                        // The report the user picks in the step's report tree, and the step's connection.
+                        // The report the user picks in the step's report tree (a report of the store, its
+                        // query naming the step's region), and the step's connection.
                         ReportBase report = SqlQueryReportTests.SalesReport(Path.Combine(dir, region + ".db"));
-                        report.Parameters["region"].Value = region;
-                        reports.Add(report);
+                        report.DataSources[0].CommandText = "SELECT Region, Amount FROM Sales WHERE Region = '" + region + "' ORDER BY Amount";
+                        report.ReportID = ReportViewTests.Store(region, report, 0);
                         step.Data.Report = report;
                         Field<TextEdit>(step, "edtName").Text = region;
                         Field<SimpleButton>(step, "btnNext").PerformClick();
@@ -148,11 +148,9 @@ namespace Tests
                 Assert.Equal("Archive", Assert.Single(Field<BDeliveryList>(editor, "Delivery_To").DataSource).Name);
                 job = editor.Data;
             }
-            // A step keeps its report by the report's ID in the store, where the local store can't
-            // read reports (README): each step gets back the report it was made with.
+            // Each step reads its report back from the store.
             Assert.Equal(regions, job.Select(s => s.Name).ToArray());
-            for (int i = 0; i < regions.Length; i++)
-                job[i].Report = reports[i];
+            Assert.Equal(regions, job.Select(s => s.Report.DataSources[0].CommandText.Split('\'')[1]).ToArray());
             using (frmMain main = new frmMain())
             {
                 job.InstanceKey = Guid.NewGuid();

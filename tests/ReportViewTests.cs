@@ -21,22 +21,28 @@ namespace Tests
     {
         private readonly string name = "Sales " + Guid.NewGuid().ToString("N");
 
-        /// <summary>Stores the Sales report under a folder, binds both to the report tree and focuses the report's node (of another id when given).</summary>
-        private void SelectReport(int? id = null)
+        /// <summary>Writes a report's row into the store (the store's report save is hidden SQL) and gives its id.</summary>
+        internal static int Store(string name, ReportBase report, int folder)
         {
-            ReportBase sales = SqlQueryReportTests.SalesReport(Path.Combine(dir, "sales.db"));
-            int folder = 0, report;
-            Assert.True(DatabaseContext.SaveTreeItem(0, ref folder, "Sales", "", Activities.Reports));
             using (var cn = new System.Data.SqlServerCe.SqlCeConnection(DatabaseContext.GetConnectionString()))
             {
                 cn.Open();
                 var cmd = new System.Data.SqlServerCe.SqlCeCommand("INSERT INTO ReportData (RepName, RepType, RepParent, Active, Description, RepPath, RepData, ModifiedOn, ReportTypeID) VALUES (@name, 'Report', @parent, 1, '', '', @data, GETDATE(), 0)", cn);
                 cmd.Parameters.AddWithValue("@name", name);
                 cmd.Parameters.AddWithValue("@parent", folder);
-                cmd.Parameters.AddWithValue("@data", sales.GetXML());
+                cmd.Parameters.AddWithValue("@data", report.GetXML());
                 cmd.ExecuteNonQuery();
-                report = Convert.ToInt32(new System.Data.SqlServerCe.SqlCeCommand("SELECT last_insert_rowid()", cn).ExecuteScalar());
+                return Convert.ToInt32(new System.Data.SqlServerCe.SqlCeCommand("SELECT last_insert_rowid()", cn).ExecuteScalar());
             }
+        }
+
+        /// <summary>Stores the Sales report under a folder, binds both to the report tree and focuses the report's node (of another id when given).</summary>
+        private void SelectReport(int? id = null)
+        {
+            ReportBase sales = SqlQueryReportTests.SalesReport(Path.Combine(dir, "sales.db"));
+            int folder = 0;
+            Assert.True(DatabaseContext.SaveTreeItem(0, ref folder, "Sales", "", Activities.Reports));
+            int report = Store(name, sales, folder);
             TreeList tree = Field<TreeList>("activityTree");
             string itemColumn = Field<DevExpress.XtraTreeList.Columns.TreeListColumn>("documentDateColumn").FieldName;
             DataTable table = new DataTable();
