@@ -106,6 +106,7 @@ namespace Tests
                 Application.DoEvents();
                 Field<TextEdit>(editor, "JobName").Text = "Nightly";
                 Field<BConnectionData>(editor, "ConnectData_Query").ConnectionData = connection;
+                Assert.True(FormHelper.SelectCBItem(Field<ComboBoxEdit>(editor, "Types"), (int)JobTypes.Report, true));
                 Field<SimpleButton>(editor, "Button_Next").PerformClick();
                 foreach (string region in regions)
                 {
@@ -130,6 +131,9 @@ namespace Tests
                 }
                 Assert.Equal(new[] { "North", "South" }, editor.Data.Select(s => s.Name).ToArray());
                 Field<SimpleButton>(editor, "Button_Next").PerformClick();
+                // The report job's query page.
+                Field<MemoEdit>(Field<BSQLCommand>(editor, "SQLCommand_Query"), "_text").Text = "SELECT Region FROM Sales";
+                Field<SimpleButton>(editor, "Button_Next").PerformClick();
                 Field<SimpleButton>(editor, "Button_Next").PerformClick();
                 DeliveryList jobDeliveries = new DeliveryList();
                 jobDeliveries.Append(new LocalFileData { Name = "Archive" });
@@ -146,6 +150,7 @@ namespace Tests
                 Application.DoEvents();
                 Assert.Equal(connection.ConnectionString, Field<BConnectionData>(editor, "ConnectData_Query").ConnectionData.ConnectionString);
                 Assert.Equal("Archive", Assert.Single(Field<BDeliveryList>(editor, "Delivery_To").DataSource).Name);
+                Assert.Equal("SELECT Region FROM Sales", editor.Data.Query.CommandText);
                 job = editor.Data;
             }
             // Each step reads its report back from the store.

@@ -146,8 +146,6 @@ namespace ZenveTro
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
                 editor.Dock = DockStyle.Fill;
                 editor.Initialize(connection, connection != null ? connection.Database : "", null);
-                // The editor keeps what is typed in the command it is given.
-                editor.Command = new BDataManager.Command(BDataManager.Command.CommandTypes.Text, BDataDrawer.DataType.Table, connection != null ? connection.Type : BDataManager.SQLConnectionTypes.Unknown);
                 dialog.Controls.Add(editor);
                 dialog.Controls.Add(ok);
                 dialog.AcceptButton = ok;

@@ -19,7 +19,13 @@ namespace BReport
         public BSQLCommand()
         {
             _text.Dock = System.Windows.Forms.DockStyle.Fill;
-            _text.TextChanged += (sender, e) => { if (_content != null) { _content.CommandText = _text.Text; CommandChanged?.Invoke(this, System.EventArgs.Empty); } };
+            _text.TextChanged += (sender, e) =>
+            {
+                // Text typed with no command held starts a new command on the default connection.
+                if (_content == null && _text.Text.Length > 0)
+                    _content = new BDataManager.Command(BDataManager.Command.CommandTypes.Text, BDataDrawer.DataType.Table, DefaultConnection != null ? DefaultConnection.Type : BDataManager.SQLConnectionTypes.Unknown) { Connection = DefaultConnection };
+                if (_content != null) { _content.CommandText = _text.Text; CommandChanged?.Invoke(this, System.EventArgs.Empty); }
+            };
             Controls.Add(_text);
         }
 
