@@ -13,27 +13,11 @@ namespace Tests
     /// type runs, and its activity row ends with the run's result.
     /// </summary>
     [Collection("start")]
-    public class MainReportRunTests : IDisposable
+    public class MainReportRunTests : ProgramStoreTests
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
-
         public MainReportRunTests()
         {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("ProgramData", dir);
-            ZenveTro.Program.Start();
-            // The store finds a user by the name given to Init in its e-mail column.
-            DatabaseContext.GetDatabase().UserSave(-1, "Ann", "Lee", "ann", "pw", "ann@example.org", "<roles />");
-            User.Init("ann@example.org");
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
+            SignIn();
         }
 
         [Fact]

@@ -13,26 +13,8 @@ namespace Tests
 {
     /// <summary>The program's start: Main's set-up on a new local store, the licence it reads,
     /// the start-up routine and the licence rule checkLicenses applies.</summary>
-    public class StartTests : IDisposable
+    public class StartTests : ProgramStoreTests
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
-
-        public StartTests()
-        {
-            // The local store's default path is %ProgramData%\ZenveTro\RTDB.sdf: point it at a new folder.
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("ProgramData", dir);
-            ZenveTro.Program.Start();
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
-        }
-
         /// <summary>Closes the message boxes and dialogs the routine opens, keeping their types.</summary>
         private static List<string> AnswerDialogs(Timer timer)
         {

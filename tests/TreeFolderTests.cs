@@ -22,11 +22,8 @@ namespace Tests
     /// store's folders (DataTreeGet) to the tree, in TreeItem's columns and the tree's text column.
     /// </summary>
     [Collection("start")]
-    public class TreeFolderTests : IDisposable
+    public class TreeFolderTests : ProgramStoreTests
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "tree-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
         private readonly frmMain form;
         private readonly Timer timer = new Timer();
         private readonly List<string> seen = new List<string>();
@@ -35,12 +32,8 @@ namespace Tests
 
         public TreeFolderTests()
         {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("ProgramData", dir);
-            ZenveTro.Program.Start();
             LicenseManager.Load("");
-            DatabaseContext.GetDatabase().UserSave(-1, "Ann", "Lee", "ann", "pw", "ann@example.org", "<roles />");
-            User.Init("ann@example.org");
+            SignIn();
             form = new frmMain();
             typeof(frmMain).GetMethod("JoinLayoutNames", Private).Invoke(form, null);
             // The key column the designer gives each tree (ValidateNodeDrop reads a node's id under it).
@@ -65,13 +58,11 @@ namespace Tests
             timer.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             timer.Dispose();
             form.Dispose();
-            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         private TreeList Tree(string name) { return (TreeList)typeof(frmMain).GetField(name, Private).GetValue(form); }
