@@ -52,8 +52,8 @@ namespace BDocumentsUI
             DataTable table = new DataTable("DocumentFolders");
             table.Columns.Add(KeyFieldName, typeof(int));
             table.Columns.Add(ParentFieldName, typeof(int));
-            table.Columns.Add(Columns.Count > 0 ? Columns[0].FieldName : "TreeNodeName", typeof(string));
-            table.Columns.Add(Columns.Count > 1 ? Columns[1].FieldName : "TreeNodeValue", typeof(bool));
+            table.Columns.Add(ColumnField(0, table, "TreeNodeName"), typeof(string));
+            table.Columns.Add(ColumnField(1, table, "TreeNodeValue"), typeof(bool));
             table.Columns.Add(string.IsNullOrEmpty(PreviewFieldName) ? "TreeNodeDescription" : PreviewFieldName, typeof(string));
             foreach (DataRow folder in folders.Rows)
             {
@@ -63,6 +63,20 @@ namespace BDocumentsUI
             }
             DataSource = table;
             return true;
+        }
+
+        /// <summary>
+        /// The field of the tree's column at index; without that column, the store's field name.
+        /// A column whose field name the table already has (the designer gives the name column
+        /// the parent's) is bound to the store's field name instead.
+        /// </summary>
+        private string ColumnField(int index, DataTable table, string storeField)
+        {
+            if (Columns.Count <= index)
+                return storeField;
+            if (table.Columns.Contains(Columns[index].FieldName))
+                Columns[index].FieldName = storeField;
+            return Columns[index].FieldName;
         }
 
         /// <summary>The int key of the given (or focused) folder node, else defaultValue.</summary>
