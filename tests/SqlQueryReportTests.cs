@@ -19,7 +19,7 @@ namespace Tests
         /// A report of the SQL query type over a new SQLite file (Sales: North 10, South 20, North 5),
         /// its query taking the region as a parameter over ODBC.
         /// </summary>
-        private static ReportBase SalesReport(string file)
+        internal static ReportBase SalesReport(string file)
         {
             string connectionString = DataManagerTests.SalesDatabase(file);
 

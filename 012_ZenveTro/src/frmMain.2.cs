@@ -317,6 +317,7 @@ namespace ZenveTro
 
                     // Generate Output
                     e = rn.GetViewerControl(objectCode);
+                    functionReturnValue = e != null;
 
                     rn.Dispose();
                 }

@@ -23,7 +23,7 @@ namespace BDocumentsUI
 
         /// <summary>
         /// Asked for the control of a document that is a report of the program (its object code is
-        /// the report's id).
+        /// the document's file, the report's definition).
         /// </summary>
         public event BDocument.RequestExternalViewerControlDelegate OnRequestExternalViewer;
 
@@ -100,7 +100,7 @@ namespace BDocumentsUI
                 return;
             Control viewer = null;
             if (OnRequestExternalViewer != null && (int)row["SourceType"] == (int)BReport.DB.DocumentSources.Report)
-                if (!OnRequestExternalViewer(ref viewer, Convert.ToString(row["SourceID"])))
+                if (!OnRequestExternalViewer(ref viewer, (string)row["File"]))
                     viewer = null;
             if (viewer == null)
                 viewer = BDocument.FileViewerControls.Create((string)row["File"]);

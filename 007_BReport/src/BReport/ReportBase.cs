@@ -468,9 +468,22 @@ namespace BReport
             return null;
         }
 
+        /// <summary>
+        /// The report's output on screen (format 0) in its type's viewer, as a control the caller
+        /// keeps: the report lets go of its viewer. Null when the report type shows none.
+        /// </summary>
         public virtual Control LoadInViewer(string file)
         {
-            return null;
+            Execute(0, true);
+            ReportViewer viewer = _frmViewer;
+            _frmViewer = null;
+            if (viewer != null)
+            {
+                viewer.TopLevel = false;
+                viewer.FormBorderStyle = FormBorderStyle.None;
+                viewer.Visible = true;
+            }
+            return viewer;
         }
 
         /// <summary>
