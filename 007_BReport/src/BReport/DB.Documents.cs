@@ -175,7 +175,7 @@ namespace BReport
 
             /// <summary>
             /// Fills doc with the document and the asked version (the last one for version 0),
-            /// its versions, notes and tags; false for an unknown document.
+            /// its versions (oldest first), notes and tags; false for an unknown document.
             /// </summary>
             public static bool GetByID(int documentID, int documentVersionID, ref BDocuments.Document doc, BDocuments.DocumentDataPresentation activeData)
             {
@@ -235,6 +235,7 @@ namespace BReport
                 }
                 doc.TagsDataTable = tags;
                 doc.VersionsDataTable = new dsDocumentAdditionalData.VersionsDataTable();
+                doc.VersionsDataTable.Merge(new DataView(ds.Tables["Versions"], "DocumentID = " + documentID, "Version", DataViewRowState.CurrentRows).ToTable());
                 return true;
             }
 
