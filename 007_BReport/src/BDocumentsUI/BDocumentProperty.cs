@@ -35,7 +35,7 @@ namespace BDocumentsUI
 
         public string Source { get; set; }
 
-        public FilterComponents.Parameter Parameter { get; set; }
+        public FilterComponents.Parameter Parameter { get; set; } = new FilterComponents.Parameter();
 
         /// <summary>
         /// The document column the property is stored in.
