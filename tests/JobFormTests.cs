@@ -21,11 +21,8 @@ namespace Tests
     /// licence check with a store user signed in, and the main window's run of the job.
     /// </summary>
     [Collection("start")]
-    public class JobFormTests : IDisposable
+    public class JobFormTests : ProgramStoreTests
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "jobform-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
         private readonly List<string> messages = new List<string>();
         private readonly Timer timer = new Timer { Interval = 100 };
         /// <summary>What the open step editor is given, as the user would fill it in.</summary>
@@ -35,7 +32,7 @@ namespace Tests
 
         public JobFormTests()
         {
-            MainReportRunTests.StartSignedIn(dir);
+            SignIn();
             // A step editor opened modally is filled in; any other modal window is closed and its text kept.
             timer.Tick += (s, e) =>
             {
@@ -59,12 +56,10 @@ namespace Tests
             timer.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             timer.Dispose();
-            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         private static T Field<T>(object owner, string name)

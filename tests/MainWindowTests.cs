@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using App.Singletons;
@@ -16,11 +14,8 @@ namespace Tests
     /// type) and closed; the item dialog's name is kept in shownName, and it gets the name
     /// answerName and OK (Cancel when null).
     /// </summary>
-    public abstract class MainWindowTests : IDisposable
+    public abstract class MainWindowTests : ProgramStoreTests
     {
-        protected const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-        protected readonly string dir = Path.Combine(Path.GetTempPath(), "main-" + Guid.NewGuid().ToString("N"));
-        private readonly string oldProgramData = Environment.GetEnvironmentVariable("ProgramData");
         protected readonly frmMain form;
         private readonly Timer timer = new Timer();
         protected readonly List<string> seen = new List<string>();
@@ -28,12 +23,8 @@ namespace Tests
 
         protected MainWindowTests()
         {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("ProgramData", dir);
-            ZenveTro.Program.Start();
             LicenseManager.Load("");
-            DatabaseContext.GetDatabase().UserSave(-1, "Ann", "Lee", "ann", "pw", "ann@example.org", "<roles />");
-            User.Init("ann@example.org");
+            SignIn();
             form = new frmMain();
             typeof(frmMain).GetMethod("JoinLayoutNames", Private).Invoke(form, null);
             timer.Interval = 100;
@@ -55,13 +46,11 @@ namespace Tests
             timer.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             timer.Dispose();
             form.Dispose();
-            Environment.SetEnvironmentVariable("ProgramData", oldProgramData);
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
+            base.Dispose();
         }
 
         protected T Field<T>(string name) { return (T)typeof(frmMain).GetField(name, Private).GetValue(form); }
