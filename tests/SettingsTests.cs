@@ -31,7 +31,7 @@ namespace Tests
         public SettingsTests()
         {
             connection = "Data Source=" + Path.Combine(dir, "RTDB.sdf");
-            OpenStore();
+            OpenStore(connection);
         }
 
         public void Dispose()
@@ -41,7 +41,7 @@ namespace Tests
         }
 
         /// <summary>Opens the store file anew, as the program does at its start.</summary>
-        private BSQLCE.LicenseDatabase OpenStore()
+        private static BSQLCE.LicenseDatabase OpenStore(string connection)
         {
             BSQLCE.LicenseDatabase db = new BSQLCE.LicenseDatabase();
             db.SetConnectionString(connection);
@@ -87,7 +87,7 @@ namespace Tests
         {
             SaveMailSettings("127.0.0.1", 2525);
 
-            OpenStore();
+            OpenStore(connection);
             using (frmSettings frm = new frmSettings())
             {
                 Call(frm, "GetFormValues");
@@ -190,6 +190,42 @@ namespace Tests
                 Assert.True(frm.LocalDatabase);
                 Assert.Same(local, frm.Connection);
             }
+        }
+
+        /// <summary>Adds users in the settings over and over, closing the user dialog and the message boxes over it, none disposed;
+        /// a form laid out later by another thread (the finalizer's) leaves a file next to the store.</summary>
+        private static void AddUsersOverAndOver()
+        {
+            string connection = (string)AppDomain.CurrentDomain.GetData("connection");
+            int ui = Thread.CurrentThread.ManagedThreadId;
+            OpenStore(connection);
+            using (frmSettings frm = new frmSettings())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        f.Layout += (o, a) => { if (Thread.CurrentThread.ManagedThreadId != ui) File.WriteAllText(connection.Substring(12) + ".finalized", ""); };
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                for (int i = 0; i < 10; i++)
+                    Call(frm, "EditUser", true);
+            }
+        }
+
+        [Fact]
+        public void AddingUsersOverAndOverLeavesNoDialogForTheFinalizerToLayOut()
+        {
+            // Mono's finalizer of an undisposed form lays its owner out, whose fonts may be finalized already: the GDI+ error
+            // ends the program (the test host lets it pass). At exit all is finalized: an unloaded domain of its own stands for it.
+            AppDomain domain = AppDomain.CreateDomain("settings", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("connection", connection);
+            domain.DoCallBack(AddUsersOverAndOver);
+            AppDomain.Unload(domain);
+            Assert.False(File.Exists(Path.Combine(dir, "RTDB.sdf.finalized")));
         }
 
         private static TreeListNode NodeOf(TreeList tree, FixedPermissions permission)

@@ -34,6 +34,16 @@ namespace DevExpress.XtraEditors
     public class XtraForm : Form
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        /// <summary>Mono's finalizer of an undisposed form (Form.Dispose(false)) unlinks it from its owner and lays the owner out on
+        /// the finalizer thread, whose fonts may be finalized already: a GDI+ error there ends the process. A closed form and the
+        /// forms it owns (Mono's message boxes register with the dialog they are shown over) are therefore left to the GC unfinalized.</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            GC.SuppressFinalize(this);
+            foreach (Form owned in OwnedForms) GC.SuppressFinalize(owned);
+        }
     }
 
     public class XtraUserControl : UserControl
