@@ -18,7 +18,8 @@ namespace ZenveTro
     internal static partial class SingletonHolder264 { public static string GetUserName(User user) { return user == null ? "" : user.LoginName; } }
     internal static partial class SingletonHolder298 { public static User GetCurrentUser() { return User.GetInstance(); } }
     internal static partial class StateHolder043 { public static DataTable CountLogons(int userID) { return DatabaseContext.GetDatabase().UserListGet(userID); } }
-    internal static class StaticHolder326 { public static string GetConfigValue(string name) { return System.Configuration.ConfigurationManager.AppSettings[name]; } }
+    /// <summary>The file in the program's data folder that keeps the named layout (the main window's close writes the dock layout there).</summary>
+    internal static class StaticHolder326 { public static string GetConfigValue(string name) { return LayoutFiles.GetPath(name); } }
     internal static class StaticHolder328 { public static PermissionValues GetPermissionValues(User user) { return user == null ? new PermissionValues() : user.Permissions; } }
     internal static class StaticHolder352 { public static bool IsSettingValue(string name, string value) { return string.Equals(System.Configuration.ConfigurationManager.AppSettings[name] ?? "", value); } }
     internal static class StaticHolder423 { public static void SetProperty(string name, object value) { AppDomain.CurrentDomain.SetData(name, value); } }

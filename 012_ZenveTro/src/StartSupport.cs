@@ -37,14 +37,12 @@ namespace ZenveTro
     internal static class StaticHolder434 { public static int GetMainLayout(Properties.Settings settings) { return settings.LeftSplitterPosition; } }
     internal static class StaticHolder436 { public static int GetActivitiesLayout(Properties.Settings settings) { return settings.DetailSplitterPosition; } }
 
-    /// <summary>Shows or hides the dock panel the configuration names.</summary>
+    /// <summary>Restores the dock layout the main window's close saved (sizes and which panels are shown); without the file the designer's layout stays.</summary>
     internal static class StaticHolder384
     {
-        public static void DockTogglePanel(DockManager manager, string panelName)
+        public static void DockTogglePanel(DockManager manager, string fileName)
         {
-            foreach (DockPanel panel in manager.RootPanels)
-                if (panel.Name == panelName)
-                    panel.Visibility = panel.Visibility == DockVisibility.Hidden ? DockVisibility.Visible : DockVisibility.Hidden;
+            ElleNex.Extensions.LoadDocLayout(manager, fileName);
         }
     }
 

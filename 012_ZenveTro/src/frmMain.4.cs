@@ -549,7 +549,7 @@ namespace ZenveTro {
 			try {
 				DockPanel p = sender as DockPanel;
 				if (p != null) {
-					UncheckViewMenuItem(Convert.ToString(p.Tag).Trim());
+					UncheckViewMenuItem(TextHelper.Normalize(p.Text));
 				}
 			} catch (System.Exception) {
 			}

@@ -31,10 +31,11 @@ namespace DevExpress.XtraBars.Docking
         public ControlContainer() { Dock = DockStyle.Fill; }
     }
 
-    /// <summary>A panel docked to a side of the form, its caption (Text) on top, hidden while Visibility is Hidden.</summary>
+    /// <summary>A panel docked to a side of the form, its caption (Text) with a close button on top, hidden while Visibility is Hidden.</summary>
     public class DockPanel : Panel
     {
         readonly Label caption = new Label { Dock = DockStyle.Top, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
+        readonly Button close = new Button { Dock = DockStyle.Right, Width = 20, Text = "×", FlatStyle = FlatStyle.Flat, TabStop = false };
         DockingStyle dock = DockingStyle.Float;
         DockVisibility visibility = DockVisibility.Visible;
 
@@ -42,6 +43,9 @@ namespace DevExpress.XtraBars.Docking
         {
             Appearance = new AppearanceObject(this);
             Controls.Add(caption);
+            // The caption's close button (while Options.ShowCloseButton) closes the panel.
+            caption.Controls.Add(close);
+            close.Click += (s, e) => HideImmediately();
         }
         public AppearanceObject Appearance { get; }
         public Guid ID { get; set; }
@@ -71,6 +75,7 @@ namespace DevExpress.XtraBars.Docking
         public Size FloatSize { get; set; }
         public bool FloatVertical { get; set; }
         public event DockPanelEventHandler ClosedPanel;
+        protected override void OnLayout(LayoutEventArgs e) { close.Visible = Options.ShowCloseButton; base.OnLayout(e); }
         /// <summary>Keeps the caption docked before the panel's content, which fills the rest.</summary>
         protected override void OnControlAdded(ControlEventArgs e)
         {

@@ -135,7 +135,7 @@ namespace DevExpress.LookAndFeel
     {
         public DefaultLookAndFeel() { }
         public DefaultLookAndFeel(IContainer container) : this() { container?.Add(this); }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
     }
 }
 
@@ -291,11 +291,11 @@ namespace DevExpress.Skins
         public SkinContainer this[string name] { get { foreach (var s in this) if (s.SkinName == name) return s; return null; } }
     }
 
-    /// <summary>The skins registered with the application. The stand-in paints with the system's colours
-    /// and registers none.</summary>
+    /// <summary>The skins registered with the application: a few, by name; the stand-in paints each with the
+    /// system's colours.</summary>
     public class SkinManager
     {
         public static SkinManager Default { get; } = new SkinManager();
-        public SkinContainerCollection Skins { get; } = new SkinContainerCollection();
+        public SkinContainerCollection Skins { get; } = new SkinContainerCollection { new SkinContainer("Light"), new SkinContainer("Dark"), new SkinContainer("Gray") };
     }
 }

@@ -404,7 +404,7 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Docking
 {
-    /// <summary>Dock layout manager; the layout saved is the form's control bounds by name.</summary>
+    /// <summary>Dock layout manager; the layout saved is the form's control bounds by name, and whether each dock panel is shown.</summary>
     public partial class DockManager : Component, ISupportInitialize
     {
         public DockManager() { }
@@ -427,6 +427,7 @@ namespace DevExpress.XtraBars.Docking
                 var e = (System.Xml.XmlElement)parent.AppendChild(doc.CreateElement("Control"));
                 e.SetAttribute("Name", child.Name); e.SetAttribute("Width", child.Width.ToString()); e.SetAttribute("Height", child.Height.ToString());
                 e.SetAttribute("Visible", child.Visible.ToString());
+                if (child is DockPanel panel) e.SetAttribute("Visibility", panel.Visibility.ToString());
             }
         }
         public void RestoreLayoutFromXml(string file)
@@ -440,6 +441,7 @@ namespace DevExpress.XtraBars.Docking
                 if (found.Length == 0) continue;
                 if (int.TryParse(e.GetAttribute("Width"), out int w)) found[0].Width = w;
                 if (int.TryParse(e.GetAttribute("Height"), out int h)) found[0].Height = h;
+                if (found[0] is DockPanel panel && Enum.TryParse(e.GetAttribute("Visibility"), out DockVisibility v)) panel.Visibility = v;
             }
         }
     }
