@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -226,6 +227,81 @@ namespace Tests
             domain.DoCallBack(AddUsersOverAndOver);
             AppDomain.Unload(domain);
             Assert.False(File.Exists(Path.Combine(dir, "RTDB.sdf.finalized")));
+        }
+
+        /// <summary>Answers the dialogs the settings open: the database dialog picks the local store, a question gets Yes,
+        /// other dialogs are closed; their types are kept.</summary>
+        private static List<string> AnswerDialogs(System.Windows.Forms.Timer timer)
+        {
+            var seen = new List<string>();
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    seen.Add(f.GetType().Name);
+                    if (f is frmDatabase)
+                    {
+                        ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "cboUsernameType")).SelectedIndex = 0;
+                        ((Button)Field(f, "cmdOK")).PerformClick();
+                    }
+                    else
+                    {
+                        f.DialogResult = DialogResult.Yes;
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return seen;
+        }
+
+        [Fact]
+        public void ThePowerUserPanelIsReachedFromTheTreeAndItsButtonOpensTheDomainUser()
+        {
+            using (frmSettings frm = new frmSettings())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                List<string> seen = AnswerDialogs(timer);
+                frm.Show();
+                Application.DoEvents();
+                TreeList tree = (TreeList)Field(frm, "treeMenu");
+                tree.SetFocusedNode(tree.FindNodeByFieldValue(tree.Columns[0].FieldName, "Power User"));
+                Assert.True(((Control)Field(frm, "popupPowerUser")).Visible);
+                ((Button)Field(frm, "btnTestPowerUser")).PerformClick();
+                Assert.Contains("frmDomainUser", seen);
+            }
+        }
+
+        [Fact]
+        public void GoingBackToTheLocalStoreFromOneThatFailsIsWhatTheNextStartOpens()
+        {
+            ZenveTro.Properties.Settings settings = ZenveTro.Properties.Settings.Default;
+            settings.LocalDatabase = false;
+            settings.ServerConnectionString = "Data Source=127.0.0.1,1;Initial Catalog=RTag;User ID=sa;Password=x;Connect Timeout=2";
+            settings.Save();
+            try
+            {
+                // The start opens the store the settings name, which fails.
+                ZenveTro.Program.Start();
+                using (frmSettings frm = new frmSettings())
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    List<string> seen = AnswerDialogs(timer);
+                    frm.Show();
+                    Application.DoEvents();
+                    Call(frm, "popupDatabaseLocation_ButtonClick", null, null);
+                    Assert.Contains("frmDatabase", seen);
+                    Assert.Equal(frmSettings.SettingsResults.NeedRestart, frm.SettingsResult);
+                }
+                settings.Reload();
+                Assert.True(settings.LocalDatabase);
+            }
+            finally
+            {
+                settings.LocalDatabase = true;
+                settings.ServerConnectionString = "";
+                settings.Save();
+            }
         }
 
         private static TreeListNode NodeOf(TreeList tree, FixedPermissions permission)

@@ -199,6 +199,7 @@ namespace ZenveTro {
          TreeListNode catUser = treeMenu.AppendNode(new Object[] {"User Settings"}, 0, 5, 5, -1);
          TreeListNode catUserMan = treeMenu.AppendNode(new Object[] {"Users"}, 5, 7, 7, -1);
          TreeListNode catRoleMan = treeMenu.AppendNode(new Object[] {"Roles"}, 5, 7, 7, -1);
+         TreeListNode catPowerUser = treeMenu.AppendNode(new Object[] {"Power User"}, 5, 7, 7, -1);
          TreeListNode catEmail = treeMenu.AppendNode(new Object[] {"Email Settings"}, 0, 8, 8, -1);
          TreeListNode catDoc = treeMenu.AppendNode(new Object[] {"Document Settings"}, 0, 6, 6, -1);
 
@@ -210,7 +211,7 @@ namespace ZenveTro {
 
       /// <summary>
       /// The child positions used here match the append order in SetTree: 0 System, 2 User Settings
-      /// (children Users, Roles), 3 Email, 4 Documents. Reordering SetTree requires changing these
+      /// (children Users, Roles, Power User), 3 Email, 4 Documents. Reordering SetTree requires changing these
       /// indices.
       /// </summary>
       private void SetTreePermissions() {
@@ -247,6 +248,10 @@ namespace ZenveTro {
             DateTime ttime = (DateTime)cboAutoTimeout.EditValue;
             TimeSpan timeout = ttime.TimeOfDay;
             settings.AutoLoginTimeout = timeout.TotalMinutes;
+            // A store that failed to load left the Email section GetFormValues fills unfilled.
+            if (settings.Email == null) {
+               settings.Email = new EmailServerSettings();
+            }
             settings.Email.ServerName.Value = popupSMTPname.Text;
             settings.Email.Port.Value = popupPortno.Value.ToString();
             int encryption = Convert.ToInt32(ElleNex.XtraEx.Combo.GetSelectedBIListItemValue(popupEncryption, 0));
