@@ -131,5 +131,35 @@ namespace Tests
             Assert.Equal("namespace N\r\n{\r\n    public class C\r\n    {\r\n        public int GetResult()\r\n        {\r\n            return 1;\r\n        }\r\n    }\r\n}", shown);
             Assert.Contains("return 2;", code.Text);
         }
+
+        [Fact]
+        public void ANewFormulaAskedForIsAddedToTheCodeAndTheEditorOpensOnIt()
+        {
+            CodeNamespace code = new CodeNamespace();
+            code.Text = "namespace N\r\n{\r\n    public class C\r\n    {\r\n        public int GetResult()\r\n        {\r\n            return 1;\r\n        }\r\n    }\r\n}";
+            // The editor is one form the program reuses: a new one, with none of another test's handlers.
+            frmFormulaEditor.CreateOrGetInstance().Dispose();
+            frmFormulaEditor form = frmFormulaEditor.CreateOrGetInstance();
+            string shown = null;
+            form.Shown += (s, e) => { shown = form.editor.Document.Text; form.DialogResult = DialogResult.Cancel; };
+            // A failure shows a message box; closing it lets the test fail instead of wait.
+            using (Timer guard = new Timer { Interval = 5000 })
+            {
+                guard.Tick += (s, e) => { guard.Stop(); foreach (Form box in Application.OpenForms.Cast<Form>().ToArray()) box.Close(); };
+                guard.Start();
+                try
+                {
+                    Assert.False(BReport.GlobalFunctions.EditFunction(new ElleNex.BSpinEdit(), typeof(int), ref code, "", "Total", Guid.NewGuid(), BReport.GlobalFunctions.SourceCodeTypes.Report));
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+            // The editor opened, the new method in the class after the one the code had.
+            Assert.NotNull(shown);
+            int method = shown.IndexOf("public System.Int32 Total()");
+            Assert.True(method > shown.IndexOf("return 1;") && method < shown.LastIndexOf("    }\r\n}"));
+        }
     }
 }

@@ -358,7 +358,7 @@ namespace BSource
                 key += "ItemAreas";
             }
 
-            key = string.Concat(key, itemData, newText.Substring(key.Length));
+            key = string.Concat(key, itemData, newText.Substring(newText.TrimEnd().Length));
             key += _strText.Substring(idx);
 
             _strText = key;
