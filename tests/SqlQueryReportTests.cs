@@ -72,7 +72,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ARunOfTheSqlQueryReportShowsItsRowsInTheViewersGridAndExportsThemToAFile()
+        public void ARunOfTheSqlQueryReportShowsItsRowsInTheViewersGridAndPivotAndExportsThemToAFile()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
             string dir = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
@@ -106,6 +106,13 @@ namespace Tests
                 Assert.Equal(report.ReportName + ".txt", Path.GetFileName(output));
                 Assert.Equal(new[] { "Region\tAmount", "North\t5", "North\t10" }, File.ReadAllLines(output));
                 File.Delete(output);
+
+                // The view menu's pivot item: the pivot, over the same rows, takes the grid's place.
+                var pivotItem = (DevExpress.XtraBars.BarCheckItem)viewer.GetType().GetField("m_chk_view_pivot", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(viewer);
+                pivotItem.PerformClick();
+                DevExpress.XtraPivotGrid.PivotGridControl pivot = Descendants(viewer).OfType<DevExpress.XtraPivotGrid.PivotGridControl>().Single();
+                Assert.True(pivotItem.Checked && pivot.Visible && !grid.Visible);
+                Assert.Equal(new[] { "Region", "Amount" }, pivot.Fields.Select(f => f.FieldName).ToArray());
                 viewer.Dispose();
             }
             // One error: the store's report lookup as the viewer opens (its query calls a function,

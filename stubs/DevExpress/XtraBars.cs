@@ -120,11 +120,22 @@ namespace DevExpress.XtraBars
     public class BarCheckItem : BarItem
     {
         bool check;
-        public bool Checked { get => check; set { if (check == value) return; check = value; Update(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
+        /// <summary>Checking an item of a group (GroupIndex other than 0) unchecks the others of its manager's group first.</summary>
+        public bool Checked
+        {
+            get => check;
+            set
+            {
+                if (check == value) return; check = value; Update();
+                if (value && GroupIndex != 0 && Manager != null)
+                    foreach (var i in Manager.Items) if (i != this && i is BarCheckItem o && o.GroupIndex == GroupIndex) o.Checked = false;
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+            }
+        }
         public event ItemClickEventHandler CheckedChanged;
-        /// <summary>The option group of the item (a setting the code only assigns).</summary>
         public int GroupIndex { get; set; }
-        protected internal override void OnClick(BarItemLink link) { Checked = !Checked; base.OnClick(link); }
+        /// <summary>A click toggles the item; the checked item of a group stays checked.</summary>
+        protected internal override void OnClick(BarItemLink link) { if (!Checked || GroupIndex == 0) Checked = !Checked; base.OnClick(link); }
         protected internal override void UpdateView(ToolStripItem v) { base.UpdateView(v); if (v is ToolStripButton b) b.Checked = check; }
     }
 
