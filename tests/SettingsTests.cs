@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -31,7 +32,7 @@ namespace Tests
         public SettingsTests()
         {
             connection = "Data Source=" + Path.Combine(dir, "RTDB.sdf");
-            OpenStore();
+            OpenStore(connection);
         }
 
         public void Dispose()
@@ -41,7 +42,7 @@ namespace Tests
         }
 
         /// <summary>Opens the store file anew, as the program does at its start.</summary>
-        private BSQLCE.LicenseDatabase OpenStore()
+        private static BSQLCE.LicenseDatabase OpenStore(string connection)
         {
             BSQLCE.LicenseDatabase db = new BSQLCE.LicenseDatabase();
             db.SetConnectionString(connection);
@@ -87,7 +88,7 @@ namespace Tests
         {
             SaveMailSettings("127.0.0.1", 2525);
 
-            OpenStore();
+            OpenStore(connection);
             using (frmSettings frm = new frmSettings())
             {
                 Call(frm, "GetFormValues");
@@ -189,6 +190,117 @@ namespace Tests
                 Assert.False((bool)Call(frm, "saveData"));
                 Assert.True(frm.LocalDatabase);
                 Assert.Same(local, frm.Connection);
+            }
+        }
+
+        /// <summary>Adds users in the settings over and over, closing the user dialog and the message boxes over it, none disposed;
+        /// a form laid out later by another thread (the finalizer's) leaves a file next to the store.</summary>
+        private static void AddUsersOverAndOver()
+        {
+            string connection = (string)AppDomain.CurrentDomain.GetData("connection");
+            int ui = Thread.CurrentThread.ManagedThreadId;
+            OpenStore(connection);
+            using (frmSettings frm = new frmSettings())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        f.Layout += (o, a) => { if (Thread.CurrentThread.ManagedThreadId != ui) File.WriteAllText(connection.Substring(12) + ".finalized", ""); };
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                for (int i = 0; i < 10; i++)
+                    Call(frm, "EditUser", true);
+            }
+        }
+
+        [Fact]
+        public void AddingUsersOverAndOverLeavesNoDialogForTheFinalizerToLayOut()
+        {
+            // Mono's finalizer of an undisposed form lays its owner out, whose fonts may be finalized already: the GDI+ error
+            // ends the program (the test host lets it pass). At exit all is finalized: an unloaded domain of its own stands for it.
+            AppDomain domain = AppDomain.CreateDomain("settings", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("connection", connection);
+            domain.DoCallBack(AddUsersOverAndOver);
+            AppDomain.Unload(domain);
+            Assert.False(File.Exists(Path.Combine(dir, "RTDB.sdf.finalized")));
+        }
+
+        /// <summary>Answers the dialogs the settings open: the database dialog picks the local store, a question gets Yes,
+        /// other dialogs are closed; their types are kept.</summary>
+        private static List<string> AnswerDialogs(System.Windows.Forms.Timer timer)
+        {
+            var seen = new List<string>();
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    seen.Add(f.GetType().Name);
+                    if (f is frmDatabase)
+                    {
+                        ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "cboUsernameType")).SelectedIndex = 0;
+                        ((Button)Field(f, "cmdOK")).PerformClick();
+                    }
+                    else
+                    {
+                        f.DialogResult = DialogResult.Yes;
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return seen;
+        }
+
+        [Fact]
+        public void ThePowerUserPanelIsReachedFromTheTreeAndItsButtonOpensTheDomainUser()
+        {
+            using (frmSettings frm = new frmSettings())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                List<string> seen = AnswerDialogs(timer);
+                frm.Show();
+                Application.DoEvents();
+                TreeList tree = (TreeList)Field(frm, "treeMenu");
+                tree.SetFocusedNode(tree.FindNodeByFieldValue(tree.Columns[0].FieldName, "Power User"));
+                Assert.True(((Control)Field(frm, "popupPowerUser")).Visible);
+                ((Button)Field(frm, "btnTestPowerUser")).PerformClick();
+                Assert.Contains("frmDomainUser", seen);
+            }
+        }
+
+        [Fact]
+        public void GoingBackToTheLocalStoreFromOneThatFailsIsWhatTheNextStartOpens()
+        {
+            ZenveTro.Properties.Settings settings = ZenveTro.Properties.Settings.Default;
+            settings.LocalDatabase = false;
+            settings.ServerConnectionString = "Data Source=127.0.0.1,1;Initial Catalog=RTag;User ID=sa;Password=x;Connect Timeout=2";
+            settings.Save();
+            try
+            {
+                // The start opens the store the settings name, which fails.
+                ZenveTro.Program.Start();
+                using (frmSettings frm = new frmSettings())
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    List<string> seen = AnswerDialogs(timer);
+                    frm.Show();
+                    Application.DoEvents();
+                    Call(frm, "popupDatabaseLocation_ButtonClick", null, null);
+                    Assert.Contains("frmDatabase", seen);
+                    Assert.Equal(frmSettings.SettingsResults.NeedRestart, frm.SettingsResult);
+                }
+                settings.Reload();
+                Assert.True(settings.LocalDatabase);
+            }
+            finally
+            {
+                settings.LocalDatabase = true;
+                settings.ServerConnectionString = "";
+                settings.Save();
             }
         }
 

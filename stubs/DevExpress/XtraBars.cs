@@ -120,11 +120,22 @@ namespace DevExpress.XtraBars
     public class BarCheckItem : BarItem
     {
         bool check;
-        public bool Checked { get => check; set { if (check == value) return; check = value; Update(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
+        /// <summary>Checking an item of a group (GroupIndex other than 0) unchecks the others of its manager's group first.</summary>
+        public bool Checked
+        {
+            get => check;
+            set
+            {
+                if (check == value) return; check = value; Update();
+                if (value && GroupIndex != 0 && Manager != null)
+                    foreach (var i in Manager.Items) if (i != this && i is BarCheckItem o && o.GroupIndex == GroupIndex) o.Checked = false;
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+            }
+        }
         public event ItemClickEventHandler CheckedChanged;
-        /// <summary>The option group of the item (a setting the code only assigns).</summary>
         public int GroupIndex { get; set; }
-        protected internal override void OnClick(BarItemLink link) { Checked = !Checked; base.OnClick(link); }
+        /// <summary>A click toggles the item; the checked item of a group stays checked.</summary>
+        protected internal override void OnClick(BarItemLink link) { if (!Checked || GroupIndex == 0) Checked = !Checked; base.OnClick(link); }
         protected internal override void UpdateView(ToolStripItem v) { base.UpdateView(v); if (v is ToolStripButton b) b.Checked = check; }
     }
 
@@ -406,7 +417,7 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Docking
 {
-    /// <summary>Dock layout manager; the layout saved is the form's control bounds by name.</summary>
+    /// <summary>Dock layout manager; the layout saved is the form's control bounds by name, and whether each dock panel is shown.</summary>
     public partial class DockManager : Component, ISupportInitialize
     {
         public DockManager() { }
@@ -429,6 +440,7 @@ namespace DevExpress.XtraBars.Docking
                 var e = (System.Xml.XmlElement)parent.AppendChild(doc.CreateElement("Control"));
                 e.SetAttribute("Name", child.Name); e.SetAttribute("Width", child.Width.ToString()); e.SetAttribute("Height", child.Height.ToString());
                 e.SetAttribute("Visible", child.Visible.ToString());
+                if (child is DockPanel panel) e.SetAttribute("Visibility", panel.Visibility.ToString());
             }
         }
         public void RestoreLayoutFromXml(string file)
@@ -442,6 +454,7 @@ namespace DevExpress.XtraBars.Docking
                 if (found.Length == 0) continue;
                 if (int.TryParse(e.GetAttribute("Width"), out int w)) found[0].Width = w;
                 if (int.TryParse(e.GetAttribute("Height"), out int h)) found[0].Height = h;
+                if (found[0] is DockPanel panel && Enum.TryParse(e.GetAttribute("Visibility"), out DockVisibility v)) panel.Visibility = v;
             }
         }
     }
