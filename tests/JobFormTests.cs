@@ -196,26 +196,54 @@ namespace Tests
         }
 
         [Fact]
-        public void ARunsAlertLeadsToTheWindowOfItsResult()
+        public void ARunsRowItsAlertItemAndItsAlertLeadToTheWindowOfItsResult()
         {
             using (frmMain main = new frmMain())
             {
-                ReportBase report = (ReportBase)BReport.Report.Create("<Report Type=\"Tests.ViewedTestReport\" Name=\"Sales\" />", "");
-                report.Connection = new ConnectionData();
-                typeof(frmMain).GetField("currentReport", Private).SetValue(main, report);
-                Form window = (Form)Call(main, "ExecuteReportForm", report, 0, false);
-                // The worker's end (with the start-up's workers) puts the result window into the main window.
+                // The user signs in at the start (the licence check's warning is closed), then opens the documents list.
+                answer = f =>
+                {
+                    if (!(f is frmLogin)) return false;
+                    ((frmLogin)f).CurrentLogin = "ann@example.org";
+                    Field<TextBox>(f, "txtPassword").Text = "pw";
+                    f.AcceptButton.PerformClick();
+                    return true;
+                };
+                main.Show();
+                Application.DoEvents();
+                messages.Clear();
+                Call(main, "SwitchActivity", RTShared.Activities.Documents, true);
+                // Two runs; the worker's end (with the start-up's workers) puts each result window into the main window.
                 typeof(frmMain).GetField("backgroundWorkerCollection", Private).SetValue(main, ZalriLor.BWorkersCollection.GetInstance());
-                Call(main, "doOnReportSchedule_Finish", "run", EmbeddedResources.LookupString(17889), new BackgroundWorker(), new RunWorkerCompletedEventArgs(window, null, false), false);
-                window.Hide();
-                bool shown = false;
-                window.VisibleChanged += (a, b) => shown = true;
-                Form alert = main.OwnedForms.Single(f => f.Controls.OfType<LinkLabel>().Any());
-                Assert.StartsWith(EmbeddedResources.GetString(9158), alert.Text);
+                Form[] windows = new Form[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    ReportBase report = (ReportBase)BReport.Report.Create("<Report Type=\"Tests.ViewedTestReport\" Name=\"Sales\" />", "");
+                    report.Connection = new ConnectionData();
+                    typeof(frmMain).GetField("currentReport", Private).SetValue(main, report);
+                    windows[i] = (Form)Call(main, "ExecuteReportForm", report, 0, false);
+                    Call(main, "doOnReportSchedule_Finish", "run", EmbeddedResources.LookupString(17889), new BackgroundWorker(), new RunWorkerCompletedEventArgs(windows[i], null, false), false);
+                }
+                DevExpress.XtraGrid.Views.Grid.GridView rows = Field<DevExpress.XtraGrid.Views.Grid.GridView>(main, "activityGrid2");
 
+                rows.FocusedRowHandle = 0;
+                typeof(Control).GetMethod("OnDoubleClick", Private).Invoke(Field<DevExpress.XtraGrid.GridControl>(main, "activityGrid"), new object[] { EventArgs.Empty });
+                Assert.Same(windows[0], main.ActiveMdiChild);
+
+                rows.FocusedRowHandle = 1;
+                Field<DevExpress.XtraBars.BarButtonItem>(main, "alertItem").PerformClick();
+                Assert.Same(windows[1], main.ActiveMdiChild);
+
+                // The first run's completion alert leads to its window, hidden meanwhile.
+                windows[0].Hide();
+                Form alert = main.OwnedForms.First(f => f.Controls.OfType<LinkLabel>().Any());
+                Assert.StartsWith(EmbeddedResources.GetString(9158), alert.Text);
                 Call(alert.Controls.OfType<LinkLabel>().Single(), "OnClick", EventArgs.Empty);
-                Assert.True(shown);
-                Assert.Empty(messages);
+                Assert.True(windows[0].Visible);
+                Assert.Same(windows[0], main.ActiveMdiChild);
+                // The row's search says it found the window (the hidden prompt's number is its text here); the alert's says nothing.
+                string found = EmbeddedResources.GetCaption(21413);
+                Assert.Equal(new[] { found, found }, messages);
             }
         }
     }

@@ -7,7 +7,7 @@ namespace ZenveTro
     /// <summary>The main window's MDI children (the result windows of finished activities).</summary>
     internal static class MDIManager
     {
-        public static Form[] GetActiveForms(Form parent) { return parent.MdiChildren; }
+        public static Form[] GetActiveForms(Form parent) { return Array.FindAll(parent.MdiChildren, child => child.Tag is IntPtr); }
 
         public static void ShowMDIChildForm(Form parent, Form child)
         {

@@ -90,11 +90,11 @@ namespace ZenveTro
     internal static class ProductAccess
     {
         /// <summary>
-        /// True for an activity that has no journal entry yet, so there is no window of it to show.
+        /// True for an activity that another user started: it is below the signed-in user's view.
         /// </summary>
         public static bool IsBelowView(dsMiscData.ActivityDataRow row)
         {
-            return row.IsJournalIDNull() || row.JournalID == 0L;
+            return !Equals(row["UserName"], Session.CurrentUser.LoginName);
         }
     }
 }

@@ -654,7 +654,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 RaiseFocusChanges();
             }
         }
-        int FirstVisibleColumnIndex() { var c = Dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible); return c?.Index ?? -1; }
+        int FirstVisibleColumnIndex() { foreach (DataGridViewColumn c in Dgv.Columns) if (c.Visible) return c.Index; return -1; }
         public override GridColumn FocusedColumn
         {
             get { var c = Dgv?.CurrentCell; return c == null ? null : ColumnOf(Dgv.Columns[c.ColumnIndex]); }
