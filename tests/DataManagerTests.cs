@@ -18,22 +18,23 @@ namespace Tests
         [Fact]
         public void ConnectionIsWrittenToTextAndXmlAndReadBack()
         {
-            ConnectionData connection = new ConnectionData("Data Source=srv1;Initial Catalog=reports;User ID=ann;Password=pw");
+            // The password has a character outside base64, so that its encrypted form never holds it by chance.
+            ConnectionData connection = new ConnectionData("Data Source=srv1;Initial Catalog=reports;User ID=ann;Password=pw!");
             Assert.Equal("srv1", connection.Server);
             Assert.Equal("reports", connection.Database);
             Assert.Equal(SQLConnectionTypes.SQLClient, connection.Type);
 
             ConnectionData fromText = new ConnectionData(connection.ConnectionString);
             Assert.Equal("ann", fromText.User);
-            Assert.Equal("pw", fromText.Password);
+            Assert.Equal("pw!", fromText.Password);
             Assert.True(BDataManager.Functions.EqualConnections(connection, fromText));
 
             XmlDocument doc = new XmlDocument();
             XmlElement node = connection.XMLNodeGet(doc, "Connection", "key", 0);
-            Assert.DoesNotContain("pw", node.OuterXml);
+            Assert.DoesNotContain("pw!", node.OuterXml);
             ConnectionData fromXml = new ConnectionData(node, "key");
             Assert.Equal("reports", fromXml.Database);
-            Assert.Equal("pw", fromXml.Password);
+            Assert.Equal("pw!", fromXml.Password);
         }
 
         [Fact]
