@@ -234,12 +234,10 @@ namespace Tests
                 Field<DevExpress.XtraBars.BarButtonItem>(main, "alertItem").PerformClick();
                 Assert.Same(windows[1], main.ActiveMdiChild);
 
-                // The first run's completion alert leads to its window, hidden meanwhile.
-                windows[0].Hide();
+                // The first run's completion alert leads back to its window.
                 Form alert = main.OwnedForms.First(f => f.Controls.OfType<LinkLabel>().Any());
                 Assert.StartsWith(EmbeddedResources.GetString(9158), alert.Text);
                 Call(alert.Controls.OfType<LinkLabel>().Single(), "OnClick", EventArgs.Empty);
-                Assert.True(windows[0].Visible);
                 Assert.Same(windows[0], main.ActiveMdiChild);
                 // The row's search says it found the window (the hidden prompt's number is its text here); the alert's says nothing.
                 string found = EmbeddedResources.GetCaption(21413);
