@@ -204,9 +204,7 @@ namespace Tests
                 answer = f =>
                 {
                     if (!(f is frmLogin)) return false;
-                    ((frmLogin)f).CurrentLogin = "ann@example.org";
-                    Field<TextBox>(f, "txtPassword").Text = "pw";
-                    f.AcceptButton.PerformClick();
+                    AnswerLogin((frmLogin)f, "ann@example.org");
                     return true;
                 };
                 main.Show();

@@ -31,6 +31,14 @@ namespace Tests
             User.Init("ann@example.org");
         }
 
+        /// <summary>Signs in at the login dialog as this user, with the store user's password "pw".</summary>
+        internal static void AnswerLogin(frmLogin form, string login)
+        {
+            form.CurrentLogin = login;
+            ((System.Windows.Forms.TextBox)typeof(frmLogin).GetField("txtPassword", Private).GetValue(form)).Text = "pw";
+            form.AcceptButton.PerformClick();
+        }
+
         public virtual void Dispose()
         {
             Environment.SetEnvironmentVariable("ProgramData", oldProgramData);

@@ -31,11 +31,7 @@ namespace Tests
                 foreach (Form f in Application.OpenForms) open.Add(f);
                 foreach (Form f in open)
                     if (f is frmLogin && login != null)
-                    {
-                        ((frmLogin)f).CurrentLogin = login;
-                        ((TextBox)typeof(frmLogin).GetField("txtPassword", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = "pw";
-                        f.AcceptButton.PerformClick();
-                    }
+                        AnswerLogin((frmLogin)f, login);
                     else if (!(f is frmMain)) { seen.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; f.Close(); }
             };
             timer.Start();
