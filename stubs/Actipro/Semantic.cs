@@ -92,6 +92,8 @@ namespace ActiproSoftware.SyntaxEditor
         private static Thread worker;
         private static bool stopping;
         private static string current;
+        /// <summary>The request whose target is hearing of it: no longer pending, but not yet waited out.</summary>
+        private static string notifying;
 
         public static bool IsRunning
         {
@@ -145,7 +147,7 @@ namespace ActiproSoftware.SyntaxEditor
             }
         }
 
-        /// <summary>Waits (at most 10 seconds) until no request with the hash key is waiting or running.</summary>
+        /// <summary>Waits (at most 10 seconds) until no request with the hash key is waiting or running, and its target has heard of it.</summary>
         public static void WaitForParse(string parseHashKey)
         {
             DateTime until = DateTime.UtcNow.AddSeconds(10);
@@ -162,7 +164,7 @@ namespace ActiproSoftware.SyntaxEditor
 
         private static bool IsPendingLocked(string key)
         {
-            if (current == key) return true;
+            if (current == key || notifying == key) return true;
             foreach (SemanticParserServiceRequest r in queue)
                 if (r.ParseHashKey == key) return true;
             return false;
@@ -189,15 +191,21 @@ namespace ActiproSoftware.SyntaxEditor
                     current = request.ParseHashKey;
                 }
                 // The request counts as done (no longer pending) before its target hears of it,
-                // so a target may ask HasPendingRequest and queue follow-up work.
+                // so a target may ask HasPendingRequest and queue follow-up work; WaitForParse waits
+                // until the target has heard.
                 ProcessNow(request, () =>
                 {
                     lock (sync)
                     {
                         current = null;
-                        Monitor.PulseAll(sync);
+                        notifying = request.ParseHashKey;
                     }
                 });
+                lock (sync)
+                {
+                    notifying = null;
+                    Monitor.PulseAll(sync);
+                }
             }
         }
 
