@@ -371,6 +371,8 @@ namespace BFilter
             try
             {
                 Control cntl = itemControl.ValueControl;
+                // Read before parenting, so an owner that is not yet shown does not hide it.
+                bool cntlVisible = cntl.Visible;
                 // The control is added to the owner before its layout is set, so it stays on the
                 // owner even if a later step throws.
                 _objOwner.Controls.Add(cntl);
@@ -392,7 +394,7 @@ namespace BFilter
                 cntl.SetBounds(left, top, width, height);
                 // Hidden controls do not take up horizontal space, so the next control starts
                 // where this one would have.
-                if (cntl.Visible)
+                if (cntlVisible)
                     _objOwner.CurrentLeft = left + width + _intInterControlOffset;
 
                 if (newRowAfter)
