@@ -1098,15 +1098,15 @@ namespace BFilter
                                         // the lookup fails, fall back to the item's own value
                                         // type.
                                         if (NonEmptyRow != null)
-                                            GetFirstValue = DataCaster.Cast(value, NonEmptyRow.GetType());
+                                            GetFirstValue = DataCaster.Cast(GetFirstValue, NonEmptyRow.GetType());
                                         else
-                                            GetFirstValue = DataCaster.Cast(value, _tpValueType);
+                                            GetFirstValue = DataCaster.Cast(GetFirstValue, _tpValueType);
                                     }
                                     catch (Exception)
                                     {
-                                        GetFirstValue = DataCaster.Cast(value, _tpValueType);
+                                        GetFirstValue = DataCaster.Cast(GetFirstValue, _tpValueType);
                                     }
-                                    source.EditValue = this._objValue;
+                                    source.EditValue = GetFirstValue;
                                 }
                                 else if ((this._cntrValueControl is BCheckboxLookUp))
                                 {
@@ -1119,9 +1119,9 @@ namespace BFilter
                                 GetFirstValue = this.GetFirstValue(_objValue, 0, null);
                                 ElleNex.BComboBox combo = (ElleNex.BComboBox)this._cntrValueControl;
                                 // The combo's EditValue is replaced only when its current value
-                                // has the same runtime type as the first value. If EditValue is
-                                // null, GetType throws and the empty catch below ends the push.
-                                if (combo.EditValue.GetType() == GetFirstValue.GetType())
+                                // has the same runtime type as the first value. An empty
+                                // EditValue is always replaced.
+                                if (combo.EditValue == null || combo.EditValue.GetType() == GetFirstValue.GetType())
                                 {
                                     combo.EditValue = GetFirstValue;
                                 }
@@ -1781,10 +1781,15 @@ namespace BFilter
                     case ItemControlType.Spin:
                         switch (this._enVisualType)
                         {
+                            case ParameterTypes.Value:
+                                {
+                                    _objValue = ((BSpinEdit)sender).Value;
+                                    break;
+                                }
                             case ParameterTypes.Master:
                                 {
                                     // Master stores a double and Detail a decimal. A Value-type
-                                    // spin editor leaves _objValue untouched here.
+                                    // spin editor stores the editor's number as it is.
                                     _objValue = DataCaster.castToDouble(((BSpinEdit)sender).Value);
                                     break;
                                 }
@@ -2554,7 +2559,8 @@ namespace BFilter
                         // never bound to a missing key.
                         if (this._objValue != null)
                         {
-                            DataRow[] drFoundRows = data.Select(idLookup.ValueField.ToString() + "=" + Convert.ToString(this._objValue));
+                            string strFilterValue = this._objValue is string ? "'" + ((string)this._objValue).Replace("'", "''") + "'" : Convert.ToString(this._objValue);
+                            DataRow[] drFoundRows = data.Select(idLookup.ValueField.ToString() + "=" + strFilterValue);
                             if (drFoundRows == null || drFoundRows.Length == 0)
                             {
                                 this._blnIgnoreValueChange = true;
