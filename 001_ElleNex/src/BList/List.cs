@@ -185,7 +185,10 @@ namespace BList
                         ListItem item = new ListItem();
                         item.DataSource = this.Type;
                         bool result = item.XMLNodeSet(itemNode1, password, options);
-                        this.Add(item);
+                        if (result)
+                        {
+                            this.Add(item);
+                        }
                     }
                     catch (Exception)
                     {
