@@ -186,10 +186,13 @@ namespace DalviRex
                     }
                     if (UpdateData(true))
                     {
-                        if (SharePoint.HasValidConnection())
+                        if (SharePoint.TestConnection())
+                        {
+                            result = true;
+                        }
+                        else
                         {
                             DialogResult dlg = MessageBox.Show(string.Format(ZalriLor.g.CResString2(24806, "Die Verbindung zum SharePoint-Server \"{0}\" konnte nicht hergestellt werden."), SharePoint.ConnectionData.URL));
-                            result = true;
                         }
                     }
                 }
@@ -213,15 +216,15 @@ namespace DalviRex
         }
 
         /// <summary>
-        /// Copies the editor values into SharePoint.ConnectionData. Because of the short-circuit,
-        /// passing checkData as true skips CheckData. A message is shown whenever nothing was
+        /// Copies the editor values into SharePoint.ConnectionData. Passing checkData as true
+        /// runs CheckData first. A message is shown whenever nothing was
         /// written.
         /// </summary>
         public bool UpdateData(bool checkData)
         {
             bool result = false;
 
-            if (checkData || CheckData())
+            if (!checkData || CheckData())
             {
                 if (SharePoint != null)
                 {
