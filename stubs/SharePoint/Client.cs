@@ -223,6 +223,11 @@ namespace Microsoft.SharePoint.Client
             CheckedOut = true;
         }
 
+        public void UndoCheckOut()
+        {
+            CheckedOut = false;
+        }
+
         public void CheckIn(string comment, CheckinType checkInType)
         {
             CheckedOut = false;

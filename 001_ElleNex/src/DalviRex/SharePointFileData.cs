@@ -266,7 +266,7 @@ namespace DalviRex
             bool result = false;
 
             if (ConnectionData != null)
-                result = _lastError == ConnectionData.ServerURL;
+                result = !string.IsNullOrEmpty(ConnectionData.URL) && _lastError == ConnectionData.ServerURL;
 
             return result;
         }
@@ -288,7 +288,7 @@ namespace DalviRex
                 {
                     // FileMode.Open throws when the local file does not exist, and that ends in
                     // the catch below.
-                    using (FileStream fs = new FileStream(fileName, FileMode.Open))
+                    using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         // name is the target passed to SaveBinaryDirect; overwrite decides whether
                         // an existing file there is replaced.
@@ -546,6 +546,12 @@ namespace DalviRex
                 ctx.RequestTimeout = _timeout;
 
                 bool @out = _UploadFile(ctx, iFolder, iFileName, iSource, iDest, true, propertyValues, ref fileStatus);
+                if (!@out)
+                {
+                    iFile.UndoCheckOut();
+                    ctx.ExecuteQuery();
+                    return false;
+                }
 
                 // A minor check-in records a minor version, and the check-in comment names the
                 // running application. ExecuteQuery sends the queued check-out and check-in to the
