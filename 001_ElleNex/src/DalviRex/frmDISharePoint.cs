@@ -432,11 +432,12 @@ namespace DalviRex
 				Errors.Handle(ex, ErrorTypes.Exclamation, "", false, false);
 				lfRetData = false;
 				data = null;
+				return lfRetData;
 			}
 			// Validity is decided here, from the error provider, after every field has been
 			// checked. The earlier checks only set or clear each control's error rather than
-			// returning early, so the user sees every problem at once. The result ignores
-			// lfRetData and also applies after an exception.
+			// returning early, so the user sees every problem at once. After an exception the
+			// catch returns false instead.
 			lfRetData = !ErrorProviderOp.HasError(errorProvider);
 			return lfRetData;
 		}
