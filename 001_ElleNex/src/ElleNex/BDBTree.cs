@@ -305,12 +305,13 @@ namespace ElleNex
         {
             DictionaryEntry nodeEntry;
             private IEnumerator enumerator;
+            private bool _enumStarted = false;
             private int _intNodeType = 0;
 
             public DBNode()
                 : base()
             {
-                // The enumerator is taken over the child collection once, at construction.
+                // The enumerator is taken over the child collection here and again on the first MoveNext.
                 enumerator = this.Nodes.GetEnumerator();
             }
 
@@ -331,6 +332,13 @@ namespace ElleNex
             {
                 nodeEntry = (DictionaryEntry)info.GetValue("DBNodeEntry", typeof(DictionaryEntry));
                 _intNodeType = (int)info.GetValue("NodeType", typeof(int));
+            }
+
+            protected override void Serialize(SerializationInfo si, StreamingContext context)
+            {
+                base.Serialize(si, context);
+                si.AddValue("DBNodeEntry", nodeEntry);
+                si.AddValue("NodeType", _intNodeType);
             }
 
             public int NodeType
@@ -358,6 +366,11 @@ namespace ElleNex
 
             public bool MoveNext()
             {
+                if (!_enumStarted)
+                {
+                    enumerator = this.Nodes.GetEnumerator();
+                    _enumStarted = true;
+                }
                 return enumerator.MoveNext();
             }
 
@@ -382,7 +395,7 @@ namespace ElleNex
 
             public void Reset()
             {
-                enumerator.Reset();
+                _enumStarted = false;
             }
 
             #endregion
