@@ -437,10 +437,10 @@ namespace ElleNex
                         if (!this.DesignMode)
                         {
                             // A rename is detected by comparing the cleaned name with the stored
-                            // name; the duplicate check uses the focused column's field name.
+                            // name; the duplicate check uses the new name.
                             if (new_name != this_ConditionColumn.ColumnData.Name)
                             {
-                                if (this.DataSource.ResultColumns.Contains(gvValues.FocusedColumn.FieldName))
+                                if (this.DataSource.ResultColumns.Contains(new_name))
                                 {
                                     throw new ArgumentException(string.Format(ResourceStrings.Get(3987), this_ConditionColumn.Name));
                                 }
@@ -781,6 +781,7 @@ namespace ElleNex
                             type = calculatedColumn.DataType;
                         }
                         ColumnData addedColumnData = this.DataSource.AddColumn(DbColumnCheck(calculatedColumn.Name), type, calculatedColumn.DefaultValue, calculatedColumn.Width, calculatedColumn.ColumnType, calculatedColumn.AllowNull, calculatedColumn.Description);
+                        gvValues.PopulateColumns();
 
                         RefreshData();
 
