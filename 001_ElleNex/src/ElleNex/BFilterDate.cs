@@ -957,7 +957,7 @@ namespace ElleNex {
             this.cmdRelToday.Name = "cmdRelToday";
             this.cmdRelToday.Size = new System.Drawing.Size(75, 23);
             this.cmdRelToday.TabIndex = 2;
-            this.cmdRelToday.Text = "Ok";
+            this.cmdRelToday.Text = "Abbrechen";
             this.cmdRelToday.Click += new System.EventHandler(this.cmdCancel_Click);
             // 
             // cmdRelPeriodOk
@@ -966,7 +966,7 @@ namespace ElleNex {
             this.cmdRelPeriodOk.Name = "cmdRelPeriodOk";
             this.cmdRelPeriodOk.Size = new System.Drawing.Size(75, 23);
             this.cmdRelPeriodOk.TabIndex = 1;
-            this.cmdRelPeriodOk.Text = "Abbrechen";
+            this.cmdRelPeriodOk.Text = "Ok";
             this.cmdRelPeriodOk.Click += new System.EventHandler(this.cmdRelPeriodOk_Click);
             // 
             // tabMain
