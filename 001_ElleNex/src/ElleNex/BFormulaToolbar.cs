@@ -382,7 +382,8 @@ namespace ElleNex
 
 		protected void FormulaEditor_Leave ( object sender, EventArgs e )
 		{
-			base.Dispose ();
+			StopTimer ();
+			HideToolbar ();
 		}
 
 		/// <summary>
@@ -438,7 +439,7 @@ namespace ElleNex
 			{
 				// Builds the default buttons the first time they are needed if none were created
 				// in a constructor.
-				if (_toolbarStripFormulas==null)
+				if (_toolbarStripFormulas==null || _toolbarStripFormulas.Items.Count==0)
 				{
 					if (this.ToolbarType!=ToolbarTypes.None)
 					{
@@ -666,7 +667,7 @@ namespace ElleNex
 					if (isOut)
 					{
 						StopTimer ();
-						base.Dispose ();
+						HideToolbar ();
 					}
 					else
 					{
@@ -734,7 +735,8 @@ namespace ElleNex
 			{
 				// The popup is closed before the click is reported, so a handler that opens a
 				// dialog does not leave it visible.
-				base.Dispose ();
+				StopTimer ();
+				HideToolbar ();
 				if (FormulaButtonClick!=null)
 				{
 					FormulaButtonClick(sender, new FormulaButtonEventArgs(((ToolStripItem)sender).Name));
@@ -752,6 +754,8 @@ namespace ElleNex
 		/// </summary>
 		public void Dispose ()
 		{
+			StopTimer ();
+			HideToolbar ();
 			base.Dispose ();
 			//remove forkmula marker
 			if (_cntrFormulaEditor !=null)
