@@ -536,8 +536,13 @@ namespace ElleNex
 				_shape.Visible = blnPaint;
 				if ( blnPaint )
 				{
-					// A new overlay is created on every non-empty set without removing an earlier
-					// one, so setting the name twice stacks two links.
+					// A new overlay is created on every non-empty set after removing an earlier
+					// one, so setting the name twice leaves a single link.
+					if ( _linkEdit != null )
+					{
+						this._linkEdit.MouseMove -= new MouseEventHandler( FormulaEditor_MouseMove );
+						_cntrFormulaEditor.Controls.Remove( _linkEdit );
+					}
 					_linkEdit = new HyperLinkEdit();
 					_cntrFormulaEditor.Controls.Add( _linkEdit );
 
