@@ -218,7 +218,7 @@ namespace ElleNex
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(30, 13);
             this.label3.TabIndex = 37;
-            this.label3.Text = "Runs";
+            this.label3.Text = "Day(s)";
             // 
             // label2
             // 
@@ -228,7 +228,7 @@ namespace ElleNex
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(47, 13);
             this.label2.TabIndex = 36;
-            this.label2.Text = "Day(s)";
+            this.label2.Text = "Runs";
             // 
             // cntKeepRuns
             // 
