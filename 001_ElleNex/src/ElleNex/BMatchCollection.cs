@@ -23,14 +23,15 @@ namespace ElleNex
             if (!overlapping)
             {
                 this.Add(match);
+                result = true;
             }
             return result;
         }
 
         /// <summary>
-        /// Every group pair is tested, group 0 included. Example: first at index 5 length 3, second
-        /// at index 3: distance 2, and 0 &lt; 2 &lt;= 3 counts as an overlap. Equal indices give
-        /// distance 0, which fails both tests.
+        /// Every group pair is tested, group 0 included. Example: first at index 5, second
+        /// at index 3 length 3: distance 2, and 0 &lt;= 2 &lt; 3 counts as an overlap. Equal indices give
+        /// distance 0, which counts when either group is non-empty.
         /// </summary>
         private bool Overlaps(Match first, Match second)
         {
@@ -40,7 +41,7 @@ namespace ElleNex
                 foreach (Group secondGroup in second.Groups)
                 {
                     int distance = firstGroup.Index - secondGroup.Index;
-                    if ((0 < distance && distance <= firstGroup.Length) || (0 < -distance && -distance <= secondGroup.Length))
+                    if ((0 <= distance && distance < secondGroup.Length) || (0 <= -distance && -distance < firstGroup.Length))
                     {
                         overlaps = true;
                         break;
