@@ -300,14 +300,14 @@ namespace ElleNex
 
 		/// <summary>
 		/// Builds the host on first use: a PopupControl for NoFocus, otherwise a PopupForm. Any
-		/// host of the other kind is disposed. Changing PopupType after the first show has no
-		/// effect, because an existing host is reused.
+		/// host of the other kind is disposed. An existing host is reused while it matches
+		/// PopupType.
 		/// </summary>
 		private void	CreatePopupHost()
 		{
 			try
 			{
-				if(_cntrPopupHost == null)
+				if(_cntrPopupHost == null || (_popupType == PopupType.NoFocus) != (_cntrPopupHost == _cntrUnboundPopup))
 				{
 					if(_popupType == PopupType.NoFocus)
 					{
@@ -787,10 +787,11 @@ namespace ElleNex
 			{
                 // This makes HidePopup safe to call more than once. The outside-click filter and
                 // the deactivation handler may both trigger it.
-                if(Visible == false)
+                if(Visible == false || _blnPopupShowing == false)
                 {
                     return;
                 }
+				_blnPopupShowing = false;
 
 				_cntrPopupHost.Visible = false;
 				_cntrClient.Visible = false;
@@ -895,20 +896,21 @@ namespace ElleNex
 				_rcWorkingArea = Screen.GetWorkingArea(_ptCntrLocation);
 
 				// When the popup would run past the bottom of the working area, it is flipped
-				// above the anchor point, but only if it then still starts at Y >= 0.
-				if(_ptCntrLocation.Y + _szClient.Height > _rcWorkingArea.Height)
+				// above the parent control, but only if it then still starts inside the working area.
+				if(_ptCntrLocation.Y + _szClient.Height > _rcWorkingArea.Bottom)
 				{
-					if(pt.Y - _szClient.Height >= 0)
+					int	intParentTop = _cntrParent.PointToScreen(new Point(0, 0)).Y;
+
+					if(intParentTop - _szClient.Height >= _rcWorkingArea.Top)
 					{
-						_ptCntrLocation.Y = pt.Y - _szClient.Height;
+						_ptCntrLocation.Y = intParentTop - _szClient.Height;
 					}
 				}
 				
-				// Clamps the right edge against the working area's width, which is treated as a
-				// screen coordinate.
-				if(_ptCntrLocation.X + _szClient.Width > _rcWorkingArea.Width)
+				// Clamps the right edge against the working area's right edge.
+				if(_ptCntrLocation.X + _szClient.Width > _rcWorkingArea.Right)
 				{
-					_ptCntrLocation.X = _rcWorkingArea.Width - _szClient.Width;
+					_ptCntrLocation.X = _rcWorkingArea.Right - _szClient.Width;
 				}
 
 				_cntrPopupHost.Location = _ptCntrLocation;
