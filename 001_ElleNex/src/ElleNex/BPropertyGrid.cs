@@ -87,6 +87,8 @@ namespace ElleNex
                 {
                     m_ShowHierarchy.Checked = true;
                 }
+
+                Grid.OptionsView.ShowRootCategories = m_ShowCategories.Checked;
             }
         }
 
@@ -94,7 +96,11 @@ namespace ElleNex
         public bool ShowDescription
         {
             get { return m_ShowDescription.Down; }
-            set {m_ShowDescription.Down = value;}
+            set
+            {
+                m_ShowDescription.Down = value;
+                m_panelWhole.Visible = m_panelSeparator.Visible = value;
+            }
         }
 
         public BPropertyGrid()
