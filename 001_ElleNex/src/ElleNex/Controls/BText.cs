@@ -246,8 +246,8 @@ namespace ElleNex.Controls
         }
 
         /// <summary>
-        /// Docks all three editors to fill the control and hides them until ActiveEditor chooses
-        /// one.
+        /// Docks all three editors to fill the control and hides all but the one ActiveEditor has
+        /// already chosen, if any.
         /// </summary>
         private void svp_Load(object sender, EventArgs e)
         {
@@ -255,9 +255,9 @@ namespace ElleNex.Controls
             bHtmlEditor1.Dock = System.Windows.Forms.DockStyle.Fill;
             brtfEditor1.Dock = System.Windows.Forms.DockStyle.Fill;
 
-            bHtmlEditor1.Visible = false;
-            brtfEditor1.Visible = false;
-            txtEditor.Visible = false;
+            bHtmlEditor1.Visible = _activeEditor == EditorTypes.HTML;
+            brtfEditor1.Visible = _activeEditor == EditorTypes.RTF;
+            txtEditor.Visible = _activeEditor == EditorTypes.Text;
 
         }
 
