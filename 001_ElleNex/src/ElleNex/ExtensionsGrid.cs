@@ -158,8 +158,12 @@ namespace ElleNex
                                 {
                                     // The indexer is used here, while the branch without layouts
                                     // uses ColumnByName with a null check.
-                                    FGridView.Columns[ElleNex.Properties.Settings.Default.MasterColumnName].Visible = false;
-                                    FGridView.Columns[ElleNex.Properties.Settings.Default.MasterColumnName].OptionsColumn.ShowInCustomizationForm = false;
+                                    GridColumn fMasterColumn = FGridView.Columns[ElleNex.Properties.Settings.Default.MasterColumnName];
+                                    if (fMasterColumn != null)
+                                    {
+                                        fMasterColumn.Visible = false;
+                                        fMasterColumn.OptionsColumn.ShowInCustomizationForm = false;
+                                    }
                                 }
                             // The handler may already have written the layout file; a default
                             // layout is saved only when the file is still missing, so a layout
@@ -187,6 +191,7 @@ namespace ElleNex
                             }
                         }
                 }
+                result = true;
             }
             catch (Exception e)
             {
