@@ -174,11 +174,11 @@ namespace ElleNex
         public static void GetToSavePrefix(string data, ref string prefix, ref string newPrefix, ref ValueSourceTypes sourceType)
         {
             string formulaPrefix;
-            // One leading character is dropped when the text starts with the formula-type marker,
+            // The formula-type marker is dropped when the text starts with it,
             // so a tag carrying that marker is then tested on what follows it.
             if (data.StartsWith(FormulaFunctions.FormatPrefix(ValueSourceTypes.FormulaSourceType, out formulaPrefix)))
             {
-                data = data.Substring(1);
+                data = data.Substring(formulaPrefix.Length);
             }
 
             // The prefixes are tested in a fixed order and the first StartsWith that succeeds
@@ -240,7 +240,7 @@ namespace ElleNex
             string formulaPrefix;
             if (data.StartsWith(FormulaFunctions.FormatPrefix(ValueSourceTypes.FormulaSourceType, out formulaPrefix)))
             {
-                data = data.Substring(1);
+                data = data.Substring(formulaPrefix.Length);
             }
 
             // Each branch builds the «number» form of one type and compares it with the start of
