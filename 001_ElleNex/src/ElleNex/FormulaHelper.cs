@@ -256,7 +256,7 @@ namespace ElleNex
                             bool parsingOK = ParseTagValue(matches[i].ToString(), out command, out type);
 
                             // get tag parent ID
-                            string pid = matches[i].ToString().Replace('[', ']');
+                            string pid = matches[i].Groups["pid"].Value;
 
                             // add new formula part
                             FormulaPart formulaPart = new FormulaPart(result,
