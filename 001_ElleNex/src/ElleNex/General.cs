@@ -534,9 +534,10 @@ namespace ElleNex
                     }
                     catch (Exception ex)
                     {
-                        // One bad child empties everything loaded so far, but the loop goes on, so
-                        // later good children are still added. The method still returns true.
+                        // One bad child empties the list and stops the load, so the method
+                        // returns false.
                         this.Clear();
+                        throw;
                     }                    
                 }
                 ret = true;
