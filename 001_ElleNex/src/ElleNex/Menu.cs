@@ -169,13 +169,14 @@ namespace ElleNex
             // before testing against the button's region.
             Point point = Control.MousePosition;
             point = this.Parent.PointToClient(point);
-            Region buttonRegion = Region.FromHrgn(this.Handle);
-
-            // Only leaving the button's region deactivates it; staying inside leaves the current
-            // state unchanged.
-            if (!buttonRegion.IsVisible(point))
+            using (Region buttonRegion = new Region(this.Bounds))
             {
-                this.ActiveMode(false);
+                // Only leaving the button's region deactivates it; staying inside leaves the current
+                // state unchanged.
+                if (!buttonRegion.IsVisible(point))
+                {
+                    this.ActiveMode(false);
+                }
             }
         }
 
@@ -259,6 +260,13 @@ namespace ElleNex
                 if (isEnable)
                 {
                     // создаем ссылку на форму
+                    if (this.linkForm != null)
+                    {
+                        this.linkForm.MouseMove -= new System.Windows.Forms.MouseEventHandler(this.FormulaEditor_MouseMove);
+                        this.formulaEditor.Controls.Remove(this.linkForm);
+                        this.linkForm.Dispose();
+                    }
+
                     this.linkForm = new DevExpress.XtraEditors.HyperLinkEdit();
                     // The link covers the whole editor (bounds 0,0 to its full size) and is added
                     // before the marker is brought to front, so the marker stays visible above the
