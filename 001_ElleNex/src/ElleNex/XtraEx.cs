@@ -523,7 +523,7 @@ namespace ElleNex
                             sRes = GetAnyOf(field, data.ToArray());
                             break;
                         case ClauseType.NoneOf:
-                            sRes = GetNotAnyOf(field, getdata(data, 0));
+                            sRes = GetNotAnyOf(field, data.ToArray());
                             break;
                         default:
                             // An unhandled clause type is caught below, so the caller gets an
@@ -636,10 +636,10 @@ namespace ElleNex
                         sRes = "OR";
                         break;
                     case GroupType.NotAnd:
-                        sRes = "XOR";
+                        sRes = "AND";
                         break;
                     case GroupType.NotOr:
-                        sRes = "NOT";
+                        sRes = "OR";
                         break;
                     default:
                         throw new ArgumentException("Invalid Group");
@@ -695,11 +695,11 @@ namespace ElleNex
 
             protected virtual string GetContain(string Field, string Data)
             {
-                // Replaces the first and last characters with single quotes, for example "'abc'"
-                // stays "'abc'"; a value shorter than two characters is used as is.
+                // Replaces the first and last characters with a quote and a wildcard, for example
+                // "'abc'" becomes "'%abc%'"; a value shorter than two characters is used as is.
                 if (Data.Length >= 2)
                 {
-                    Data = Strings.BuildText("'", Data.Substring(1, Data.Length - 2), "'");
+                    Data = Strings.BuildText("'%", Data.Substring(1, Data.Length - 2), "%'");
                 }
                 return string.Format("{0} LIKE {1}", Field, Data);
             }
@@ -715,22 +715,22 @@ namespace ElleNex
 
             protected virtual string GetBeginWith(string Field, string Data)
             {
-                // Drops the last character and closes with a single quote, so "'ab'" stays "'ab'"
-                // and a one-character value becomes a lone quote.
+                // Drops the last character and closes with a wildcard and a single quote, so
+                // "'ab'" becomes "'ab%'" and a one-character value becomes "%'".
                 if (Data.Length > 0)
                 {
-                    Data = Strings.Concat(Data.Substring(0, Data.Length - 1), "'");
+                    Data = Strings.Concat(Data.Substring(0, Data.Length - 1), "%'");
                 }
                 return string.Format("{0} LIKE {1}", Field, Data);
             }
 
             protected virtual string GetEndsWith(string Field, string Data)
             {
-                // Drops the first character and opens with a single quote; the rest, including the
-                // closing character, is kept.
+                // Drops the first character and opens with a single quote and a wildcard; the
+                // rest, including the closing character, is kept.
                 if (Data.Length > 0)
                 {
-                    Data = Strings.Concat("'", Data.Substring(1, Data.Length - 1));
+                    Data = Strings.Concat("'%", Data.Substring(1, Data.Length - 1));
                 }
                 return string.Format("{0} LIKE {1}", Field, Data);
             }
@@ -934,6 +934,10 @@ namespace ElleNex
                 // own group's operator; the order of push, append, loop and pop must stay the
                 // same.
                 _paratree.Push(GetGroupOperator(node.NodeType));
+                if (node.NodeType == GroupType.NotAnd || node.NodeType == GroupType.NotOr)
+                {
+                    description.Append("NOT ");
+                }
                 description.Append(Strings.BuildText(GetStartGroup()));
                 foreach (Node subNode in node.SubNodes)
                 {
