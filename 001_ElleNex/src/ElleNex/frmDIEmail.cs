@@ -276,9 +276,10 @@ namespace ElleNex
                 if (!string.IsNullOrEmpty(message))
                 {
                     DialogResult result = XtraMessageBox.Show(message);
-                    // Setting DialogResult to None keeps the dialog open after Finish, and the
-                    // return leaves the previously loaded values untouched, so the user can
-                    // correct the input the message names.
+                    // Cancelling the event and setting DialogResult to None keep the dialog open
+                    // after Finish, and the return leaves the previously loaded values untouched,
+                    // so the user can correct the input the message names.
+                    e.Cancel = true;
                     this.DialogResult = DialogResult.None;
                     return;
                 }
