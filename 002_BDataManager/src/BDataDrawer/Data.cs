@@ -62,6 +62,7 @@ namespace BDataDrawer
 			{
 				// Walks backwards so removing an entry does not shift the indexes still to be
 				// visited.
+				lock(List)
 				for(int i = List.Count - 1; i >= 0; i--)
 				{
 					DataItem DI = (DataItem)List[i];
@@ -94,6 +95,7 @@ namespace BDataDrawer
 			{
 				DataItem Ret = null;
 				
+				lock(List)
 				foreach(DataItem DI in List)
 				{
 					if(DI.Key.Equals(Key))
@@ -119,6 +121,7 @@ namespace BDataDrawer
 		{
 			bool Ret = false;
 			
+			lock(List)
 			try
 			{
 				DataItem DI = this[key, type];
@@ -142,6 +145,7 @@ namespace BDataDrawer
 		public void ClearItems()
 		{
 			// Disposes each held table or set before dropping it, removing from the end.
+			lock(List)
 			while(this.Count > 0)
 			{
 				((DataItem)List[this.Count - 1]).Dispose();
