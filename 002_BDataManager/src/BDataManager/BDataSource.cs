@@ -287,12 +287,14 @@ namespace BDataManager
                         DataSource = nNode.ValueGet(ConstantsResolver.XMLParameter, "");
                         break;
                 }
+                retFlag = true;
             }
             catch (Exception ex)
             {
+                ErrorManager.AddMessage(ex);
             }
-            // Always returns false, even when loading succeeds, and exceptions here are swallowed
-            // without logging.
+            // Returns true when loading completes; exceptions here are logged and leave it
+            // false.
             return retFlag;
         }
 
