@@ -44,8 +44,7 @@ namespace BDataManager
 
         /// <summary>
         /// Adds clones, so later edits to this collection do not touch the source columns. Presence
-        /// is checked by Name, which only matches the key when the column has no parent or parent
-        /// keys are off.
+        /// is checked by the key the column would be stored under here.
         /// </summary>
         public bool AddFrom(ColumnsCollection columns)
         {
@@ -56,7 +55,7 @@ namespace BDataManager
                 // Than remove or modify columns from the parents definition.
                 foreach (ColumnData cd in columns)
                 {
-                    if (!this.Contains(cd.Name))
+                    if (!this.ContainsByKey(cd))
                     {
                         this.Add((ColumnData)cd.Clone());
                     }
@@ -114,7 +113,7 @@ namespace BDataManager
         /// </summary>
         public bool SetColumnType(ColumnData column)
         {
-            bool added = SetColumnType(column.Name, column.ColumnType);
+            bool added = SetColumnType(GetKeyForItem(column), column.ColumnType);
             try
             {
                 added = true;
@@ -144,17 +143,13 @@ namespace BDataManager
                     switch (type)
                     {
                         case ColumnTypes.Value:
-                            // Only resets the same-named column, so other columns already marked
-                            // Value or Display keep their type and GetColumn returns whichever
-                            // comes first.
+                            // Resets every column already marked with the type, so only one
+                            // column keeps Value or Display.
                             foreach (ColumnData cd in this)
                             {
-                                if (cd.Name == name)
+                                if (cd.ColumnType == ColumnTypes.Value)
                                 {
-                                    if (cd.ColumnType == ColumnTypes.Value)
-                                    {
-                                        cd.ColumnType = ColumnTypes.Normal;
-                                    }
+                                    cd.ColumnType = ColumnTypes.Normal;
                                 }
                             }
                             break;
@@ -162,12 +157,9 @@ namespace BDataManager
                         case ColumnTypes.Display:
                             foreach (ColumnData cd in this)
                             {
-                                if (cd.Name == name)
+                                if (cd.ColumnType == ColumnTypes.Display)
                                 {
-                                    if (cd.ColumnType == ColumnTypes.Display)
-                                    {
-                                        cd.ColumnType = ColumnTypes.Normal;
-                                    }
+                                    cd.ColumnType = ColumnTypes.Normal;
                                 }
                             }
                             break;
