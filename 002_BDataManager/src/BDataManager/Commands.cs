@@ -131,14 +131,13 @@ namespace BDataManager
 					catch (Exception)
 					{
 						// A failing child node, including one whose name duplicates an earlier
-						// command, empties the collection, and the loop still goes on with the
-						// nodes after it.
+						// command, empties the collection and stops the loading.
 						this.Clear();
+						throw;
 					}
 				}
 
-				// True is returned whenever the node could be enumerated, even if a child failed
-				// on the way.
+				// True is returned only when every child node was loaded.
 				bRet = true;
 			}
 			catch (Exception)
