@@ -155,11 +155,20 @@ namespace BDataManager
                     this._connectionStringFull = "";
                     System.Data.Common.DbConnectionStringBuilder builder = DataControl.GetConnectionStringBuilder();
 
+                    if (!u.IsNullOrEmpty(this._dsn))
+                    {
+                        DataControl.SetDataBuilder(builder, c.CONNECTIONITEM_DSN, this._dsn);
+                    }
+
                     // The provider is written only for OleDB connections. With integrated security
                     // off, user and password are always written, even when empty.
                     if (this._provider != null && this._type == SQLConnectionTypes.OleDB)
                     {
                         DataControl.SetDataBuilder(builder, c.CONNECTIONITEM_PROVIDER, this._provider);
+                    }
+                    if (!u.IsNullOrEmpty(this._driver))
+                    {
+                        DataControl.SetDataBuilder(builder, c.CONNECTIONITEM_DRIVER, this._driver);
                     }
                     if (!u.IsNullOrEmpty(this._server))
                     {
