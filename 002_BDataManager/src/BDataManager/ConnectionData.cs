@@ -806,7 +806,7 @@ namespace BDataManager
                 this._type = SQLConnectionTypes.Unknown;
                 this._IsValid = false;
                 this._useintegratedsecurity = false;
-                this._database = this._user = this._password = this._server = this._provider = this._dataProvider = this._driver = this._dsn = "";
+                this._database = this._user = this._password = this._server = this._provider = this._dataProvider = this._driver = this._dsn = this._dsnFile = "";
                 // This goes through the property, so _dataSource is re-derived from the empty name
                 // as well.
                 this.DataSource = "";
@@ -871,7 +871,7 @@ namespace BDataManager
                         break;
 
                     case c.UID:
-                        DataControl.SetDataBuilder(tempBuilder2, parameter, this._password);
+                        DataControl.SetDataBuilder(tempBuilder2, parameter, this._user);
                         break;
 
                     case c.SERVER:
@@ -1084,6 +1084,7 @@ namespace BDataManager
                     // This must come after AssociateConnectionString, because Reset inside it
                     // clears the display text.
                     this._displayString = tmpDN;
+                    returnvalue = tempvar;
                 }
             }
             catch (Exception)
@@ -1160,7 +1161,7 @@ namespace BDataManager
                             break;
 
                         case c.UID:
-                            this._password = StringRelations.SafeString(DataControl.GetDataString(tmpConnectionBuilder, parameter));
+                            this._user = StringRelations.SafeString(DataControl.GetDataString(tmpConnectionBuilder, parameter));
                             break;
 
                         case c.SERVER:
