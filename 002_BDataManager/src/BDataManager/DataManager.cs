@@ -262,8 +262,7 @@ namespace BDataManager {
             try {
                 returnValue = xmlDoc.CreateElement(name);
                 ZalriLor.XLink.SetXMLIdentification(xmlDoc, ref returnValue, _imid);
-                // Type is written with ToString, while XMLNodeSet reads it with
-                // GetXMLAttributeInt.
+                // Type is written with ToString, and XMLNodeSet parses it back from that text.
                 ZalriLor.XLink.SetXMLAttribute(xmlDoc, ref returnValue, "Type", this.Type.ToString());
                 ZalriLor.XLink.SetXMLAttribute(xmlDoc, ref returnValue, "Value", this.Value);
             } catch(Exception)
@@ -278,7 +277,9 @@ namespace BDataManager {
             bool returnValue = false;
             try {
                 this.IMID = ZalriLor.XLink.GetIdentificationStructure(node);
-                this.Type = (Parameter.ValueSourceTypes)ZalriLor.XLink.GetXMLAttributeInt(node, "Type", 0);
+                Parameter.ValueSourceTypes type;
+                string typeText = ZalriLor.XLink.GetXMLAttributeString(node, "Type", "");
+                this.Type = Enum.TryParse(typeText, out type) ? type : (Parameter.ValueSourceTypes)0;
                 this.Value = ZalriLor.XLink.GetXMLAttributeString(node, "Value", "");
                 returnValue = true;
             } catch(Exception) {
