@@ -100,7 +100,7 @@ namespace BDataManager
                     case ParameterTypes.DateTime:
                         // Style 120 in CONVERT expects the text as yyyy-mm-dd hh:mi:ss, so the
                         // string produced by GetSQLDate has to follow that layout.
-                        DateTime dt = (DateTime)value.DefaultValue(0);
+                        DateTime dt = (DateTime)value.DefaultValue(System.Data.SqlTypes.SqlDateTime.MinValue.Value);
                         strValue = string.Format("CONVERT(DATETIME,'{0}', 120)", Functions.GetSQLDate(dt, false));
                         break;
                     case ParameterTypes.NumberDbl:
@@ -345,8 +345,8 @@ namespace BDataManager
         public static Type DBTypeToType(DbType dbType)
         {
             // Types not listed here, such as String, Int32 or DateTime, take the default branch
-            // and get a name that Type.GetType cannot resolve; Type.GetType then returns null, so
-            // the result can be null rather than typeof(object).
+            // and get the system type of the same name; where none exists Type.GetType returns
+            // null, so the result can be null rather than typeof(object).
             Type returnType = typeof(object);
             try
             {
@@ -384,7 +384,7 @@ namespace BDataManager
                         strType = "System.Decimal";
                         break;
                     default:
-                        strType = "UNKNOW (" + dbType.ToStringDB();
+                        strType = "System." + dbType.ToString();
                         break;
                 }
                 returnType = Type.GetType(strType);
