@@ -326,12 +326,15 @@ namespace BDataManager {
                     XmlNode rNode = rows.AppendChild(rowElm);
                 }
                 XmlNode rNode1 = returnValue.AppendChild(rows);
-            } catch(Exception) { }
+            } catch(Exception ex) {
+                ZalriLor.Core.Instance.LogError(ex);
+                returnValue = null;
+            }
             return returnValue;
         }
         /// <summary>
         /// Clears the existing columns and rebuilds them from "Columns", then loads "Rows". Any
-        /// failure, such as a missing "Rows" node, is swallowed and false is returned, leaving a
+        /// failure, such as a missing "Rows" node, is logged and false is returned, leaving a
         /// partial table.
         /// </summary>
         public bool XMLNodeSet(XmlNode node, string password, int options)
@@ -366,7 +369,9 @@ namespace BDataManager {
                     Rows.Add(row);
                 }
                 returnValue = true;
-            } catch (Exception) { }
+            } catch (Exception ex) {
+                ZalriLor.Core.Instance.LogError(ex);
+            }
             return returnValue;
         }
         #endregion XML_NODE_SUPPORT
