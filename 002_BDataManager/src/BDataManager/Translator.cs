@@ -130,7 +130,7 @@ namespace BDataManager
             {
                 // Marked labels are shown with a leading "+ " both with and without translation.
                 prefix = "+ ";
-                data = data.Substring(3);
+                data = data.Substring(4);
             }
 
             // When translation is on, the dictionary must already be filled by Init. Otherwise the
