@@ -74,8 +74,8 @@ namespace FilterComponents
         {
             // Create an XML XmlElement and add it to the parent node
             XmlElement xmlParams = null;
-            // Any failure is swallowed, so the caller may get a partly filled element, or null if
-            // the element was never created.
+            // Any failure is reported but not rethrown, so the caller may get a partly filled
+            // element, or null if the element was never created.
             try
             {
                 // BSDisplayOnly is tested as a bit flag, so other option bits may be set at the
@@ -103,9 +103,9 @@ namespace FilterComponents
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Global.ShowException(ex, ErrorTypes.Error);
             }
 
             // Return the Element
@@ -270,10 +270,9 @@ namespace FilterComponents
             }
             catch (Exception)
             {
-
+                flag = true;
             }
-            // Any exception is swallowed, and the result then depends on what was checked before
-            // it.
+            // Any exception is swallowed and counts as a failed check.
             return !flag;
         }
 
