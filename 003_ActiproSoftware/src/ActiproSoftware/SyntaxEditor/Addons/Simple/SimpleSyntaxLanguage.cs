@@ -38,6 +38,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
             int identifierStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("Identifier", null, Color.Blue, Color.Empty));
             int commentStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("Comment", null, Color.Green, Color.Empty));
             int stringStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("String", null, Color.Purple, Color.Empty));
+            int defaultStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("DefaultStyle", null, Color.Empty, Color.Empty));
 
 
 
@@ -217,9 +218,10 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
                 }
             }
             else {
-                // Inside a token the whole token is replaced, whatever its kind.
+                // Inside an identifier token the whole token is replaced.
                 textStream.GoToCurrentTokenStart();
-                replaceRange = textStream.Token.TextRange;
+                if (textStream.Token.ID == (int)SimpleTokenID.Identifier)
+                    replaceRange = textStream.Token.TextRange;
             }
 
             // Add globally-defined static elements
