@@ -106,6 +106,7 @@ namespace LantaRio
             if (_documentOutlineTreeView.Tag != (object)_guid)
                 if (_documentOutlineTreeView.Nodes.Count > 0)
                     _documentOutlineTreeView.TopNode = _documentOutlineTreeView.Nodes[0];
+            _documentOutlineTreeView.Tag = _guid;
 
             // This pairs with BeginUpdate in StartRoot. Both run only for a compilation unit with
             // no parent, so nested units never open a second update block.
