@@ -414,8 +414,8 @@ namespace LantaRio
                 if (indexOfIdentHeader > -1)
                 {
                     // has header
-                    strHeaderText = strTextAfterHeader.Substring(indexOfIdentHeader);
-                    strTextAfterHeader = strTextAfterHeader.Substring(indexOfIdentHeader + 1, strTextAfterHeader.Length - indexOfIdentHeader);
+                    strHeaderText = strTextAfterHeader.Substring(0, indexOfIdentHeader + 1);
+                    strTextAfterHeader = strTextAfterHeader.Substring(indexOfIdentHeader + 1, strTextAfterHeader.Length - indexOfIdentHeader - 1);
                     while (strTextAfterHeader.StartsWith("    "))
                     {
                         strHeaderText += "    ";
@@ -427,12 +427,12 @@ namespace LantaRio
                 if (indexOfLastLineFeedChar > -1)
                 {
                     // has footer
-                    strFooterText = strTextAfterHeader.Substring(indexOfLastLineFeedChar + 1, strTextAfterHeader.Length - indexOfLastLineFeedChar);
-                    strTextAfterHeader = strTextAfterHeader.Substring(indexOfLastLineFeedChar);
+                    strFooterText = strTextAfterHeader.Substring(indexOfLastLineFeedChar, strTextAfterHeader.Length - indexOfLastLineFeedChar);
+                    strTextAfterHeader = strTextAfterHeader.Substring(0, indexOfLastLineFeedChar);
                     while (strTextAfterHeader.EndsWith("    "))
                     {
                         strFooterText = "    " + strFooterText;
-                        strTextAfterHeader = strTextAfterHeader.Substring(strTextAfterHeader.Length - 4);
+                        strTextAfterHeader = strTextAfterHeader.Substring(0, strTextAfterHeader.Length - 4);
                     }
                 }
 
