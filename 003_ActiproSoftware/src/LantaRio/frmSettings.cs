@@ -366,10 +366,22 @@ namespace LantaRio
                     
                     if ((bool) e.Value)
                     {
-                        //Add this to the references collection
-                        _colReferences.Add(usefilename);
-                        //and then add the Reference
-                        bool Bsuccess = _resolver.AddExternalReference(current_view.GetFocusedRowCellValue(cReferencePathField).ToString());                        
+                        try
+                        {
+                            //Add the Reference
+                            bool Bsuccess = _resolver.AddExternalReference(current_view.GetFocusedRowCellValue(cReferencePathField).ToString());
+                            //and then add this to the references collection
+                            _colReferences.Add(usefilename);
+                        }
+                        catch (Exception ex)
+                        {
+                            string strInnerException = string.Empty;
+                            if (ex.InnerException != null)
+                                strInnerException = cInnerExceptionPrefix + ex.InnerException.Message;
+
+                            MessageBox.Show(this, string.Format(cAddReferenceErrorFormat,
+                                ex.Message, strInnerException), cAddReferenceErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
                     }
                     else
                     {
@@ -383,7 +395,7 @@ namespace LantaRio
                     }
 
                     //Refresh the frontpage
-                    lstReferences.Refresh();
+                    RefreshReferencesListBox();
                 }
             }
         }
