@@ -193,9 +193,9 @@ namespace TestApplication
 					string collapsedText = string.Empty;
 
 					// Collects the text of every token after the opening delimiter, stopping only
-					// at an "rbrace" token or the end of the token collection.
+					// at the closing comment delimiter or the end of the token collection.
 					while (++index < tokens.Count) {
-						if (tokens[index].Key == "rbrace") break;
+						if (tokens[index].Key == "comment_multiline_delimiter_end") break;
 						collapsedText += tokens.Document.GetTokenText(tokens[index]);
 					}
 					// Trim drops the whitespace that usually follows the opening delimiter and
