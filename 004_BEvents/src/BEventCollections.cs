@@ -23,12 +23,12 @@ namespace BEvents
             bool bRes = false;
             try
             {
-                foreach (Event e in events)
+                foreach (Event e in this)
                 {
                     string k = e.GetKey();
                     // Matching is by composite key, so both parent name and event name must agree.
-                    if (Contains(k)) this[k].MethodName = e.MethodName;
-                    else if (resetIfMissing) this[k].MethodName = StrUtils.EmptyString;
+                    if (events.Contains(k)) e.MethodName = events[k].MethodName;
+                    else if (resetIfMissing) e.MethodName = StrUtils.EmptyString;
                 }
             }
             catch (Exception e)
@@ -270,7 +270,7 @@ namespace BEvents
             Event e2 = Add(ObjectEvents.OnBeforeRun, ObjectTypes.JobStep, format);
             Event e3 = Add(ObjectEvents.OnAfterRun, ObjectTypes.JobStep, format);
             Event e4 = Add(ObjectEvents.OnOutputFileReady, ObjectTypes.JobStep, format);
-            Event e5 = Add(ObjectEvents.OnError, ObjectTypes.Job, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
+            Event e5 = Add(ObjectEvents.OnError, ObjectTypes.JobStep, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
         }
         #endregion
     }   // End of JobStepEvents class
