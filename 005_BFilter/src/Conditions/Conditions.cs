@@ -280,6 +280,7 @@ namespace BFilter.Conditions
         {
             Conditions c = new Conditions(this.ParentObject);
             c.LogicalOperator = this.LogicalOperator;
+            c.Enabled = this.Enabled;
             c.IMID = this.IMID;
             c.VariableCollections = this.VariableCollections;
             for (int i = 0; i < this.Items.Count; i++)
