@@ -30,6 +30,7 @@ namespace ZalriLor
 
         static Collection<Object> _Stack = new Collection<object>();
         static Timer _TimeOut = null;
+        static readonly object _WorkLock = new object();
 
         public delegate void DoWorkSafeEventHandler(object data);
 
@@ -74,7 +75,7 @@ namespace ZalriLor
 
         void _TimeOut_Elapsed(Object sender, ElapsedEventArgs e)
         {
-            lock(_TimeOut)
+            lock(_WorkLock)
             {
                 try
                 {
