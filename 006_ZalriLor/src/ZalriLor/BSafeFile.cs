@@ -209,13 +209,16 @@ namespace ZalriLor
 
 
                         wasCreated = Create(val);
+                        if (!wasCreated)
+                            reDir = null;
                     }
 
                 }
             }
             catch (Exception ex)
             {
-
+                val = "";
+                Util.Errors.Err.ShowMessage(ex, ErrorTypes.Default);
             }
             finally
             {
@@ -288,14 +291,16 @@ namespace ZalriLor
 
                 Statics.Lock.Enter();
 
-                // The destination is deleted first, because File.Copy and File.Move both fail when
-                // the target exists.
+                // The copy overwrites an existing target in place, so the target is only replaced
+                // once the source could be read.
                 bool dirCreated = BFile.BIO.CreateDirectory(destination);
-                bool delWorked = BFile.BIO.DeleteFile(destination);
                 if (keepSource)
-                    File.Copy(source, destination);
+                    File.Copy(source, destination, true);
                 else
-                    File.Move(source, destination);
+                {
+                    File.Copy(source, destination, true);
+                    File.Delete(source);
+                }
 
                 wasDone = File.Exists(destination);
             }
@@ -321,12 +326,13 @@ namespace ZalriLor
                 if (m_InitLockMutex == null)
                     m_InitLockMutex = new Mutex(false, "VieInitLock");
 
-                // This waits without a time limit. An abandoned mutex ends up in the catch with
-                // false, even though this thread does then own it.
+                // This waits without a time limit. An abandoned mutex ends up in the catch and
+                // counts as acquired, because this thread does then own it.
                 res = m_InitLockMutex.WaitOne(-1, false);
             }
             catch (AbandonedMutexException ex)
             { 
+                res = true;
             }
             catch (Exception ex)
             {
