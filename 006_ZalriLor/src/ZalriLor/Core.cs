@@ -251,8 +251,8 @@ namespace ZalriLor
                 }
                 else if (number >= 10000000)
                 {
-                    double dbl = Math.Round(returnValDbl / 1000000);
-                    returnValue = dbl.ToString("0") + ".0M";
+                    double dbl = Math.Round(returnValDbl / 1000000, 1);
+                    returnValue = dbl.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + "M";
                 }
                 else if (number >= 100000)
                 {
@@ -261,8 +261,8 @@ namespace ZalriLor
                 }
                 else if (number >= 10000)
                 {
-                    double dbl = Math.Round(returnValDbl / 1000);
-                    returnValue = dbl.ToString("0") + ".0K";
+                    double dbl = Math.Round(returnValDbl / 1000, 1);
+                    returnValue = dbl.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + "K";
                 }
                 else
                 {
