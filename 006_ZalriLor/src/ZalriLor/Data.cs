@@ -60,9 +60,8 @@ namespace ZalriLor
                     if (id == 0)
                     {
                         _Counter++;
+                        id = _Counter;
                     }
-
-                    id = _Counter;
 
                     if (_Document.ForceXMLAttribute(ref XMLNode, "id", id.ToString()))
                     {
@@ -197,7 +196,7 @@ namespace ZalriLor
 
                     if (item.End > -1 && item.End + 1 < returnValue.Length)
                     {
-                        index = returnValue.IndexOf(Constants.Start, item.End + 1);
+                        index = returnValue.IndexOf(Constants.Start, item.End);
                     }
                     else
                     {
