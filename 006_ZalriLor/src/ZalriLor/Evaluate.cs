@@ -81,7 +81,7 @@ namespace ZalriLor
                 {
                     cr = CodeProvider.CompileAssemblyFromSource(param, source.ToString());
 
-                    if (cr.Errors.Count > 0)
+                    if (cr.Errors.HasErrors)
                     {
                         this.CompilerErrors = cr.Errors;
                         // This exception is caught just below, so the caller sees only a null
