@@ -120,8 +120,8 @@ namespace ZalriLor
                 foreach (XmlNode item in node.ChildNodes)
                 {
                     // A child that cannot be added, such as a non-element node or a repeated key,
-                    // clears every entry loaded so far. Reading then goes on with the next child,
-                    // so only entries after the last failure survive.
+                    // is skipped. Reading then goes on with the next child, so entries loaded
+                    // before and after it are kept.
                     try
                     {
                         string key = ((XmlElement)item).GetAttribute("key", "");
@@ -131,7 +131,7 @@ namespace ZalriLor
                     catch (Exception ex)
                     {
                         //inner try catch because we want this to continue uninterrupted
-                        Clear();
+                        continue;
                     }
                 }
 
