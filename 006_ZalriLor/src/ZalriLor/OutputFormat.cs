@@ -59,7 +59,7 @@ namespace ZalriLor
                 // list leaves the default null.
                 if (this.DefaultFormat == null && this.Count > 0)
                 {
-                    _DefaultFormat = this[0];
+                    _DefaultFormat = this.Items[0];
                 }
             }
             catch (Exception ex)
