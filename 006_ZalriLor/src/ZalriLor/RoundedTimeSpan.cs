@@ -34,7 +34,7 @@ namespace ZalriLor
 			// becomes "00:00:01.500". A span with no fraction is padded with ".0000000" first.
 			int truncate = MICROS - length;
 			string withMicros = _timeSpan.ToString();
-			bool hasFractional = withMicros.Contains(".");
+			bool hasFractional = (_timeSpan.Ticks % TimeSpan.TicksPerSecond) != 0;
 			if ((hasFractional == false) && (length == 0)) { return withMicros; }
 			if (hasFractional == false) { withMicros = withMicros + "." + new String('0', MICROS); }
 			int truncateIndex = withMicros.Length - truncate;
