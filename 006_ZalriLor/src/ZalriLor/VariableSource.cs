@@ -52,13 +52,15 @@ namespace ZalriLor
                 else
                     table[key] = value;
 
+                wasAdded = true;
+
             }
             catch (Exception ex)
             {
                 Util.Errors.Err.ShowMessage(ex, ErrorTypes.Information);
             }
 
-            // Always returns false, even when the value was stored.
+            // Returns true when the value was stored.
             return wasAdded;
         }
 
