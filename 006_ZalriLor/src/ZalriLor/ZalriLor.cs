@@ -949,8 +949,9 @@ namespace ZalriLor
                 }
                 StreamWriter stwrSWrite = null;
                 bool blnRetry = true;
-                // The loop retries every 100 ms for as long as opening fails with an IOException,
-                // for example while another process holds the file. It has no retry limit, so the
+                // The loop retries every 100 ms for as long as opening fails with an IOException
+                // other than a missing folder or an over-long path, for example while another
+                // process holds the file. It has no retry limit, so the
                 // call blocks until the file opens. Other exceptions leave the loop at once and
                 // are handled below.
                 while (blnRetry)
@@ -962,7 +963,7 @@ namespace ZalriLor
                         stwrSWrite = new StreamWriter(file, true, Encoding.Default);
                         blnRetry = false;
                     }
-                    catch (IOException)
+                    catch (IOException ex) when (!(ex is DirectoryNotFoundException) && !(ex is PathTooLongException))
                     {
                         Thread.Sleep(100);
                     }
