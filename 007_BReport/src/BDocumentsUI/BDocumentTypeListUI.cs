@@ -233,13 +233,16 @@ namespace BDocumentsUI
                 frmDocumentType model = Publics.GetNewDocTypeDataForm();
                 BDocumentProperties prop = Publics.GetNewDocumentProperties();
 
-                // With isNew true the dialog opens on fresh properties; otherwise the focused type
-                // is read into them first.
+                // With isNew true the dialog opens on fresh properties; otherwise the focused type,
+                // if any, is read into them first.
                 if (!isNew)
                 {
                     RTShared.RTDataSets.dsMiscData.DocumentTypesRow typeRow =
                         gridView1.GetFocusedDataRow() as RTShared.RTDataSets.dsMiscData.DocumentTypesRow;
-                    bool created = prop.ReadType(typeRow.TypeID);
+                    if (typeRow != null)
+                    {
+                        bool created = prop.ReadType(typeRow.TypeID);
+                    }
                 }
 
                 model.DocProperties = prop;
