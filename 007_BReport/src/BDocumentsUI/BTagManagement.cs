@@ -609,6 +609,7 @@ namespace App.Holders
             set 
             { 
                 mDataSource = value;
+                base.DataSource = value;
                 // A null data source disables the whole grid, so no row can be focused or edited
                 // until tags are assigned.
                 if (mDataSource != null)
