@@ -449,10 +449,9 @@ namespace BDocumentsUI
 
                 string propertyQry = "";
 
-                // FullQuery is read before it is overwritten below. On the first call it is still
-                // null from the row's construction, and on a second call it holds the query built
-                // by the previous one.
-                propertyQry = valueItem.PropertyQuery.Replace(cSQLTable, valueItem.FullQuery);
+                // The inner-query marker is filled from the row's criteria, so repeated calls
+                // build the same query.
+                propertyQry = valueItem.PropertyQuery.Replace(cSQLTable, valueItem.Criteria);
 
                 if (!string.IsNullOrEmpty(propertyQry))
                 {
