@@ -223,7 +223,7 @@ namespace BDocumentsUI
                     this.chkSystemIsRtf.CheckState = BoolToCheckState(BReport.DataObjects.Document.FileType.GetSystemIsRtf(this._editData));
 
                     this.beOverwriteEditor.Text = BReport.DataObjects.Document.FileType.GetOverwriteEditorPath(this._editData);
-                    this.beOverwriteViewer.Text = BReport.DataObjects.Document.FileType.GetSystemViewerPath(this._editData);
+                    this.beOverwriteViewer.Text = BReport.DataObjects.Document.FileType.GetOverwriteViewerPath(this._editData);
 
                     this.chkOverwriteIsPlainText.Checked = BReport.DataObjects.Document.FileType.GetOverwriteIsPlainText(this._editData);
                     this.chkOverwriteIsRtf.Checked = BReport.DataObjects.Document.FileType.GetOverwriteIsRtf(this._editData);

@@ -80,6 +80,7 @@ namespace BReport
                 public static void SetSystemIsRtf(DocumentViewEditData data, TriStateBoolean value) { data.SystemIsRtf = value; }
                 public static string GetOverwriteEditorPath(DocumentViewEditData data) { return data.OverwriteEditorPath; }
                 public static void SetOverwriteEditorPath(DocumentViewEditData data, string value) { data.OverwriteEditorPath = value; }
+                public static string GetOverwriteViewerPath(DocumentViewEditData data) { return data.OverwriteViewerPath; }
                 public static void SetOverwriteViewerPath(DocumentViewEditData data, string value) { data.OverwriteViewerPath = value; }
                 public static bool GetOverwriteIsPlainText(DocumentViewEditData data) { return data.OverwriteIsPlainText; }
                 public static void SetOverwriteIsPlainText(DocumentViewEditData data, bool value) { data.OverwriteIsPlainText = value; }
