@@ -146,7 +146,7 @@ namespace BReport.Controls.Notes
         bool pomChanging;
         /// <summary>
         /// True while a note is being edited. It is set when editing starts and cleared when
-        /// SaveNote ends, whatever its result.
+        /// SaveNote ends, unless the save was refused and the panel stays in edit mode.
         /// </summary>
         public bool Changing
         {
@@ -287,6 +287,7 @@ namespace BReport.Controls.Notes
         bool SaveNote(bool inList)
         {
             bool Result = false;
+            bool stillEditing = false;
             try
             {
                 if (inList == true)
@@ -298,8 +299,8 @@ namespace BReport.Controls.Notes
 
                     int pomNoteID = this.ActualNoteID;
                     // Only a true result from GetNext changes the table or leaves edit mode. On
-                    // false, the panel stays in edit mode but this method still returns true and
-                    // clears Changing.
+                    // false, the panel stays in edit mode, Changing stays set and this method
+                    // returns false.
                     if (DB.DocumentTransactions.NoteSave(this.DocumentVersionID, pomSubjectID, pomNote, 1, ref pomCreated, ref pomNoteID))
                     {                        
                         // An ActualNoteID of 0 marks a new note; StartEdit(true) sets it. Any
@@ -312,6 +313,8 @@ namespace BReport.Controls.Notes
                             // showing as modified.
                             foreach (dsDocumentAdditionalData.NotesRow rows in this.DataSource.Rows)
                             {
+                                if (rows.RowState == DataRowState.Deleted)
+                                    continue;
                                 rows.Order = rows.Order + 1;
                                 rows.AcceptChanges();
                             }
@@ -356,6 +359,10 @@ namespace BReport.Controls.Notes
 
                         OriginalLoad(false);
                     }
+                    else
+                    {
+                        stillEditing = true;
+                    }
                 }
                 else
                 {
@@ -364,7 +371,7 @@ namespace BReport.Controls.Notes
                     OriginalLoad(false);
                     SetCursorDataRow();
                 }
-                Result = true;
+                Result = !stillEditing;
             }
             catch (Exception ex)
             {
@@ -373,9 +380,10 @@ namespace BReport.Controls.Notes
             }
             finally
             {
-                // Changing is cleared on every path, including errors, so the host never sees a
-                // stuck edit state.
-                this.Changing = false;
+                // Changing is cleared on every path except a refused save, including errors, so
+                // the host never sees a stuck edit state.
+                if (!stillEditing)
+                    this.Changing = false;
             }
             return Result;
         }
