@@ -168,9 +168,9 @@ namespace BReport.Controls.Parameters
                 if (this.AllowAccessToParent)
                 {
                     int _trusteeToSave = 0;
-                    // The caption comes from the lookup text in every mode. In manager mode that
-                    // lookup is hidden, so the caption box is not read here.
-                    this.m_ParameterTemplate.Caption = this.lookUpEditTemplateId.Text;
+                    // The caption comes from whichever editor is visible. In manager mode that is
+                    // the caption box, otherwise the template lookup.
+                    this.m_ParameterTemplate.Caption = this.IsManagerMode ? this.ParameterTemplateCaption.Text : this.lookUpEditTemplateId.Text;
                     // A negative Id means nothing valid is selected, so the first picked id is
                     // used. If nothing was ever picked, that is still -1.
                     if (this.m_ParameterTemplate.Id < 0)
