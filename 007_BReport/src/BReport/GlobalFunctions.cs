@@ -311,7 +311,10 @@ namespace BReport
             }
             finally
             {
-                container.ResumeLayout();
+                if (container != null)
+                {
+                    container.ResumeLayout();
+                }
             }
             // Always returns false, because executed is never set to true. Callers cannot use the
             // result to tell whether it succeeded.
