@@ -36,12 +36,15 @@ namespace BReport
             {
                 if (role.Contains(permission))
                 {
-                    // Only Allowed and NotSet are handled here. Any other value keeps what an
-                    // earlier role set, so NotAllowed on its own never clears an earlier Allowed.
+                    // Allowed, NotAllowed and NotSet are handled here. Any other value keeps what an
+                    // earlier role set.
                     switch (role[permission].Value)
                     {
                         case PermissionValueList.Allowed:
 							value = PermissionValueList.Allowed;
+                            break;
+                        case PermissionValueList.NotAllowed:
+                            value = PermissionValueList.NotAllowed;
                             break;
                         case PermissionValueList.NotSet:
                             value = PermissionValueList.NotAllowed;
