@@ -61,10 +61,10 @@ namespace BReport
 					catch (Exception ex)
 					{
 						ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
-						// One bad subreport drops all those loaded so far, but the method still
-						// returns true.
+						// One bad subreport drops all those loaded so far, and the method
+						// returns false.
 						this.Clear();
-						break;
+						return false;
 					}
 				}
 				bRet = true;
