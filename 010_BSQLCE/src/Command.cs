@@ -191,6 +191,7 @@ namespace BSQLCE
                     return true;
                 }
                 SqlCeCommand cmd = null;
+                bool readerOwnsConnection = false;
                 SqlCeConnection cntSQL = Holders.SingletonHolder252.aue(this) as SqlCeConnection;
                 string identityParameter = string.Empty;
                 string resultParameter = string.Empty;
@@ -382,10 +383,17 @@ namespace BSQLCE
                             break;
                         }
                         case DataType.SQLDataReader:
-                            // Reader results are returned open, but the command is disposed in the
-                            // finally block. When this method opened the connection, that
-                            // connection is closed there too.
-                            data = Holders.SingletonHolder1.aac(cmd);
+                            // Reader results are returned open. When this method opened the
+                            // connection, the reader closes it when the reader is closed.
+                            if (hasConnection)
+                            {
+                                data = Holders.SingletonHolder1.aac(cmd);
+                            }
+                            else
+                            {
+                                data = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                                readerOwnsConnection = true;
+                            }
                             break;
 
                         case DataType.SQLDataTableReader:
@@ -417,11 +425,11 @@ namespace BSQLCE
                 }
                 finally
                 {
-                    if (cmd != null)
+                    if ((cmd != null) && !readerOwnsConnection)
                     {
                         Holders.SingletonHolder294.axk(cmd);
                     }
-                    if ((cntSQL != null) && !hasConnection)
+                    if ((cntSQL != null) && !hasConnection && !readerOwnsConnection)
                     {
                         Holders.SingletonHolder280.awi(cntSQL);
                         Holders.SingletonHolder266.avg(cntSQL);
@@ -811,7 +819,7 @@ namespace BSQLCE
             }
             finally
             {
-                if (flag)
+                if (flag && (dt != null))
                 {
                     Holders.SingletonHolder51.aed(dt);
                 }
@@ -862,7 +870,7 @@ namespace BSQLCE
             }
             finally
             {
-                if (flag)
+                if (flag && (ds != null))
                 {
                     Holders.SingletonHolder51.aed(ds);
                 }
