@@ -191,6 +191,7 @@ namespace BSQLCE
                     dt = DataTableManager.GetDataTable();
 
                 Boolean b_SetID = DataAdapters.SetID(cmd, dt, "");
+                bReturn = b_SetID;
             }
             catch (Exception)
             {
@@ -240,7 +241,8 @@ namespace BSQLCE
                 // by name only after the command has run.
                 Parameter p_ReturnValue = ParameterManager.AddParameter(CommandManager.GetParameters(cmd), "@r", SqlDbType.Int, ParameterDirection.ReturnValue, 0, iReturn);
 
-                Object o_Exec = CommandManager.ExecReader(cmd);
+                dr = (SqlCeDataReader)CommandManager.ExecReader(cmd);
+                CloseReader(ref dr);
                 iReturn = IntegerManager.GetInteger(ObjectManager.GetValue(ParameterManager.GetParameter(CommandManager.GetParameters(cmd), "@r")));
             }
             catch (Exception)
@@ -299,7 +301,9 @@ namespace BSQLCE
                     Parameter p_ID = ParameterManager.AddParameter(CommandManager.GetParameters(cmd), "@r", SqlDbType.Int, ParameterDirection.ReturnValue, 0, 0);
                 }
 
-                object o_Exec = CommandManager.ExecReader(cmd);
+                dr = (SqlCeDataReader)CommandManager.ExecReader(cmd);
+                if (null != dr)
+                    dr.Close();
 
                 // The array is assigned only after execution succeeds. If an exception is thrown,
                 // it propagates, so the caller never sees i_results.
