@@ -112,7 +112,7 @@ namespace BSQLCE
                     // unknown journal ID returns 0.
                     if (array[0] > 0)
                     {
-                        ArrayList list = CommandExt.ExecuteList("SELECT [OutputTypeID] FROM [CFGJournalOutput] WHERE JournalID = @p1", null, null, new object[] { date, journalID });
+                        ArrayList list = CommandExt.ExecuteList("SELECT [OutputTypeID] FROM [CFGJournalOutput] WHERE JournalID = @p1", null, null, new object[] { journalID });
                         num = Utils.GetIntFromObject(list, 0, 0);
                     }
                 }
