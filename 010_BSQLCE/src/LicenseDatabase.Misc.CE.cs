@@ -249,16 +249,16 @@ WHERE
                     sql.AppendLine(AppGlobal.LastError("latest_68363"));
                     sql.AppendLine(string.Format(AppGlobal.LastError("latest_66240"), sqlFull));
                     sql.AppendLine(AppGlobal.LastError("latest_68647"));
-                    // This branch passes no values, so any placeholders in its query text are left
-                    // without values.
-                    bflag = CommandExt.FillDataTable(sql.ToString(), con, null, ref Attachments);
+                    // The embedded transaction query brings its placeholders along, so the same
+                    // six values are passed again in the same order.
+                    bflag = CommandExt.FillDataTable(sql.ToString(), con, null, ref Attachments, id, id, dateFrom, dateTo, status, status);
 
                     sql.Clear();
                     sql.AppendLine(AppGlobal.LastError("latest_68666"));
                     sql.AppendLine(AppGlobal.LastError("latest_68926"));
                     sql.AppendLine(string.Format(AppGlobal.LastError("latest_66240"), sqlFull));
                     sql.AppendLine(AppGlobal.LastError("latest_69062"));
-                    bflag = CommandExt.FillDataTable(sql.ToString(), con, null, ref Details);
+                    bflag = CommandExt.FillDataTable(sql.ToString(), con, null, ref Details, id, id, dateFrom, dateTo, status, status);
                 }
                 // This runs only if every fill succeeded; an exception skips it and leaves the
                 // data set behind with constraints off.
@@ -267,6 +267,14 @@ WHERE
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                if (con != null)
+                {
+                    BSTM.TransactionManager.Unprepare(con);
+                    CommandExt.SQLCEDisconnect(con);
+                }
             }
             return data;
         }
