@@ -552,7 +552,7 @@ namespace ZenveTro
             {
                 if (Data.StepType == StepTypes.Process)
                 {
-                    if (Data.Report != null)
+                    if (Data.Report != null && Data.Report.Parameters != null)
                     {
                         foreach (FilterComponents.Parameter parameter in Data.Report.Parameters)
                         {
