@@ -198,14 +198,15 @@ namespace ZenveTro {
 				if (!formRegistry.ContainsKey(stat)) {
 					switch (stat) {
 						case JournalStatus.Inactive:
-							// Nothing is stored for Inactive, so the lookup below throws
-							// KeyNotFoundException for that status and for any status the switch
-							// does not list.
-							break;
-						case JournalStatus.Active:
-							// For Active, the cached value is PNG bytes from a resource, not an
+							// For Inactive, the cached value is PNG bytes from a resource, not an
 							// Image taken from gridImages like the other statuses.
 							formRegistry.Add(stat, LoadLayoutBytes());
+							break;
+						case JournalStatus.Active:
+							// Active rows show no image, so an empty value is cached; the lookup
+							// below throws KeyNotFoundException for any status the switch does
+							// not list.
+							formRegistry.Add(stat, null);
 							break;
 						case JournalStatus.Present:
 							formRegistry.Add(stat, gridImages.Images[EmbeddedResources.GetString(21032)]);
