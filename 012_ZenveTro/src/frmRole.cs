@@ -390,10 +390,10 @@ namespace ZenveTro
                     }
                 }
 
-                // The first node's own state is copied onto all of its descendants. Only nodes[0]
-                // is used, so the collection must not be empty. An empty collection throws, and
-                // the catch below shows the error.
-                SetCheckAllNodes(nodes[0].Nodes, nodes[0].CheckState);
+                // The parent's state and bold flag are derived from this collection, compared
+                // against the first node's state. Only nodes[0] is used, so the collection must
+                // not be empty. An empty collection throws, and the catch below shows the error.
+                UpdateParentCheckBoxes(nodes[0], nodes[0].CheckState);
             }
             catch (Exception ex)
             {
