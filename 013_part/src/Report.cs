@@ -140,9 +140,9 @@ public sealed partial class Report
         // A viewer is only created once; later calls keep the existing viewer and its format.
         if (_frmViewer == null)
         {
-            // This reads the cached format list directly, so AvailableOutputFormats must have been
-            // read at least once before, otherwise the lookup gets a null collection.
-            OutputFormat outputFormat = BReport.ReportBase.GetOutputFormat(_colAvailableOutputFormats, format);
+            // This reads the format list through AvailableOutputFormats, which builds it on first
+            // access.
+            OutputFormat outputFormat = BReport.ReportBase.GetOutputFormat(AvailableOutputFormats, format);
             if (CreateViewer(outputFormat))
             {
                 _blnRequireViewer = true;
