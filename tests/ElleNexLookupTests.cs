@@ -186,6 +186,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ANumberTypedIntoTheSpinEditorOfAFilterItemIsItsValue()
+        {
+            FilterComponents.Parameters parameters = new FilterComponents.Parameters(null);
+            FilterComponents.Parameter year = new FilterComponents.Parameter("Year", parameters) { ParameterName = "Year", DataType = typeof(int) };
+            parameters.Add(year);
+
+            BContainer container = new BContainer();
+            container.Width = 400;
+            Item item = container.EnsureItem(year, false, false, 0);
+            Assert.Equal(ItemControlType.Spin, item.ControlType);
+            ((BSpinEdit)item.ValueControl).Text = "2024";
+
+            Assert.True(parameters.SetParameterValues(container, false, -1));
+            Assert.Equal(2024, Convert.ToInt32(year.LowerValue[0]));
+        }
+
+        [Fact]
         public void AnEmptyRequiredFieldIsMarkedOnTheControl()
         {
             ZalriLor.ValidationError error = new ZalriLor.ValidationError();
