@@ -155,6 +155,30 @@ namespace Tests
         }
 
         [Fact]
+        public void TheConnectionTestOfTheSiteDialogReportsALocalSiteAsReached()
+        {
+            string site = Path.Combine(dir, "site");
+            Directory.CreateDirectory(site);
+            bool? reached = null;
+            using (frmConnection dialog = new frmConnection { SharePointData = new SharePointFileData() })
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Connect connect = Field<Connect>(dialog, "connect");
+                connect.ConnectionTest += success => reached = success;
+                Field<TextEdit>(connect, "edServer").Text = site;
+                // A message (the site not reached) is closed, so the test goes on.
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+                    closer.Start();
+                    Field<SimpleButton>(connect, "cmdConnect").PerformClick();
+                }
+            }
+            Assert.True(reached);
+        }
+
+        [Fact]
         public void ASharePointDeliveryUploadsTheRunIntoAPickedFolderOfALocalSite()
         {
             string site = Path.Combine(dir, "site");
