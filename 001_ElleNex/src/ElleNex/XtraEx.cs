@@ -708,7 +708,7 @@ namespace ElleNex
             {
                 if (Data.Length >= 2)
                 {
-                    Data = Strings.BuildText("'", Data.Substring(1, Data.Length - 2), "'");
+                    Data = Strings.BuildText("'%", Data.Substring(1, Data.Length - 2), "%'");
                 }
                 return string.Format("NOT ({0} LIKE {1})", Field, Data);
             }
