@@ -157,6 +157,20 @@ namespace Tests
         }
 
         [Fact]
+        public void DiscreteValueTableShowsItsValuesGridWithoutCategoriesOrDescription()
+        {
+            using (Form form = new Form())
+            {
+                BDiscreteValueTableControl control = new BDiscreteValueTableControl();
+                form.Controls.Add(control);
+                form.Show();
+                BPropertyGrid grid = (BPropertyGrid)typeof(BDiscreteValueTableControl).GetField("propertyGridValues", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(control);
+                Assert.False(grid.PropertyGrid.OptionsView.ShowRootCategories);
+                Assert.False(((Control)typeof(BPropertyGrid).GetField("m_panelWhole", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid)).Visible);
+            }
+        }
+
+        [Fact]
         public void FilterItemsAndConditionsBuildAFilter()
         {
             FilterComponents.Parameters parameters = new FilterComponents.Parameters(null);
