@@ -38,6 +38,27 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOdbcConnectionKeepsItsUserAndShowsItWithTheSafeString()
+        {
+            ConnectionData connection = new ConnectionData("Dsn=Sales;UID=ann;Password=pw!");
+            Assert.Equal("ann", connection.User);
+            Assert.Equal("pw!", connection.Password);
+            string safe = connection.ConnectionStringSafe("***");
+            Assert.Contains("ann", safe);
+            Assert.DoesNotContain("pw!", safe);
+        }
+
+        [Fact]
+        public void AValueFromAFormulaKeepsItsTypeThroughXml()
+        {
+            ValueFromFunction value = new ValueFromFunction(FilterComponents.Parameter.ValueSourceTypes.Formula, "Today");
+            XmlDocument doc = new XmlDocument();
+            ValueFromFunction read = new ValueFromFunction(value.XMLNodeGet(doc, "Value", "", 0), "", 0);
+            Assert.Equal(FilterComponents.Parameter.ValueSourceTypes.Formula, read.Type);
+            Assert.Equal("Today", read.Value);
+        }
+
+        [Fact]
         public void ConnectionWithoutServerIsInvalid()
         {
             ConnectionData connection = new ConnectionData("Initial Catalog=reports;Integrated Security=SSPI");

@@ -154,6 +154,10 @@ namespace Tests
             Assert.False(table.Columns["Rate"].AllowDBNull);
             Assert.Equal(1.5, table.NewRow()["Rate"]);
             Assert.Null(table.AddColumn("Rate", typeof(double), null, 80, ColumnTypes.Normal, true, ""));
+
+            // Making another column the key moves the key to it.
+            Assert.True(table.ResultColumns.SetColumnType("Rate", ColumnTypes.Key));
+            Assert.Equal("Rate", table.ResultColumns.ValueMember);
         }
 
         [Fact]
