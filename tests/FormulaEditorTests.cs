@@ -73,7 +73,7 @@ namespace Tests
                 Assert.True(block.Expanded);
                 Assert.Equal("commentstart", comment.ParseData.Key);
                 Assert.True(comment.Collapsed);
-                Assert.StartsWith("note */", comment.CollapsedText);
+                Assert.Equal("note", comment.CollapsedText);
             }
         }
 
