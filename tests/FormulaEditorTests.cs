@@ -53,6 +53,51 @@ namespace Tests
         }
 
         [Fact]
+        public void AWordPickedFromTheMemberListInsideACommentGoesInAtTheCaretAndKeepsTheComment()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            using (Form form = new Form())
+            {
+                SyntaxEditor editor = new SyntaxEditor { Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Show();
+                SimpleSyntaxLanguage language = new SimpleSyntaxLanguage();
+                editor.Document.Language = language;
+                editor.Text = "function f() {\n  /* see  */\n}";
+                SemanticParserService.WaitForParse(SemanticParserServiceRequest.GetParseHashKey(editor.Document, editor.Document));
+
+                editor.Caret.Offset = editor.Document.Text.IndexOf("see ") + 4;
+                Assert.True(language.ShowIntelliPromptMemberList(editor));
+                editor.IntelliPrompt.MemberList.Commit();
+                Assert.Equal("function f() {\n  /* see f */\n}", editor.Document.Text);
+            }
+        }
+
+        [Fact]
+        public void TheOutlineOfAFormulaParsedAgainKeepsItsNodes()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            using (SyntaxEditor editor = new SyntaxEditor())
+            using (TreeView tree = new TreeView())
+            {
+                editor.Document.Language = new SimpleSyntaxLanguage();
+                TreeNode first = null;
+                foreach (string text in new[] { "function add(x, y) {\n  return x;\n}", "function add(x, y) {\n  return y;\n}" })
+                {
+                    editor.Text = text;
+                    SemanticParserService.WaitForParse(SemanticParserServiceRequest.GetParseHashKey(editor.Document, editor.Document));
+                    ElleNex.Extensions.FillCompilationNodes(DocumentFileInformation.GetByGuid(editor.Document.Guid, tree), (ICompilationUnit)editor.Document.SemanticParseData);
+                    first = first ?? tree.Nodes[0];
+                }
+                // The outline is updated in place: the user's place in it is not lost on each parse.
+                Assert.Same(first, tree.Nodes[0]);
+                Assert.Equal("Function: add(x, y)", first.Text);
+            }
+        }
+
+        [Fact]
         public void CSharpDynamicLanguageColoursCommentsAndCollapsesThem()
         {
             using (SyntaxEditor editor = new SyntaxEditor())
