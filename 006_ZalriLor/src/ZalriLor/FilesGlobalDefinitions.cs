@@ -54,22 +54,19 @@ namespace ZalriLor
         }
 
         /// <summary>
-        /// Puts the produced file under its delivery name, replacing an older file there; the produced
-        /// file is copied when keepSource, else moved. True when the target exists afterwards.
+        /// Puts the produced file under its delivery name, replacing an older file there only once the
+        /// produced file could be read; the produced file is kept when keepSource, else deleted. True
+        /// when the target exists afterwards.
         /// </summary>
         public static bool MoveDownloadedFileToUploadFile(string source, string target, bool keepSource)
         {
             BFile.CreatePath(target);
             if (!string.Equals(Path.GetFullPath(source), Path.GetFullPath(target), StringComparison.OrdinalIgnoreCase))
             {
-                BFile.DeleteFile(target);
-                if (keepSource)
+                File.Copy(source, target, true);
+                if (!keepSource)
                 {
-                    File.Copy(source, target);
-                }
-                else
-                {
-                    File.Move(source, target);
+                    File.Delete(source);
                 }
             }
             return File.Exists(target);
