@@ -96,6 +96,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ALogWhoseFolderIsGoneFailsInsteadOfWaiting()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "zl" + Guid.NewGuid().ToString("N"));
+            Log log = new Log(Path.Combine(folder, "run.log"));
+            Directory.Delete(folder, true);
+            System.Threading.Tasks.Task<bool> write = System.Threading.Tasks.Task.Run(() => log.WriteToLogFile("entry", true));
+            Assert.True(write.Wait(5000));
+            Assert.False(write.Result);
+        }
+
+        [Fact]
         public void SettingsAreStoredAndReadBack()
         {
             string name = @"Tests\Value" + Guid.NewGuid().ToString("N");
@@ -132,6 +143,10 @@ namespace Tests
             Assert.Equal("PDF", formats[1].Name);
             Assert.False(formats[3].IsFile);
             Assert.Equal("PDF", formats.GetByFileExtension("pdf").Name);
+
+            // With no format flagged as default, the first one read is the default.
+            OutputFormats plain = new OutputFormats("<ListOfFormats><F Name='PDF' Key='1' Extension='pdf'/><F Name='Excel' Key='2' Extension='xls'/></ListOfFormats>");
+            Assert.Equal("PDF", plain.DefaultFormat.Name);
         }
 
         [Fact]
@@ -139,6 +154,8 @@ namespace Tests
         {
             Assert.Equal("00:00:00.002", new RoundedTimeSpan(15678, 3).ToString());
             Assert.Throws<ArgumentException>(() => new RoundedTimeSpan(1, -1));
+            // A run of more than a day, as the run's alert shows its duration.
+            Assert.Equal("1.02:03:04", new RoundedTimeSpan(new TimeSpan(1, 2, 3, 4).Ticks, 0).ToString());
 
             ValidationError error = new ValidationError();
             Assert.False(error.SetErrorWhenEmptyValue("text", "Name {0}", ErrorTypes.Warning));
