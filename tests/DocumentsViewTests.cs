@@ -156,6 +156,43 @@ namespace Tests
         }
 
         [Fact]
+        public void ANoteAddedAfterAnOlderNoteWasDeletedInTheNotesPanelIsListed()
+        {
+            int id = AddDocument("plan.txt", "Plans", "a plan");
+            BDocuments.Document document = new BDocuments.Document(id, 0, BDocuments.DocumentDataPresentation.Viewer);
+            using (Timer timer = new Timer { Interval = 100 })
+            using (Form host = new Form())
+            using (BReport.Controls.Notes.BNotes notes = new BReport.Controls.Notes.BNotes())
+            {
+                // A message box the panel shows (an error) is closed.
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != host).ToList().ForEach(f => f.Close());
+                timer.Start();
+                host.Controls.Add(notes);
+                host.Show();
+                notes.DocumentVersionID = document.VersionID;
+                notes.DocumentID = id;
+                notes.DataSource = document.NotesDataTable;
+                foreach (string text in new[] { "first", "second" })
+                {
+                    Field<DevExpress.XtraBars.BarButtonItem>(notes, "insertItem").PerformClick();
+                    Field<ElleNex.Controls.BText>(notes, "noteTextEdit").Text = text;
+                    Field<DevExpress.XtraBars.BarButtonItem>(notes, "saveItem").PerformClick();
+                }
+                // The first note is focused and deleted (the delete button's Yes).
+                DevExpress.XtraGrid.Views.Grid.GridView view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(notes, "gridView1");
+                view.FocusedRowHandle = view.FindRow(document.NotesDataTable.Select("Note = 'first'")[0]);
+                typeof(BReport.Controls.Notes.BNotes).GetMethod("Delete", Private).Invoke(notes, null);
+
+                Field<DevExpress.XtraBars.BarButtonItem>(notes, "insertItem").PerformClick();
+                Field<ElleNex.Controls.BText>(notes, "noteTextEdit").Text = "third";
+                Field<DevExpress.XtraBars.BarButtonItem>(notes, "saveItem").PerformClick();
+
+                Assert.Equal(new[] { "second", "third" }, document.NotesDataTable.Rows.Cast<DataRow>()
+                    .Where(r => r.RowState != DataRowState.Deleted).Select(r => (string)r["Note"]).OrderBy(n => n).ToArray());
+            }
+        }
+
+        [Fact]
         public void ADocumentTypeSavesThePropertyAddedInItsDialogAndNoneWhenTheDialogIsCancelled()
         {
             // The buttons pressed in turn on the form on top: the type's dialog, the property's, and so on. The
