@@ -85,6 +85,20 @@ namespace Tests
             Assert.False(new BDocumentProperties().ReadType(letter));
         }
     
+        [Fact]
+        public void AFileTypeSavedWithItsOverwriteOnKeepsItsOwnViewer()
+        {
+            DocumentViewEditData data = new DocumentViewEditData { Extension = ".pdf", SystemViewerPath = "system.exe", OverwriteViewerPath = "mine.exe" };
+            using (frmDocumentFileType dialog = new frmDocumentFileType { EditData = data })
+            {
+                dialog.Show();
+                Field<DevExpress.XtraEditors.CheckEdit>(dialog, "chkOverwrite").Checked = true;
+                Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOK").PerformClick();
+            }
+            Assert.Equal("mine.exe", data.OverwriteViewerPath);
+            Assert.Equal("system.exe", data.SystemViewerPath);
+        }
+
         /// <summary>
         /// A folder filter of two clauses joined by AND (Customer = ACME, Year &gt; 2020).
         /// </summary>
