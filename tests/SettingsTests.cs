@@ -334,6 +334,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TheRoleDialogShowsTheStoredPermissionsAndMapsThemBack()
+        {
+            Role stored = new Role();
+            stored.Add(new PermissionValue { Type = FixedPermissions.Supplier_Add, Value = PermissionValueList.Allow });
+            stored.Add(new PermissionValue { Type = FixedPermissions.Customer_Edit, Value = PermissionValueList.Deny });
+            using (frmRole frm = new frmRole())
+            {
+                // As frmRole_Load does: the tree first, then the role's values.
+                TreeList tree = (TreeList)Field(frm, "treeListPermissions");
+                Call(frm, "LoadPermitionToTree");
+                Call(frm, "LoadValueForControl", tree.Nodes, stored);
+                Assert.Equal(CheckState.Checked, NodeOf(tree, FixedPermissions.Supplier_Add).CheckState);
+
+                Role role = new Role();
+                Call(frm, "MappingToRole", new object[] { tree.Nodes, role });
+                Assert.Equal(2, role.Count);
+                Assert.Equal(PermissionValueList.Allowed, role.GetValue(FixedPermissions.Supplier_Add));
+                Assert.Equal(PermissionValueList.NotAllowed, role.GetValue(FixedPermissions.Customer_Edit));
+            }
+        }
+
+        [Fact]
         public void AUserIsSavedWithARoleAndShownWithIt()
         {
             int roleID;
