@@ -180,6 +180,8 @@ namespace Tests
             FilterComponents.Parameters parameters = new FilterComponents.Parameters(null);
             FilterComponents.Parameter name = new FilterComponents.Parameter("Customer", parameters) { ParameterName = "Customer", DataType = typeof(string) };
             parameters.Add(name);
+            FilterComponents.Parameter year = new FilterComponents.Parameter("Year", parameters) { ParameterName = "Year", DataType = typeof(int) };
+            parameters.Add(year);
 
             BContainer container = new BContainer();
             container.Width = 400;
@@ -187,9 +189,14 @@ namespace Tests
             Assert.Same(item, container.EnsureItem(name, false, false, 0));
             Assert.Equal(ItemControlType.Text, item.ControlType);
             item.Value = "ACME";
+            // A number typed into a spin editor is the item's value.
+            Item yearItem = container.EnsureItem(year, false, false, 0);
+            Assert.Equal(ItemControlType.Spin, yearItem.ControlType);
+            ((BSpinEdit)yearItem.ValueControl).Text = "2024";
 
             Assert.True(parameters.SetParameterValues(container, false, -1));
             Assert.Equal(new object[] { "ACME" }, name.LowerValue.ToArray());
+            Assert.Equal(2024, Convert.ToInt32(year.LowerValue[0]));
 
             // The conditions keep their switched-on state through their XML.
             Conditions conditions = new Conditions(null);
@@ -201,23 +208,6 @@ namespace Tests
             Assert.True(loaded.XMLNodeSet(xml, "", 0));
             Assert.True(loaded.Enabled);
             Assert.Equal("Customer", loaded["c1"].Element);
-        }
-
-        [Fact]
-        public void ANumberTypedIntoTheSpinEditorOfAFilterItemIsItsValue()
-        {
-            FilterComponents.Parameters parameters = new FilterComponents.Parameters(null);
-            FilterComponents.Parameter year = new FilterComponents.Parameter("Year", parameters) { ParameterName = "Year", DataType = typeof(int) };
-            parameters.Add(year);
-
-            BContainer container = new BContainer();
-            container.Width = 400;
-            Item item = container.EnsureItem(year, false, false, 0);
-            Assert.Equal(ItemControlType.Spin, item.ControlType);
-            ((BSpinEdit)item.ValueControl).Text = "2024";
-
-            Assert.True(parameters.SetParameterValues(container, false, -1));
-            Assert.Equal(2024, Convert.ToInt32(year.LowerValue[0]));
         }
 
         [Fact]
