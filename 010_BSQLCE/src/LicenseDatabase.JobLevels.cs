@@ -1,7 +1,7 @@
 namespace BSQLCE
 {
     /// <summary>
-    /// The statements JobDataSave and NodeParentSet run (LicenseDatabase.4.cs). The list parts
+    /// The statements JobDataSave and NodeParentSet run (LicenseDatabase.ReportsUsersJobs.cs). The list parts
     /// ({1} and {0} of the level statements) are the level numbers and level ids the save
     /// collects, each item written by JOB_UPDATE_REPORTS_NEXTLEVEL.
     /// </summary>

@@ -1,7 +1,7 @@
 using BReport;
 
 /// <summary>
-/// The logged-on user, as the main window reads it (frmMain.2.cs RunActivityAction, ApplyReportPermissions).
+/// The logged-on user, as the main window reads it (frmMain.Activities.cs RunActivityAction, ApplyReportPermissions).
 /// </summary>
 public static partial class AppGlobal
 {

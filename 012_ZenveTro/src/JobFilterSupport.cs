@@ -6,7 +6,7 @@ namespace ZenveTro
 {
     /// <summary>
     /// A job's parameters in the main window's filter panel: shown when the job is selected
-    /// (frmMain.2.cs LoadFilter), read back into the job that is about to run (frmMain.3.cs AddFilterBar).
+    /// (frmMain.Activities.cs LoadFilter), read back into the job that is about to run (frmMain.Runs.cs AddFilterBar).
     /// </summary>
     internal static class JobFilterSupport
     {

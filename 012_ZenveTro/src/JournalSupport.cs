@@ -10,7 +10,7 @@ using RTShared.RTDataSets;
 
 namespace ZenveTro
 {
-    // The helpers the main window's journal view calls (frmMain.4.cs RunJournalReport): the filter
+    // The helpers the main window's journal view calls (frmMain.ItemHandlers.cs RunJournalReport): the filter
     // dialog's preset, the journal read of the store for the chosen filter, and the viewer it fills.
 
     /// <summary>Presets of the journal filter dialog.</summary>

@@ -5,7 +5,7 @@ namespace ZenveTro
 {
     /// <summary>
     /// The questions the main window asks a user's permissions: held or not, and the visibility of the
-    /// button that needs it (frmMain.2.cs:683-784, 1011).
+    /// button that needs it (frmMain.Activities.cs:683-784, 1011).
     /// </summary>
     internal static class PermissionValuesExtensions
     {

@@ -86,7 +86,7 @@ namespace ZenveTro
         public static bool HasPermission(PermissionValues values, FixedPermissions permission) { return values.Has(permission); }
     }
 
-    /// <summary>The value of an object's property by name; the default when it has none (a drop target's state, frmMain.4.cs:661).</summary>
+    /// <summary>The value of an object's property by name; the default when it has none (a drop target's state, frmMain.ItemHandlers.cs:661).</summary>
     internal static class ReflectionSupport
     {
         public static object GetPropertyValue(object target, string propertyName, object defaultValue)

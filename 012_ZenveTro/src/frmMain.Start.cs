@@ -5,7 +5,7 @@ using DevExpress.XtraBars;
 namespace ZenveTro
 {
     /// <summary>
-    /// The handlers BuildLayout wires (frmMain.2.Designer.cs), joined to the routines that do the work.
+    /// The handlers BuildLayout wires (frmMain.Layout.Designer.cs), joined to the routines that do the work.
     /// </summary>
     public sealed partial class frmMain
     {

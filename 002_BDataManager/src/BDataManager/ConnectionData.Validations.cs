@@ -47,7 +47,7 @@ namespace BDataManager
             /// </summary>
             Saved,
             /// <summary>
-            /// The connection is to a local SQL CE store the run creates when it is missing (frmMain.3.cs).
+            /// The connection is to a local SQL CE store the run creates when it is missing (frmMain.Runs.cs).
             /// </summary>
             LocalSQLCE,
             /// <summary>

@@ -179,7 +179,7 @@ namespace ZalriLor
         ErrorOutput = 5,
         EmptyResult = 6,
         /// <summary>
-        /// How a report run ended, as the main window journals it (frmMain.3.cs): cancelled by the
+        /// How a report run ended, as the main window journals it (frmMain.Runs.cs): cancelled by the
         /// user, completed with warnings, stopped by the data's schema or by the licence.
         /// </summary>
         Cancelled = 7,

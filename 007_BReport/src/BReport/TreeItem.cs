@@ -13,7 +13,7 @@ namespace BReport
 			Group = 0,
 			Item = 1,
 			// Names the main window uses for a folder of the tree: it opens a new sub-folder or a
-			// new report/job under a node of type RT (frmMain.3.cs RefreshTaskTree, OpenSelectedTreeItem).
+			// new report/job under a node of type RT (frmMain.Runs.cs RefreshTaskTree, OpenSelectedTreeItem).
 			Folder = Group,
 			RT = Group
 		}

@@ -1,7 +1,7 @@
 namespace ZenveTro
 {
     /// <summary>
-    /// The controls BuildLayout (frmMain.2.Designer.cs) creates: the field part of the designer.
+    /// The controls BuildLayout (frmMain.Layout.Designer.cs) creates: the field part of the designer.
     /// </summary>
     public sealed partial class frmMain
     {
