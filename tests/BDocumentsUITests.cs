@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The document UI of the document store (007_BReport BDocumentsUI): document types and the
+    /// The document UI of the document store (BReport BDocumentsUI): document types and the
     /// data a new document is filed with.
     /// </summary>
     public class BDocumentsUITests : IDisposable

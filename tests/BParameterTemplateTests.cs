@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The parameter-template control (007 BParameterTemplate) on a new local store.
+    /// The parameter-template control (BReport BParameterTemplate) on a new local store.
     /// </summary>
     public class BParameterTemplateTests : IDisposable
     {

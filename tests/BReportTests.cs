@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The report, job and document model (007_BReport) on a new local store.
+    /// The report, job and document model (BReport) on a new local store.
     /// </summary>
     public class BReportTests : IDisposable
     {

@@ -95,7 +95,7 @@ namespace Tests
         [Fact]
         public void AReportDocumentPreviewsTheReportsOutputAndOneOfAnUnknownTypeItsFile()
         {
-            // A report of the SQL query type (013) over an SQLite file, kept as a report document.
+            // A report of the SQL query type (RTMSSQLServer) over an SQLite file, kept as a report document.
             ReportBase report = SqlQueryReportTests.SalesReport(Path.Combine(dir, "sales.db"));
             report.DataSources[0].CommandText = "SELECT Region, Amount FROM Sales ORDER BY Amount";
             AddDocument("sales.xml", "Reports", report.GetXML(), DB.DocumentSources.Report);

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The data a new document is filed with (007_BReport BDocumentsUI frmNewDocumentData): the chosen
+    /// The data a new document is filed with (BReport BDocumentsUI frmNewDocumentData): the chosen
     /// document type's properties as parameters, the attachment name, and the OK check.
     /// </summary>
     public class NewDocumentDataTests : IDisposable

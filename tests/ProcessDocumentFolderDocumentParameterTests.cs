@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A document folder's parameter (007_BReport BDocumentsUI ProcessDocumentFolderDocumentParameterData):
+    /// A document folder's parameter (BReport BDocumentsUI ProcessDocumentFolderDocumentParameterData):
     /// the condition text of a folder's filter, and the folder's documents. The SQL pieces are hidden
     /// (BData.Constants come back as their own names).
     /// </summary>

@@ -11,7 +11,7 @@ using Activities = RTShared.Activities;
 namespace Tests
 {
     /// <summary>
-    /// The main window's report view on a new local store: a report of the SQL query type (013,
+    /// The main window's report view on a new local store: a report of the SQL query type (RTMSSQLServer,
     /// the region its parameter) stored under a folder and bound to the report tree, as the tree's
     /// load would bind it (the licensed tree statement is a hidden string). Selecting its node opens
     /// it (OnTreeNodeChanged), its run goes through the worker's path, and the import buttons act.

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Data.ConnectionUI (the data connection dialog), written for this project from the calls
-// in 002_BDataManager (ConnectionData.ConnectionWizard). A plain dialog: a data source, a provider of that source,
+// in BDataManager (ConnectionData.ConnectionWizard). A plain dialog: a data source, a provider of that source,
 // and the connection string; it does not browse servers.
 using System.Collections.Generic;
 using System.Windows.Forms;

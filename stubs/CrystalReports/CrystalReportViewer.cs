@@ -1,5 +1,5 @@
 // Stand-in for the Crystal Reports WinForms viewer (CrystalDecisions.Windows.Forms), written for this project
-// from its callers (011_RTCrystalReports2011/src/frmViewer.cs); not the vendor's code. No report is rendered:
+// from its callers (RTCrystalReports2011/src/frmViewer.cs); not the vendor's code. No report is rendered:
 // the viewer lists the report file, its parameter values and the record-selection formula of the
 // ReportDocument it was given, and its Refresh button raises the Refresh event the host handles.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the Crystal Reports engine's ReportDocument (CrystalDecisions.CrystalReports.Engine), written for
-// this project from its callers (011_RTCrystalReports2011); not the vendor's code. There is no report engine
+// this project from its callers (RTCrystalReports2011); not the vendor's code. There is no report engine
 // here: a document remembers the report file it was loaded from, the parameter values and the record-selection
 // formula it was given, and hands them to the viewer stand-in, which shows them.
 using System;

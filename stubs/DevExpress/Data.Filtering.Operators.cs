@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (namespace DevExpress.Data.Filtering: the criteria operators),
-// written for this project from its callers (007_BReport BDocumentFolderFilter reads a filter's
+// written for this project from its callers (BReport BDocumentFolderFilter reads a filter's
 // criteria tree back into its own conditions). Each operator keeps its operands and prints itself
 // in the criteria text form.
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Data custom summaries, written for this project from its callers
-// (013_part/src/frmViewer.Designer.cs); not the vendor's code.
+// (RTMSSQLServer/src/frmViewer.Designer.cs); not the vendor's code.
 using System;
 
 namespace DevExpress.Data

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraBars (list and link-container items), written for this project from its callers
-// (013_part/src/frmViewer.Designer.cs); not the vendor's code.
+// (RTMSSQLServer/src/frmViewer.Designer.cs); not the vendor's code.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

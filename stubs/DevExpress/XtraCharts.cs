@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraCharts, written for this project from its callers (013_part/src/frmViewer.Designer.cs);
+// Stand-in for DevExpress XtraCharts, written for this project from its callers (RTMSSQLServer/src/frmViewer.Designer.cs);
 // not the vendor's code. The chart is drawn plainly: each series is a line through its values (the value member of
 // the rows of the data source, in row order, the argument member's text under the axis). A chart bound to a pivot
 // draws one line per numeric column of the pivot's summary table. The layout string holds the series definitions.

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (CheckedComboBoxEdit, RepositoryItemCheckedComboBoxEdit, CheckedListBoxItem),
-// written for this project from its callers (012_ZenveTro frmJournalDataFilter); not the vendor's code.
+// written for this project from its callers (ZenveTro frmJournalDataFilter); not the vendor's code.
 // A button editor whose drop-down is a CheckedListBox over Properties.Items: checking an item sets its
 // CheckState; the box shows the descriptions of the checked items and EditValue holds their values.
 using System;

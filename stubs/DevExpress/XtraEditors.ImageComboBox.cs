@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (RepositoryItemImageComboBox and its ImageComboBoxItem), written
-// for this project from its callers (007_BReport BDocumentTypeListUI): a combo box editor whose
+// for this project from its callers (BReport BDocumentTypeListUI): a combo box editor whose
 // items carry a description, a value and an image index.
 namespace DevExpress.XtraEditors.Controls
 {

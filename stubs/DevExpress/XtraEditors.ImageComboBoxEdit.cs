@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (ImageComboBoxEdit, and the LayoutConverter component of
-// DevExpress.XtraLayout.Converter), written for this project from its callers (012_ZenveTro
+// DevExpress.XtraLayout.Converter), written for this project from its callers (ZenveTro
 // frmReportData); not the vendor's code. ImageComboBoxEdit is a ComboBoxEdit over
 // Properties.Items of ImageComboBoxItem: the selected item's Value is the EditValue.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraGrid (column summaries, the column chooser, the view layout as text), written for this
-// project from its callers (013_part/src/frmViewer.Designer.cs); not the vendor's code. The view has no group rows
+// project from its callers (RTMSSQLServer/src/frmViewer.Designer.cs); not the vendor's code. The view has no group rows
 // (it is a DataGridView), so summaries are the totals over all rows; a Custom one asks CustomSummaryCalculate.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (more grid view options, sort info and focus styles), written for
-// this project from its callers (007_BReport designers of BNotes, BParameterTemplate and
+// this project from its callers (BReport designers of BNotes, BParameterTemplate and
 // BDocumentTypeListUI). The options are kept on the view for the code that reads them back.
 using System.Collections.ObjectModel;
 using DevExpress.Data;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (layout item customization options, bar link alignment, tab
-// header location and tree list selection), written for this project from its callers (007_BReport
+// header location and tree list selection), written for this project from its callers (BReport
 // BNotes, BTagManagement, BParameterTemplate, UISupport).
 namespace DevExpress.XtraLayout
 {

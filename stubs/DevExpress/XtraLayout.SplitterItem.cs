@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraLayout SplitterItem), written for this project from its
-// callers (007_BReport BNotes): a layout item between two others that the user drags.
+// callers (BReport BNotes): a layout item between two others that the user drags.
 namespace DevExpress.XtraLayout
 {
     public class SplitterItem : BaseLayoutItem, System.ComponentModel.ISupportInitialize

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraPivotGrid, written for this project from its callers (013_part/src/frmViewer.Designer.cs);
+// Stand-in for DevExpress XtraPivotGrid, written for this project from its callers (RTMSSQLServer/src/frmViewer.Designer.cs);
 // not the vendor's code. The pivot is a grouped table shown in a DataGridView: the visible fields in the row area
 // group the rows, those in the column area spread the data fields over columns, and the data fields are summed
 // (counted when not numeric). Fields in the filter area, or hidden, take no part. The customization form is a

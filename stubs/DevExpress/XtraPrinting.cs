@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraPrinting, written for this project from its callers (013_part: frmViewer.Designer.cs and
+// Stand-in for DevExpress XtraPrinting, written for this project from its callers (RTMSSQLServer: frmViewer.Designer.cs and
 // the export of its grid and pivot); not the vendor's code. A link prints its component (a grid: the rows of its data
 // source; a pivot: its summary table) to a file: an HTML/MHT table, tab- or comma-separated text, RTF lines, a plain
 // PDF page of text lines, an Excel 2003 XML sheet (xls) or a minimal Office Open XML workbook (xlsx). The preview is

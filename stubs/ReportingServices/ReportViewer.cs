@@ -1,5 +1,5 @@
 // Stand-in for the Reporting Services WinForms ReportViewer (Microsoft.Reporting.WinForms), written for this
-// project from its callers (014_RTReportingServices2008); not the vendor's code. No report is rendered (there
+// project from its callers (RTReportingServices2008); not the vendor's code. No report is rendered (there
 // is no report server): RefreshReport shows which server report the viewer was pointed at.
 using System;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Stand-in for the ReportingService2005 web-service proxy (the "RS2005" web reference of
-// 014_RTReportingServices2008, namespace RTReportingServices2008.RS2005), written for this project from its
+// RTReportingServices2008, namespace RTReportingServices2008.RS2005), written for this project from its
 // callers; not the vendor's code. No report server is rebuilt: the proxy's Url (the server address setting)
 // names a local folder, or a file:// address of one, holding the catalog: each sub-folder is a folder and
 // each .rdl file a report, listed by ListChildren under its path ("/Sales/Monthly"). Any other address

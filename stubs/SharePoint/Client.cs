@@ -1,5 +1,5 @@
 // Stand-in for the SharePoint client object model (namespace Microsoft.SharePoint.Client), written for this
-// project from its callers (001_ElleNex/src/DalviRex); not the vendor's code. There is no SharePoint server
+// project from its callers (ElleNex/src/DalviRex); not the vendor's code. There is no SharePoint server
 // here: a context whose URL is a local folder (a path or a file:// URI) stores uploaded files in that folder,
 // its sub-folders are the site's lists and theirs the lists' folders; any other URL cannot be reached and
 // ExecuteQuery/SaveBinaryDirect throw.

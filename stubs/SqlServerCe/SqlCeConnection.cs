@@ -1,5 +1,5 @@
 // Stand-in for System.Data.SqlServerCe (SQL Server Compact), written for this project from the calls in
-// 010_BSQLCE. It hands the work on to Mono.Data.Sqlite: the .sdf store named in the connection string is an
+// BSQLCE. It hands the work on to Mono.Data.Sqlite: the .sdf store named in the connection string is an
 // SQLite file here.
 using System.Data.Common;
 using System.IO;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 /// <summary>
-/// What the report types (011, 013) use to name their output files.
+/// What the report types (RTCrystalReports2011, RTMSSQLServer) use to name their output files.
 /// </summary>
 public static partial class Globals
 {

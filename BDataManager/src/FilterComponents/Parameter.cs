@@ -60,7 +60,7 @@ namespace FilterComponents
             ValueSourceSQLField = RecordsetRow,
             ValueSourceGlobal = 10,
             // The kinds of formula parts the Crystal report type's record formula resolves
-            // (011 FormulaProcessor): literals, code functions, SQL of a variable, parameters,
+            // (RTCrystalReports2011 FormulaProcessor): literals, code functions, SQL of a variable, parameters,
             // recordset fields, and the values a remote call or the screen gives.
             Literals = Constant,
             Activatables = SourceCode,

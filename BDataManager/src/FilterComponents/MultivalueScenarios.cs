@@ -68,7 +68,7 @@ namespace FilterComponents
         In = 512,
         NotIn = 1024,
         Between = 2048,
-        // Names the SQL query report type (013) gives its scenarios: one value, any of the values,
+        // Names the SQL query report type (RTMSSQLServer) gives its scenarios: one value, any of the values,
         // all of them, none of them.
         SingleValue = Default,
         MultiValue_OR = In,

@@ -104,9 +104,9 @@ namespace ZalriLor
         /// Emergency is 99, leaving a gap after Other (5) so new levels can fit in between.
         /// </summary>
         Emergency = 99,
-        // The error of an input that does not pass its checks (013 frmViewer's layout name).
+        // The error of an input that does not pass its checks (RTMSSQLServer frmViewer's layout name).
         Validation = Input,
-        // The error of a report type's settings that cannot be read (011's record formula).
+        // The error of a report type's settings that cannot be read (RTCrystalReports2011's record formula).
         Configuration = 29
     }
 
@@ -188,7 +188,7 @@ namespace ZalriLor
         LicenseError = 10,
         /// <summary>
         /// A run whose output was handed on (a file for delivery, data for a viewer) and is not
-        /// finished yet, and a run whose output is not made yet (the report types, 011-014).
+        /// finished yet, and a run whose output is not made yet (the report types).
         /// </summary>
         NotCompleted = 11,
         NotGenerated = 12,

@@ -510,7 +510,7 @@ namespace ZalriLor
             /// </summary>
             Integer = NumberInt,
             Numeric = NumberInt,
-            // The name the SQL query report type's viewer (013) gives the numbers with decimals.
+            // The name the SQL query report type's viewer (RTMSSQLServer) gives the numbers with decimals.
             Decimal = NumberDbl
         }
 

@@ -11,7 +11,7 @@ using ZalriLor;
 namespace BReport
 {
     /// <summary>
-    /// What the report-type plug-ins (011, 013, 014) take from their base: the output formats of a
+    /// What the report-type plug-ins (RTCrystalReports2011, RTMSSQLServer, RTReportingServices2008) take from their base: the output formats of a
     /// type, the report's data source and connection, its server address settings, the file a run
     /// writes and the view of the result.
     /// </summary>

@@ -4,7 +4,7 @@ using BReport.Interfaces;
 namespace BReport
 {
     /// <summary>
-    /// What a settings panel of a report type (011's RecordFormula) uses: the panel as the settings
+    /// What a settings panel of a report type (RTCrystalReports2011's RecordFormula) uses: the panel as the settings
     /// of its report, a wait indicator, the report type's menu layout, and closing the panel.
     /// </summary>
     public partial class BReportSettingsControl

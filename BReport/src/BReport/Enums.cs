@@ -189,7 +189,7 @@ namespace BReport
     Pivot = 2,
     /// <summary>Chart control.</summary>     
     Chart = 4,
-    // The names of the viewer controls the SQL query report type (013 frmViewer) lays out.
+    // The names of the viewer controls the SQL query report type (RTMSSQLServer frmViewer) lays out.
     GridControl = Grid,
     PivotGridControl = Pivot,
     ChartControl = Chart
