@@ -71,7 +71,7 @@ namespace BSQLCE
 
         public void Dispose()
         {
-            Holders.SingletonHolder222.ars(Holders.SingletonHolder236.asv(this));
+            Holders.SingletonHolder222.ars(Holders.SingletonHolder236.asw(this));
         }
 
         /// <summary>
@@ -543,7 +543,7 @@ namespace BSQLCE
                 str = Holders.SingletonHolder306.ayi(Holders.SingletonHolder250.aua(cmd), Holders.EmbeddedResources.vq(112));
                 foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(cmd))
                 {
-                    str = Holders.SingletonHolder306.ayi(str, Holders.SingletonHolder169.anq(Holders.EmbeddedResources.vq(115), Holders.SingletonHolder360.bgy(parameter), '«', Holders.SingletonHolder182.aoq(Holders.SingletonHolder196.aps(parameter, ""))));
+                    str = Holders.SingletonHolder306.ayi(str, Holders.SingletonHolder169.anq(Holders.EmbeddedResources.vq(115), Holders.SingletonHolder360.bgy(parameter), '«', Holders.SingletonHolder224.arw(Holders.SingletonHolder196.aps(parameter, ""))));
                 }
                 if (Holders.SingletonHolder156.amn(cmd) != null)
                 {
@@ -723,11 +723,11 @@ namespace BSQLCE
             string st = "";
             try
             {
-                switch (Holders.SingletonHolder25.abz(this))
+                switch (Holders.SingletonHolder25.aca(this))
                 {
                     case CommandTypes.StoredProc:
-                        st = Holders.SingletonHolder250.atz(this);
-                        foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asv(this))
+                        st = Holders.SingletonHolder250.aua(this);
+                        foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(this))
                         {
                             if (Holders.SequenceHelper.yy(parameter) != ParameterDirection.ReturnValue)
                             {
@@ -738,7 +738,7 @@ namespace BSQLCE
                         break;
 
                     case CommandTypes.Text:
-                        st = Holders.SingletonHolder250.atz(this);
+                        st = Holders.SingletonHolder250.aua(this);
                         break;
                 }
             }
@@ -897,7 +897,7 @@ namespace BSQLCE
                         {
                             if (Holders.SequenceHelper.yy(parameter) != ParameterDirection.ReturnValue)
                             {
-                                st = Holders.SingletonHolder306.ayi(st, Holders.SingletonHolder320.azk(Holders.EmbeddedResources.vq(1), Holders.SingletonHolder209.aqs(Holders.SingletonHolder237.asy(parameter), Holders.SingletonHolder223.aru(parameter))));
+                                st = Holders.SingletonHolder306.ayi(st, Holders.SingletonHolder320.azk(Holders.EmbeddedResources.vq(1), Holders.SingletonHolder209.aqs(Holders.SingletonHolder360.bgy(parameter), Holders.SingletonHolder223.aru(parameter))));
                             }
                         }
                         string s = Holders.SingletonHolder264.avc(ref st, Holders.EmbeddedResources.vq(12), false);

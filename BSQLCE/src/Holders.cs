@@ -47,7 +47,6 @@ namespace Holders
     public static class SingletonHolder15 { public static Match abe(MatchCollection matches, int index) { return matches[index]; } }
     public static class SingletonHolder25
     {
-        public static BSQLCE.Command.CommandTypes abz(BSQLCE.Command command) { return command.Type; }
         public static BSQLCE.Command.CommandTypes aca(BSQLCE.Command command) { return command.Type; }
     }
     public static class SingletonHolder26 { public static FilterComponents.Parameter.ParameterProcessingEventArgs acc() { return new FilterComponents.Parameter.ParameterProcessingEventArgs(); } }
@@ -93,7 +92,6 @@ namespace Holders
     public static class SingletonHolder170 { public static SqlCeParameterCollection ans(SqlCeCommand cmd) { return cmd.Parameters; } }
     public static class SingletonHolder171 { public static string anu(BSQLCE.Command command) { return BSQLCE.Command.GetIdentifier(command); } }
     public static class SingletonHolder181 { public static int aoo(DataTableCollection tables) { return tables.Count; } }
-    public static class SingletonHolder182 { public static string aoq(object value) { return Convert.ToString(value); } }
     public static class SingletonHolder183 { public static bool aos(SqlCeParameterCollection parameters, string name) { return parameters.Contains(name); } }
     public static class SingletonHolder184 { public static bool aou(object value, object[] values) { return Array.IndexOf(values, value) > -1; } }
     public static class SingletonHolder195 { public static DataType apq(BSQLCE.Command command) { return command.Returns; } }
@@ -109,15 +107,12 @@ namespace Holders
     public static class SingletonHolder226 { public static DataItem asa(BDataDrawer.Data cache, string key, DataType type) { return cache[key, type]; } }
     public static class SingletonHolder236
     {
-        public static BDataManager.Parameters asv(BSQLCE.Command command) { return command.Parameters; }
         public static BDataManager.Parameters asw(BSQLCE.Command command) { return command.Parameters; }
     }
-    public static class SingletonHolder237 { public static string asy(BDataManager.Parameter parameter) { return parameter.Name; } }
     public static class SingletonHolder238 { public static object ata(object value, object defaultValue) { return value ?? defaultValue; } }
     public static class SingletonHolder239 { public static int atc(Match match) { return match.Length; } }
     public static class SingletonHolder250
     {
-        public static string atz(BSQLCE.Command command) { return command.CommandText; }
         public static string aua(BSQLCE.Command command) { return command.CommandText; }
     }
     public static class SingletonHolder251 { public static BSQLCE.Command auc(BSQLCE.Command command) { return command.Clone(); } }
