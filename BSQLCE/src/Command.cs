@@ -71,7 +71,7 @@ namespace BSQLCE
 
         public void Dispose()
         {
-            Holders.SingletonHolder222.ars(Holders.SingletonHolder236.asw(this));
+            Holders.ClearIfListCall.Clear(Holders.CommandParametersCall.GetParameters(this));
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace BSQLCE
                 flag = this.ExecuteCommand(this, this._returns, ref data);
                 if (flag && (getResultColumns && (data is DataTable)))
                 {
-                    Holders.SingletonHolder117.ajj(this, (DataTable)data, false, false);
+                    Holders.GetDataTableFieldsCall.GetDataTableFields(this, (DataTable)data, false, false);
                 }
             }
             catch (Exception exception)
@@ -136,10 +136,10 @@ namespace BSQLCE
         private bool ExecuteCommand(Command command, DataType returns, ref object data)
         {
             bool flag = false;
-            bool hasConnection = !(Holders.SingletonHolder252.aue(this) == null);
+            bool hasConnection = !(Holders.SQLConnectionCall.GetSQLConnection(this) == null);
             // When the connection data comes out as an empty string and no live connection is
             // attached, there is nothing to open, so the method gives up with false.
-            if (Holders.SingletonHolder210.aqu(Holders.SingletonHolder224.arw(Holders.SingletonHolder238.ata(this._connection, "")), ""))
+            if (Holders.StringsEqualCall.Equal(Holders.ConvertToStringCall.ConvertToString(Holders.ValueOrDefaultCall.GetValueOrDefault(this._connection, "")), ""))
             {
                 if (!hasConnection)
                 {
@@ -151,7 +151,7 @@ namespace BSQLCE
             SQLConnectionTypes sqlType = SQLConnectionTypes.InstantTDS;
             if (this._connection != null)
             {
-                sqlType = Holders.SingletonHolder38.adc(this._connection);
+                sqlType = Holders.ConnectionTypeCall.GetConnectionType(this._connection);
             }
             switch (sqlType)
             {
@@ -172,8 +172,8 @@ namespace BSQLCE
         /// </summary>
         private bool ExecuteSqlCe(Command command, DataType returns, ref object data)
         {
-            bool hasConnection = !(Holders.SingletonHolder252.aue(this) == null);
-            if (Holders.SingletonHolder210.aqu(Holders.SingletonHolder224.arw(Holders.SingletonHolder238.ata(this._connection, "")), ""))
+            bool hasConnection = !(Holders.SQLConnectionCall.GetSQLConnection(this) == null);
+            if (Holders.StringsEqualCall.Equal(Holders.ConvertToStringCall.ConvertToString(Holders.ValueOrDefaultCall.GetValueOrDefault(this._connection, "")), ""))
             {
                 if (!hasConnection)
                 {
@@ -192,7 +192,7 @@ namespace BSQLCE
                 }
                 SqlCeCommand cmd = null;
                 bool readerOwnsConnection = false;
-                SqlCeConnection cntSQL = Holders.SingletonHolder252.aue(this) as SqlCeConnection;
+                SqlCeConnection cntSQL = Holders.SQLConnectionCall.GetSQLConnection(this) as SqlCeConnection;
                 string identityParameter = string.Empty;
                 string resultParameter = string.Empty;
                 try
@@ -202,108 +202,108 @@ namespace BSQLCE
                     {
                         // No shared connection exists, so one is created from the connection data.
                         // It is released in the finally block.
-                        cntSQL = Holders.SingletonHolder434.bnk(Holders.SingletonHolder143.all(this._connection));
+                        cntSQL = Holders.NewSqlCeConnectionCall.Create(Holders.ConnectionStringCall.GetConnectionString(this._connection));
                     }
-                    cmd = Holders.SingletonHolder420.bme();
+                    cmd = Holders.NewSqlCeCommandCall.Create();
                     // The timeout argument is 0. Under ADO.NET conventions 0 means no time limit.
-                    Holders.SingletonHolder406.bky(cmd, 0);
-                    switch (Holders.SingletonHolder25.aca(command))
+                    Holders.SetCommandTimeoutCall.SetCommandTimeout(cmd, 0);
+                    switch (Holders.CommandTypeCall.GetCommandType(command))
                     {
                         case CommandTypes.StoredProc:
-                            Holders.SingletonHolder392.bjs(cmd, CommandType.StoredProcedure);
-                            Holders.SingletonHolder322.azo(cmd, Holders.SingletonHolder250.aua(command));
+                            Holders.SetCommandTypeCall.SetCommandType(cmd, CommandType.StoredProcedure);
+                            Holders.SetCommandTextCall.SetCommandText(cmd, Holders.CommandTextCall.GetCommandText(command));
                             // Return-value parameters are not added to the command. Their names
                             // are only checked to mark which one receives the identity value and
                             // which receives the row count once the command has run.
-                            foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(command))
+                            foreach (BDataManager.Parameter parameter in Holders.CommandParametersCall.GetParameters(command))
                             {
-                                if (Holders.SequenceHelper.yy(parameter) != ParameterDirection.ReturnValue)
+                                if (Holders.ParameterDirectionCall.GetDirection(parameter) != ParameterDirection.ReturnValue)
                                 {
-                                    SqlCeParameter sqlParameter = Holders.SingletonHolder80.agj(Holders.SingletonHolder170.ans(cmd), Holders.SingletonHolder281.awk(parameter));
+                                    SqlCeParameter sqlParameter = Holders.SqlParametersAddCall.Add(Holders.SqlParametersCall.GetParameters(cmd), Holders.SqlCeParameterCall.GetSqlCeParameter(parameter));
                                     continue;
                                 }
-                                returnName = Holders.SingletonHolder67.afj(Holders.SingletonHolder360.bgy(parameter));
+                                returnName = Holders.ToLowerInvariantCall.ToLowerInvariant(Holders.ParameterNameCall.GetName(parameter));
                                 if (returnName == null)
                                 {
                                     continue;
                                 }
-                                if (Holders.SingletonHolder210.aqu(returnName, Holders.EmbeddedResources.vq(136)))
+                                if (Holders.StringsEqualCall.Equal(returnName, Holders.EmbeddedResources.vq(136)))
                                 {
-                                    identityParameter = Holders.SingletonHolder360.bgy(parameter);
+                                    identityParameter = Holders.ParameterNameCall.GetName(parameter);
                                 }
-                                else if (Holders.SingletonHolder210.aqu(returnName, Holders.EmbeddedResources.vq(143)))
+                                else if (Holders.StringsEqualCall.Equal(returnName, Holders.EmbeddedResources.vq(143)))
                                 {
-                                    resultParameter = Holders.SingletonHolder360.bgy(parameter);
+                                    resultParameter = Holders.ParameterNameCall.GetName(parameter);
                                 }
                             }
                             break;
 
                         case CommandTypes.Text:
                         {
-                            Holders.SingletonHolder392.bjs(cmd, CommandType.Text);
-                            string text = Holders.SingletonHolder250.aua(command);
+                            Holders.SetCommandTypeCall.SetCommandType(cmd, CommandType.Text);
+                            string text = Holders.CommandTextCall.GetCommandText(command);
                             // When the command already has parameters, they are copied across
                             // as-is and the text is sent unchanged. Text placeholders are only
                             // rewritten when the collection is empty.
-                            if ((Holders.SingletonHolder236.asw(command) != null) && (Holders.SingletonHolder378.bim(Holders.SingletonHolder236.asw(command)) > 0))
+                            if ((Holders.CommandParametersCall.GetParameters(command) != null) && (Holders.ParametersCountCall.GetCount(Holders.CommandParametersCall.GetParameters(command)) > 0))
                             {
-                                foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(command))
+                                foreach (BDataManager.Parameter parameter in Holders.CommandParametersCall.GetParameters(command))
                                 {
-                                    if (Holders.SequenceHelper.yy(parameter) != ParameterDirection.ReturnValue)
+                                    if (Holders.ParameterDirectionCall.GetDirection(parameter) != ParameterDirection.ReturnValue)
                                     {
-                                        SqlCeParameter sqlParameter = Holders.SingletonHolder80.agj(Holders.SingletonHolder170.ans(cmd), Holders.SingletonHolder281.awk(parameter));
+                                        SqlCeParameter sqlParameter = Holders.SqlParametersAddCall.Add(Holders.SqlParametersCall.GetParameters(cmd), Holders.SqlCeParameterCall.GetSqlCeParameter(parameter));
                                         continue;
                                     }
-                                    returnName = Holders.SingletonHolder67.afj(Holders.SingletonHolder360.bgy(parameter));
+                                    returnName = Holders.ToLowerInvariantCall.ToLowerInvariant(Holders.ParameterNameCall.GetName(parameter));
                                     if (returnName == null)
                                     {
                                         continue;
                                     }
-                                    if (Holders.SingletonHolder210.aqu(returnName, Holders.EmbeddedResources.vq(136)))
+                                    if (Holders.StringsEqualCall.Equal(returnName, Holders.EmbeddedResources.vq(136)))
                                     {
-                                        identityParameter = Holders.SingletonHolder360.bgy(parameter);
+                                        identityParameter = Holders.ParameterNameCall.GetName(parameter);
                                     }
-                                    else if (Holders.SingletonHolder210.aqu(returnName, Holders.EmbeddedResources.vq(143)))
+                                    else if (Holders.StringsEqualCall.Equal(returnName, Holders.EmbeddedResources.vq(143)))
                                     {
-                                        resultParameter = Holders.SingletonHolder360.bgy(parameter);
+                                        resultParameter = Holders.ParameterNameCall.GetName(parameter);
                                     }
                                 }
                             }
                             else
                             {
-                                SQLParameterParser parser = Holders.SingletonHolder54.aej(text, SQLConnectionTypes.InstantTDS);
+                                SQLParameterParser parser = Holders.NewParameterParserCall.Create(text, SQLConnectionTypes.InstantTDS);
                                 // Matches are walked from last to first, so replacing one match
                                 // never shifts the indexes of the matches still waiting before it.
-                                for (int i = Holders.SingletonHolder41.adj(Holders.SingletonHolder28.acg(parser)) - 1; i > -1; i--)
+                                for (int i = Holders.MatchCountCall.GetCount(Holders.ParserMatchesCall.GetMatches(parser)) - 1; i > -1; i--)
                                 {
-                                    Match match = Holders.SingletonHolder15.abe(Holders.SingletonHolder28.acg(parser), i);
+                                    Match match = Holders.MatchAtCall.GetMatch(Holders.ParserMatchesCall.GetMatches(parser), i);
                                     // The placeholder name is the match text with its brace
                                     // delimiters stripped.
-                                    string parameterName = Holders.BufferHelper.ze(Holders.SingletonHolder2.aae(match), '{', '}');
-                                    foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(command))
+                                    string parameterName = Holders.TrimCall.Trim(Holders.MatchValueCall.GetValue(match), '{', '}');
+                                    foreach (BDataManager.Parameter parameter in Holders.CommandParametersCall.GetParameters(command))
                                     {
-                                        if (Holders.SingletonHolder210.aqu(Holders.SingletonHolder360.bgy(parameter), parameterName))
+                                        if (Holders.StringsEqualCall.Equal(Holders.ParameterNameCall.GetName(parameter), parameterName))
                                         {
                                             // A parameter referenced several times is added to the
                                             // command only once. Every occurrence in the text is
                                             // still rewritten.
-                                            if (!Holders.SingletonHolder183.aos(Holders.SingletonHolder170.ans(cmd), Holders.SingletonHolder360.bgy(parameter)))
+                                            if (!Holders.SqlParametersContainsCall.Contains(Holders.SqlParametersCall.GetParameters(cmd), Holders.ParameterNameCall.GetName(parameter)))
                                             {
                                                 // The parameter is changed on a copy, so the
                                                 // caller's parameter is left untouched. It is
                                                 // inserted at position 0.
-                                                BDataManager.Parameter parameterCopy = (BDataManager.Parameter) Holders.SingletonHolder363.bhe(parameter);
-                                                Guid uid = Holders.SingletonHolder323.azq();
-                                                Holders.SingletonHolder295.axm(parameterCopy, Holders.SingletonHolder309.ayo(ref uid, Holders.EmbeddedResources.vq(162)));
-                                                SqlCeParameter sqlParameter = Holders.SingletonHolder281.awk(parameterCopy);
-                                                Holders.SingletonHolder267.avi(Holders.SingletonHolder170.ans(cmd), 0, sqlParameter);
+                                                BDataManager.Parameter parameterCopy = (BDataManager.Parameter) Holders.ParameterCloneCall.Clone(parameter);
+                                                Guid uid = Holders.NewGuidCall.NewGuid();
+                                                Holders.SetParameterNameCall.SetName(parameterCopy, Holders.GuidToStringCall.GuidToString(ref uid, Holders.EmbeddedResources.vq(162)));
+                                                SqlCeParameter sqlParameter = Holders.SqlCeParameterCall.GetSqlCeParameter(parameterCopy);
+                                                Holders.SqlParametersInsertCall.Insert(Holders.SqlParametersCall.GetParameters(cmd), 0, sqlParameter);
                                             }
-                                            Holders.SingletonHolder225.ary(ref text, Holders.SingletonHolder253.aug(match), Holders.SingletonHolder239.atc(match), Holders.SingletonHolder360.bgy(parameter), Holders.EmbeddedResources.vq(165), Holders.EmbeddedResources.vq(168));
+                                            Holders.ReplaceAtCall.ReplaceAt(ref text, Holders.MatchIndexCall.GetIndex(match), Holders.MatchLengthCall.GetLength(match), Holders.ParameterNameCall.GetName(parameter), Holders.EmbeddedResources.vq(165), Holders.EmbeddedResources.vq(168));
                                         }
                                     }
                                 }
                             }
-                            Holders.SingletonHolder322.azo(cmd, text);
+                            Holders.SetCommandTextCall.SetCommandText(cmd, text);
                             break;
                         }
                     }
@@ -313,25 +313,25 @@ namespace BSQLCE
                     {
                         foreach (BListItem listItem in this._parametersWithValue)
                         {
-                            if (!Holders.SingletonHolder183.aos(Holders.SingletonHolder170.ans(cmd), Holders.SingletonHolder157.amp(listItem)))
+                            if (!Holders.SqlParametersContainsCall.Contains(Holders.SqlParametersCall.GetParameters(cmd), Holders.ListItemTextCall.GetText(listItem)))
                             {
-                                SqlCeParameter sqlParameter = Holders.SingletonHolder131.akl(Holders.SingletonHolder170.ans(cmd), Holders.SingletonHolder157.amp(listItem), Holders.SingletonHolder144.aln(listItem));
+                                SqlCeParameter sqlParameter = Holders.AddWithValueCall.AddWithValue(Holders.SqlParametersCall.GetParameters(cmd), Holders.ListItemTextCall.GetText(listItem), Holders.ListItemValueCall.GetValue(listItem));
                             }
                         }
                     }
-                    Holders.SingletonHolder118.ajl(cmd, cntSQL);
+                    Holders.SetConnectionCall.SetConnection(cmd, cntSQL);
                     // The transaction is attached only when it is an SqlCeTransaction. Any other
                     // DbTransaction type becomes null after the cast.
-                    if (Holders.SingletonHolder105.ail(this) != null)
+                    if (Holders.SQLTransactionCall.GetSQLTransaction(this) != null)
                     {
-                        Holders.SingletonHolder92.ahh(cmd, Holders.SingletonHolder105.ail(this) as SqlCeTransaction);
+                        Holders.SetTransactionCall.SetTransaction(cmd, Holders.SQLTransactionCall.GetSQLTransaction(this) as SqlCeTransaction);
                     }
                     int result = 0;
                     // A passed-in connection that is already open is reused as-is. A closed one is
                     // opened here and is not closed afterwards.
-                    if (Holders.SingletonHolder433.bni(cntSQL) != ConnectionState.Open)
+                    if (Holders.ConnectionStateCall.GetState(cntSQL) != ConnectionState.Open)
                     {
-                        Holders.SingletonHolder419.bmc(cntSQL);
+                        Holders.ConnectionOpenCall.Open(cntSQL);
                     }
                     switch (returns)
                     {
@@ -346,22 +346,22 @@ namespace BSQLCE
                             {
                                 set = new DataSet();
                             }
-                            SqlCeDataAdapter setAdapter = Holders.SingletonHolder27.ace(cmd);
+                            SqlCeDataAdapter setAdapter = Holders.NewDataAdapterCall.Create(cmd);
                             // Maps the adapter's source tables to the existing table names of the
                             // supplied DataSet in order. The first table gets no suffix and later
                             // ones get a suffix built from the index, so results fill the caller's
                             // tables rather than new ones.
-                            for (int j = 0; j <= (Holders.SingletonHolder181.aoo(Holders.SingletonHolder168.ann(set)) - 1); j++)
+                            for (int j = 0; j <= (Holders.TablesCountCall.GetCount(Holders.DataSetTablesCall.GetTables(set)) - 1); j++)
                             {
                                 string tableSuffix = "";
                                 if (j > 0)
                                 {
-                                    tableSuffix = Holders.SingletonHolder391.bjq(ref j);
+                                    tableSuffix = Holders.IntToStringCall.IntToString(ref j);
                                 }
-                                DataTableMapping mapping = Holders.SingletonHolder66.afh(Holders.SingletonHolder377.bik(setAdapter), Holders.SingletonHolder306.ayi(Holders.EmbeddedResources.vq(171), tableSuffix), Holders.SingletonHolder375.big(Holders.SingletonHolder79.agh(Holders.SingletonHolder168.ann(set), j)));
+                                DataTableMapping mapping = Holders.TableMappingsAddCall.Add(Holders.TableMappingsCall.GetTableMappings(setAdapter), Holders.ConcatCall.Concat(Holders.EmbeddedResources.vq(171), tableSuffix), Holders.TableNameCall.GetTableName(Holders.TableAtCall.GetTable(Holders.DataSetTablesCall.GetTables(set), j)));
                             }
-                            Holders.SingletonHolder53.aeh(setAdapter, set);
-                            Holders.SingletonHolder294.axk(setAdapter);
+                            Holders.FillSetCall.Fill(setAdapter, set);
+                            Holders.DisposeCall.Dispose(setAdapter);
                             data = set;
                             break;
                         }
@@ -376,9 +376,9 @@ namespace BSQLCE
                             {
                                 table = new DataTable();
                             }
-                            SqlCeDataAdapter tableAdapter = Holders.SingletonHolder27.ace(cmd);
-                            int rows = Holders.SingletonHolder14.abc(tableAdapter, table);
-                            Holders.SingletonHolder294.axk(tableAdapter);
+                            SqlCeDataAdapter tableAdapter = Holders.NewDataAdapterCall.Create(cmd);
+                            int rows = Holders.FillTableCall.Fill(tableAdapter, table);
+                            Holders.DisposeCall.Dispose(tableAdapter);
                             data = table;
                             break;
                         }
@@ -387,7 +387,7 @@ namespace BSQLCE
                             // connection, the reader closes it when the reader is closed.
                             if (hasConnection)
                             {
-                                data = Holders.SingletonHolder1.aac(cmd);
+                                data = Holders.ExecuteReaderCall.ExecuteReader(cmd);
                             }
                             else
                             {
@@ -397,26 +397,26 @@ namespace BSQLCE
                             break;
 
                         case DataType.SQLDataTableReader:
-                            data = Holders.SingletonHolder308.aym(cmd);
+                            data = Holders.ExecuteScalarCall.ExecuteScalar(cmd);
                             break;
 
                         case DataType.SQLResult:
                             // Only the SQLResult branch sets result. For every other return type a
                             // result output parameter receives 0.
-                            result = Holders.StreamHelper.zc(cmd);
+                            result = Holders.ExecuteNonQueryCall.ExecuteNonQuery(cmd);
                             break;
                     }
-                    if (!Holders.SingletonHolder362.bhc(resultParameter))
+                    if (!Holders.IsNullOrEmptyCall.IsNullOrEmpty(resultParameter))
                     {
-                        this.SetOutputValue(Holders.SingletonHolder321.azm(Holders.SingletonHolder236.asw(command), resultParameter), result);
+                        this.SetOutputValue(Holders.ParameterByNameCall.GetParameter(Holders.CommandParametersCall.GetParameters(command), resultParameter), result);
                     }
                     // The identity is read with a second statement on the same command and
                     // connection after the main run. This keeps it in the same session.
-                    if (!Holders.SingletonHolder362.bhc(identityParameter))
+                    if (!Holders.IsNullOrEmptyCall.IsNullOrEmpty(identityParameter))
                     {
-                        Holders.SingletonHolder322.azo(cmd, Holders.EmbeddedResources.vq(182));
-                        object identity = Holders.SingletonHolder308.aym(cmd);
-                        this.SetOutputValue(Holders.SingletonHolder321.azm(Holders.SingletonHolder236.asw(command), identityParameter), identity);
+                        Holders.SetCommandTextCall.SetCommandText(cmd, Holders.EmbeddedResources.vq(182));
+                        object identity = Holders.ExecuteScalarCall.ExecuteScalar(cmd);
+                        this.SetOutputValue(Holders.ParameterByNameCall.GetParameter(Holders.CommandParametersCall.GetParameters(command), identityParameter), identity);
                     }
                 }
                 catch (Exception)
@@ -427,12 +427,12 @@ namespace BSQLCE
                 {
                     if ((cmd != null) && !readerOwnsConnection)
                     {
-                        Holders.SingletonHolder294.axk(cmd);
+                        Holders.DisposeCall.Dispose(cmd);
                     }
                     if ((cntSQL != null) && !hasConnection && !readerOwnsConnection)
                     {
-                        Holders.SingletonHolder280.awi(cntSQL);
-                        Holders.SingletonHolder266.avg(cntSQL);
+                        Holders.ConnectionCloseCall.Close(cntSQL);
+                        Holders.ConnectionDisposeCall.Dispose(cntSQL);
                     }
                 }
                 // Reached only after a successful run. Failures skip caching because the exception
@@ -452,18 +452,18 @@ namespace BSQLCE
         /// </summary>
         private void SetOutputValue(BDataManager.Parameter parameter, object value)
         {
-            switch (Holders.SingletonHolder132.akn(parameter))
+            switch (Holders.ParameterDBTypeCall.GetDBType(parameter))
             {
                 case DbType.Int16:
-                    Holders.SingletonHolder279.awg(parameter, Holders.SingletonHolder119.ajn(Holders.SingletonHolder224.arw(value)));
+                    Holders.SetParameterValueCall.SetValue(parameter, Holders.ToInt16Call.ToInt16(Holders.ConvertToStringCall.ConvertToString(value)));
                     return;
 
                 case DbType.Int32:
-                    Holders.SingletonHolder279.awg(parameter, Holders.SingletonHolder106.ain(Holders.SingletonHolder224.arw(value)));
+                    Holders.SetParameterValueCall.SetValue(parameter, Holders.ToInt32Call.ToInt32(Holders.ConvertToStringCall.ConvertToString(value)));
                     return;
 
                 case DbType.Int64:
-                    Holders.SingletonHolder279.awg(parameter, Holders.SingletonHolder93.ahj(Holders.SingletonHolder224.arw(value)));
+                    Holders.SetParameterValueCall.SetValue(parameter, Holders.ToInt64Call.ToInt64(Holders.ConvertToStringCall.ConvertToString(value)));
                     return;
             }
         }
@@ -474,18 +474,18 @@ namespace BSQLCE
         /// </summary>
         private void StoreInCache(Command command, DataType returns, BDataDrawer.Data cacheData, string identifier, object result)
         {
-            if (Holders.SingletonHolder198.apw(command) != BDataManager.Command.Cache.None)
+            if (Holders.CacheActionCall.GetCacheAction(command) != BDataManager.Command.Cache.None)
             {
                 object returnsValue = returns;
                 object[] cachedTypes = new object[] { DataType.DataSet, DataType.DataTable };
-                if (Holders.SingletonHolder184.aou(returnsValue, cachedTypes))
+                if (Holders.ArrayContainsCall.Contains(returnsValue, cachedTypes))
                 {
-                    if (Holders.SingletonHolder210.aqu(identifier, ""))
+                    if (Holders.StringsEqualCall.Equal(identifier, ""))
                     {
-                        identifier = Holders.SingletonHolder171.anu(command);
+                        identifier = Holders.CommandIdentifierCall.GetIdentifier(command);
                     }
-                    cacheData = Holders.SingletonHolder158.amr(this._cacheTimeout);
-                    bool flag = Holders.SingletonHolder145.alp(cacheData, result, identifier, returns);
+                    cacheData = Holders.CacheInstanceCall.GetInstance(this._cacheTimeout);
+                    bool flag = Holders.CacheAddItemCall.AddItem(cacheData, result, identifier, returns);
                 }
             }
         }
@@ -498,29 +498,29 @@ namespace BSQLCE
         private bool TryFetchFromCache(Command command, DataType returns, ref BDataDrawer.Data cacheData, ref string identifier, ref object result)
         {
             bool flag = false;
-            if (Holders.SingletonHolder198.apw(command) == BDataManager.Command.Cache.Fetch)
+            if (Holders.CacheActionCall.GetCacheAction(command) == BDataManager.Command.Cache.Fetch)
             {
                 object returnsValue = returns;
                 object[] cachedTypes = new object[] { DataType.DataSet, DataType.DataTable };
-                if (Holders.SingletonHolder184.aou(returnsValue, cachedTypes))
+                if (Holders.ArrayContainsCall.Contains(returnsValue, cachedTypes))
                 {
-                    identifier = Holders.SingletonHolder171.anu(command);
-                    cacheData = Holders.SingletonHolder158.amr(this._cacheTimeout);
-                    BDataDrawer.DataItem item = Holders.SingletonHolder226.asa(cacheData, identifier, returns);
+                    identifier = Holders.CommandIdentifierCall.GetIdentifier(command);
+                    cacheData = Holders.CacheInstanceCall.GetInstance(this._cacheTimeout);
+                    BDataDrawer.DataItem item = Holders.CacheItemCall.GetItem(cacheData, identifier, returns);
                     if (item != null)
                     {
                         switch (returns)
                         {
                             case DataType.DataSet:
-                                result = (DataSet) Holders.SingletonHolder212.aqy(item);
+                                result = (DataSet) Holders.DataItemCall.GetData(item);
                                 break;
 
                             case DataType.DataTable:
-                                result = (DataTable) Holders.SingletonHolder212.aqy(item);
+                                result = (DataTable) Holders.DataItemCall.GetData(item);
                                 break;
 
                             case DataType.SQLDataReader:
-                                result = (SqlCeDataReader) Holders.SingletonHolder212.aqy(item);
+                                result = (SqlCeDataReader) Holders.DataItemCall.GetData(item);
                                 break;
                         }
                         flag = true;
@@ -540,14 +540,14 @@ namespace BSQLCE
             string str = "";
             try
             {
-                str = Holders.SingletonHolder306.ayi(Holders.SingletonHolder250.aua(cmd), Holders.EmbeddedResources.vq(112));
-                foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(cmd))
+                str = Holders.ConcatCall.Concat(Holders.CommandTextCall.GetCommandText(cmd), Holders.EmbeddedResources.vq(112));
+                foreach (BDataManager.Parameter parameter in Holders.CommandParametersCall.GetParameters(cmd))
                 {
-                    str = Holders.SingletonHolder306.ayi(str, Holders.SingletonHolder169.anq(Holders.EmbeddedResources.vq(115), Holders.SingletonHolder360.bgy(parameter), '«', Holders.SingletonHolder224.arw(Holders.SingletonHolder196.aps(parameter, ""))));
+                    str = Holders.ConcatCall.Concat(str, Holders.FormatThreeCall.Format(Holders.EmbeddedResources.vq(115), Holders.ParameterNameCall.GetName(parameter), '«', Holders.ConvertToStringCall.ConvertToString(Holders.ParameterValueOrDefaultCall.GetValueOrDefault(parameter, ""))));
                 }
-                if (Holders.SingletonHolder156.amn(cmd) != null)
+                if (Holders.CommandConnectionCall.GetConnection(cmd) != null)
                 {
-                    str = Holders.SingletonHolder130.akj(str, Holders.SingletonHolder143.all(Holders.SingletonHolder156.amn(cmd)), Holders.EmbeddedResources.vq(112));
+                    str = Holders.ConcatThreeCall.Concat(str, Holders.ConnectionStringCall.GetConnectionString(Holders.CommandConnectionCall.GetConnection(cmd)), Holders.EmbeddedResources.vq(112));
                 }
             }
             catch (Exception)
@@ -723,22 +723,22 @@ namespace BSQLCE
             string st = "";
             try
             {
-                switch (Holders.SingletonHolder25.aca(this))
+                switch (Holders.CommandTypeCall.GetCommandType(this))
                 {
                     case CommandTypes.StoredProc:
-                        st = Holders.SingletonHolder250.aua(this);
-                        foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(this))
+                        st = Holders.CommandTextCall.GetCommandText(this);
+                        foreach (BDataManager.Parameter parameter in Holders.CommandParametersCall.GetParameters(this))
                         {
-                            if (Holders.SequenceHelper.yy(parameter) != ParameterDirection.ReturnValue)
+                            if (Holders.ParameterDirectionCall.GetDirection(parameter) != ParameterDirection.ReturnValue)
                             {
-                                st = Holders.SingletonHolder306.ayi(st, Holders.SingletonHolder320.azk(Holders.EmbeddedResources.vq(1), Holders.SingletonHolder360.bgy(parameter)));
+                                st = Holders.ConcatCall.Concat(st, Holders.FormatCall.Format(Holders.EmbeddedResources.vq(1), Holders.ParameterNameCall.GetName(parameter)));
                             }
                         }
-                        string s = Holders.SingletonHolder264.avc(ref st, Holders.EmbeddedResources.vq(12), false);
+                        string s = Holders.RemoveLastSeparatorCall.RemoveLastSeparator(ref st, Holders.EmbeddedResources.vq(12), false);
                         break;
 
                     case CommandTypes.Text:
-                        st = Holders.SingletonHolder250.aua(this);
+                        st = Holders.CommandTextCall.GetCommandText(this);
                         break;
                 }
             }
@@ -754,7 +754,7 @@ namespace BSQLCE
         public bool RetrieveParameters()
         {
             bool flag = false;
-            switch (Holders.SingletonHolder38.adc(this._connection))
+            switch (Holders.ConnectionTypeCall.GetConnectionType(this._connection))
             {
                 case SQLConnectionTypes.InstantTDS:
                 case SQLConnectionTypes.InstantOLE:
@@ -777,7 +777,7 @@ namespace BSQLCE
 
         public void ResetDataTableFields()
         {
-            Holders.SingletonHolder222.ars(this._colResultColumns);
+            Holders.ClearIfListCall.Clear(this._colResultColumns);
         }
 
         /// <summary>
@@ -798,18 +798,18 @@ namespace BSQLCE
                 }
                 // Clears the previous columns before rebuilding, so a null dt without execution
                 // leaves the result columns cleared.
-                Holders.SingletonHolder222.ars(this._colResultColumns);
+                Holders.ClearIfListCall.Clear(this._colResultColumns);
                 if (dt != null)
                 {
-                    this._colResultColumns = Holders.SingletonHolder129.akh();
-                    Holders.SingletonHolder116.ajh(this._colResultColumns, false);
-                    foreach (DataColumn column in Holders.SingletonHolder103.aig(dt))
+                    this._colResultColumns = Holders.NewColumnsCollectionCall.Create();
+                    Holders.SetUseParentInKeyCall.SetUseParentInKey(this._colResultColumns, false);
+                    foreach (DataColumn column in Holders.TableColumnsCall.GetColumns(dt))
                     {
                         // When excludeRTagColumns is set, columns whose name matches the tag
                         // comparison are skipped.
-                        if (!excludeRTagColumns || (Holders.SingletonHolder417.bly(Holders.SingletonHolder403.bks(column), Holders.EmbeddedResources.vq(15), true) != 0))
+                        if (!excludeRTagColumns || (Holders.StringCompareCall.Compare(Holders.ColumnNameCall.GetColumnName(column), Holders.EmbeddedResources.vq(15), true) != 0))
                         {
-                            Holders.SingletonHolder64.afd(this._colResultColumns, Holders.SingletonHolder77.agd(Holders.SingletonHolder403.bks(column), Holders.SingletonHolder389.bjm(column), Holders.SingletonHolder375.big(dt)));
+                            Holders.ColumnsAddCall.Add(this._colResultColumns, Holders.NewColumnDataCall.Create(Holders.ColumnNameCall.GetColumnName(column), Holders.ColumnDataTypeCall.GetDataType(column), Holders.TableNameCall.GetTableName(dt)));
                         }
                     }
                 }
@@ -821,7 +821,7 @@ namespace BSQLCE
             {
                 if (flag && (dt != null))
                 {
-                    Holders.SingletonHolder51.aed(dt);
+                    Holders.DisposeIfSetCall.Dispose(dt);
                 }
             }
         }
@@ -837,28 +837,28 @@ namespace BSQLCE
             {
                 if ((ds == null) && executeIfNecessary)
                 {
-                    if (Holders.SingletonHolder195.apq(this) == DataType.DataSet)
+                    if (Holders.CommandReturnsCall.GetReturns(this) == DataType.DataSet)
                     {
                         flag = true;
                         bool executed = this.Execute(true, ds);
                         return;
                     }
                 }
-                Holders.SingletonHolder222.ars(this._colResultColumns);
+                Holders.ClearIfListCall.Clear(this._colResultColumns);
                 if (ds != null)
                 {
-                    this._colResultColumns = Holders.SingletonHolder129.akh();
+                    this._colResultColumns = Holders.NewColumnsCollectionCall.Create();
                     // The flag passed here is true only when the set holds more than one table.
-                    Holders.SingletonHolder116.ajh(this._colResultColumns, Holders.SingletonHolder181.aoo(Holders.SingletonHolder168.ann(ds)) > 1);
-                    foreach (DataTable table in Holders.SingletonHolder168.ann(ds))
+                    Holders.SetUseParentInKeyCall.SetUseParentInKey(this._colResultColumns, Holders.TablesCountCall.GetCount(Holders.DataSetTablesCall.GetTables(ds)) > 1);
+                    foreach (DataTable table in Holders.DataSetTablesCall.GetTables(ds))
                     {
-                        if (!excludeRTagColumns || (Holders.SingletonHolder417.bly(Holders.SingletonHolder375.big(table), Holders.EmbeddedResources.vq(52), true) != 0))
+                        if (!excludeRTagColumns || (Holders.StringCompareCall.Compare(Holders.TableNameCall.GetTableName(table), Holders.EmbeddedResources.vq(52), true) != 0))
                         {
-                            foreach (DataColumn column in Holders.SingletonHolder103.aig(table))
+                            foreach (DataColumn column in Holders.TableColumnsCall.GetColumns(table))
                             {
-                                if (!excludeRTagColumns || Holders.SingletonHolder155.aml(Holders.SingletonHolder403.bks(column), Holders.EmbeddedResources.vq(15)))
+                                if (!excludeRTagColumns || Holders.StringsDifferCall.Differ(Holders.ColumnNameCall.GetColumnName(column), Holders.EmbeddedResources.vq(15)))
                                 {
-                                    Holders.SingletonHolder64.afd(this._colResultColumns, Holders.SingletonHolder77.agd(Holders.SingletonHolder403.bks(column), Holders.SingletonHolder389.bjm(column), Holders.SingletonHolder375.big(table)));
+                                    Holders.ColumnsAddCall.Add(this._colResultColumns, Holders.NewColumnDataCall.Create(Holders.ColumnNameCall.GetColumnName(column), Holders.ColumnDataTypeCall.GetDataType(column), Holders.TableNameCall.GetTableName(table)));
                                 }
                             }
                         }
@@ -872,7 +872,7 @@ namespace BSQLCE
             {
                 if (flag && (ds != null))
                 {
-                    Holders.SingletonHolder51.aed(ds);
+                    Holders.DisposeIfSetCall.Dispose(ds);
                 }
             }
         }
@@ -887,24 +887,24 @@ namespace BSQLCE
             string st = "";
             try
             {
-                Command cmd = Holders.SingletonHolder251.auc(this);
+                Command cmd = Holders.CommandCloneCall.Clone(this);
                 bool flag = this.ApplyParameterDefaults(cmd);
-                switch (Holders.SingletonHolder25.aca(cmd))
+                switch (Holders.CommandTypeCall.GetCommandType(cmd))
                 {
                     case CommandTypes.StoredProc:
-                        st = Holders.SingletonHolder306.ayi(Holders.EmbeddedResources.vq(101), Holders.SingletonHolder250.aua(cmd));
-                        foreach (BDataManager.Parameter parameter in Holders.SingletonHolder236.asw(cmd))
+                        st = Holders.ConcatCall.Concat(Holders.EmbeddedResources.vq(101), Holders.CommandTextCall.GetCommandText(cmd));
+                        foreach (BDataManager.Parameter parameter in Holders.CommandParametersCall.GetParameters(cmd))
                         {
-                            if (Holders.SequenceHelper.yy(parameter) != ParameterDirection.ReturnValue)
+                            if (Holders.ParameterDirectionCall.GetDirection(parameter) != ParameterDirection.ReturnValue)
                             {
-                                st = Holders.SingletonHolder306.ayi(st, Holders.SingletonHolder320.azk(Holders.EmbeddedResources.vq(1), Holders.SingletonHolder209.aqs(Holders.SingletonHolder360.bgy(parameter), Holders.SingletonHolder223.aru(parameter))));
+                                st = Holders.ConcatCall.Concat(st, Holders.FormatCall.Format(Holders.EmbeddedResources.vq(1), Holders.ConcatObjectsCall.Concat(Holders.ParameterNameCall.GetName(parameter), Holders.ParameterValueCall.GetValue(parameter))));
                             }
                         }
-                        string s = Holders.SingletonHolder264.avc(ref st, Holders.EmbeddedResources.vq(12), false);
+                        string s = Holders.RemoveLastSeparatorCall.RemoveLastSeparator(ref st, Holders.EmbeddedResources.vq(12), false);
                         break;
 
                     case CommandTypes.Text:
-                        st = Holders.SingletonHolder250.aua(cmd);
+                        st = Holders.CommandTextCall.GetCommandText(cmd);
                         break;
                 }
             }
@@ -924,32 +924,32 @@ namespace BSQLCE
             bool flag = false;
             try
             {
-                foreach (FilterComponents.Parameter parameter in Holders.SingletonHolder236.asw(command))
+                foreach (FilterComponents.Parameter parameter in Holders.CommandParametersCall.GetParameters(command))
                 {
-                    switch (Holders.SingletonHolder432.bng(parameter))
+                    switch (Holders.ValueSourceCall.GetValueSource(parameter))
                     {
                         case FilterComponents.Parameter.ValueSourceTypes.Constant:
                             // Constant values replace the parameter's list. Date-typed values are
                             // converted before they are added. When no constant values exist, the
                             // single default is added instead.
-                            if ((Holders.SingletonHolder390.bjo(parameter) != null) && (Holders.CounterHelper.za(Holders.SingletonHolder390.bjo(parameter)) > 0))
+                            if ((Holders.DefaultValuesCall.GetDefaultValues(parameter) != null) && (Holders.CollectionCountCall.GetCount(Holders.DefaultValuesCall.GetDefaultValues(parameter)) > 0))
                             {
-                                Holders.SingletonHolder418.bma(Holders.SingletonHolder307.ayk(parameter));
-                                SimpleTypes valueType = Holders.SingletonHolder404.bku(parameter);
-                                foreach (object value in Holders.SingletonHolder390.bjo(parameter))
+                                Holders.ListClearCall.Clear(Holders.ParameterValuesCall.GetValues(parameter));
+                                SimpleTypes valueType = Holders.SimpleTypeCall.GetSimpleType(parameter);
+                                foreach (object value in Holders.DefaultValuesCall.GetDefaultValues(parameter))
                                 {
                                     if (valueType == SimpleTypes.Date)
                                     {
-                                        int dateIndex = Holders.SingletonHolder39.adf(Holders.SingletonHolder307.ayk(parameter), Holders.SingletonHolder78.agf(value));
+                                        int dateIndex = Holders.ListAddCall.Add(Holders.ParameterValuesCall.GetValues(parameter), Holders.ToDateCall.ToDate(value));
                                     }
                                     else
                                     {
-                                        int valueIndex = Holders.SingletonHolder39.adf(Holders.SingletonHolder307.ayk(parameter), value);
+                                        int valueIndex = Holders.ListAddCall.Add(Holders.ParameterValuesCall.GetValues(parameter), value);
                                     }
                                 }
                                 break;
                             }
-                            int defaultIndex = Holders.SingletonHolder39.adf(Holders.SingletonHolder307.ayk(parameter), Holders.SingletonHolder52.aef(Holders.SingletonHolder65.aff(parameter)));
+                            int defaultIndex = Holders.ListAddCall.Add(Holders.ParameterValuesCall.GetValues(parameter), Holders.SameValueCall.GetValue(Holders.DefaultValueCall.GetDefaultValue(parameter)));
                             break;
 
                         case FilterComponents.Parameter.ValueSourceTypes.ValueSourceClient:
@@ -957,9 +957,9 @@ namespace BSQLCE
                             // subscriber the parameter is left as it was.
                             if (this.ParameterProcessingRequest != null)
                             {
-                                FilterComponents.Parameter.ParameterProcessingEventArgs args = Holders.SingletonHolder26.acc();
-                                Holders.SingletonHolder13.aba(args, FilterComponents.Parameter.ParameterProcessingEventArgs.ParameterProcessinTypes.WithArgData);
-                                Holders.CacheHelper.aaa(this.ParameterProcessingRequest, parameter, args);
+                                FilterComponents.Parameter.ParameterProcessingEventArgs args = Holders.NewProcessingEventArgsCall.Create();
+                                Holders.SetProcessingTypeCall.SetProcessingType(args, FilterComponents.Parameter.ParameterProcessingEventArgs.ParameterProcessinTypes.WithArgData);
+                                Holders.ParameterProcessingRequestCall.Invoke(this.ParameterProcessingRequest, parameter, args);
                             }
                             break;
 
@@ -971,9 +971,9 @@ namespace BSQLCE
                     }
                     // Only the first resolved value is applied. A parameter with no resolved
                     // values is left unchanged.
-                    if ((Holders.SingletonHolder307.ayk(parameter) != null) && (Holders.CounterHelper.za(Holders.SingletonHolder307.ayk(parameter)) > 0))
+                    if ((Holders.ParameterValuesCall.GetValues(parameter) != null) && (Holders.CollectionCountCall.GetCount(Holders.ParameterValuesCall.GetValues(parameter)) > 0))
                     {
-                        Holders.SingletonHolder279.awg(Holders.SingletonHolder321.azm(Holders.SingletonHolder236.asw(command), Holders.SingletonHolder361.bha(parameter)), Holders.SingletonHolder293.axi(Holders.SingletonHolder307.ayk(parameter), 0));
+                        Holders.SetParameterValueCall.SetValue(Holders.ParameterByNameCall.GetParameter(Holders.CommandParametersCall.GetParameters(command), Holders.FilterParameterNameCall.GetName(parameter)), Holders.ListItemAtCall.GetItem(Holders.ParameterValuesCall.GetValues(parameter), 0));
                     }
                 }
                 flag = true;
