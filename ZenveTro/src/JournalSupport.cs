@@ -153,7 +153,7 @@ namespace ZenveTro
         }
     }
 
-    internal static partial class StateHolder043
+    internal static partial class UserListHelper
     {
         /// <summary>The users of the store as the user lookups show them (User_Id, userName).</summary>
         public static DataTable GetUsers(int userID)
@@ -167,7 +167,7 @@ namespace ZenveTro
         }
     }
 
-    internal static class StaticHolder101
+    internal static class DialogSkinHelper
     {
         /// <summary>Gives the dialog the program's skin.</summary>
         public static void Apply(DevExpress.XtraEditors.XtraForm form)

@@ -11,7 +11,7 @@ namespace ZenveTro
     {
         public static bool Has(this PermissionValues values, FixedPermissions permission)
         {
-            return StaticHolder480.HasAnyPermission(values, new FixedPermissions[] { permission });
+            return AnyPermissionHelper.HasAnyPermission(values, new FixedPermissions[] { permission });
         }
 
         public static BarItemVisibility GetVisibility(this PermissionValues values, FixedPermissions permission)

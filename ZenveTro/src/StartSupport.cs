@@ -16,21 +16,21 @@ using ZalriLor;
 
 namespace ZenveTro
 {
-    // The helpers and numbered holders the main window's start-up, skin, layout and rights code
+    // The helpers the main window's start-up, skin, layout and rights code
     // calls (frmMain.cs): each does what its name and call sites say.
 
     /// <summary>The program's user settings.</summary>
     internal static class SettingsStore { public static Properties.Settings GetCurrent() { return Properties.Settings.Default; } }
 
     internal static class UserSettingsHelper { public static void SaveUserSetting(Properties.Settings settings, string skin) { settings.Skin = skin; settings.Save(); } }
-    internal static class InstanceHolder111 { public static void ShowForm(Form form) { form.Show(); } }
-    internal static class InstanceHolder170 { public static void RefreshUserSettings(Properties.Settings settings) { settings.Reload(); } }
-    internal static class StaticHolder362 { public static void RemoveWorker(BWorkersCollection workers, string name) { workers.RemoveItem(name); } }
+    internal static class ShowFormHelper { public static void ShowForm(Form form) { form.Show(); } }
+    internal static class UserSettingsReloadHelper { public static void RefreshUserSettings(Properties.Settings settings) { settings.Reload(); } }
+    internal static class WorkerRemovalHelper { public static void RemoveWorker(BWorkersCollection workers, string name) { workers.RemoveItem(name); } }
     /// <summary>
     /// A run's result window joins the main window; its Tag keeps a record of the handle its activity
     /// row knows it by (read before the move gives it a new one), which FocusMatchingWindow compares.
     /// </summary>
-    internal static class StaticHolder374
+    internal static class MdiChildHelper
     {
         public static void AttachToOwner(Form form, Form owner)
         {
@@ -40,18 +40,18 @@ namespace ZenveTro
             form.MdiParent = owner;
         }
     }
-    internal static class StaticHolder376 { public static void DetachDoWork(BackgroundWorker worker, DoWorkEventHandler handler) { worker.DoWork -= handler; } }
-    internal static class StaticHolder378 { public static void SetSkin(UserLookAndFeel lookAndFeel, string skinName) { lookAndFeel.SkinName = skinName; } }
-    internal static class StaticHolder380 { public static string GetSkinName(Properties.Settings settings) { return settings.Skin; } }
-    internal static class StaticHolder382 { public static UserLookAndFeel GetLookAndFeel() { return UserLookAndFeel.Default; } }
-    internal static class StaticHolder425 { public static string GetSkinName(UserLookAndFeel lookAndFeel) { return lookAndFeel.SkinName; } }
-    internal static class StaticHolder430 { public static int GetActivities(Properties.Settings settings) { return settings.LastActivity; } }
-    internal static class StaticHolder432 { public static void BindGridData(SplitContainerControl split, int position) { split.SplitterPosition = position; } }
-    internal static class StaticHolder434 { public static int GetMainLayout(Properties.Settings settings) { return settings.LeftSplitterPosition; } }
-    internal static class StaticHolder436 { public static int GetActivitiesLayout(Properties.Settings settings) { return settings.DetailSplitterPosition; } }
+    internal static class DoWorkHelper { public static void DetachDoWork(BackgroundWorker worker, DoWorkEventHandler handler) { worker.DoWork -= handler; } }
+    internal static class SetSkinHelper { public static void SetSkin(UserLookAndFeel lookAndFeel, string skinName) { lookAndFeel.SkinName = skinName; } }
+    internal static class SkinSettingHelper { public static string GetSkinName(Properties.Settings settings) { return settings.Skin; } }
+    internal static class DefaultLookAndFeelHelper { public static UserLookAndFeel GetLookAndFeel() { return UserLookAndFeel.Default; } }
+    internal static class LookAndFeelSkinHelper { public static string GetSkinName(UserLookAndFeel lookAndFeel) { return lookAndFeel.SkinName; } }
+    internal static class LastActivityHelper { public static int GetActivities(Properties.Settings settings) { return settings.LastActivity; } }
+    internal static class SplitterPositionHelper { public static void BindGridData(SplitContainerControl split, int position) { split.SplitterPosition = position; } }
+    internal static class LeftSplitterHelper { public static int GetMainLayout(Properties.Settings settings) { return settings.LeftSplitterPosition; } }
+    internal static class DetailSplitterHelper { public static int GetActivitiesLayout(Properties.Settings settings) { return settings.DetailSplitterPosition; } }
 
     /// <summary>Restores the dock layout the main window's close saved (sizes and which panels are shown); without the file the designer's layout stays.</summary>
-    internal static class StaticHolder384
+    internal static class DockLayoutHelper
     {
         public static void DockTogglePanel(DockManager manager, string fileName)
         {
@@ -59,7 +59,7 @@ namespace ZenveTro
         }
     }
 
-    internal static class StaticHolder480
+    internal static class AnyPermissionHelper
     {
         public static bool HasAnyPermission(PermissionValues values, FixedPermissions[] permissions)
         {
@@ -72,12 +72,12 @@ namespace ZenveTro
     {
         public static BarItemVisibility CheckPermission(PermissionValues values, FixedPermissions permission)
         {
-            return StaticHolder480.HasAnyPermission(values, new FixedPermissions[] { permission }) ? BarItemVisibility.Always : BarItemVisibility.Never;
+            return AnyPermissionHelper.HasAnyPermission(values, new FixedPermissions[] { permission }) ? BarItemVisibility.Always : BarItemVisibility.Never;
         }
 
         public static BarItemVisibility CombinePermissions(PermissionValues values, FixedPermissions[] permissions)
         {
-            return StaticHolder480.HasAnyPermission(values, permissions) ? BarItemVisibility.Always : BarItemVisibility.Never;
+            return AnyPermissionHelper.HasAnyPermission(values, permissions) ? BarItemVisibility.Always : BarItemVisibility.Never;
         }
 
         public static BarItemVisibility GetVisibility(PermissionValues values, FixedPermissions permission)

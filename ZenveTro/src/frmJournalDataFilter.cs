@@ -20,7 +20,7 @@ namespace ZenveTro
             // must call FilterInit after construction and before showing the form.
             Filter = new JournalFilter();
             Filter.DateActivated = true;
-            StaticHolder101.Apply(this);
+            DialogSkinHelper.Apply(this);
         }
 
         public JournalFilter Filter
@@ -45,7 +45,7 @@ namespace ZenveTro
 
         private void LoadUsers()
         {
-            dtbUser = StateHolder043.GetUsers(0);
+            dtbUser = UserListHelper.GetUsers(0);
             leUser.Properties.DataSource = dtbUser;
             leUser.Properties.DisplayMember = "userName";
             leUser.Properties.ValueMember = "User_Id";

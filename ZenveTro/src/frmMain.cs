@@ -250,7 +250,7 @@ namespace ZenveTro {
                             // its numeric value.
                             IntPtr hWnd = wrkcrform.form.Handle;
                             wrkcrform.startTicks = hWnd.ToInt64();
-                            StaticHolder374.AttachToOwner(wrkcrform.form, this);
+                            MdiChildHelper.AttachToOwner(wrkcrform.form, this);
                             // Invoke is synchronous: doShowForm runs on the thread that owns the
                             // form's handle and finishes before the journal id step below.
                             wrkcrform.form.Invoke(new ShowFormDelegate(doShowForm), new object[] { wrkcrform.form });
@@ -274,7 +274,7 @@ namespace ZenveTro {
             // This is a separate try so the worker is still removed by name when showing the form
             // throws. Both failures are only logged.
             try {
-                StaticHolder362.RemoveWorker(backgroundWorkerCollection, name);
+                WorkerRemovalHelper.RemoveWorker(backgroundWorkerCollection, name);
             }
             catch (Exception ex) {
                 Errors.Handle(ex, ErrorTypes.General, "", false, false);
@@ -282,7 +282,7 @@ namespace ZenveTro {
         }
 
         private void doShowForm(Form form) {
-            InstanceHolder111.ShowForm(form);
+            ShowFormHelper.ShowForm(form);
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace ZenveTro {
         /// </summary>
         void doOnBackgroundWorkerCollection_Destroy(string name, String arg, BackgroundWorker worker) {
             try {
-                StaticHolder376.DetachDoWork(worker, new DoWorkEventHandler(RunBackgroundWork));
+                DoWorkHelper.DetachDoWork(worker, new DoWorkEventHandler(RunBackgroundWork));
             }
             catch (Exception ex) {
                 Errors.Handle(ex, ErrorTypes.DataAccess, "", false, false);
@@ -314,7 +314,7 @@ namespace ZenveTro {
         /// </summary>
         private void ApplySkin() {
             try {
-                StaticHolder378.SetSkin(StaticHolder382.GetLookAndFeel(), StaticHolder380.GetSkinName(SettingsStore.GetCurrent()));
+                SetSkinHelper.SetSkin(DefaultLookAndFeelHelper.GetLookAndFeel(), SkinSettingHelper.GetSkinName(SettingsStore.GetCurrent()));
             }
             catch (Exception ex) {
                 Errors.Handle(ex, ErrorTypes.System, "", false, false);
@@ -329,7 +329,7 @@ namespace ZenveTro {
         private void barButtonSkin_ItemClick(object sender, ItemClickEventArgs e) {
             try {
                 UserSettingsHelper.SaveUserSetting(SettingsStore.GetCurrent(), CoreFunctions.checkNull(e.Item.Tag));
-                InstanceHolder170.RefreshUserSettings(SettingsStore.GetCurrent());
+                UserSettingsReloadHelper.RefreshUserSettings(SettingsStore.GetCurrent());
                 ApplySkin();
             }
             catch (Exception exc) {
@@ -344,7 +344,7 @@ namespace ZenveTro {
         /// </summary>
         private void bsiSkins_Popup(object sender, EventArgs e) {
             foreach (BarItemLink link in bsiSkins.ItemLinks) {
-                ((BarCheckItem)link.Item).Checked = string.Equals(link.Item.Caption, StaticHolder425.GetSkinName(defaultLookAndFeel.LookAndFeel));
+                ((BarCheckItem)link.Item).Checked = string.Equals(link.Item.Caption, LookAndFeelSkinHelper.GetSkinName(defaultLookAndFeel.LookAndFeel));
             }
         }
 
@@ -359,9 +359,9 @@ namespace ZenveTro {
         /// </summary>
         void formMain_FormRender(object sender, EventArgs e) {
             try {
-                if (StaticHolder472.IsFlagSet(EmbeddedResources.LookupString(17902))) {
+                if (CommandLineHelper.IsFlagSet(EmbeddedResources.LookupString(17902))) {
                     MessageBox.Show(EmbeddedResources.LookupString(17921), EmbeddedResources.LookupString(5323), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    InstanceHolder101.CloseForm(this);
+                    CloseFormHelper.CloseForm(this);
                     return;
                 }
 
@@ -374,7 +374,7 @@ namespace ZenveTro {
                 CurrentUserContext currUser = CurrentUserContext.GetCurrent();
                 // && binds tighter than ||. The form closes when there is no user context, or when
                 // the user is not authenticated and the connection string is empty.
-                if (currUser == null || !currUser.IsAuthenticated && string.IsNullOrEmpty(InstanceHolder224.GetConnectionString(currUser))) {
+                if (currUser == null || !currUser.IsAuthenticated && string.IsNullOrEmpty(ConnectionStringHelper.GetConnectionString(currUser))) {
                     DateTime startTime = DateTime.Now;
                     TimeSpan elapsed = DateTime.Now - startTime;
                     // Waits about 5 seconds (roughly 50 passes of 100 ms) before closing. DoEvents
@@ -384,14 +384,14 @@ namespace ZenveTro {
                         Thread.Sleep(100);
                         elapsed = DateTime.Now - startTime;
                     }
-                    InstanceHolder101.CloseForm(this);
+                    CloseFormHelper.CloseForm(this);
                     return;
                 }
 
                 // The session is validated before any login dialog, using the workstation name and
                 // the current user id.
-                StaticHolder466.ValidateSession(DatabaseContext.GetConnectionString(), Functions.GetWorkstationName(), currUser.UserId);
-                StaticHolder423.SetProperty(EmbeddedResources.LookupString(17982), (object)1);
+                WorkstationHelper.ValidateSession(DatabaseContext.GetConnectionString(), Functions.GetWorkstationName(), currUser.UserId);
+                AppDomainDataHelper.SetProperty(EmbeddedResources.LookupString(17982), (object)1);
                 // The licence loaded here is reused below for the document tree root.
                 LicenseManager license = LicenseManager.Load(EmbeddedResources.LookupString(3637));
 
@@ -399,14 +399,14 @@ namespace ZenveTro {
                 // false. Cancelling it closes the form.
                 if (CurrentUserContext.GetCurrent().SecurityModel == SecurityModelTypes.Normal) {
                     if (!license.SchedulerLicense()) {
-                        frmLogin frm = StaticHolder456.CreateLoginForm();
+                        frmLogin frm = LoginFormHelper.CreateLoginForm();
                         frm.CurrentLogin = UserAccessHelpers.CurrentLogin;
                         if (frm.ShowDialog() != DialogResult.OK) {
-                            InstanceHolder101.CloseForm(this);
+                            CloseFormHelper.CloseForm(this);
                             return;
                         }
                     }
-                    else if (StaticHolder352.IsSettingValue(EmbeddedResources.LookupString(17995), "")) {
+                    else if (AppSettingsHelper.IsSettingValue(EmbeddedResources.LookupString(17995), "")) {
                         MessageUtils.showWarningMessage(String.Format(EmbeddedResources.LookupString(18038), UserAccessHelpers.CurrentLogin), EmbeddedResources.LookupString(18436), MessageBoxIcon.Exclamation);
                     }
                 }
@@ -423,19 +423,19 @@ namespace ZenveTro {
                     }
 
                     if (SingletonHolder298.GetCurrentUser() == null) {
-                        frmLogin frm = StaticHolder456.CreateLoginForm();
+                        frmLogin frm = LoginFormHelper.CreateLoginForm();
                         frm.CurrentLogin = defLoginName;
                         frm.login_ErrorMessage = error;
                         if (frm.ShowDialog() != DialogResult.OK) {
-                            InstanceHolder101.CloseForm(this);
+                            CloseFormHelper.CloseForm(this);
                             return;
                         }
                     }
                 }
 
                 // With an empty user list, the current identity's name and SID are registered.
-                if (StaticHolder450.GetCount(CurrentUserContext.GetUsers()) == 0) {
-                    CurrentUserContext.Register(StaticHolder448.GetName(StaticHolder446.GetIdentity()), IdentityHelper.GetUserSid(StaticHolder446.GetIdentity()));
+                if (RowCountHelper.GetCount(CurrentUserContext.GetUsers()) == 0) {
+                    CurrentUserContext.Register(IdentityNameHelper.GetName(CurrentIdentityHelper.GetIdentity()), IdentityHelper.GetUserSid(CurrentIdentityHelper.GetIdentity()));
                 }
 
                 // Rights must be applied before licences; see checkLicenses.
@@ -451,30 +451,30 @@ namespace ZenveTro {
 
                 bStartup = false;
 
-                StaticHolder423.SetProperty(EmbeddedResources.LookupString(18659), Functions.GetWorkstationName());
+                AppDomainDataHelper.SetProperty(EmbeddedResources.LookupString(18659), Functions.GetWorkstationName());
 
                 // The collection is created and its handlers are subscribed only after login and
                 // rights succeed. Workers finishing before this point have no completed handler
                 // here.
-                this.backgroundWorkerCollection = StaticHolder444.CreateWorkersCollection();
-                StaticHolder442.SubscribeProgressChanged(this.backgroundWorkerCollection, new BWorkersCollection.ProgressChangedEventHandler(onReportSchedule_progressChanged));
-                StaticHolder440.SubscribeWillBeDestroyed(this.backgroundWorkerCollection,
+                this.backgroundWorkerCollection = WorkersCollectionHelper.CreateWorkersCollection();
+                WorkersProgressChangedHelper.SubscribeProgressChanged(this.backgroundWorkerCollection, new BWorkersCollection.ProgressChangedEventHandler(onReportSchedule_progressChanged));
+                WorkersWillBeDestroyedHelper.SubscribeWillBeDestroyed(this.backgroundWorkerCollection,
                     new BWorkersCollection.WillBeDestroyedEventHandler(doOnBackgroundWorkerCollection_Destroy));
-                StaticHolder438.SubscribeCompleted(this.backgroundWorkerCollection,
+                WorkersCompletedHelper.SubscribeCompleted(this.backgroundWorkerCollection,
                     new BWorkersCollection.CompletedEventHandler(doOnReportSchedule_Finish));
 
                 // Splitters are enabled only while the saved layouts are bound, and are left
                 // disabled afterwards.
                 LayoutHelper.SetSplitterEnabled(splitContainerActivities, true);
                 LayoutHelper.SetSplitterEnabled(splitContainerMain, true);
-                StaticHolder432.BindGridData(splitContainerActivities, StaticHolder436.GetActivitiesLayout(SettingsStore.GetCurrent()));
-                StaticHolder432.BindGridData(splitContainerMain, StaticHolder434.GetMainLayout(SettingsStore.GetCurrent()));
+                SplitterPositionHelper.BindGridData(splitContainerActivities, DetailSplitterHelper.GetActivitiesLayout(SettingsStore.GetCurrent()));
+                SplitterPositionHelper.BindGridData(splitContainerMain, LeftSplitterHelper.GetMainLayout(SettingsStore.GetCurrent()));
                 LayoutHelper.SetSplitterEnabled(splitContainerActivities, false);
                 LayoutHelper.SetSplitterEnabled(splitContainerMain, false);
 
                 // false is passed at start-up; a ribbon page change passes true.
-                SwitchActivity((Activities)StaticHolder430.GetActivities(SettingsStore.GetCurrent()), false);
-                StaticHolder384.DockTogglePanel(dockManager, StaticHolder326.GetConfigValue(EmbeddedResources.LookupString(18680)));
+                SwitchActivity((Activities)LastActivityHelper.GetActivities(SettingsStore.GetCurrent()), false);
+                DockLayoutHelper.DockTogglePanel(dockManager, LayoutPathHelper.GetConfigValue(EmbeddedResources.LookupString(18680)));
                 BuildViewMenu();
 
                 // Failures while flushing pending work are swallowed without logging and do not
@@ -488,7 +488,7 @@ namespace ZenveTro {
             catch (Exception ex) {
                 // Any other start-up failure is logged and closes the main window.
                 Errors.Handle(ex, ErrorTypes.General, "", false, false);
-                InstanceHolder101.CloseForm(this);
+                CloseFormHelper.CloseForm(this);
             }
         }
 
@@ -498,7 +498,7 @@ namespace ZenveTro {
         /// unchanged.
         /// </summary>
         private void DataTableLogons(ref string defLoginName, ref string error) {
-            System.Data.DataTable dtLogons = StateHolder043.CountLogons(0);
+            System.Data.DataTable dtLogons = UserListHelper.CountLogons(0);
             if (dtLogons.Rows.Count == 1) {
                 defLoginName = CoreFunctions.checkNull(dtLogons.Rows[0][1]);
                 if (dtLogons.Rows[0].IsNull(2) || string.IsNullOrEmpty(CoreFunctions.checkNull(dtLogons.Rows[0][2]))) {
@@ -590,7 +590,7 @@ namespace ZenveTro {
                 #region Reports
 
                 User User = SingletonHolder298.GetCurrentUser();
-                BReport.PermissionValues permValues = StaticHolder328.GetPermissionValues(User);
+                BReport.PermissionValues permValues = PermissionValuesHelper.GetPermissionValues(User);
                 DevExpress.XtraBars.BarItemVisibility visibility;
                 // One combined visibility is shared by both Print buttons, so they always show or
                 // hide together.
@@ -598,7 +598,7 @@ namespace ZenveTro {
                 btbReport_Print.Visibility = visibility;
                 btbReportsParams_Print.Visibility = visibility;
 
-                StaticHolder474.SetItemEnabled(customRibbonPageReports, StaticHolder480.HasAnyPermission(permValues, new FixedPermissions[] { FixedPermissions.PrintForm, FixedPermissions.PrintSchedule, FixedPermissions.Print, FixedPermissions.FullOptions, FixedPermissions.Export }));
+                StaticHolder474.SetItemEnabled(customRibbonPageReports, AnyPermissionHelper.HasAnyPermission(permValues, new FixedPermissions[] { FixedPermissions.PrintForm, FixedPermissions.PrintSchedule, FixedPermissions.Print, FixedPermissions.FullOptions, FixedPermissions.Export }));
 
                 btbReport_PrintPreview.Visibility = PermissionHelper.CheckPermission(permValues, FixedPermissions.PrintForm);
                 btbReport_PrintSchedule.Visibility = PermissionHelper.CheckPermission(permValues, FixedPermissions.PrintSchedule);
@@ -614,7 +614,7 @@ namespace ZenveTro {
 
                 #region Documents
 
-                StaticHolder474.SetItemEnabled(customRibbonPageDocuments, StaticHolder480.HasAnyPermission(permValues, new FixedPermissions[] { FixedPermissions.DocumentsCreateNew, FixedPermissions.DocumentsEdit, FixedPermissions.DocumentsDelete, FixedPermissions.DocumentsProperties, FixedPermissions.DocumentsCustomer }));
+                StaticHolder474.SetItemEnabled(customRibbonPageDocuments, AnyPermissionHelper.HasAnyPermission(permValues, new FixedPermissions[] { FixedPermissions.DocumentsCreateNew, FixedPermissions.DocumentsEdit, FixedPermissions.DocumentsDelete, FixedPermissions.DocumentsProperties, FixedPermissions.DocumentsCustomer }));
 
                 btbDocument_AddNew.Visibility = PermissionHelper.CheckPermission(permValues, FixedPermissions.DocumentsCreateNew);
                 btbDocument_Edit.Visibility = PermissionHelper.CheckPermission(permValues, FixedPermissions.DocumentsEdit);
@@ -629,7 +629,7 @@ namespace ZenveTro {
 
                 #region Settings
 
-                StaticHolder474.SetItemEnabled(customRibbonPageSettings, StaticHolder480.HasAnyPermission(permValues, new FixedPermissions[] {
+                StaticHolder474.SetItemEnabled(customRibbonPageSettings, AnyPermissionHelper.HasAnyPermission(permValues, new FixedPermissions[] {
                     FixedPermissions.UsersManagement, FixedPermissions.GroupsManagement, FixedPermissions.UsersJournal,
                     FixedPermissions.UsersCreate, FixedPermissions.UsersDelete, FixedPermissions.SettingsLanguage,
                     FixedPermissions.SettingsDatabase, FixedPermissions.SettingsEmail, FixedPermissions.SettingsGeneral,
@@ -650,7 +650,7 @@ namespace ZenveTro {
 
                 // The scheduler page has no per-button rules here; only its enabled state depends
                 // on permissions.
-                StaticHolder474.SetItemEnabled(customRibbonPageScheduler, StaticHolder480.HasAnyPermission(permValues, new FixedPermissions[] { FixedPermissions.ChangePriority, FixedPermissions.ShiftAlert, FixedPermissions.SuspendTask, FixedPermissions.ChangeSchedule }));
+                StaticHolder474.SetItemEnabled(customRibbonPageScheduler, AnyPermissionHelper.HasAnyPermission(permValues, new FixedPermissions[] { FixedPermissions.ChangePriority, FixedPermissions.ShiftAlert, FixedPermissions.SuspendTask, FixedPermissions.ChangeSchedule }));
 
                 #endregion
             }
