@@ -41,7 +41,7 @@ namespace ZenveTro
 
         /// <summary>
         /// The other workstations that use the store: the start registers its own first
-        /// (ValidateSession) and counts this session itself (frmMain.cs:525).
+        /// (WorkstationHelper.GetWorkstationID) and counts this session itself (frmMain.cs:525).
         /// </summary>
         public static int GetLoggedUserCount()
         {

@@ -24,7 +24,7 @@ namespace ZenveTro
 
     internal static class UserSettingsHelper { public static void SaveUserSetting(Properties.Settings settings, string skin) { settings.Skin = skin; settings.Save(); } }
     internal static class ShowFormHelper { public static void ShowForm(Form form) { form.Show(); } }
-    internal static class UserSettingsReloadHelper { public static void RefreshUserSettings(Properties.Settings settings) { settings.Reload(); } }
+    internal static class UserSettingsReloadHelper { public static void ReloadSettings(Properties.Settings settings) { settings.Reload(); } }
     internal static class WorkerRemovalHelper { public static void RemoveWorker(BWorkersCollection workers, string name) { workers.RemoveItem(name); } }
     /// <summary>
     /// A run's result window joins the main window; its Tag keeps a record of the handle its activity
@@ -45,15 +45,15 @@ namespace ZenveTro
     internal static class SkinSettingHelper { public static string GetSkinName(Properties.Settings settings) { return settings.Skin; } }
     internal static class DefaultLookAndFeelHelper { public static UserLookAndFeel GetLookAndFeel() { return UserLookAndFeel.Default; } }
     internal static class LookAndFeelSkinHelper { public static string GetSkinName(UserLookAndFeel lookAndFeel) { return lookAndFeel.SkinName; } }
-    internal static class LastActivityHelper { public static int GetActivities(Properties.Settings settings) { return settings.LastActivity; } }
-    internal static class SplitterPositionHelper { public static void BindGridData(SplitContainerControl split, int position) { split.SplitterPosition = position; } }
-    internal static class LeftSplitterHelper { public static int GetMainLayout(Properties.Settings settings) { return settings.LeftSplitterPosition; } }
-    internal static class DetailSplitterHelper { public static int GetActivitiesLayout(Properties.Settings settings) { return settings.DetailSplitterPosition; } }
+    internal static class LastActivityHelper { public static int GetLastActivity(Properties.Settings settings) { return settings.LastActivity; } }
+    internal static class SplitterPositionHelper { public static void SetSplitterPosition(SplitContainerControl split, int position) { split.SplitterPosition = position; } }
+    internal static class LeftSplitterHelper { public static int GetLeftSplitterPosition(Properties.Settings settings) { return settings.LeftSplitterPosition; } }
+    internal static class DetailSplitterHelper { public static int GetDetailSplitterPosition(Properties.Settings settings) { return settings.DetailSplitterPosition; } }
 
     /// <summary>Restores the dock layout the main window's close saved (sizes and which panels are shown); without the file the designer's layout stays.</summary>
     internal static class DockLayoutHelper
     {
-        public static void DockTogglePanel(DockManager manager, string fileName)
+        public static void LoadDockLayout(DockManager manager, string fileName)
         {
             ElleNex.Extensions.LoadDocLayout(manager, fileName);
         }

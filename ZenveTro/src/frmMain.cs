@@ -329,7 +329,7 @@ namespace ZenveTro {
         private void barButtonSkin_ItemClick(object sender, ItemClickEventArgs e) {
             try {
                 UserSettingsHelper.SaveUserSetting(SettingsStore.GetCurrent(), CoreFunctions.checkNull(e.Item.Tag));
-                UserSettingsReloadHelper.RefreshUserSettings(SettingsStore.GetCurrent());
+                UserSettingsReloadHelper.ReloadSettings(SettingsStore.GetCurrent());
                 ApplySkin();
             }
             catch (Exception exc) {
@@ -390,8 +390,8 @@ namespace ZenveTro {
 
                 // The session is validated before any login dialog, using the workstation name and
                 // the current user id.
-                WorkstationHelper.ValidateSession(DatabaseContext.GetConnectionString(), Functions.GetWorkstationName(), currUser.UserId);
-                AppDomainDataHelper.SetProperty(EmbeddedResources.LookupString(17982), (object)1);
+                WorkstationHelper.GetWorkstationID(DatabaseContext.GetConnectionString(), Functions.GetWorkstationName(), currUser.UserId);
+                AppDomainDataHelper.SetData(EmbeddedResources.LookupString(17982), (object)1);
                 // The licence loaded here is reused below for the document tree root.
                 LicenseManager license = LicenseManager.Load(EmbeddedResources.LookupString(3637));
 
@@ -451,12 +451,12 @@ namespace ZenveTro {
 
                 bStartup = false;
 
-                AppDomainDataHelper.SetProperty(EmbeddedResources.LookupString(18659), Functions.GetWorkstationName());
+                AppDomainDataHelper.SetData(EmbeddedResources.LookupString(18659), Functions.GetWorkstationName());
 
                 // The collection is created and its handlers are subscribed only after login and
                 // rights succeed. Workers finishing before this point have no completed handler
                 // here.
-                this.backgroundWorkerCollection = WorkersCollectionHelper.CreateWorkersCollection();
+                this.backgroundWorkerCollection = WorkersCollectionHelper.GetWorkersCollection();
                 WorkersProgressChangedHelper.SubscribeProgressChanged(this.backgroundWorkerCollection, new BWorkersCollection.ProgressChangedEventHandler(onReportSchedule_progressChanged));
                 WorkersWillBeDestroyedHelper.SubscribeWillBeDestroyed(this.backgroundWorkerCollection,
                     new BWorkersCollection.WillBeDestroyedEventHandler(doOnBackgroundWorkerCollection_Destroy));
@@ -467,14 +467,14 @@ namespace ZenveTro {
                 // disabled afterwards.
                 LayoutHelper.SetSplitterEnabled(splitContainerActivities, true);
                 LayoutHelper.SetSplitterEnabled(splitContainerMain, true);
-                SplitterPositionHelper.BindGridData(splitContainerActivities, DetailSplitterHelper.GetActivitiesLayout(SettingsStore.GetCurrent()));
-                SplitterPositionHelper.BindGridData(splitContainerMain, LeftSplitterHelper.GetMainLayout(SettingsStore.GetCurrent()));
+                SplitterPositionHelper.SetSplitterPosition(splitContainerActivities, DetailSplitterHelper.GetDetailSplitterPosition(SettingsStore.GetCurrent()));
+                SplitterPositionHelper.SetSplitterPosition(splitContainerMain, LeftSplitterHelper.GetLeftSplitterPosition(SettingsStore.GetCurrent()));
                 LayoutHelper.SetSplitterEnabled(splitContainerActivities, false);
                 LayoutHelper.SetSplitterEnabled(splitContainerMain, false);
 
                 // false is passed at start-up; a ribbon page change passes true.
-                SwitchActivity((Activities)LastActivityHelper.GetActivities(SettingsStore.GetCurrent()), false);
-                DockLayoutHelper.DockTogglePanel(dockManager, LayoutPathHelper.GetConfigValue(EmbeddedResources.LookupString(18680)));
+                SwitchActivity((Activities)LastActivityHelper.GetLastActivity(SettingsStore.GetCurrent()), false);
+                DockLayoutHelper.LoadDockLayout(dockManager, LayoutPathHelper.GetLayoutPath(EmbeddedResources.LookupString(18680)));
                 BuildViewMenu();
 
                 // Failures while flushing pending work are swallowed without logging and do not
@@ -498,7 +498,7 @@ namespace ZenveTro {
         /// unchanged.
         /// </summary>
         private void DataTableLogons(ref string defLoginName, ref string error) {
-            System.Data.DataTable dtLogons = UserListHelper.CountLogons(0);
+            System.Data.DataTable dtLogons = UserListHelper.GetUserList(0);
             if (dtLogons.Rows.Count == 1) {
                 defLoginName = CoreFunctions.checkNull(dtLogons.Rows[0][1]);
                 if (dtLogons.Rows[0].IsNull(2) || string.IsNullOrEmpty(CoreFunctions.checkNull(dtLogons.Rows[0][2]))) {
