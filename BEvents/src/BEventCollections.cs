@@ -212,16 +212,16 @@ namespace BEvents
             string format = EnumUtils.GetStringValueOf(EventFormats.Action, StrUtils.EmptyString);
             // Parameter events are keyed under the Parameter type, not Report. So the parameter
             // events of one report collection share keys with the same events elsewhere.
-            Event e1 = Add(ObjectEvents.OnSelected, ObjectTypes.Report, format);
-            Event e2 = Add(ObjectEvents.OnBeforeRun, ObjectTypes.Report, EnumUtils.GetStringValueOf(EventFormats.CancellingAction, StrUtils.EmptyString));
-            Event e3 = Add(ObjectEvents.OnAfterRun, ObjectTypes.Report, format);
-            Event e4 = Add(ObjectEvents.OnOutputFileReady, ObjectTypes.Report, EnumUtils.GetStringValueOf(EventFormats.OutputFileReady, StrUtils.EmptyString));
-            Event e5 = Add(ObjectEvents.OnError, ObjectTypes.Report, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
-            Event e6 = Add(ParameterEvents.OnParameterDefaultValueReady, ObjectTypes.Parameter, format);
-            Event e7 = Add(ParameterEvents.OnParameterValueChanged, ObjectTypes.Parameter, format);
-            Event e8 = Add(ParameterEvents.OnParameterValueChanging, ObjectTypes.Parameter, EnumUtils.GetStringValueOf(EventFormats.ParameterValueChanging, StrUtils.EmptyString));
-            Event e9 = Add(ParameterEvents.OnParameterEnter, ObjectTypes.Parameter, format);
-            Event e10 = Add(ParameterEvents.OnParameterLeave, ObjectTypes.Parameter, format);
+            Add(ObjectEvents.OnSelected, ObjectTypes.Report, format);
+            Add(ObjectEvents.OnBeforeRun, ObjectTypes.Report, EnumUtils.GetStringValueOf(EventFormats.CancellingAction, StrUtils.EmptyString));
+            Add(ObjectEvents.OnAfterRun, ObjectTypes.Report, format);
+            Add(ObjectEvents.OnOutputFileReady, ObjectTypes.Report, EnumUtils.GetStringValueOf(EventFormats.OutputFileReady, StrUtils.EmptyString));
+            Add(ObjectEvents.OnError, ObjectTypes.Report, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
+            Add(ParameterEvents.OnParameterDefaultValueReady, ObjectTypes.Parameter, format);
+            Add(ParameterEvents.OnParameterValueChanged, ObjectTypes.Parameter, format);
+            Add(ParameterEvents.OnParameterValueChanging, ObjectTypes.Parameter, EnumUtils.GetStringValueOf(EventFormats.ParameterValueChanging, StrUtils.EmptyString));
+            Add(ParameterEvents.OnParameterEnter, ObjectTypes.Parameter, format);
+            Add(ParameterEvents.OnParameterLeave, ObjectTypes.Parameter, format);
         }
         #endregion
     }   // End of ReportEvents class
@@ -239,16 +239,16 @@ namespace BEvents
             // Events for jobs
             string format = EnumUtils.GetStringValueOf(EventFormats.Action, StrUtils.EmptyString);
             // Same event set as reports, keyed under the Job type.
-            Event e1 = Add(ObjectEvents.OnSelected, ObjectTypes.Job, format);
-            Event e2 = Add(ObjectEvents.OnBeforeRun, ObjectTypes.Job, EnumUtils.GetStringValueOf(EventFormats.CancellingAction, StrUtils.EmptyString));
-            Event e3 = Add(ObjectEvents.OnAfterRun, ObjectTypes.Job, format);
-            Event e4 = Add(ObjectEvents.OnOutputFileReady, ObjectTypes.Job, EnumUtils.GetStringValueOf(EventFormats.OutputFileReady, StrUtils.EmptyString));
-            Event e5 = Add(ObjectEvents.OnError, ObjectTypes.Job, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
-            Event e6 = Add(ParameterEvents.OnParameterDefaultValueReady, ObjectTypes.Parameter, format);
-            Event e7 = Add(ParameterEvents.OnParameterValueChanged, ObjectTypes.Parameter, format);
-            Event e8 = Add(ParameterEvents.OnParameterValueChanging, ObjectTypes.Parameter, EnumUtils.GetStringValueOf(EventFormats.ParameterValueChanging, StrUtils.EmptyString));
-            Event e9 = Add(ParameterEvents.OnParameterEnter, ObjectTypes.Parameter, format);
-            Event e10 = Add(ParameterEvents.OnParameterLeave, ObjectTypes.Parameter, format);
+            Add(ObjectEvents.OnSelected, ObjectTypes.Job, format);
+            Add(ObjectEvents.OnBeforeRun, ObjectTypes.Job, EnumUtils.GetStringValueOf(EventFormats.CancellingAction, StrUtils.EmptyString));
+            Add(ObjectEvents.OnAfterRun, ObjectTypes.Job, format);
+            Add(ObjectEvents.OnOutputFileReady, ObjectTypes.Job, EnumUtils.GetStringValueOf(EventFormats.OutputFileReady, StrUtils.EmptyString));
+            Add(ObjectEvents.OnError, ObjectTypes.Job, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
+            Add(ParameterEvents.OnParameterDefaultValueReady, ObjectTypes.Parameter, format);
+            Add(ParameterEvents.OnParameterValueChanged, ObjectTypes.Parameter, format);
+            Add(ParameterEvents.OnParameterValueChanging, ObjectTypes.Parameter, EnumUtils.GetStringValueOf(EventFormats.ParameterValueChanging, StrUtils.EmptyString));
+            Add(ParameterEvents.OnParameterEnter, ObjectTypes.Parameter, format);
+            Add(ParameterEvents.OnParameterLeave, ObjectTypes.Parameter, format);
         }
         #endregion
     }   // End of JobEvents class
@@ -267,10 +267,10 @@ namespace BEvents
             string format = EnumUtils.GetStringValueOf(EventFormats.Action, StrUtils.EmptyString);
             // Job steps get no OnSelected and no parameter events. Before-run and output-ready use
             // the plain Action format here, so their args do not offer cancelling.
-            Event e2 = Add(ObjectEvents.OnBeforeRun, ObjectTypes.JobStep, format);
-            Event e3 = Add(ObjectEvents.OnAfterRun, ObjectTypes.JobStep, format);
-            Event e4 = Add(ObjectEvents.OnOutputFileReady, ObjectTypes.JobStep, format);
-            Event e5 = Add(ObjectEvents.OnError, ObjectTypes.JobStep, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
+            Add(ObjectEvents.OnBeforeRun, ObjectTypes.JobStep, format);
+            Add(ObjectEvents.OnAfterRun, ObjectTypes.JobStep, format);
+            Add(ObjectEvents.OnOutputFileReady, ObjectTypes.JobStep, format);
+            Add(ObjectEvents.OnError, ObjectTypes.JobStep, EnumUtils.GetStringValueOf(EventFormats.Error, StrUtils.EmptyString));
         }
         #endregion
     }   // End of JobStepEvents class

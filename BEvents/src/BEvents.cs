@@ -46,7 +46,7 @@ namespace BEvents
         {
             // All state comes from the node. The parent argument is not used, and parse errors are
             // reported inside XMLNodeSet rather than thrown.
-            bool xRes = XMLNodeSet(node, password, options);
+            XMLNodeSet(node, password, options);
         }
 
         //Summary:

@@ -411,12 +411,12 @@ namespace LantaRio
                 if (_parentTreeNode == null)
                 {
                     // Create a node and add it to the documentOutlineTreeView control
-                    int index = _documentOutlineTreeView.Nodes.Add(treeNode);
+                    _documentOutlineTreeView.Nodes.Add(treeNode);
                 }
                 else
                 {
                     // Create a node and add it to the _parentTreeNode control
-                    int index = _parentTreeNode.Nodes.Add(treeNode);
+                    _parentTreeNode.Nodes.Add(treeNode);
                     // Expands the parent so that a newly added child is visible.
                     if (!_parentTreeNode.IsExpanded)
                         _parentTreeNode.Expand();

@@ -123,7 +123,7 @@ namespace LantaRio
                     sourceCode = form.GetCodeNamespace();
                     // Stores the method name chosen in the dialog, which may differ from
                     // formulaName.
-                    bool okres = item.SetValueSource(form.GetSelectedMethodName(), FilterComponents.Parameter.ValueSourceTypes.UserFormula);
+                    item.SetValueSource(form.GetSelectedMethodName(), FilterComponents.Parameter.ValueSourceTypes.UserFormula);
                     ret = true;
                 }
             }catch(Exception){
@@ -220,7 +220,7 @@ namespace LantaRio
                     formulaName = form.GetSelectedMethodName();
                     if (item != null)
                     {
-                        bool okres = item.SetValueSource(formulaName, FilterComponents.Parameter.ValueSourceTypes.UserFormula);
+                        item.SetValueSource(formulaName, FilterComponents.Parameter.ValueSourceTypes.UserFormula);
                     }
                     ret = true;
                 }

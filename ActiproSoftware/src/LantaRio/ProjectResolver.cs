@@ -46,7 +46,7 @@ namespace LantaRio
                 System.Reflection.Assembly r = this.GetType().Assembly;
 
                 // Records this assembly's own location as the first reference under this key.
-                bool resbase = _referencedAssemblies.AddItem(this.Key, r.Location, true);
+                _referencedAssemblies.AddItem(this.Key, r.Location, true);
                 
             }catch (Exception){ // Excepción al crear el ProjectResolver
             }

@@ -311,7 +311,7 @@ namespace LantaRio
                 if (_namespace != null)
                 {
                     _namespace.Text = editor.Document.Text;
-                    bool syncRs = _namespace.SynchronizeReferences(frmProjectSettings.GetGlobalReferences(_projectResolver));
+                    _namespace.SynchronizeReferences(frmProjectSettings.GetGlobalReferences(_projectResolver));
                     CodeNamespace.Beautify(ref _namespace);
 
                     System.Reflection.Assembly asmNew;
@@ -328,7 +328,7 @@ namespace LantaRio
                             // project cells are left empty.
                             for (int i = 0; i < Namespace.CompilerErrors.Count; i++)
                             {
-                                DataRow row = dtbErrors.Rows.Add(new object[] { 
+                                dtbErrors.Rows.Add(new object[] { 
                                 null, 
                                 i + 1,
                                 Namespace.CompilerErrors[i].ErrorText,
@@ -366,7 +366,7 @@ namespace LantaRio
 
                 if (!actionDefFound)
                 {
-                    DialogResult dlgResult = MessageBox.Show(string.Format("Para evitar conflictos, por favor utilice un nombre de acción diferente a: \r\n\r\n{0}", strFormulaFilename), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(string.Format("Para evitar conflictos, por favor utilice un nombre de acción diferente a: \r\n\r\n{0}", strFormulaFilename), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
 
@@ -498,7 +498,7 @@ namespace LantaRio
                     editor.Document.HeaderText = null;
                     editor.Document.FooterText = null;
                     editor.Document.Text = "";
-                    LineTerminator terminator = editor.Document.LoadFile(_strDocumentFile);
+                    editor.Document.LoadFile(_strDocumentFile);
                 }
                 else
                 {
@@ -562,7 +562,7 @@ namespace LantaRio
             {
                 IAstNode node = (IAstNode)savedNode.Tag;
                 editor.Caret.Offset = node.NavigationOffset;
-                bool blnRetVal = editor.Focus();
+                editor.Focus();
             }
         }
 
@@ -686,7 +686,7 @@ namespace LantaRio
 
                     IAstNode node = (IAstNode)trvDocument.SelectedNode.Tag;
                     editor.Caret.Offset = node.NavigationOffset;
-                    bool blnRetVal = editor.Focus();
+                    editor.Focus();
                 }
             }
             catch (Exception ex)
@@ -788,7 +788,7 @@ namespace LantaRio
         private void tcmdSave_Click(object sender, System.EventArgs e)
         {
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
-            bool blnRetVal = UpdateContent();
+            UpdateContent();
             this.Close();
         }
 
@@ -802,7 +802,7 @@ namespace LantaRio
         {
             try
             {
-                bool blnRetVal = editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptQuickInfo(editor);
+                editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptQuickInfo(editor);
             }
             catch (Exception)
             {
@@ -813,7 +813,7 @@ namespace LantaRio
         {
             try
             {
-                bool blnRetVal = editor.SelectedView.GetCurrentLanguageForContext().IntelliPromptCompleteWord(editor);
+                editor.SelectedView.GetCurrentLanguageForContext().IntelliPromptCompleteWord(editor);
             }
             catch (Exception)
             {
@@ -824,7 +824,7 @@ namespace LantaRio
         {
             try
             {
-                bool blnRetVal = editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptMemberList(editor);
+                editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptMemberList(editor);
             }
             catch (Exception)
             {
@@ -835,7 +835,7 @@ namespace LantaRio
         {
             try
             {
-                bool blnRetVal = editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptParameterInfo(editor);
+                editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptParameterInfo(editor);
             }
             catch (Exception)
             {
@@ -883,7 +883,7 @@ namespace LantaRio
         {
             try
             {
-                bool blnRetVal = editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptQuickInfo(editor);
+                editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptQuickInfo(editor);
             }
             catch (Exception ex)
             {
@@ -895,7 +895,7 @@ namespace LantaRio
         {
             try
             {
-                bool blnRetVal = editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptMemberList(editor);
+                editor.SelectedView.GetCurrentLanguageForContext().ShowIntelliPromptMemberList(editor);
             }
             catch (Exception ex)
             {
@@ -907,7 +907,7 @@ namespace LantaRio
         {
             try
             {
-                bool blnRetVal = editor.SelectedView.GetCurrentLanguageForContext().IntelliPromptCompleteWord(editor);
+                editor.SelectedView.GetCurrentLanguageForContext().IntelliPromptCompleteWord(editor);
             }
             catch (Exception ex)
             {
@@ -924,7 +924,7 @@ namespace LantaRio
             {
                 frmSettings frm = frmProjectSettings.GetSettingsForm();
                 frmProjectSettings.SetProjectResolverToSettingsForm(frm, _projectResolver);
-                DialogResult frmShowResult = frm.ShowDialog();
+                frm.ShowDialog();
             }
             catch (Exception ex)
             {

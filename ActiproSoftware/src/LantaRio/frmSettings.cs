@@ -75,7 +75,7 @@ namespace LantaRio
                 {
                     if (!Directory.Exists(_strAssemblyFolder))  //Does it exist on
                     {
-                        bool success = BFile.CreatePath(_strAssemblyFolder);
+                        BFile.CreatePath(_strAssemblyFolder);
                     }
                 }
                 catch (Exception)
@@ -288,7 +288,7 @@ namespace LantaRio
                     if (!String.IsNullOrEmpty(strFileName))
                     {
                         // Try to add the reference
-                        bool bIsSuccess = _resolver.AddExternalReference(strFileName);
+                        _resolver.AddExternalReference(strFileName);
                         // Refresh
                         RefreshReferencesListBox();
                     }
@@ -319,7 +319,7 @@ namespace LantaRio
                 // With nothing selected this throws, and the catch below ignores it, so the click
                 // does nothing.
                 string AssemblyName = lstReferences.SelectedItem.ToString();
-                bool result = _resolver.RemoveExternalReference(AssemblyName);
+                _resolver.RemoveExternalReference(AssemblyName);
                 // Clears the same name from ReferencedAssemblies so the reference does not stay
                 // behind there.
                 if (_resolver.ReferencedAssembliesData.Contains(AssemblyName))
@@ -343,14 +343,14 @@ namespace LantaRio
         {
             // This commits the check-box value at once, so CellValueChanged fires on the click
             // instead of when the cell loses focus.
-            bool Success = gvFramework.PostEditor();
+            gvFramework.PostEditor();
         }
 
         private void chkCustom_EditValueChanged(object sender, EventArgs e)
         {
             // Same as the framework grid: this commits the value so the add or remove happens on
             // the click.
-            bool Success = gvCustom.PostEditor();
+            gvCustom.PostEditor();
         }
 
         private void gv_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
@@ -369,7 +369,7 @@ namespace LantaRio
                         try
                         {
                             //Add the Reference
-                            bool Bsuccess = _resolver.AddExternalReference(current_view.GetFocusedRowCellValue(cReferencePathField).ToString());
+                            _resolver.AddExternalReference(current_view.GetFocusedRowCellValue(cReferencePathField).ToString());
                             //and then add this to the references collection
                             _colReferences.Add(usefilename);
                         }
@@ -386,12 +386,12 @@ namespace LantaRio
                     else
                     {
                         //Remove the reference
-                        bool Bsuccess = _resolver.RemoveExternalReference(usefilename);
+                        _resolver.RemoveExternalReference(usefilename);
                         //And, if it is in the other collection, remove it
                         if (_resolver.ReferencedAssembliesData.Contains(usefilename))
                         { bool BSuccess = _resolver.ReferencedAssembliesData.Remove(usefilename); }
                         //and then remove it from the list of references
-                        bool bSuccess2 = _colReferences.Remove(usefilename);
+                        _colReferences.Remove(usefilename);
                     }
 
                     //Refresh the frontpage

@@ -133,7 +133,7 @@ namespace BDataDrawer
 						break;
 				}
 				
-				int Index = List.Add(new DataItem(key, type, obj));
+				List.Add(new DataItem(key, type, obj));
 				
 				Ret = true;
 			}

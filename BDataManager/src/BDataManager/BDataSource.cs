@@ -198,7 +198,7 @@ namespace BDataManager
                         // Here CommandText is assigned to the clone's ConnectionString;
                         // PrepareConnection also reads connection details from CommandText.
                         commandTemp.ConnectionString = command.CommandText;
-                        bool check = commandTemp.Prepare();
+                        commandTemp.Prepare();
                         object data = commandTemp.Execute();
                         if (data is DataSet)
                             dt = ((DataSet)data).Tables[0];
@@ -325,14 +325,14 @@ namespace BDataManager
                             {
                                 //use the command's XMLfunction but not it's fields
                                 int opt = options | (int)FilterComponents.Resolver.ConstantsResolver.XMLSerializeOptions.NoFields;
-                                XmlNode child = retElement.AppendChild(((IXMLSupport)DataSource).XMLNodeGet(xmlDoc,
+                                retElement.AppendChild(((IXMLSupport)DataSource).XMLNodeGet(xmlDoc,
                                   ConstantsResolver.XMLCommandContent, password, opt));
                             }
                             break;
                         case DataSourceTypes.DiscreteValues:
                             if ((DataSource is IXMLSupport))
                             {
-                                XmlNode child = retElement.AppendChild(((IXMLSupport)DataSource).XMLNodeGet(xmlDoc,
+                                retElement.AppendChild(((IXMLSupport)DataSource).XMLNodeGet(xmlDoc,
                                   ConstantsResolver.XMLCommandContent, password, options));
                             }
                             break;
@@ -364,7 +364,7 @@ namespace BDataManager
                 // so it copies only what XMLNodeGet saves; event handlers, the name and the
                 // connection are not carried over.
                 XmlNode node = XMLNodeGet(xmlDoc, "DataFilterProvider", "", 0);
-                bool result = retItem.XMLNodeSet(node, "",0);
+                retItem.XMLNodeSet(node, "",0);
             }
             catch (Exception ex)
             {

@@ -61,7 +61,7 @@ namespace BDataManager
 
         public ColumnData(XmlNode node, string password, int options)
         {
-            bool added = XMLNodeSet(node, password, options);
+            XMLNodeSet(node, password, options);
         }
 
         /// <summary>

@@ -293,7 +293,7 @@ namespace BDataManager
 
                 foreach (ColumnData indComp in this)
                 {
-                    XmlNode xnComp = xe.AppendChild(indComp.XMLNodeGet(xmlDoc, indComp.Name, null, 0));
+                    xe.AppendChild(indComp.XMLNodeGet(xmlDoc, indComp.Name, null, 0));
                 }
             }
             catch (Exception)

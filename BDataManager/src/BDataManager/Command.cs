@@ -158,7 +158,7 @@ namespace BDataManager
                 "Data",
                 password,
                 options);
-            XmlNode xef = xmlDoc.AppendChild(xef1);
+            xmlDoc.AppendChild(xef1);
 
             return xmlDoc;
         }
@@ -189,14 +189,14 @@ namespace BDataManager
                 {
                     // The connection is always serialised with options 2, whatever options were
                     // passed in.
-                    XmlNode xcn = node.AppendChild(Connection.XMLNodeGet(xmlDoc, My.Literals.Connection, password, 2));
+                    node.AppendChild(Connection.XMLNodeGet(xmlDoc, My.Literals.Connection, password, 2));
                 }
                 else if (Connection != null)
                     changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, Literals.SQLType, EnumProcessing.GetXMLString(Connection.Type));
                 else
                     changed = XMLProcessing.AddOrUpdateAttribute(xmlDoc, ref node, Literals.SQLType, EnumProcessing.GetXMLString(SQLConnectionType));
                  
-                XmlElement xct = XMLProcessing.AddOrUpdateChildNode(xmlDoc, ref node, Literals.CommandText, CommandText, true); 
+                XMLProcessing.AddOrUpdateChildNode(xmlDoc, ref node, Literals.CommandText, CommandText, true); 
                 XmlElement xev = Parameters.XMLNodeGet(xmlDoc, Literals.Parameters, password, options);
                 XmlNode xef = node.AppendChild(xev);
                 // Both the result-columns node and the delete-columns node are written from
@@ -237,7 +237,7 @@ namespace BDataManager
                     // The connection is tested at load time with the supporting password and
                     // connection data set by the constructor, so those must be assigned before
                     // this method runs. The test result is not used.
-                    bool value = _Connection.TestConnection(_supPassword, _supConnectionData, false);
+                    _Connection.TestConnection(_supPassword, _supConnectionData, false);
                     _SQLConnectionType = _Connection.Type;
                 }
                 else
@@ -249,13 +249,13 @@ namespace BDataManager
                 if (null != xet)
                 {
                     Parameters.AddFailEvent(_colParameters, this);
-                    var value = _colParameters.XMLNodeSet(xet, password, options);
+                    _colParameters.XMLNodeSet(xet, password, options);
                 } 
                 _colResultColumns = new ColumnsCollection();
                 xet = XMLProcessing.GetChildNode(node, My.Literals.ResultColumns);
                 if (null != xet)
                 {
-                    var value = _colResultColumns.XMLNodeSet(xet, password, options);
+                    _colResultColumns.XMLNodeSet(xet, password, options);
                 }
                 retVal = true;
             }
@@ -549,7 +549,7 @@ namespace BDataManager
                     if (executeIfNecessary)
                     {
                         createdTables = true;
-                        bool value = Execute(true, dt);
+                        Execute(true, dt);
                         return;
                     }
 
@@ -598,7 +598,7 @@ namespace BDataManager
                         if (Returns == DataType.DataSet)
                         {
                             createdTables = true;
-                            bool value = Execute(true, ds);
+                            Execute(true, ds);
                             return;
                         }
                     }
@@ -647,7 +647,7 @@ namespace BDataManager
                 // The clone is made by an XML round-trip, so only what XMLNodeGet writes is
                 // carried across.
                 Command tempCommand = this.Clone();
-                var xew = _ProcessParameters_FX_SQLClient(tempCommand);
+                _ProcessParameters_FX_SQLClient(tempCommand);
                 switch (tempCommand.Type) 
                 {
                     case CommandTypes.StoredProc:
@@ -658,7 +658,7 @@ namespace BDataManager
                             if (p.Direction != ParameterDirection.ReturnValue)
                                 s += (", " + Utils.CStrSafe(p.Name) + "=" + Utils.CStrSafe(p.ParameterName));
                         }
-                        string txt = Utils.RemoveTermFromStart(ref s, ", ", false);                        
+                        Utils.RemoveTermFromStart(ref s, ", ", false);                        
                         break;
                     }
                     case CommandTypes.Text:
@@ -826,7 +826,7 @@ namespace BDataManager
         public object Execute()
         {
             object retVal = null;
-            var x = ExecuteSQL(this, Returns, ref retVal);
+            ExecuteSQL(this, Returns, ref retVal);
             return retVal;
         }
 
@@ -901,7 +901,7 @@ namespace BDataManager
             }
             catch (SystemException ex)
             {
-                DialogResult DialogResult1 = MessageBox.Show(ex.ToLongString(), "Error Occured on Derive Parameter: ");
+                MessageBox.Show(ex.ToLongString(), "Error Occured on Derive Parameter: ");
             }
             finally
             {
@@ -955,7 +955,7 @@ namespace BDataManager
             }
             catch (SystemException ex)
             {
-                DialogResult DialogResult1 = MessageBox.Show(ex.ToLongString(), "Error Occured on Derive Parameter: ");
+                MessageBox.Show(ex.ToLongString(), "Error Occured on Derive Parameter: ");
             }
             finally
             {
@@ -1011,7 +1011,7 @@ namespace BDataManager
             }
             catch (SystemException ex)
             {
-                DialogResult DialogResult1 = MessageBox.Show(ex.ToLongString(), "Error Occured on Derive Parameter: ");
+                MessageBox.Show(ex.ToLongString(), "Error Occured on Derive Parameter: ");
             }
             finally
             {
@@ -1234,7 +1234,7 @@ namespace BDataManager
                                         ds.Tables[a].TableName);
                                     a++;
                                 }
-                                object C1 = Adapter.Fill(ds);
+                                Adapter.Fill(ds);
                                 Adapter.Dispose();
                                 data = ds;
                                 break;
@@ -1251,7 +1251,7 @@ namespace BDataManager
                                     dt = new DataTable();
                                 }
                                 SqlDataAdapter Adapter = new SqlDataAdapter(oCommand);
-                                object D1 = Adapter.Fill(dt);
+                                Adapter.Fill(dt);
                                 Adapter.Dispose();
                                 data = dt;
                                 break;
@@ -1268,7 +1268,7 @@ namespace BDataManager
                             }
                             case DataType.NonQuery:
                             {
-                                object E1 = oCommand.ExecuteNonQuery();
+                                oCommand.ExecuteNonQuery();
                                 break;
                             }
                         }
@@ -1351,7 +1351,7 @@ namespace BDataManager
                             id = GetIdentifier(command);
                         // Entries expire after CacheTimeout minutes, 60 unless changed.
                         cacheData = Data.GetInstance(this.CacheTimeout);
-                        bool value = cacheData.AddItem(data, id, returns);
+                        cacheData.AddItem(data, id, returns);
                         break;
                     }
                 }
@@ -1541,7 +1541,7 @@ namespace BDataManager
                                         ds.Tables[a].TableName);
                                     a++;
                                 }
-                                object C1 = Adapter.Fill(ds);
+                                Adapter.Fill(ds);
                                 Adapter.Dispose();
                                 data = ds;
                                 break;
@@ -1558,7 +1558,7 @@ namespace BDataManager
                                     dt = new DataTable();
                                 }
                                 OdbcDataAdapter Adapter = new OdbcDataAdapter(oCommand);
-                                object D1 = Adapter.Fill(dt);
+                                Adapter.Fill(dt);
                                 Adapter.Dispose();
                                 data = dt;
                                 break;
@@ -1575,7 +1575,7 @@ namespace BDataManager
                             }
                             case DataType.NonQuery:
                             {
-                                object E1 = oCommand.ExecuteNonQuery();
+                                oCommand.ExecuteNonQuery();
                                 break;
                             }
                         }
@@ -1756,7 +1756,7 @@ namespace BDataManager
                                         ds.Tables[a].TableName);
                                     a++;
                                 }
-                                object C1 = Adapter.Fill(ds);
+                                Adapter.Fill(ds);
                                 Adapter.Dispose();
                                 data = ds;
                                 break;
@@ -1773,7 +1773,7 @@ namespace BDataManager
                                     dt = new DataTable();
                                 }
                                 OleDbDataAdapter Adapter = new OleDbDataAdapter(oCommand);
-                                object D1 = Adapter.Fill(dt);
+                                Adapter.Fill(dt);
                                 Adapter.Dispose();
                                 data = dt;
                                 break;
@@ -1790,7 +1790,7 @@ namespace BDataManager
                             }
                             case DataType.NonQuery:
                             {
-                                object E1 = oCommand.ExecuteNonQuery();
+                                oCommand.ExecuteNonQuery();
                                 break;
                             }
                         }
@@ -1855,7 +1855,7 @@ namespace BDataManager
                 "Data",
                 "",
                 8);
-            var xef = xmlDoc.AppendChild(xef1);
+            xmlDoc.AppendChild(xef1);
             Command newInstance = new Command(xef1, "", 0, _supPassword, _supConnectionData);
             return newInstance;
         }

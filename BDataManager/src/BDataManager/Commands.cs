@@ -93,7 +93,7 @@ namespace BDataManager
 
 				foreach (Command cm in this)
 				{
-					XmlNode xmlNode = xRet.AppendChild(cm.XMLNodeGet(xmlDoc, Resource1.OneB + "9", password, options));
+					xRet.AppendChild(cm.XMLNodeGet(xmlDoc, Resource1.OneB + "9", password, options));
 				}
 			}
 			catch (Exception)

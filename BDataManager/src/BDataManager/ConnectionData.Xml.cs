@@ -56,7 +56,7 @@ namespace BDataManager
                         {
                             // Decryption needs the same password that was passed to XMLNodeGet.
                             connectionString = UnmanagedCode.Decrypt(connectionString, password);
-                            bool tempvar = this.AssociateConnectionString(connectionString);
+                            this.AssociateConnectionString(connectionString);
                         }
                         break;
                 }
@@ -80,19 +80,19 @@ namespace BDataManager
             try
             {
                 element = xmlDoc.CreateElement(name);
-                bool tempvar = XMLHandler.SetIMID(xmlDoc, ref element, _imid);
+                XMLHandler.SetIMID(xmlDoc, ref element, _imid);
                 // This stores the set display text, or one generated from the fields when none is
                 // set.
-                bool tempvar2 = XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLDisplayString, this.ConnectionOriginID(false));
-                bool tempvar3 = XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLOriginType, StringRelations.SafeString(this.OriginType, ""));
+                XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLDisplayString, this.ConnectionOriginID(false));
+                XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLOriginType, StringRelations.SafeString(this.OriginType, ""));
 
                 switch (this.OriginType)
                 {
                     case ConnectionData.enOriginType.Available:
-                        bool tempvar4 = XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLAvailableParentType, this.AvailableParentType);
+                        XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLAvailableParentType, this.AvailableParentType);
                         break;
                     case ConnectionData.enOriginType.Saved:
-                        bool tempvar5 = XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLConnectionID, this.ConnectionID);
+                        XMLHandler.AddAttribute(xmlDoc, ref element, c.XMLConnectionID, this.ConnectionID);
                         break;
                     default:
                         XmlElement connectionElement = xmlDoc.CreateElement(c.XMLConnectionString);
@@ -100,7 +100,7 @@ namespace BDataManager
                         // wizard keys survive a round trip.
                         string encryptedConnectionString = UnmanagedCode.Encrypt(this.ConnectionStringFull, password);
                         connectionElement.InnerText = encryptedConnectionString;
-                        XmlNode tempNode = element.AppendChild(connectionElement);
+                        element.AppendChild(connectionElement);
                         break;
                 }
             }

@@ -120,7 +120,7 @@ namespace BDataManager
             {
                 // The result is ignored. If parsing throws, the fields keep their values from
                 // before the call.
-                bool tempvar = this.AssociateConnectionString(connectionstring);
+                this.AssociateConnectionString(connectionstring);
                 // This has to run after the string is parsed, because the display text is
                 // formatted from the parsed server, database, user or DSN.
                 this._displayString = this.ConnectionOriginID(false);
@@ -136,7 +136,7 @@ namespace BDataManager
         {
             // Errors inside XMLNodeSet are swallowed and its result is ignored, so a bad node
             // gives a partly loaded object rather than an exception.
-            bool tempvar = this.XMLNodeSet(node, password, 0);
+            this.XMLNodeSet(node, password, 0);
         }
 
         /// <summary>
@@ -170,12 +170,12 @@ namespace BDataManager
         {
             // The string is parsed before the wizard opens, so the dialog can preselect the stored
             // data source and provider.
-            bool tempvar = this.AssociateConnectionString(connectionString);
+            this.AssociateConnectionString(connectionString);
 
             if (useWizard)
             {
                 // A cancelled dialog returns false and leaves the parsed values unchanged.
-                bool tempvar2 = this.ConnectionWizard();
+                this.ConnectionWizard();
             }
         }
 
@@ -187,7 +187,7 @@ namespace BDataManager
         {
             if (useWizard)
             {
-                bool tempvar = this.ConnectionWizard();
+                this.ConnectionWizard();
             }
         }
 
@@ -925,15 +925,15 @@ namespace BDataManager
             this._connectionStringFull = DataControl.GetConnectionString(tempBuilder2);
             if (DataControl.ContainsKey(tempBuilder2, c.DATAPROVIDER))
             {
-                bool tempvar = DataControl.RemovedKey(tempBuilder2, c.DATAPROVIDER);
+                DataControl.RemovedKey(tempBuilder2, c.DATAPROVIDER);
             }
             if (DataControl.ContainsKey(tempBuilder2, c.DATASOURCENAME))
             {
-                bool tempvar3 = DataControl.RemovedKey(tempBuilder2, c.DATASOURCENAME);
+                DataControl.RemovedKey(tempBuilder2, c.DATASOURCENAME);
             }
             if (DataControl.ContainsKey(tempBuilder2, c.USEWIZARD))
             {
-                bool tempvar4 = DataControl.RemovedKey(tempBuilder2, c.USEWIZARD);
+                DataControl.RemovedKey(tempBuilder2, c.USEWIZARD);
             }
             // This runs before _connectionString is assigned, using the freshly written fields.
             this._type = this.GetSQLType();
@@ -1043,7 +1043,7 @@ namespace BDataManager
                     // The parent's plain string carries no data source name, data provider or
                     // wizard key. Because parsing resets first, those values end up empty or false
                     // here. The result is true even if parsing failed.
-                    bool tempvar = AssociateConnectionString(aSCDBC.ConnectionString);
+                    AssociateConnectionString(aSCDBC.ConnectionString);
                     returnvalue = true;
                 }
             }
@@ -1215,15 +1215,15 @@ namespace BDataManager
                 // passed to the providers never holds them.
                 if (DataControl.ContainsKey(tmpConnectionBuilder, c.DATAPROVIDER))
                 {
-                    bool tempvar = DataControl.RemovedKey(tmpConnectionBuilder, c.DATAPROVIDER);
+                    DataControl.RemovedKey(tmpConnectionBuilder, c.DATAPROVIDER);
                 }
                 if (DataControl.ContainsKey(tmpConnectionBuilder, c.DATASOURCENAME))
                 {
-                    bool tempvar2 = DataControl.RemovedKey(tmpConnectionBuilder, c.DATASOURCENAME);
+                    DataControl.RemovedKey(tmpConnectionBuilder, c.DATASOURCENAME);
                 }
                 if (DataControl.ContainsKey(tmpConnectionBuilder, c.USEWIZARD))
                 {
-                    bool tempvar3 = DataControl.RemovedKey(tmpConnectionBuilder, c.USEWIZARD);
+                    DataControl.RemovedKey(tmpConnectionBuilder, c.USEWIZARD);
                 }
 
                 this._connectionString = DataControl.GetConnectionString(tmpConnectionBuilder).Replace(c.ConnectionStringStrip, "");

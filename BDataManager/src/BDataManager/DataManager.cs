@@ -23,7 +23,7 @@ namespace BDataManager {
             try {
                 returnValue = xmlDoc.CreateElement(name);
                 foreach(BValueSource access in this) {
-                    XmlNode node = returnValue.AppendChild(access.XMLNodeGet(xmlDoc, "VS", password, options));
+                    returnValue.AppendChild(access.XMLNodeGet(xmlDoc, "VS", password, options));
                 }
             } catch(Exception)
             {}

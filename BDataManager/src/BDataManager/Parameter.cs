@@ -427,7 +427,7 @@ namespace BDataManager
             bool isNullAttribute = false;
             try
             {
-                bool added = base.XMLNodeSet(node, password, options);
+                base.XMLNodeSet(node, password, options);
                 // Missing attributes fall back to AnsiString, Input and zero sizes; DBType is set
                 // first so GetValue below can convert the text to that type.
                 this.DBType = (DbType)BXMLFunctions.GetIntAttribute(node, BConstants.Attribute_ParameterType, (int)DbType.AnsiString);

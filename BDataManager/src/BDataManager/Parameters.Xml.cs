@@ -25,7 +25,7 @@ namespace BDataManager
 					{
 						case false:
 							XmlElement EL = PT.XMLNodeGet(xmlDoc, ElementTypes.PARAMETER.ToString(), password, options);
-							XmlNode N = Ret.AppendChild(EL);
+							Ret.AppendChild(EL);
 							break;
 					}
 				}
@@ -64,7 +64,7 @@ namespace BDataManager
 						Parameter PT = new Parameter();
 						(PT as ISupportParent).SetParent(this);
 						
-						bool IsSet = PT.XMLNodeSet(N, password, options);
+						PT.XMLNodeSet(N, password, options);
 						
 						this.Add(PT);
 					}

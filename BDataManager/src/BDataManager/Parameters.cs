@@ -124,7 +124,7 @@ namespace BDataManager
 			{
 				foreach(Parameter PT in this)
 				{
-					BListItem Item = BLC.Add(Convert.ToString(PT.Value), PT.Name);
+					BLC.Add(Convert.ToString(PT.Value), PT.Name);
 				}
 			}
 			catch{}

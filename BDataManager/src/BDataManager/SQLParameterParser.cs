@@ -38,7 +38,7 @@ namespace BDataManager
                 if (!_parameters.Contains(paramName))
                 {
                     //assign it into the parameters collection
-                    Parameter param = _parameters.Add(paramName, SqlDbType.VarChar, System.Data.ParameterDirection.Input, 0, null);
+                    _parameters.Add(paramName, SqlDbType.VarChar, System.Data.ParameterDirection.Input, 0, null);
 
                 }
             }

@@ -89,7 +89,7 @@ namespace BDataManager
                     returnValue.SetColumnFunction(columnType);
                     returnValue.AllowNull = allowNull;
                     returnValue.Title = description;
-                    bool success = ResultColumns.AddItem(returnValue);
+                    ResultColumns.AddItem(returnValue);
                     DataColumn dc = new DataColumn(name, type);
                     dc.AllowDBNull = allowNull;
                     if (defaultValue != null)

@@ -164,7 +164,7 @@ namespace BDataManager {
                 bool success = this.ResultColumns.SetColumnType(ValueColumnName, ColumnTypes.Value);
                 success = this.ResultColumns.SetColumnType("Display", ColumnTypes.Display);
                 // The row is created but never added to Rows.
-                DataRow row = NewRow();
+                NewRow();
             } catch(Exception e) {
                 ZalriLor.Core.Instance.LogError(e);
             }
@@ -173,7 +173,7 @@ namespace BDataManager {
             try {
                 this._resultColumns = new ColumnsCollection();
                 this.TableName = DefaultName;
-                DataRow row = NewRow();
+                NewRow();
             } catch (Exception e) {
                 ZalriLor.Core.Instance.LogError(e);
             }
@@ -226,7 +226,7 @@ namespace BDataManager {
                     returnValue.SetColumnFunction(columnType);
                     returnValue.SetFormat(format);
                     returnValue.SetIsVisibleColumn(visible);
-                    bool success = ResultColumns.AddItem(returnValue);
+                    ResultColumns.AddItem(returnValue);
                     DataColumn dc = null;
                     dc = new DataColumn(name, type);
                     dc.Unique = isUnique;
@@ -243,7 +243,7 @@ namespace BDataManager {
             bool returnValue = false;
             try {
                 if (Columns.Contains(name)) {
-                    bool success = ResultColumns.Remove(name);
+                    ResultColumns.Remove(name);
                     if (ZalriLor.Validation.IsNotNull(Columns[name])) {
                         // The unique flag is cleared before removal, so its constraint is dropped
                         // first.
@@ -310,9 +310,9 @@ namespace BDataManager {
                         this.ForcedDataTableColTypeFixer = true;
                     }
                 }
-                bool success = ZalriLor.XLink.GetXMLOptionalAttributeNode(xmlDoc, ref returnValue, "ForcedDataTableColTypeFixer", this.ForcedDataTableColTypeFixer);
+                ZalriLor.XLink.GetXMLOptionalAttributeNode(xmlDoc, ref returnValue, "ForcedDataTableColTypeFixer", this.ForcedDataTableColTypeFixer);
                 //Columns
-                XmlNode cNode = returnValue.AppendChild(ResultColumns.XMLNodeGet(xmlDoc, "Columns", password, options));
+                returnValue.AppendChild(ResultColumns.XMLNodeGet(xmlDoc, "Columns", password, options));
                 //Rows
                 XmlElement rows = xmlDoc.CreateElement("Rows");
                 foreach(DataRow row in Rows) {
@@ -321,11 +321,11 @@ namespace BDataManager {
                     // order. XMLNodeSet rebuilds the cells by that order, so column order must
                     // match between save and load. A DBNull cell gives ToString's text.
                     foreach (object oo in row.ItemArray) {
-                        XmlElement _x_TempElm = ZalriLor.XLink.GetXMLAttributeNode(xmlDoc, ref rowElm, "Value", oo.ToString(), false);
+                        ZalriLor.XLink.GetXMLAttributeNode(xmlDoc, ref rowElm, "Value", oo.ToString(), false);
                     }
-                    XmlNode rNode = rows.AppendChild(rowElm);
+                    rows.AppendChild(rowElm);
                 }
-                XmlNode rNode1 = returnValue.AppendChild(rows);
+                returnValue.AppendChild(rows);
             } catch(Exception ex) {
                 ZalriLor.Core.Instance.LogError(ex);
                 returnValue = null;

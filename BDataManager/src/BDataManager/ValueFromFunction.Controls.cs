@@ -20,7 +20,7 @@ namespace BDataManager
         public bool SetActive(bool active, FilterComponents.Parameter.ValueSourceTypes activeType, FilterComponents.Parameter.ValueSourceTypes inactiveType)
         {
             Active = active;
-            bool set = this.SetTypeIf(active, activeType, inactiveType);
+            this.SetTypeIf(active, activeType, inactiveType);
             return Active;
         }
 

@@ -119,13 +119,13 @@ namespace FilterComponents {
                             p.Parameters().Clear();
                             #region Copy Source Father
                             foreach (object p1 in p_old.Parameters()) {
-                                int x = p.Parameters().Add(p1);
+                                p.Parameters().Add(p1);
                             }
                             #endregion Copy Source Father
                             p.ValuesAreFormedBy.Clear();
                             #region Copy Values Father
                             foreach (object p1 in p_old.ValuesAreFormedBy) {
-                                int x = p.ValuesAreFormedBy.Add(p1);
+                                p.ValuesAreFormedBy.Add(p1);
                             }
                             #endregion Copy Values Father
                         }

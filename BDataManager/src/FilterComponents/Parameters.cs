@@ -89,7 +89,7 @@ namespace FilterComponents
                         // In display-only mode non-visual parameters are left out of the XML.
                         if (!param.NonVisual)
                         {
-                            XmlNode nodeParameter = xmlParams.AppendChild(Serialization.SerializeParameterNode(param, xmlDoc, "Parameter", password, options));
+                            xmlParams.AppendChild(Serialization.SerializeParameterNode(param, xmlDoc, "Parameter", password, options));
                         }
                     }
                 }
@@ -98,7 +98,7 @@ namespace FilterComponents
                     foreach (Parameter param in (System.Collections.Generic.ICollection<Parameter>)this)
                     {
                         // XMLNodeGet parameter and append the node to the parameters list element
-                        XmlNode nodeParameter = xmlParams.AppendChild(Serialization.SerializeParameterNode(param, xmlDoc, "Parameter", password, options));
+                        xmlParams.AppendChild(Serialization.SerializeParameterNode(param, xmlDoc, "Parameter", password, options));
                     }
                 }
 
@@ -181,7 +181,7 @@ namespace FilterComponents
                 foreach (Parameter parameter in this)
                 {
                     // Each item shows the parameter's ToString text and is keyed by its name.
-                    Col.BListItem item = collection.Add(parameter.ToString(), parameter.Name);
+                    collection.Add(parameter.ToString(), parameter.Name);
                 }
 
             }

@@ -232,7 +232,7 @@ namespace BFilter
 
                             dpFilterDate.Visible = true;
 
-                            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, dpFilterDate), -1, -1, 200, 0, false);
+                            this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, dpFilterDate), -1, -1, 200, 0, false);
                             this.AddFormulaToolbar(dpFilterDate, useFormulaButton);
 
 
@@ -256,7 +256,7 @@ namespace BFilter
 
                             chkCb.Visible = true;
 
-                            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, chkCb), -1, -1, 200, 0, false);
+                            this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, chkCb), -1, -1, 200, 0, false);
                            
                             this.AddFormulaToolbar(chkCb, useFormulaButton);
 
@@ -317,7 +317,7 @@ namespace BFilter
 
                             txtTb.Visible = true;
 
-                            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, txtTb), -1, -1, 200, 0, false);
+                            this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, txtTb), -1, -1, 200, 0, false);
 
                             this.AddFormulaToolbar(txtTb, useFormulaButton);
 
@@ -356,7 +356,7 @@ namespace BFilter
 
                             spinEdit.Visible = true;
 
-                            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, spinEdit), -1, -1, 200, 0, false);
+                            this._subitems.Add(new ItemControl(ControlInternalType.Value, this._strKey, spinEdit), -1, -1, 200, 0, false);
 
                             this.AddFormulaToolbar(spinEdit, useFormulaButton);
 
@@ -517,7 +517,7 @@ namespace BFilter
                                     // needExternalName becomes false when the storage exposes one
                                     // column or fewer. In that case the code text box is hidden,
                                     // and the value editor is not shifted right.
-                                    bool blnNewValue = clSrc.SetDataSource(dt, "", strExternalName, strInternalName);
+                                    clSrc.SetDataSource(dt, "", strExternalName, strInternalName);
                                     BDataManager.Interfaces.ITableColumnsOwner itCo = parameter.DataSource.DataSource as BDataManager.Interfaces.ITableColumnsOwner;
                                     if (itCo != null)
                                     {
@@ -579,7 +579,7 @@ namespace BFilter
                                 // its right.
                                 internalText.Visible = needExternalName;
 
-                                ItemControl internalItem = this._subitems.Add(new ItemControl(ControlInternalType.Other, parameter.NORMNAME, internalText), currentLeft, -1, 45, 0, false);
+                                this._subitems.Add(new ItemControl(ControlInternalType.Other, parameter.NORMNAME, internalText), currentLeft, -1, 45, 0, false);
 
                                 if (needExternalName)
                                 {
@@ -589,7 +589,7 @@ namespace BFilter
 
                             this.AddFormulaToolbar(this._cntrValueControl, useFormulaButton);
 
-                            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, this._cntrValueControl), currentLeft, -1, 200, 0, false);
+                            this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, this._cntrValueControl), currentLeft, -1, 200, 0, false);
                       
                             // Here the default is written after the editor is registered. A null
                             // fallback means a blank default is stored as null rather than "".
@@ -613,7 +613,7 @@ namespace BFilter
 
                             combo.Visible = true;
 
-                            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, combo), -1, -1, 200, 0, false);
+                            this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, combo), -1, -1, 200, 0, false);
 
                             this.AddFormulaToolbar(combo, useFormulaButton);
 
@@ -635,7 +635,7 @@ namespace BFilter
 
                             listbox.Visible = true;
 
-                            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, listbox), -1, -1, 200, this._intItemHeight, false);
+                            this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, listbox), -1, -1, 200, this._intItemHeight, false);
                      
 
                             this.AddFormulaToolbar(listbox, useFormulaButton);
@@ -712,7 +712,7 @@ namespace BFilter
 
                 control.Visible = true;
 
-                ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, control), -1, -1, 200, this._intItemHeight, false);
+                this._subitems.Add(new ItemControl(ControlInternalType.Value, parameter.NORMNAME, control), -1, -1, 200, this._intItemHeight, false);
                 
                 // Formula buttons are added only for controls that implement IFormulaControl.
                 if (control is IFormulaControl)
@@ -1585,7 +1585,7 @@ namespace BFilter
                 oldControl.Dispose();
                 oldControl = null;
 
-                ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Title, "", titleControl), oldControlLocation.X, oldControlLocation.Y, oldControlSize.Width, oldControlSize.Height, false);
+                this._subitems.Add(new ItemControl(ControlInternalType.Title, "", titleControl), oldControlLocation.X, oldControlLocation.Y, oldControlSize.Width, oldControlSize.Height, false);
 
                 this._cntrTitleControl = titleControl;
             }
@@ -1641,7 +1641,7 @@ namespace BFilter
                         cntrCb.CheckedChanged += new EventHandler(this.OnItemCheckedChanged);
                         cntrCb.MouseDown += new MouseEventHandler(this.OnLabelMouseDown);
 
-                        ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrCb), ctrlLocation.X, ctrlLocation.Y, ctrlSize.Width, ctrlSize.Height, false);
+                        this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrCb), ctrlLocation.X, ctrlLocation.Y, ctrlSize.Width, ctrlSize.Height, false);
 
                         this._cntrTitleControl = cntrCb;
                     }
@@ -1657,7 +1657,7 @@ namespace BFilter
                         cntrLable.MouseDown += new MouseEventHandler(this.OnLabelMouseDown);
 
 
-                        ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrLable), ctrlLocation.X, ctrlLocation.Y, ctrlSize.Width, ctrlSize.Height, false);
+                        this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrLable), ctrlLocation.X, ctrlLocation.Y, ctrlSize.Width, ctrlSize.Height, false);
 
                         this._cntrTitleControl = cntrLable;
                     }
@@ -2187,7 +2187,7 @@ namespace BFilter
                 titleLocationLeft = (dispCtrl1.Right - spaceY) - control.Width;
             }
 
-            ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Additional, key, control), -1, -1, control.Width, control.Height, false);
+            this._subitems.Add(new ItemControl(ControlInternalType.Additional, key, control), -1, -1, control.Width, control.Height, false);
         }
 
         /// <summary>
@@ -2276,7 +2276,7 @@ namespace BFilter
                     cntrCb.CheckedChanged += new EventHandler(this.OnItemCheckedChanged);
                     cntrCb.MouseDown += new MouseEventHandler(this.OnLabelMouseDown);
 
-                    ItemControl item = this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrCb), -1, -1, this._intTitleWidth, 0, false);
+                    this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrCb), -1, -1, this._intTitleWidth, 0, false);
 
                     this._cntrTitleControl = cntrCb;
 
@@ -2292,7 +2292,7 @@ namespace BFilter
                 cntrLable.Text = title;
                 cntrLable.MouseDown += new MouseEventHandler(this.OnLabelMouseDown);
 
-                ItemControl item1 = this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrLable), -1, -1, this._intTitleWidth, 0, false);
+                this._subitems.Add(new ItemControl(ControlInternalType.Title, "", cntrLable), -1, -1, this._intTitleWidth, 0, false);
 
                 this._cntrTitleControl = cntrLable;
                 return cntrLable;

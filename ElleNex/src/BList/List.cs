@@ -158,7 +158,7 @@ namespace BList
 
                 foreach (ListItem item in this)
                 {
-                    XmlNode itemNode1 = dataNode.AppendChild(item.XMLNodeGet(xmlDoc, item.Name, null, 0));
+                    dataNode.AppendChild(item.XMLNodeGet(xmlDoc, item.Name, null, 0));
                 }
             }
             catch (Exception)

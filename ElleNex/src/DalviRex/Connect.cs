@@ -70,7 +70,7 @@ namespace DalviRex
                     if (_SharePoint.ConnectionData != null)
                     {
                         this.edServer.Text = _SharePoint.ConnectionData.URL;
-                        bool found = ComboBoxOp.SelectItemByStyle(cbAuthentication, SharePoint.ConnectionData.AuthenticationMode, true);
+                        ComboBoxOp.SelectItemByStyle(cbAuthentication, SharePoint.ConnectionData.AuthenticationMode, true);
                         this.edPassWord.Text = SharePoint.ConnectionData.Password;
                         this.edPassWordConf.Text = SharePoint.ConnectionData.Password;
                         this.edUserName.Text = SharePoint.ConnectionData.Login;
@@ -93,7 +93,7 @@ namespace DalviRex
                 cbAuthentication.Properties.Items.Clear();
                 // The combo box is rebuilt on every load. CurrentUser is preselected so that a
                 // mode is chosen even when there is no ConnectionData to copy from.
-                bool filled = ComboBoxOp.FillByEnum(cbAuthentication, EnumOp.GetListItems(ConnectionData.AuthenticationModeList.Anonymous));
+                ComboBoxOp.FillByEnum(cbAuthentication, EnumOp.GetListItems(ConnectionData.AuthenticationModeList.Anonymous));
                 bool found = ComboBoxOp.SelectItemByStyle(cbAuthentication, Convert.ToInt32(ConnectionData.AuthenticationModeList.CurrentUser), true);
 
                 if (SharePoint != null)
@@ -150,7 +150,7 @@ namespace DalviRex
 
         private void cmdConnect_Click(object sender, EventArgs e)
         {
-            bool success = DoTest();
+            DoTest();
         }
 
         private void DoConnectionDataChanged()
@@ -192,7 +192,7 @@ namespace DalviRex
                         }
                         else
                         {
-                            DialogResult dlg = MessageBox.Show(string.Format(ZalriLor.g.CResString2(24806, "Die Verbindung zum SharePoint-Server \"{0}\" konnte nicht hergestellt werden."), SharePoint.ConnectionData.URL));
+                            MessageBox.Show(string.Format(ZalriLor.g.CResString2(24806, "Die Verbindung zum SharePoint-Server \"{0}\" konnte nicht hergestellt werden."), SharePoint.ConnectionData.URL));
                         }
                     }
                 }
@@ -201,7 +201,7 @@ namespace DalviRex
             {
                 LastError = ex;
 
-                DialogResult dlgResult = MessageBox.Show(ErrorInfo.GetMessageFromException(ex),
+                MessageBox.Show(ErrorInfo.GetMessageFromException(ex),
                     g.CResString(25343, "Fehler"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -244,7 +244,7 @@ namespace DalviRex
 
             if (!result)
             {
-                DialogResult _ = MessageBox.Show(g.CResString(26934));
+                MessageBox.Show(g.CResString(26934));
             }
 
             return result;
@@ -257,9 +257,9 @@ namespace DalviRex
             {
                 // Clears old error marks on the credential fields, so marks from the previous mode
                 // do not remain after switching.
-                bool isA1 = ErrorProviderOp.DoCheck(ref errorProvider, edUserName, "", ErrorTypes.Internal);
-                bool isA2 = ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, "", ErrorTypes.Internal);
-                bool isA3 = ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, "", ErrorTypes.Internal);
+                ErrorProviderOp.DoCheck(ref errorProvider, edUserName, "", ErrorTypes.Internal);
+                ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, "", ErrorTypes.Internal);
+                ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, "", ErrorTypes.Internal);
 
                 DoConnectionDataChanged();
 
@@ -306,40 +306,40 @@ namespace DalviRex
             {
                 if (string.IsNullOrEmpty(edServer.Text))
                 {
-                    bool isA = ErrorProviderOp.DoCheck(ref errorProvider, edServer, g.CResString(26240, "Eine SharePoint - URL muss angegeben werden."), ErrorTypes.Stop);
+                    ErrorProviderOp.DoCheck(ref errorProvider, edServer, g.CResString(26240, "Eine SharePoint - URL muss angegeben werden."), ErrorTypes.Stop);
                 }
                 else
                 {
-                    bool isB = ErrorProviderOp.DoCheck(ref errorProvider, edServer, "", ErrorTypes.Internal);
+                    ErrorProviderOp.DoCheck(ref errorProvider, edServer, "", ErrorTypes.Internal);
                 }
 
                 if (AuthenticationMode == ConnectionData.AuthenticationModeList.Forms)
                 {
                     if (string.IsNullOrEmpty(edUserName.Text))
                     {
-                        bool isA = ErrorProviderOp.DoCheck(ref errorProvider, edUserName, g.CResString(26266, "Ein Passwort muss angegeben werden."), ErrorTypes.Stop);
+                        ErrorProviderOp.DoCheck(ref errorProvider, edUserName, g.CResString(26266, "Ein Passwort muss angegeben werden."), ErrorTypes.Stop);
                     }
                     else
                     {
-                        bool isB = ErrorProviderOp.DoCheck(ref errorProvider, edUserName, "", ErrorTypes.Internal);
+                        ErrorProviderOp.DoCheck(ref errorProvider, edUserName, "", ErrorTypes.Internal);
                     }
 
                     if (TextOp.UnEqual(edPassWord.Text, edPassWordConf.Text))
                     {
-                        bool isA = ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, g.CResString(26266, "Ein Passwort muss angegeben werden."), ErrorTypes.Stop);
-                        bool isB = ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, g.CResString(26266, "Ein Passwort muss angegeben werden."), ErrorTypes.Stop);
+                        ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, g.CResString(26266, "Ein Passwort muss angegeben werden."), ErrorTypes.Stop);
+                        ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, g.CResString(26266, "Ein Passwort muss angegeben werden."), ErrorTypes.Stop);
                     }
                     else
                     {
-                        bool isB = ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, "", ErrorTypes.Internal);
-                        bool isC = ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, "", ErrorTypes.Internal);
+                        ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, "", ErrorTypes.Internal);
+                        ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, "", ErrorTypes.Internal);
                     }
                 }
                 else
                 {
-                    bool isB = ErrorProviderOp.DoCheck(ref errorProvider, edUserName, "", ErrorTypes.Internal);
-                    bool isC = ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, "", ErrorTypes.Internal);
-                    bool isD = ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, "", ErrorTypes.Internal);
+                    ErrorProviderOp.DoCheck(ref errorProvider, edUserName, "", ErrorTypes.Internal);
+                    ErrorProviderOp.DoCheck(ref errorProvider, edPassWord, "", ErrorTypes.Internal);
+                    ErrorProviderOp.DoCheck(ref errorProvider, edPassWordConf, "", ErrorTypes.Internal);
                 }
 
                 result = !ErrorProviderOp.HasError(errorProvider);

@@ -123,7 +123,7 @@ namespace DalviRex
 						if (CIn.BNU(outputFormat))
 						{
 							Col.BListItem listObject = new Col.BListItem(COf.GetListObjectID(outputFormat), COf.GetListObjectName(outputFormat));
-							int id = cboOutputFormat.Properties.Items.Add(listObject);
+							cboOutputFormat.Properties.Items.Add(listObject);
 						}
 					}
 				}
@@ -251,7 +251,7 @@ namespace DalviRex
 
 				if (this.SharePointData != null)
 				{
-					bool dataSet = this.DataSet(this.SharePointData);
+					this.DataSet(this.SharePointData);
 				}			
 			}
 			catch (System.Exception ex)
@@ -321,7 +321,7 @@ namespace DalviRex
 				// the property must not be null when OK is pressed. The constructor sets it, and a
 				// connection dialog that returns null would clear it.
 				data.Parameters = this.SharePointData.Parameters.CloneData();
-				bool filterSet = CBString.FilterList_Set
+				CBString.FilterList_Set
 				(
 					data.Parameters,
 					filterContainer, 
@@ -332,21 +332,21 @@ namespace DalviRex
 				data.Name = txtDeliveryName.Text;
 				if (string.IsNullOrEmpty(txtDeliveryName.Text))
 				{
-					bool nameError = ErrorProviderOp.DoCheck(ref errorProvider, txtDeliveryName, ResourceStrings.Get(28929), ErrorTypes.Hand);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtDeliveryName, ResourceStrings.Get(28929), ErrorTypes.Hand);
 				}
 				else
 				{
-					bool nameOk = ErrorProviderOp.DoCheck(ref errorProvider, txtDeliveryName, "", ErrorTypes.Information);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtDeliveryName, "", ErrorTypes.Information);
 				}
 				data.FolderPath = FormulaHelper.ResolveFormula(txtFolderPath.Formula, ResolveTypes.ToSave, "");
 				data.FileName = FormulaHelper.ResolveFormula(txtFilename.Formula, ResolveTypes.ToSave, "");
 				if (string.IsNullOrEmpty(data.FileName.Trim()))
 				{
-					bool fileNameError = ErrorProviderOp.DoCheck(ref errorProvider, txtFilename, ResourceStrings.Get(28982), ErrorTypes.Hand);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtFilename, ResourceStrings.Get(28982), ErrorTypes.Hand);
 				}
 				else
 				{
-					bool fileNameOk = ErrorProviderOp.DoCheck(ref errorProvider, txtFilename, "", ErrorTypes.Information);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtFilename, "", ErrorTypes.Information);
 				}
 				data.ConnectionData = CUConnection.SiteConnectionData_Copy(this.SharePointData.ConnectionData);
 				// Every type except Report stores the selected format, and Report stores an empty
@@ -357,11 +357,11 @@ namespace DalviRex
 					data.FileFormatName = CBLControls.BLookUpEdit_ItemTextGet(cboOutputFormat, "");
 					if (string.IsNullOrEmpty(data.FileFormatName))
 					{
-						bool formatError = ErrorProviderOp.DoCheck(ref errorProvider, cboOutputFormat, ResourceStrings.Get(29033), ErrorTypes.Hand);
+						ErrorProviderOp.DoCheck(ref errorProvider, cboOutputFormat, ResourceStrings.Get(29033), ErrorTypes.Hand);
 					}
 					else
 					{
-						bool formatOk = ErrorProviderOp.DoCheck(ref errorProvider, cboOutputFormat, "", ErrorTypes.Information);
+						ErrorProviderOp.DoCheck(ref errorProvider, cboOutputFormat, "", ErrorTypes.Information);
 					}
 				}
 				else
@@ -390,14 +390,14 @@ namespace DalviRex
 					// matching.
 					if (string.Equals(txtPassword.Text, txtPassword2.Text))
 					{
-						bool passwordOk = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword, "", ErrorTypes.Information);
-						bool password2Ok = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword2, "", ErrorTypes.Information);
+						ErrorProviderOp.DoCheck(ref errorProvider, txtPassword, "", ErrorTypes.Information);
+						ErrorProviderOp.DoCheck(ref errorProvider, txtPassword2, "", ErrorTypes.Information);
 						data.Compress.Password = txtPassword.Text;
 					}
 					else
 					{
-						bool passwordError = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword, CGlo.InvalidPassword, ErrorTypes.Hand);
-						bool password2Error = ErrorProviderOp.DoCheck(ref errorProvider, txtPassword2, CGlo.InvalidPassword, ErrorTypes.Hand);
+						ErrorProviderOp.DoCheck(ref errorProvider, txtPassword, CGlo.InvalidPassword, ErrorTypes.Hand);
+						ErrorProviderOp.DoCheck(ref errorProvider, txtPassword2, CGlo.InvalidPassword, ErrorTypes.Hand);
 					}
 				}
 				else
@@ -409,20 +409,20 @@ namespace DalviRex
 				// folder name is reported on txtFolderPath, the control the user can act on.
 				if (string.IsNullOrEmpty(txtFolderName.Text))
 				{
-					bool folderError = ErrorProviderOp.DoCheck(ref errorProvider, txtFolderPath, ResourceStrings.Get(29084), ErrorTypes.Hand);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtFolderPath, ResourceStrings.Get(29084), ErrorTypes.Hand);
 				}
 				else
 				{					
-					bool folderOk = ErrorProviderOp.DoCheck(ref errorProvider, txtFolderPath, "", ErrorTypes.Information);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtFolderPath, "", ErrorTypes.Information);
 				}
 
 				if (string.IsNullOrEmpty(txtSiteConn.Text))
 				{
-					bool siteConnError = ErrorProviderOp.DoCheck(ref errorProvider, txtSiteConn, ResourceStrings.Get(29201), ErrorTypes.Hand);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtSiteConn, ResourceStrings.Get(29201), ErrorTypes.Hand);
 				}
 				else
 				{
-					bool siteConnOk = ErrorProviderOp.DoCheck(ref errorProvider, txtSiteConn, "", ErrorTypes.Information);
+					ErrorProviderOp.DoCheck(ref errorProvider, txtSiteConn, "", ErrorTypes.Information);
 				}
 				
 				data.IMID = this.SharePointData.IMID;
@@ -446,16 +446,16 @@ namespace DalviRex
 			try
 			{
 				looneIfExists.Properties.Items.Clear();
-				int iRp = looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.Replace));
-				int iFF = looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.FindFirstFree));
-				int iNv = looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.CreateNewVersion));
-				int iDn = looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.DoNothing));
+				looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.Replace));
+				looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.FindFirstFree));
+				looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.CreateNewVersion));
+				looneIfExists.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.DoNothing));
 				looneIfExists.SelectedIndex = 0;
 				loneIfExists2.Properties.Items.Clear();
 				// Folders offer only FindFirstFree and DoNothing, while files also offer Replace
 				// and CreateNewVersion. Index 0 is the default for both lists.
-				int iFr = loneIfExists2.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.FindFirstFree));
-				int iDn2 = loneIfExists2.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.DoNothing));
+				loneIfExists2.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.FindFirstFree));
+				loneIfExists2.Properties.Items.Add(new Col.BListItem(ElleNex.IfExist.IfExistAction.DoNothing));
 				loneIfExists2.SelectedIndex = 0;				
 			}
 			catch (System.Exception)
@@ -474,7 +474,7 @@ namespace DalviRex
 			bool lfRetData = false;
 			try
 			{
-				bool settedInit = CUUList.IsInit_Set(this, true);
+				CUUList.IsInit_Set(this, true);
 				
 				txtDeliveryName.Text = this.SharePointData.Name;
 				txtSiteConn.Text = this.SharePointData.ConnectionData.ConnectionName;
@@ -485,14 +485,14 @@ namespace DalviRex
 					SetPanelEnable(true);
 				}
 				txtFolderName.Text = this.SharePointData.FolderName;
-				bool filterLoaded = filterContainer.ApplyParameters(this.SharePointData.Parameters);
+				filterContainer.ApplyParameters(this.SharePointData.Parameters);
 				txtFolderPath.Formula = FormulaHelper.ResolveFormula(data.FolderPath, ResolveTypes.ToShow, "");
 				txtFilename.Formula = FormulaHelper.ResolveFormula(data.FileName, ResolveTypes.ToShow, "");
-				bool formatSet = CBLControls.Relation_ItemIndexSet(cboOutputFormat, data.FileFormatName, true);
+				CBLControls.Relation_ItemIndexSet(cboOutputFormat, data.FileFormatName, true);
 				
 				if (data.IfExist != null)
 				{
-					bool Operands2 = CBLControls.Relation_ItemIndexSet(looneIfExists, (object)data.IfExist.Action, true);
+					CBLControls.Relation_ItemIndexSet(looneIfExists, (object)data.IfExist.Action, true);
 					if (data.IfExist.Action == IfExist.IfExistAction.AddAsWorkSheet)
 					{
 						txtWorkSheetName.Formula = FormulaHelper.ResolveFormula(data.IfExist.SubName, ResolveTypes.ToShow, "");
@@ -500,7 +500,7 @@ namespace DalviRex
 				}
 				if (data.FolderIfExist != null)
 				{
-					bool Operands3 = CBLControls.Relation_ItemIndexSet(loneIfExists2, (object)data.FolderIfExist.Action, true);
+					CBLControls.Relation_ItemIndexSet(loneIfExists2, (object)data.FolderIfExist.Action, true);
 				}
 				if (data.Compress != null)
 				{

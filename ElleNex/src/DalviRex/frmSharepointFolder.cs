@@ -101,7 +101,7 @@ namespace DalviRex
         private void frmSharepointFolder_Load(object sender, EventArgs e)
         {
             ControlGeneralSetting.RebuildColor(this, tvwSelect);
-            bool filled = this.SharePoint.FillFolderTree(tvwSelect);
+            this.SharePoint.FillFolderTree(tvwSelect);
         }
 
         private void tvwSelect_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)

@@ -375,9 +375,9 @@ namespace ElleNex
                                 ky.InnerText = Convert.ToString(keys.Key);
                                 XmlElement vl = xmlEventList.CreateElement("value");
                                 vl.InnerText = Convert.ToString(keys.Value);
-                                XmlNode ni = itm.AppendChild(ky);
-                                XmlNode ni2 = itm.AppendChild(vl);
-                                XmlNode ni3 = xmlSelected.AppendChild(itm);
+                                itm.AppendChild(ky);
+                                itm.AppendChild(vl);
+                                xmlSelected.AppendChild(itm);
                             }
                             string xmlstring = xmlEventList.OuterXml;
                             value = xmlstring;
@@ -569,7 +569,7 @@ namespace ElleNex
                 _unboundedColumn.FieldName = "UnboundedCol";
                 _unboundedColumn.UnboundType = UnboundColumnType.Boolean;
                 _unboundedColumn.Visible = true;
-                int rw =_gv.Columns.Add(_unboundedColumn);
+                _gv.Columns.Add(_unboundedColumn);
                 // VisibleIndex 0 has to be set after the column has been added, so that the
                 // checkbox shows as the first column.
                 _unboundedColumn.VisibleIndex = 0;
@@ -802,7 +802,7 @@ namespace ElleNex
             this._gc.Text = "Star List";
             this._gc.Size = new System.Drawing.Size(471, 211);
             this._gc.TabIndex = 0;
-            int rwidth1 = this._gc.ViewCollection.Add(this._gv);
+            this._gc.ViewCollection.Add(this._gv);
             // 
             // gridView2
             // 

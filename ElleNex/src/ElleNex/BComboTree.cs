@@ -219,7 +219,7 @@ namespace ElleNex
             {
                 // Wired to Tree.MouseClick, so a click in the tree commits the node that
                 // Tree_MouseDown selected beforehand.
-                bool ok = TreeSelectedItemChange();
+                TreeSelectedItemChange();
             }
             catch (System.Exception)
             {
@@ -257,7 +257,7 @@ namespace ElleNex
                 // process it further.
                 if (key == Keys.Return)
                 {
-                    bool ok = TreeSelectedItemChange();
+                    TreeSelectedItemChange();
                     args.Handled = true;
                 }
             }

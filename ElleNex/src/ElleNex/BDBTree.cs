@@ -218,7 +218,7 @@ namespace ElleNex
                 }
                 if (parent + "" == "")
                 {
-                    int cnPos = this.Nodes.Add(dbn);
+                    this.Nodes.Add(dbn);
                 }
                 else
                 {
@@ -226,7 +226,7 @@ namespace ElleNex
                     try
                     {
                             parentnode = this[parent];
-                            int cnPos = parentnode.Nodes.Add(dbn);
+                            parentnode.Nodes.Add(dbn);
                     }
                     catch
                     {
@@ -274,7 +274,7 @@ namespace ElleNex
                 // marks a root node and DBNull or another type throws.
                 if ((int)(n[_ParentIDColumn]) == 0)
                 {
-                    int cnPos = this.Nodes.Add(dbn);
+                    this.Nodes.Add(dbn);
                 }
                 else
                 {
@@ -283,7 +283,7 @@ namespace ElleNex
                             // The parent is found by comparing the parent ID as a string with the
                             // NodeKey built from the ID column, so both columns must convert to
                             // the same text.
-                            int cnPos = this[Convert.ToString(n[_ParentIDColumn])].Nodes.Add(dbn);
+                            this[Convert.ToString(n[_ParentIDColumn])].Nodes.Add(dbn);
                     }
                     catch
                     {

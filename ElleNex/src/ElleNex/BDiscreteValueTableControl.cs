@@ -138,7 +138,7 @@ namespace ElleNex
                 grdValues.Visible = !this_ReadOnly;
                 // Passing null leaves the table's columns as they are and only rebuilds whichever
                 // grid the new mode shows.
-                bool ret_val = SetResultColumns(null);
+                SetResultColumns(null);
             }
         }
 
@@ -210,7 +210,7 @@ namespace ElleNex
                             gvValues.Columns.Clear();
                             foreach (ColumnData columnData in this.DataSource.ResultColumns)
                             {
-                                bool added = this.DataSource.AddColumn(columnData);
+                                this.DataSource.AddColumn(columnData);
                             } 
                             gvValues.PopulateColumns();
                             RefreshData();
@@ -342,7 +342,7 @@ namespace ElleNex
 
         private void barButtonItemAddColumn_ItemClick(object sender, ItemClickEventArgs e)
         {
-            bool ret_val = EditColumn(true);
+            EditColumn(true);
         }
 
         private void barButtonItemDeleteColumn_ItemClick(object sender, ItemClickEventArgs e)
@@ -359,7 +359,7 @@ namespace ElleNex
                         // and nothing is removed.
                         if (DataSource.ResultColumns.ValueMember == column_name)
                         {
-                            DialogResult result = XtraMessageBox.Show(string.Format(ResourceStrings.Get(3641), column_name), ResourceStrings.Get(3750), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            XtraMessageBox.Show(string.Format(ResourceStrings.Get(3641), column_name), ResourceStrings.Get(3750), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                         else
                         {
@@ -369,7 +369,7 @@ namespace ElleNex
                                 // RefreshData does not try to refocus the column that no longer
                                 // exists, and focus falls back to the last remaining column.
                                 this_ConditionColumn = null;
-                                bool ret_val = this.DataSource.RemoveColumn(column_name);
+                                this.DataSource.RemoveColumn(column_name);
                                 RefreshData();
 
                                 if (gvValues.Columns.Count > 0)
@@ -465,7 +465,7 @@ namespace ElleNex
                             }
                         }
 
-                        bool validated = this_ConditionColumn.Validate();
+                        this_ConditionColumn.Validate();
                         switch (this_ConditionColumn.ColumnType)
                         {
                             case ColumnTypes.Key:
@@ -473,15 +473,15 @@ namespace ElleNex
                                 // description role actually moves to another column.
                                 if (key_column_name != this_ConditionColumn.ColumnData.Name)
                                 {
-                                    bool type_set = this.DataSource.ResultColumns.SetColumnType(this_ConditionColumn.ColumnData.Name, this_ConditionColumn.ColumnType);
-                                    DialogResult result = XtraMessageBox.Show(string.Format(ResourceStrings.Get(4137), key_column_name, this_ConditionColumn.ColumnData.Name));
+                                    this.DataSource.ResultColumns.SetColumnType(this_ConditionColumn.ColumnData.Name, this_ConditionColumn.ColumnType);
+                                    XtraMessageBox.Show(string.Format(ResourceStrings.Get(4137), key_column_name, this_ConditionColumn.ColumnData.Name));
                                 }
                                 break;
                             case ColumnTypes.Description:
                                 if (description_column_name != this_ConditionColumn.ColumnData.Name)
                                 {
-                                    bool type_set = this.DataSource.ResultColumns.SetColumnType(this_ConditionColumn.ColumnData.Name, this_ConditionColumn.ColumnType);
-                                    DialogResult result = XtraMessageBox.Show(string.Format(ResourceStrings.Get(4226), description_column_name, this_ConditionColumn.ColumnData.Name));
+                                    this.DataSource.ResultColumns.SetColumnType(this_ConditionColumn.ColumnData.Name, this_ConditionColumn.ColumnType);
+                                    XtraMessageBox.Show(string.Format(ResourceStrings.Get(4226), description_column_name, this_ConditionColumn.ColumnData.Name));
                                 }
                                 break;
                             case ColumnTypes.Normal:
@@ -727,7 +727,7 @@ namespace ElleNex
 
         private void barButtonItemEditColumn_ItemClick(object sender, ItemClickEventArgs e)
         {
-            bool ret_val = EditColumn(false);
+            EditColumn(false);
         }
 
         private bool EditColumn(bool newColumn)
@@ -780,7 +780,7 @@ namespace ElleNex
                         {
                             type = calculatedColumn.DataType;
                         }
-                        ColumnData addedColumnData = this.DataSource.AddColumn(DbColumnCheck(calculatedColumn.Name), type, calculatedColumn.DefaultValue, calculatedColumn.Width, calculatedColumn.ColumnType, calculatedColumn.AllowNull, calculatedColumn.Description);
+                        this.DataSource.AddColumn(DbColumnCheck(calculatedColumn.Name), type, calculatedColumn.DefaultValue, calculatedColumn.Width, calculatedColumn.ColumnType, calculatedColumn.AllowNull, calculatedColumn.Description);
                         gvValues.PopulateColumns();
 
                         RefreshData();

@@ -90,7 +90,7 @@ namespace ElleNex
                 UnboundExpression = formula,
                 UnboundType = this.GetUnboundType(resultColType)
             };
-            int handle = this.view.Columns.Add(column);
+            this.view.Columns.Add(column);
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace ElleNex
                     GridView = this.view
                 };
                 test.RecalculateValues += new RecalculateEventHandler(this.OnNeedRecalculate);
-                DialogResult result = test.ShowDialog(this.editorForm);
+                test.ShowDialog(this.editorForm);
                 // Detached after the modal dialog returns, so the handler runs only while this
                 // test is open.
                 test.RecalculateValues -= new RecalculateEventHandler(this.OnNeedRecalculate);

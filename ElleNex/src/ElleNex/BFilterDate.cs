@@ -161,7 +161,7 @@ namespace ElleNex {
                 if (_blnUseRelativeDate == false) {
                     _dtRelativeValue = dtDate.DateTime;
 
-                    bool ibln = SetTooltip();
+                    SetTooltip();
 
                     chkIsRelative.Font = new System.Drawing.Font(chkIsRelative.Font, System.Drawing.FontStyle.Regular);
                 } else {
@@ -432,7 +432,7 @@ namespace ElleNex {
                     RelativeValue = Convert.ToString(value);
                 }
 
-                bool ibln = SetTooltip();
+                SetTooltip();
             }catch (Exception ex) {
             }
         }
@@ -443,7 +443,7 @@ namespace ElleNex {
             
             try {
                 _tooltip = toolTip;
-                bool ibln = SetTooltip();
+                SetTooltip();
                 iReturn = true;
             } catch (Exception ex) {
             }
@@ -647,7 +647,7 @@ namespace ElleNex {
                 UseRelativeDate = chkIsRelative.Checked;
             }
             
-            bool ibln = SetTooltip();
+            SetTooltip();
         }
 
         private void dtRelativeDateDayChange(object sender, System.EventArgs e) {
@@ -731,7 +731,7 @@ namespace ElleNex {
             try {
                 bool blnParamsCancel = false;
                 string strNewValue = GetRelativeValue();
-                string strDescValue = GetRelativeDescription(strNewValue, false);
+                GetRelativeDescription(strNewValue, false);
 
                 // Check wether value has really changed
                 if (this.RelativeDateChanging != null) {
@@ -747,7 +747,7 @@ namespace ElleNex {
                     // are not reset from the value that was just read out of them.
                     cboDateCalculated.Text = GetRelativeDescription(strNewValue, false);
                     cboDatePopupHandler.HidePopup();
-                    bool ibln = SetTooltip();
+                    SetTooltip();
                 }
             } catch (Exception ex) {
             }
@@ -803,7 +803,7 @@ namespace ElleNex {
                 // Every edit of the absolute date is mirrored into _dtRelativeValue so that Date
                 // stays current.
                 _dtRelativeValue = dtDate.DateTime;
-                bool ibln = SetTooltip();
+                SetTooltip();
             } catch (Exception ex) {
             }
         }

@@ -203,7 +203,7 @@ namespace ElleNex
 				btn.Click += new EventHandler(tcmdButton_Click);
 				// Buttons are appended in call order; grouping depends on the order of AddButton
 				// and AddSeparator calls.
-				int ind = _toolbarStripFormulas.Items.Add(btn);
+				_toolbarStripFormulas.Items.Add(btn);
 			}
 			catch (System.Exception )
 			{
@@ -242,7 +242,7 @@ namespace ElleNex
 			bool result = false;
 			try
 			{
-				int i = this._toolbarStripFormulas.Items.Add ( new ToolStripSeparator () ); 
+				this._toolbarStripFormulas.Items.Add ( new ToolStripSeparator () ); 
 				result = true;
 			}
 			catch (System.Exception )
@@ -291,11 +291,11 @@ namespace ElleNex
 				//Functions
 				if ((this.ToolbarType & ToolbarTypes.Function) == ToolbarTypes.Function)
 				{
-					ToolStripButton btnAbs = AddButton(BResources.Abs, BResources.cFormulaStabdardFunctionAbs, BResources.cbtnAbsText);
-					ToolStripButton btnRound= AddButton(BResources.Round, BResources.cFormulaStabdardFunctionRound, BResources.cbtnRoundText);
-					bool blnResult = AddSeparator ();
+					AddButton(BResources.Abs, BResources.cFormulaStabdardFunctionAbs, BResources.cbtnAbsText);
+					AddButton(BResources.Round, BResources.cFormulaStabdardFunctionRound, BResources.cbtnRoundText);
+					AddSeparator ();
 
-					ToolStripButton btnLife = AddButton(BResources.Life, BResources.cFormulaAppDateLifeTimeInDays, BResources.cbtnlifeTImeInDaysText);
+					AddButton(BResources.Life, BResources.cFormulaAppDateLifeTimeInDays, BResources.cbtnlifeTImeInDaysText);
 				}
 
 				//Expression
@@ -303,8 +303,8 @@ namespace ElleNex
 				{
 					// This separator comes first so the condition button stays apart from the
 					// function group when both groups are present.
-					bool blnResult = AddSeparator ();
-					ToolStripButton btn = AddButton(BResources.Condition, BResources.cFormulaStandardexpressionCondition, BResources.cbtnLogicalConditionText);
+					AddSeparator ();
+					AddButton(BResources.Condition, BResources.cFormulaStandardexpressionCondition, BResources.cbtnLogicalConditionText);
 				}
 			}
 			catch (System.Exception )

@@ -92,7 +92,7 @@ namespace ElleNex
             set
             {
                 strFormulaName = value;
-                bool blnPaint = Paint();
+                Paint();
             }
         }
 
@@ -135,7 +135,7 @@ namespace ElleNex
                 cobjResult.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
                 cobjResult.Click += new System.EventHandler(this.tcmdButton_Click);
 
-                int intIndex = this.Toolbar.Items.Add( cobjResult );
+                this.Toolbar.Items.Add( cobjResult );
             }
             catch ( Exception exp )
             {
@@ -151,7 +151,7 @@ namespace ElleNex
 
             try
             {
-                int intIndex = this.Toolbar.Items.Add( new System.Windows.Forms.ToolStripSeparator() );
+                this.Toolbar.Items.Add( new System.Windows.Forms.ToolStripSeparator() );
                 blnResult = true;
             }
             catch ( Exception exp )
@@ -181,9 +181,9 @@ namespace ElleNex
                         ToolStripIcons.Function16x16,
                         Globals.ConvertString.GetStr( 6556 ),
                         Globals.ConvertString.GetStr( 6593 ) );
-                bool blnSeparator = AddSeparator();
+                AddSeparator();
 
-                System.Windows.Forms.ToolStripButton cobjButtonAlias = AddButton(
+                AddButton(
                                                                            ToolStripExtraIcons.Alias,
                                                                            Globals.ConvertString.GetStr( 6624 ),
                                                                            Globals.ConvertString.GetStr( 6645 ) );

@@ -228,7 +228,7 @@ namespace ElleNex
                 retval.Description = txtDescription.Text;
                 // History is read from the control for every type, including e-mail attachments
                 // whose history row is hidden.
-                bool bIsNew = retval.History.DataGet(ctlHistory);
+                retval.History.DataGet(ctlHistory);
 
                 retval.IMID = IMID;
             }
@@ -278,7 +278,7 @@ namespace ElleNex
                         iHistoryType = History.HistoryTypes.KeepRuns;
                         break;
                 }
-                bool bNew = ctlHistory.DataSet(-1, History.PeriodToKeepTypes.NoPeriod, -1, iHistoryType);
+                ctlHistory.DataSet(-1, History.PeriodToKeepTypes.NoPeriod, -1, iHistoryType);
 
                 retval = true;
             }
@@ -298,7 +298,7 @@ namespace ElleNex
             {
                 // A full reset runs first, so any field the incoming data leaves null or does not
                 // cover shows its default rather than the previous record.
-                bool bnew = this.DataReset(true);
+                this.DataReset(true);
 
                 OutputFlags dc = 0;
 
@@ -325,11 +325,11 @@ namespace ElleNex
 
                 // A format that is no longer among the available items may leave the combo
                 // unselected.
-                bool bCheck = Col.Functions.SelectListControlItem(cboOutputFormats, data.FileFormatSubType);
+                Col.Functions.SelectListControlItem(cboOutputFormats, data.FileFormatSubType);
 
                 if (data.IfExist != null)
                 {
-                    bool bCheck2 = Col.Functions.SelectListControlItem(cboIfExist, data.IfExist.Action);
+                    Col.Functions.SelectListControlItem(cboIfExist, data.IfExist.Action);
                     if (data.IfExist.Action == IfExist.IfExistAction.AddAsWorkSheet)
                     {
                         if (dc.HasFlag(OutputFlags.SubNameFlag))
@@ -356,7 +356,7 @@ namespace ElleNex
                     // DataReset.
                     if (data.History.Type != History.HistoryTypes.DoNotUse)
                     {
-                        bool bisNew = data.History.DataSet(ctlHistory);
+                        data.History.DataSet(ctlHistory);
                     }
                 }
 
@@ -387,7 +387,7 @@ namespace ElleNex
                 // The if-exist list must be filled before the worksheet check, which reads its
                 // current value.
                 FillIfExistActions();
-                bool bc = SetIfExistWorkSheetEmpty();
+                SetIfExistWorkSheetEmpty();
             }
             catch (Exception ex)
             {
@@ -502,12 +502,12 @@ namespace ElleNex
             {
                 case DeliveryFileTypes.LocalNetworkFile:
                     ShowIfExistWorkSheet();
-                    bool bNew = SetIfExistWorkSheetEmpty();
+                    SetIfExistWorkSheetEmpty();
                     break;
 
                 case DeliveryFileTypes.HyperLink:
                     ShowIfExistWorkSheet();
-                    bool bNew2 = SetIfExistWorkSheetEmpty();
+                    SetIfExistWorkSheetEmpty();
                     break;
             }
         }
@@ -519,8 +519,8 @@ namespace ElleNex
                 // Only Replace and FindFirstFree are added here. AddAsWorkSheet is added later,
                 // depending on the chosen format, and Replace is the default.
                 cboIfExist.Properties.Items.Clear();
-                int iReplace = cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.Replace));
-                int iFirstFree = cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.FindFirstFree));
+                cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.Replace));
+                cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.FindFirstFree));
                 cboIfExist.SelectedIndex = 0;
             }
             catch (Exception ex)
@@ -543,19 +543,19 @@ namespace ElleNex
                         // reselected.
                         if (!cboIfExist.Properties.Items.Contains(IfExist.IfExistAction.AddAsWorkSheet))
                         {
-                            int i = cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.AddAsWorkSheet));
+                            cboIfExist.Properties.Items.Add(new Col.BListItem(IfExist.IfExistAction.AddAsWorkSheet));
                         }
                         layFileSubName.Visibility = LayoutVisibility.Always;
                     }
                     else
                     {
-                        bool bieva = AppUtils.CheckIfValuesInMessageAreIn(cboIfExist.Properties.Items, IfExist.IfExistAction.AddAsWorkSheet);
+                        AppUtils.CheckIfValuesInMessageAreIn(cboIfExist.Properties.Items, IfExist.IfExistAction.AddAsWorkSheet);
                         layFileSubName.Visibility = LayoutVisibility.Never;
                         // If the worksheet action was selected but no longer applies, the
                         // selection falls back to Replace so a hidden option is not left active.
                         if (Col.Functions.GetSelectedListControlItemValue(cboIfExist, 0) == Global.CastInt(IfExist.IfExistAction.AddAsWorkSheet))
                         {
-                            bool bSet = Col.Functions.SelectListControlItem(cboIfExist, IfExist.IfExistAction.Replace);
+                            Col.Functions.SelectListControlItem(cboIfExist, IfExist.IfExistAction.Replace);
                         }
                     }
                 }
@@ -693,7 +693,7 @@ namespace ElleNex
         /// </summary>
         void cboIfExist_ValueChanged(object sender, EventArgs e)
         {
-            bool bCheck = SetIfExistWorkSheetEmpty();
+            SetIfExistWorkSheetEmpty();
         }
 
         #endregion

@@ -523,7 +523,7 @@ namespace ElleNex
 				Visible = true;
 				// Reparenting the host to the desktop window lets the popup extend beyond the
 				// parent form's bounds.
-				int	hwnd = Unmanaged.SetParent(_cntrPopupHost.Handle, _hwndDesktop);
+				Unmanaged.SetParent(_cntrPopupHost.Handle, _hwndDesktop);
 
 
 				PositionPopup();

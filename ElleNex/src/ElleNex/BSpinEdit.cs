@@ -218,7 +218,7 @@ namespace ElleNex
                         this.Text = value.Value;
                         break;
                     case FilterComponents.Parameter.ValueSourceTypes.Reference:
-                        bool fHandled = SetValueSource(value.Value, FilterComponents.Parameter.ValueSourceTypes.Reference);
+                        SetValueSource(value.Value, FilterComponents.Parameter.ValueSourceTypes.Reference);
 
                         EmbeddedReferenceName = value.GetEmbeddedReferenceName();
 

@@ -252,7 +252,7 @@ namespace ElleNex
                     }
                     else
                     {
-                        bool got = SetValueSource(value.Value, value.Type);
+                        SetValueSource(value.Value, value.Type);
 
                         EmbeddedReferenceName = value.GetEmbeddedReferenceName();
                         return;

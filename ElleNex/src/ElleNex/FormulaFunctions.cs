@@ -188,33 +188,33 @@ namespace ElleNex
                 sourceType = ValueSourceTypes.FormulaSourceType;
                 prefix = ValueFromFunctionHelper.FormulaPrefix;
                 // Only the out value newPrefix is needed here; the returned copy goes unused.
-                string tmp = FormulaFunctions.FormatPrefix(ValueSourceTypes.FormulaSourceType, out newPrefix);
+                FormulaFunctions.FormatPrefix(ValueSourceTypes.FormulaSourceType, out newPrefix);
             }
             else if (data.StartsWith(ValueFromFunctionHelper.ParameterPrefix))
             {
                 sourceType = ValueSourceTypes.ParameterSourceType;
                 prefix = ValueFromFunctionHelper.ParameterPrefix;
-                string tmp = FormulaFunctions.FormatPrefix(ValueSourceTypes.ParameterSourceType, out newPrefix);
+                FormulaFunctions.FormatPrefix(ValueSourceTypes.ParameterSourceType, out newPrefix);
 
             }
             else if (data.StartsWith(ValueFromFunctionHelper.RecordsetRowPrefix))
             {
                 sourceType = ValueSourceTypes.RecordsetRowSourceType;
                 prefix = ValueFromFunctionHelper.RecordsetRowPrefix;
-                string tmp = FormulaFunctions.FormatPrefix(ValueSourceTypes.RecordsetRowSourceType, out newPrefix);
+                FormulaFunctions.FormatPrefix(ValueSourceTypes.RecordsetRowSourceType, out newPrefix);
 
             }
             else if (data.StartsWith(ValueFromFunctionHelper.TagPrefix))
             {
                 sourceType = ValueSourceTypes.TagSourceType;
                 prefix = ValueFromFunctionHelper.TagPrefix;
-                string tmp = FormulaFunctions.FormatPrefix(ValueSourceTypes.TagSourceType, out newPrefix);
+                FormulaFunctions.FormatPrefix(ValueSourceTypes.TagSourceType, out newPrefix);
             }
             else if (data.StartsWith(ValueFromFunctionHelper.PredefinedValuesPrefix))
             {
                 sourceType = ValueSourceTypes.PredefinedValuesSourceType;
                 prefix = ValueFromFunctionHelper.PredefinedValuesPrefix;
-                string tmp = FormulaFunctions.FormatPrefix(ValueSourceTypes.PredefinedValuesSourceType, out newPrefix);
+                FormulaFunctions.FormatPrefix(ValueSourceTypes.PredefinedValuesSourceType, out newPrefix);
             }
         }
         #endregion
@@ -610,7 +610,7 @@ namespace ElleNex
             // empty text.
             if (string.IsNullOrEmpty(result))
             {
-                DialogResult dialogResult = MessageBox.Show("Нет рекорда с ID: " + id);
+                MessageBox.Show("Нет рекорда с ID: " + id);
             }
 
             return result;

@@ -253,7 +253,7 @@ namespace ElleNex
                             FilterComponents.Parameter.ValueSourceTypes type = FilterComponents.Parameter.ValueSourceTypes.None;
 
                             // get expression command of the tag 
-                            bool parsingOK = ParseTagValue(matches[i].ToString(), out command, out type);
+                            ParseTagValue(matches[i].ToString(), out command, out type);
 
                             // get tag parent ID
                             string pid = matches[i].Groups["pid"].Value;
@@ -347,7 +347,7 @@ namespace ElleNex
                         regex = new Regex(regexText);
                         matches = regex.Matches(formula);
 
-                        bool parsingOK = this.ParseMatches(matches, ref formula, resolveType);
+                        this.ParseMatches(matches, ref formula, resolveType);
                     }
                 }
             }
@@ -504,7 +504,7 @@ namespace ElleNex
             // shows once per unresolved tag in the formula.
             if (id == -1)
             {
-                System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show("No parent found from." + name);
+                System.Windows.Forms.MessageBox.Show("No parent found from." + name);
             }
 
             return id;

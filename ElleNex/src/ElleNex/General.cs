@@ -476,56 +476,56 @@ namespace ElleNex
                             case DeliveryFileTypes.LocalNetworkFile:
                                 {
                                     LocalFileData lfd = new LocalFileData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(lfd, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(lfd, child, password, options);
                                     this.Add(lfd);
                                     break;
                                 }
                             case DeliveryFileTypes.HyperLink:
                                 {
                                     HyperlinkFileData hyp = new HyperlinkFileData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(hyp, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(hyp, child, password, options);
                                     this.Add(hyp);
                                     break;
                                 }
                             case DeliveryFileTypes.EmailAttachment:
                                 {
                                     AttachmentFileData eAfd = new AttachmentFileData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(eAfd, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(eAfd, child, password, options);
                                     this.Add(eAfd);
                                     break;
                                 }
                             case DeliveryFileTypes.Email:
                                 {
                                     EmailData emd = new EmailData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(emd, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(emd, child, password, options);
                                     this.Add(emd);
                                     break;
                                 }
                             case DeliveryFileTypes.DMFile:
                                 {
                                     DMFileData dm = new DMFileData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(dm, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(dm, child, password, options);
                                     this.Add(dm);
                                     break;
                                 }
                             case DeliveryFileTypes.JobOutputFile:
                                 {
                                     JobOutputData jod = new JobOutputData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(jod, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(jod, child, password, options);
                                     this.Add(jod);
                                     break;
                                 }
                             case DeliveryFileTypes.SharePointFile:
                                 {
                                     DalviRex.SharePointFileData spo = new DalviRex.SharePointFileData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(spo, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(spo, child, password, options);
                                     this.Add(spo);
                                     break;
                                 }
                             default:
                                 {
                                     DeliveryData dd = new DeliveryData();
-                                    bool t = ZalriLor.XmlSerialization.LoadFromXML(dd, child, password, options);
+                                    ZalriLor.XmlSerialization.LoadFromXML(dd, child, password, options);
                                     this.Add(dd);
                                     break;
                                 }
@@ -1031,7 +1031,7 @@ namespace ElleNex
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(xml);
                 System.Xml.XmlNode node = xmlDoc.ChildNodes[0];
-                bool t = XMLNodeSet(node, password, options);
+                XMLNodeSet(node, password, options);
             }
             catch (Exception ex)
             {

@@ -214,7 +214,7 @@ namespace ElleNex
                     cbo.SelectedIndex = -1;
                     foreach (Col.BListItem item in collection)
                     {
-                        int id = cbo.Properties.Items.Add(item);
+                        cbo.Properties.Items.Add(item);
                     }
                     // True means every item was added; any failure is thrown, never returned as
                     // false.
@@ -260,7 +260,7 @@ namespace ElleNex
                         }
                         // Items are appended after any already present; the combo is not cleared
                         // first.
-                        int nIndex = cbo.Properties.Items.Add(item);
+                        cbo.Properties.Items.Add(item);
                     }
                     res = true;
                 }

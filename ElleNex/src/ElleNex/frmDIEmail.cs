@@ -275,7 +275,7 @@ namespace ElleNex
                 this.Data = this.MailDeliveryOptionsDataSource.GetData(ref message);
                 if (!string.IsNullOrEmpty(message))
                 {
-                    DialogResult result = XtraMessageBox.Show(message);
+                    XtraMessageBox.Show(message);
                     // Cancelling the event and setting DialogResult to None keep the dialog open
                     // after Finish, and the return leaves the previously loaded values untouched,
                     // so the user can correct the input the message names.
@@ -321,7 +321,7 @@ namespace ElleNex
                 }
                 // The combo must already be filled (see frmDIEmail_Load), or no entry can be
                 // matched. It is assigned even when the method option is inactive.
-                bool assigned = ComboBoxOp.SelectItemByStyle(this.MAILENCRYPTIONMETHODTYPE_ID, data.EncryptionMethod.GetValueInt(), true);
+                ComboBoxOp.SelectItemByStyle(this.MAILENCRYPTIONMETHODTYPE_ID, data.EncryptionMethod.GetValueInt(), true);
                 // RetentionTime is restored even when inactive, so the spin editor keeps the last
                 // stored hours.
                 this.MAILDELIVERYOPTIONS_RETENTIONTIME_IN_HOUR.Value = data.RetentionTime.GetValueInt();
@@ -357,21 +357,21 @@ namespace ElleNex
                 if (((this.ENCRYPTION_OF_MAILS_CHECKED.Checked || this.edtRecortSubject_CHECKED.Checked) || this.MAILDELIVERYOPTIONS_NOSTANDARDREPORT_CHECKED.Checked) || this.chkEncrypt.Checked)
                 {
                     item = new EmailSettings();
-                    bool flag2 = item.Subject.SetActive(this.edtRecortSubject_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
+                    item.Subject.SetActive(this.edtRecortSubject_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
                     item.Subject.Value = this.edtRecortSubject.Text;
-                    bool flag1 = item.EncryptionMethod.SetActive(this.ENCRYPTION_OF_MAILS_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
+                    item.EncryptionMethod.SetActive(this.ENCRYPTION_OF_MAILS_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
                     BDataManager.ValueFromFunction fUNCTION = item.EncryptionMethod;
                     // With no entry selected the combo yields 0, which is stored as "0".
                     int value = Col.Functions.GetSelectedListControlItemValue(this.MAILENCRYPTIONMETHODTYPE_ID, 0);
                     fUNCTION.Value = value.ToString();
-                    bool flag = item.RetentionTime.SetActive(this.MAILDELIVERYOPTIONS_NOSTANDARDREPORT_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
+                    item.RetentionTime.SetActive(this.MAILDELIVERYOPTIONS_NOSTANDARDREPORT_CHECKED.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
                     BDataManager.ValueFromFunction key = item.RetentionTime;
                     // decimal.ToString uses the current culture. For example, 24 becomes "24", but
                     // a fractional value such as 1.5 would be written with the local decimal
                     // separator.
                     decimal sourceData = this.MAILDELIVERYOPTIONS_RETENTIONTIME_IN_HOUR.Value;
                     key.Value = sourceData.ToString();
-                    bool flag5 = item.Encryption.SetActive(this.chkEncrypt.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
+                    item.Encryption.SetActive(this.chkEncrypt.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
                     item.Encryption.Value = this.txtMAILDELIVERYOPTIONS_SCRIPTNAME.Text;
                     // Only the first password box is stored. The second box is filled on load but
                     // is not read here.
@@ -389,17 +389,17 @@ namespace ElleNex
         {
             // The encryption combo is filled before EmailSettingsSet runs, because that method
             // selects an entry by value.
-            bool isFilled = ComboBoxOp.FillByEnum(this.MAILENCRYPTIONMETHODTYPE_ID, EnumOp.GetListItems(EmailEncryptions.None));
+            ComboBoxOp.FillByEnum(this.MAILENCRYPTIONMETHODTYPE_ID, EnumOp.GetListItems(EmailEncryptions.None));
             if (this.Data != null)
             {
                 this.txtMAILDELIVERYOPTIONS_REPORTNAME.Text = this.Data.Name;
                 // The delivery options page gets the same Data object that Finish later replaces
                 // with the result of GetData.
-                bool flag2 = this.MailDeliveryOptionsDataSource.SetData(this.Data);
+                this.MailDeliveryOptionsDataSource.SetData(this.Data);
                 this.edtEmailFormat_CHECKED.Checked = this.Data.ProcessCondition == EmailData.ProcessConditionList.DontSendIfOneIsMissing;
                 if (this.Data.EmailSettings != null)
                 {
-                    bool flag = this.EmailSettingsSet(this.Data.EmailSettings);
+                    this.EmailSettingsSet(this.Data.EmailSettings);
                 }
                 if (this.Data.DeliveryList != null)
                 {

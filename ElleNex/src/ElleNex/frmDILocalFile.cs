@@ -153,7 +153,7 @@ namespace ElleNex
         {
             // The result comes from whether the provider holds any error at all, not only the
             // tbPath check.
-            bool bValid = clsValidation.ValidateDevExpressDXErrorProviderForNull(ref oDXErrorProvider1, tbPath, layoutControlItem1.Text);
+            clsValidation.ValidateDevExpressDXErrorProviderForNull(ref oDXErrorProvider1, tbPath, layoutControlItem1.Text);
 
             return !oDXErrorProvider1.HasErrors;
         }
@@ -173,7 +173,7 @@ namespace ElleNex
                 {
                     if (String.IsNullOrEmpty(tbPath.Text))
                     {
-                        bool bValid = oError.SetErrorWhenEmptyValue(tbPath.Text, layoutControlItem1.Text, ErrorTypes.ValueCannotBeNull);
+                        oError.SetErrorWhenEmptyValue(tbPath.Text, layoutControlItem1.Text, ErrorTypes.ValueCannotBeNull);
                     }
                     else
                     {
@@ -187,7 +187,7 @@ namespace ElleNex
 
                         if (clsFile.IsValidObjectName(ParentDataSource, tbPath.Text, sRefVersion))
                         {
-                            bool bSet = oError.SetError(BResources.clsValidationErrorStrings.ToBResourceErrorItemType(), ZalriLor.ErrorTypes.ValueCannotBeNull);
+                            oError.SetError(BResources.clsValidationErrorStrings.ToBResourceErrorItemType(), ZalriLor.ErrorTypes.ValueCannotBeNull);
                         }
                     }
                 }
@@ -223,13 +223,13 @@ namespace ElleNex
 
                 string sErrorMessage = "";
 
-                bool DataIsValid = oBFileData1.ValidData(ref sErrorMessage);
+                oBFileData1.ValidData(ref sErrorMessage);
 
                 // The message text, not the returned flag, decides whether the dialog stays open.
                 if (!String.IsNullOrEmpty(sErrorMessage))
                 {
                     //             Need more information from user
-                    var eResult = MessageBox.Show(sErrorMessage);
+                    MessageBox.Show(sErrorMessage);
 
                     DialogResult = DialogResult.None;
                 }
@@ -261,11 +261,11 @@ namespace ElleNex
             // The child always receives the data, including null.
             if (Data != null)
             {
-                bool bValid = oBFileData1.SetOutputFilesXMLData(Data);
+                oBFileData1.SetOutputFilesXMLData(Data);
             }
             else
             {
-                bool bValid = oBFileData1.SetOutputFilesXMLData(null);
+                oBFileData1.SetOutputFilesXMLData(null);
             }
 
             // For DMFile, the name and the stored file type are not loaded.

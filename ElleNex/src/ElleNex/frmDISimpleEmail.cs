@@ -62,7 +62,7 @@ namespace ElleNex
             if (Data != null)
             {
                 tbSubject.Text = Data.Name;
-                bool bValid = oBEmailForm1.SetEmailData(Data);
+                oBEmailForm1.SetEmailData(Data);
             }
         }
 
@@ -112,12 +112,12 @@ namespace ElleNex
             {
                 string sErrorMessage = "";
 
-                bool DataIsValid = oBEmailForm1.ValidData(ref sErrorMessage);
+                oBEmailForm1.ValidData(ref sErrorMessage);
 
                 if (!String.IsNullOrEmpty(sErrorMessage))
                 {
                     //                Need more information from user
-                    var eResult = MessageBox.Show(sErrorMessage);
+                    MessageBox.Show(sErrorMessage);
 
                     DialogResult = DialogResult.None;
                 }

@@ -104,7 +104,7 @@ namespace ElleNex
                         }
                         // Rows are added in GridView column order; Recalculate copies them by
                         // field name, so the order does not matter there.
-                        int index = MyGridControl.Rows.Add(_row1);
+                        MyGridControl.Rows.Add(_row1);
                     }
                 }
                 Recalculate();

@@ -30,7 +30,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		}
 
 		public ITokenLexicalParseData GetLexicalStateDefaultTokenLexicalParseData(ITextBufferReader reader, ILexicalState lexicalState) {
-			char ch = reader.Read();
+			reader.Read();
 
 			return new LexicalStateAndIDTokenLexicalParseData(lexicalState, (byte)lexicalState.DefaultTokenID);
 		}
@@ -62,7 +62,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 					// A run of whitespace stops before '\n' so that line breaks stay separate
 					// LineTerminator tokens.
 					while ((reader.Peek() != '\n') && (char.IsWhiteSpace(reader.Peek()))) {
-						char next = reader.Read();
+						reader.Read();
 					}
 					tokenID = SimpleTokenID.Whitespace;
 				}
@@ -108,7 +108,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 
 					case '=':
 						if (reader.Peek() == '=') {
-							char next = reader.Read();
+							reader.Read();
 							tokenID = SimpleTokenID.Equality;
 						}
 						else
@@ -118,7 +118,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 					case '!':
 						// A lone '!' leaves the ID as Invalid, so it reports no match.
 						if (reader.Peek() == '=') {
-							char next = reader.Read();
+							reader.Read();
 							tokenID = SimpleTokenID.Inequality;
 						}
 						break;
@@ -150,7 +150,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			else {
 				// The reader is stepped back one character on no match, so the character is left
 				// in place for another parser.
-				char ch2 = reader.ReadReverse();
+				reader.ReadReverse();
 				return MatchType.NoMatch;
 			}
 		}
@@ -164,7 +164,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				if ((!char.IsLetterOrDigit(next)) && (next != '_')) {
 					// The character that ended the identifier is put back so it becomes the next
 					// token.
-					char previous = reader.ReadReverse();
+					reader.ReadReverse();
 					break;
 				}
 			}
@@ -190,23 +190,23 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		}
 
 		protected virtual int ParseMultiLineComment(ITextBufferReader reader) {
-			char next = reader.Read();
+			reader.Read();
 			// An unterminated comment runs to the end of the buffer.
 			while (reader.Offset < reader.Length) {
 				if (reader.Peek() == '*') {
 					if (reader.Offset + 1 < reader.Length) {
 						if (reader.Peek(2) == '/') {
-							char read2 = reader.Read();
-							char read3 = reader.Read();
+							reader.Read();
+							reader.Read();
 							break;
 						}
 					}
 					else {
-						char read2 = reader.Read();
+						reader.Read();
 						break;
 					}
 				}
-				char read = reader.Read();
+				reader.Read();
 			}
 			return SimpleTokenID.MultiLineComment;
 		}
@@ -214,7 +214,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 		protected virtual int ParseNumber(ITextBufferReader reader, char ch) {
 			// Only digits are consumed. No sign or decimal point is accepted.
 			while (char.IsNumber(reader.Peek())) {
-				char next = reader.Read();
+				reader.Read();
 			}
 
 			return SimpleTokenID.Number;
@@ -222,9 +222,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 
 		protected virtual int ParseSingleLineComment(ITextBufferReader reader) {
 			// The second '/' is consumed. The line terminator is left behind as its own token.
-			char next = reader.Read();
+			reader.Read();
 			while ((!reader.IsAtEnd) && (reader.Peek() != '\n')) {
-				char read = reader.Read();
+				reader.Read();
 			}
 			return SimpleTokenID.SingleLineComment;
 		}

@@ -82,7 +82,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			
 			while (!this.IsAtEnd) {
 				// Advance to the next curly brace token
-				bool advanced = this.AdvanceToNext(
+				this.AdvanceToNext(
 					(int)SimpleTokenId.OpenCurlyBrace,
 					(int)SimpleTokenId.CloseCurlyBrace
 				);
@@ -93,7 +93,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				}
 
 				// Advance past the token
-				IToken temp = this.AdvanceToNext();
+				this.AdvanceToNext();
 			}
 
 			// Advance past the close curly brace
@@ -101,7 +101,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				// The close brace is only consumed when the loop stopped on one; at end of input
 				// there is nothing to move past.
 				if (this.TokenIs(this.LookAheadToken, (int)SimpleTokenId.CloseCurlyBrace)) {
-					IToken temp = this.AdvanceToNext();
+					this.AdvanceToNext();
 				}
 			}
 		}
@@ -133,7 +133,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			}
 			
 			// Add the syntax error
-			int index = compilationUnit.SyntaxErrors.Add(new SyntaxError(textRange, message));
+			compilationUnit.SyntaxErrors.Add(new SyntaxError(textRange, message));
 		}
 		#endregion
 
@@ -186,7 +186,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 					}
 					// Advancing one token per pass guarantees the loop reaches the end of input
 					// instead of spinning on the same token.
-					IToken temp = this.AdvanceToNext();
+					this.AdvanceToNext();
 				}
 			}
 			
@@ -223,7 +223,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			// The declaration is added before the parameters and body are matched, so a later
 			// failure still leaves it in the collection with its name and start offset set; a
 			// failure before this point leaves no entry at all.
-			int index = compilationUnit.Functions.Add(functionDeclaration);
+			compilationUnit.Functions.Add(functionDeclaration);
 			
 			// Match parameter list
 			AstNodeList parameters = null;
@@ -234,7 +234,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			}
 			
 			// Move past the close parenthesis
-			bool temp = this.Match((int)SimpleTokenId.CloseParenthesis);
+			this.Match((int)SimpleTokenId.CloseParenthesis);
 			
 			// Update function declaration with parameters
 			if (parameters != null) {
@@ -246,7 +246,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			
 			// Match the function body
 			Statement f;
-			temp = this.MatchBlock(out f);
+			this.MatchBlock(out f);
 			// MatchBlock always assigns a BlockStatement before it can return false, so this cast
 			// holds even when the open brace is missing.
 			functionDeclaration.BlockStatement = (BlockStatement)f;
@@ -294,7 +294,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			// Match first parameter, required
 			Identifier parameter;
 			if (!this.MatchIdentifier(out parameter)) return false;
-			int index = parameterList.Add(parameter);
+			parameterList.Add(parameter);
 			
 			// Match any subsequent parameters separated by commas
 			while (this.TokenIs(this.LookAheadToken, (int)SimpleTokenId.Comma)) {
@@ -306,7 +306,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				if (this.MatchIdentifier(out parameter)) {
 					// A missing identifier after a comma is not fatal; the comma is consumed and
 					// the list keeps what it had, so "a, , b" yields two parameters.
-					int index2 = parameterList.Add(parameter);
+					parameterList.Add(parameter);
 				}
 			}
 			
@@ -351,7 +351,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				if (!this.MatchIdentifier(out returnKeyword)) return false;
 				
 				// Match the trailing semicolon; no syntax error required if it is missing
-				bool temp = this.Match((int)SimpleTokenId.Semicolon);
+				this.Match((int)SimpleTokenId.Semicolon);
 				
 				// Initialize the return statement
 				statement = new ReturnStatement(new SimpleName(returnKeyword.Text, returnKeyword.TextRange), new TextRange(startPosition, base.Token.EndOffset));
@@ -370,7 +370,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				if (!this.MatchExpression(out initExpr)) return false;
 				
 				// Match the trailing semicolon; no syntax error required if it is missing
-				bool temp = this.Match((int)SimpleTokenId.Semicolon);
+				this.Match((int)SimpleTokenId.Semicolon);
 				
 				// Initialize the statement
 				statement = new AssignmentStatement(variable, initExpr, new TextRange(startPosition, base.Token.EndOffset));
@@ -387,7 +387,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				if (!this.MatchExpression(out expression)) return false;
 				
 				// Match the trailing semicolon; no syntax error required if it is missing
-				bool temp = this.Match((int)SimpleTokenId.Semicolon);
+				this.Match((int)SimpleTokenId.Semicolon);
 				
 				// Initialize the if statement
 				statement = new IfStatement(expression, new TextRange(startPosition, base.Token.EndOffset));
@@ -441,11 +441,11 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 						// Match the statement
 						if (!MatchStatement(out statement)) {
 							if (!base.TokenIs(this.LookAheadToken, (int)SimpleTokenId.CloseCurlyBrace)) {
-								IToken temp3 = this.AdvanceToNext();
+								this.AdvanceToNext();
 							}
 						}
 						else {
-							int index2 = ((BlockStatement)block).Statements.Add(statement);
+							((BlockStatement)block).Statements.Add(statement);
 						}
 					}
 				}
@@ -458,12 +458,12 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 						base.ReportSyntaxError(LanguageResources.SD_ExpectedStatementOrCloseCurlyBrace_Text);
 						syntaxError = true;
 					}
-					IToken temp2 = this.AdvanceToNext();
+					this.AdvanceToNext();
 				}
 			}
 			
 			// Match the close curly brace
-			bool temp = this.Match((int)SimpleTokenId.CloseCurlyBrace);
+			this.Match((int)SimpleTokenId.CloseCurlyBrace);
 			
 			// Update the offset
 			block.EndOffset = base.Token.EndOffset;
@@ -654,7 +654,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				}
 				
 				// Match close parenthesis; no syntax error required if it is missing
-				bool temp = Match((int)SimpleTokenId.CloseParenthesis);
+				Match((int)SimpleTokenId.CloseParenthesis);
 				
 				// Initialize the function access expression 
 				if (arguments != null) {
@@ -698,7 +698,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			// Match first argument, required
 			Expression argument;
 			if (!this.MatchExpression(out argument)) return false;
-			int index = argumentList.Add(argument);
+			argumentList.Add(argument);
 			
 			// Match any subsequent arguments separated by commas
 			while (this.TokenIs(this.LookAheadToken, (int)SimpleTokenId.Comma)) {
@@ -710,7 +710,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 				if (this.MatchExpression(out argument)) {
 					// As with parameters, an argument that fails to match after a comma is dropped
 					// without failing the list.
-					int index2 = argumentList.Add(argument);
+					argumentList.Add(argument);
 				}
 			}
 			

@@ -35,15 +35,15 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 }";
 
             // Add highlighting styles (could externalize this to an XML file if desired through HighlightingStyles.Load() instead)
-            int identifierStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("Identifier", null, Color.Blue, Color.Empty));
-            int commentStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("Comment", null, Color.Green, Color.Empty));
-            int stringStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("String", null, Color.Purple, Color.Empty));
-            int defaultStyleIndex = this.HighlightingStyles.Add(new HighlightingStyle("DefaultStyle", null, Color.Empty, Color.Empty));
+            this.HighlightingStyles.Add(new HighlightingStyle("Identifier", null, Color.Blue, Color.Empty));
+            this.HighlightingStyles.Add(new HighlightingStyle("Comment", null, Color.Green, Color.Empty));
+            this.HighlightingStyles.Add(new HighlightingStyle("String", null, Color.Purple, Color.Empty));
+            this.HighlightingStyles.Add(new HighlightingStyle("DefaultStyle", null, Color.Empty, Color.Empty));
 
 
 
             // Add lexical states
-            int languageStateIndex = this.LexicalStates.Add(new DefaultLexicalState(0, "Simple"));
+            this.LexicalStates.Add(new DefaultLexicalState(0, "Simple"));
             this.DefaultLexicalState = this.LexicalStates["Simple"];
 
             // Set up the highlighting mapping for the Simple lexical state
@@ -345,9 +345,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
                             syntaxEditor.IntelliPrompt.ParameterInfo.CloseDelimiterCharacter = ')';
                             // The parameter index has to be updated from the caret before the text
                             // is built, because the built text bolds the parameter at that index.
-                            bool parameterIndexChanged = syntaxEditor.IntelliPrompt.ParameterInfo.UpdateParameterIndex();
+                            syntaxEditor.IntelliPrompt.ParameterInfo.UpdateParameterIndex();
 
-                            int index = syntaxEditor.IntelliPrompt.ParameterInfo.Info.Add(GetQuickInfoForFunctionDeclaration(syntaxEditor, fDeclaration, syntaxEditor.IntelliPrompt.ParameterInfo.ParameterIndex, true));
+                            syntaxEditor.IntelliPrompt.ParameterInfo.Info.Add(GetQuickInfoForFunctionDeclaration(syntaxEditor, fDeclaration, syntaxEditor.IntelliPrompt.ParameterInfo.ParameterIndex, true));
                             syntaxEditor.IntelliPrompt.ParameterInfo.Context = fDeclaration;
                             syntaxEditor.IntelliPrompt.ParameterInfo.Show(offset);
 
@@ -670,7 +670,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
             if (this.UpdateParameterInfoSelectedText(syntaxEditor, true)) {
                 IntelliPromptParameterInfo parameterInfo = syntaxEditor.IntelliPrompt.ParameterInfo;
                 Rectangle rect = parameterInfo.Bounds;
-                bool changed = parameterInfo.MeasureAndResize(rect.Location);
+                parameterInfo.MeasureAndResize(rect.Location);
             }
         }
 
