@@ -289,7 +289,7 @@ namespace BDataManager
                 xe = xmlDoc.CreateElement(name);
 
                 bool oneAdded = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_Groups, _strGroup);
-                oneAdded = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_Parent, (object)this._useParentInKey);
+                oneAdded = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_Parent, this._useParentInKey);
 
                 foreach (ColumnData indComp in this)
                 {

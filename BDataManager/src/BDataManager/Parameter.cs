@@ -227,21 +227,21 @@ namespace BDataManager
         public Int32 GetParameterValue(Int32 objDefault)
         {
             Int32 objReturnValue = objDefault;
-            objReturnValue = Convert.ToInt32(BUtility.GetObjectValue((object)this.Value, (object)objDefault));
+            objReturnValue = Convert.ToInt32(BUtility.GetObjectValue(this.Value, objDefault));
             return objReturnValue;
         }
 
         public DateTime GetParameterValue(DateTime objDefault)
         {
             DateTime objReturnValue = objDefault;
-            objReturnValue = Convert.ToDateTime(BUtility.GetObjectValue((object)this.Value, (object)objDefault));
+            objReturnValue = Convert.ToDateTime(BUtility.GetObjectValue(this.Value, objDefault));
             return objReturnValue;
         }
 
         public bool GetParameterValue(bool objDefault)
         {
             bool objReturnValue = objDefault;
-            objReturnValue = Convert.ToBoolean(BUtility.GetObjectValue((object)this.Value, (object)objDefault));
+            objReturnValue = Convert.ToBoolean(BUtility.GetObjectValue(this.Value, objDefault));
             return objReturnValue;
         }
 
@@ -405,9 +405,9 @@ namespace BDataManager
 
                 added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterType, BUtility.EnumToString(this.DBType, ""), "");
                 added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterDirection, BUtility.EnumToString(this.Direction, "0"));
-                added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterPrecision, (object)this.Precision, (object)0);
-                added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterScale, (object)this.Scale, (object)0);
-                added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterSize, (object)this.Size, (object)0);
+                added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterPrecision, this.Precision, 0);
+                added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterScale, this.Scale, 0);
+                added = BXMLFunctions.AddTextChildElement(xmlDoc, ref xe, BConstants.Attribute_ParameterSize, this.Size, 0);
 
                 if (addAll)
                 {

@@ -492,7 +492,7 @@ namespace DalviRex
 				
 				if (data.IfExist != null)
 				{
-					CBLControls.Relation_ItemIndexSet(looneIfExists, (object)data.IfExist.Action, true);
+					CBLControls.Relation_ItemIndexSet(looneIfExists, data.IfExist.Action, true);
 					if (data.IfExist.Action == IfExist.IfExistAction.AddAsWorkSheet)
 					{
 						txtWorkSheetName.Formula = FormulaHelper.ResolveFormula(data.IfExist.SubName, ResolveTypes.ToShow, "");
@@ -500,7 +500,7 @@ namespace DalviRex
 				}
 				if (data.FolderIfExist != null)
 				{
-					CBLControls.Relation_ItemIndexSet(loneIfExists2, (object)data.FolderIfExist.Action, true);
+					CBLControls.Relation_ItemIndexSet(loneIfExists2, data.FolderIfExist.Action, true);
 				}
 				if (data.Compress != null)
 				{

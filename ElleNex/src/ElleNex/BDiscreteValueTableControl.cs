@@ -194,7 +194,7 @@ namespace ElleNex
                                 DataRow row = dt.NewRow();
 
                                 row["FieldName"] = columnData.Name;
-                                row["FieldValue"] = Convert.ToString((object)columnData.VisualType);
+                                row["FieldValue"] = Convert.ToString(columnData.VisualType);
                                 row["FieldType"] = columnData.Type;
 
                                 dt.Rows.Add(row);
@@ -459,7 +459,7 @@ namespace ElleNex
                                 {
                                     if (this.DataSource.ResultColumns[key_column_name].VisualType != this_ConditionColumn.ParameterType)
                                     {
-                                        throw new ArgumentException(string.Format(ResourceStrings.Get(4064), (object)this.DataSource.ResultColumns[key_column_name].VisualType));
+                                        throw new ArgumentException(string.Format(ResourceStrings.Get(4064), this.DataSource.ResultColumns[key_column_name].VisualType));
                                     }
                                 }
                             }
@@ -576,7 +576,7 @@ namespace ElleNex
 
                 // A row is valid only when its first column has a value; both DBNull and an empty
                 // string are rejected.
-                if (row[0] == (object)DBNull.Value || string.IsNullOrEmpty(Convert.ToString(row[0])))
+                if (row[0] == DBNull.Value || string.IsNullOrEmpty(Convert.ToString(row[0])))
                 {
                     e.Valid = false;
                     row.RowError = ResourceStrings.Get(4346);
