@@ -43,7 +43,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 
 
             // Add lexical states
-            this.LexicalStates.Add(new DefaultLexicalState(0, "Simple"));
+            this.LexicalStates.Add(new DefaultLexicalState(SimpleLexicalStateID.Default, "Simple"));
             this.DefaultLexicalState = this.LexicalStates["Simple"];
 
             // Set up the highlighting mapping for the Simple lexical state
