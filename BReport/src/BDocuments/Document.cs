@@ -10,34 +10,34 @@ namespace BDocuments
 	public class Document
 	{
 		#region Attributes
-		private int fgs;
-		private DocumentDataPresentation fgt;
-		private string fgu;
-		private string fgv;
-		private string fgw;
-		private string fgx;
-		private int fgy;
-		private int fgz;
-		private int fha;
-		private DateTime fhb;
-		private DateTime fhc;
-		private string fhd;
-		private string fhe;
-		private string fhf;
-		private string fhg;
-		private int fhh;
-		private int fhi;
-		private RTShared.RTDataSets.dsDocumentAdditionalData.NotesDataTable fhj;
-		private RTShared.RTDataSets.dsDocumentAdditionalData.VersionsDataTable fhk;
-		private RTShared.RTDataSets.dsDocumentAdditionalData.TagsDataTable fhl;
-		private bool fhm;
-		private bool fhn;
-		private bool fho;
-		private BDocumentsUI.DocumentTags fhp;
+		private int _id;
+		private DocumentDataPresentation _activeData;
+		private string _name;
+		private string _createdBy;
+		private string _lastModifiedBy;
+		private string _checkedOutBy;
+		private int _createdByID;
+		private int _lastModifiedByID;
+		private int _checkedOutByID;
+		private DateTime _createdDate;
+		private DateTime _lastModifiedDate;
+		private string _workstationCreated;
+		private string _workstationLastModified;
+		private string _fileType;
+		private string _pointer;
+		private int _version;
+		private int _versionID;
+		private RTShared.RTDataSets.dsDocumentAdditionalData.NotesDataTable _notesDataTable;
+		private RTShared.RTDataSets.dsDocumentAdditionalData.VersionsDataTable _versionsDataTable;
+		private RTShared.RTDataSets.dsDocumentAdditionalData.TagsDataTable _tagsDataTable;
+		private bool _hasPendingTagChanges;
+		private bool _hasPendingPropertyChanges;
+		private bool _hasPendingNoteChanges;
+		private BDocumentsUI.DocumentTags _tags;
 		/// <summary>
 		/// Defaults to an empty string so CurrentViewerFile is never null until it is assigned.
 		/// </summary>
-		private string fgr = "";
+		private string _currentViewerFile = "";
 		#endregion
 
 		#region Constructor
@@ -78,8 +78,8 @@ namespace BDocuments
 		[System.ComponentModel.Category("Misc")]
 		public int ID
 		{
-			get { return fgs; }
-			internal set { fgs = value; }
+			get { return _id; }
+			internal set { _id = value; }
 		}
 
 		/// <summary>
@@ -87,8 +87,8 @@ namespace BDocuments
 		/// </summary>
 		public DocumentDataPresentation ActiveData
 		{
-			get { return fgt; }
-			set { fgt = value; }
+			get { return _activeData; }
+			set { _activeData = value; }
 		}
 
 		/// <summary>
@@ -98,8 +98,8 @@ namespace BDocuments
 		[System.ComponentModel.Category("Editable Data")]
 		public string Name
 		{
-			get { return fgu; }
-			set { fgu = value; }
+			get { return _name; }
+			set { _name = value; }
 		}
 
 		/// <summary>
@@ -109,8 +109,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("Author of the document.")]
 		public string CreatedBy
 		{
-			get { return fgv; }
-			internal set { fgv = value; }
+			get { return _createdBy; }
+			internal set { _createdBy = value; }
 		}
 
 		/// <summary>
@@ -120,8 +120,8 @@ namespace BDocuments
 		[System.ComponentModel.Category("Misc")]
 		public string LastModifiedBy
 		{
-			get { return fgw; }
-			internal set { fgw = value; }
+			get { return _lastModifiedBy; }
+			internal set { _lastModifiedBy = value; }
 		}
 
 		/// <summary>
@@ -132,8 +132,8 @@ namespace BDocuments
 		[System.ComponentModel.Category("Misc")]
 		public string CheckedOutBy
 		{
-			get { return fgx; }
-			internal set { fgx = value; }
+			get { return _checkedOutBy; }
+			internal set { _checkedOutBy = value; }
 		}
 
 		/// <summary>
@@ -143,8 +143,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("User ID.")]
 		public int CreatedByID
 		{
-			get { return fgy; }
-			internal set { fgy = value; }
+			get { return _createdByID; }
+			internal set { _createdByID = value; }
 		}
 
 		/// <summary>
@@ -154,8 +154,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("User ID.")]
 		public int LastModifiedByID
 		{
-			get { return fgz; }
-			internal set { fgz = value; }
+			get { return _lastModifiedByID; }
+			internal set { _lastModifiedByID = value; }
 		}
 
 		/// <summary>
@@ -165,8 +165,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("User ID.")]
 		public int CheckedOutByID
 		{
-			get { return fha; }
-			internal set { fha = value; }
+			get { return _checkedOutByID; }
+			internal set { _checkedOutByID = value; }
 		}
 
 		/// <summary>
@@ -176,8 +176,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("Date when the document was initiallt created.")]
 		public DateTime CreatedDate
 		{
-			get { return fhb; }
-			internal set { fhb = value; }
+			get { return _createdDate; }
+			internal set { _createdDate = value; }
 		}
 
 		/// <summary>
@@ -187,8 +187,8 @@ namespace BDocuments
 		[System.ComponentModel.Category("Misc")]
 		public DateTime LastModifiedDate
 		{
-			get { return fhc; }
-			internal set { fhc = value; }
+			get { return _lastModifiedDate; }
+			internal set { _lastModifiedDate = value; }
 		}
 
 		/// <summary>
@@ -198,8 +198,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("Workstation where the document was created.")]
 		public string WorkstationCreated
 		{
-			get { return fhd; }
-			internal set { fhd = value; }
+			get { return _workstationCreated; }
+			internal set { _workstationCreated = value; }
 		}
 
 		/// <summary>
@@ -209,8 +209,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("Workstation where the document was last changed.")]
 		public string WorkstationLastModified
 		{
-			get { return fhe; }
-			internal set { fhe = value; }
+			get { return _workstationLastModified; }
+			internal set { _workstationLastModified = value; }
 		}
 
 		/// <summary>
@@ -220,8 +220,8 @@ namespace BDocuments
 		[System.ComponentModel.Category("Misc")]
 		public string FileType
 		{
-			get { return fhf; }
-			internal set { fhf = value; }
+			get { return _fileType; }
+			internal set { _fileType = value; }
 		}
 
 		/// <summary>
@@ -231,8 +231,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("Path to the document on the document server.")]
 		public string Pointer
 		{
-			get { return fhg; }
-			internal set { fhg = value; }
+			get { return _pointer; }
+			internal set { _pointer = value; }
 		}
 
 		/// <summary>
@@ -243,8 +243,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("Document version.")]
 		public int Version
 		{
-			get { return fhh; }
-			internal set { fhh = value; }
+			get { return _version; }
+			internal set { _version = value; }
 		}
 
 		/// <summary>
@@ -255,8 +255,8 @@ namespace BDocuments
 		[System.ComponentModel.Description("ID of the document version record.")]
 		public int VersionID
 		{
-			get { return fhi; }
-			internal set { fhi = value; }
+			get { return _versionID; }
+			internal set { _versionID = value; }
 		}
 
 		/// <summary>
@@ -264,8 +264,8 @@ namespace BDocuments
 		/// </summary>
 		public RTShared.RTDataSets.dsDocumentAdditionalData.NotesDataTable NotesDataTable
 		{
-			get { return fhj; }
-			set { fhj = value; }
+			get { return _notesDataTable; }
+			set { _notesDataTable = value; }
 		}
 
 		/// <summary>
@@ -273,8 +273,8 @@ namespace BDocuments
 		/// </summary>
 		public RTShared.RTDataSets.dsDocumentAdditionalData.VersionsDataTable VersionsDataTable
 		{
-			get { return fhk; }
-			set { fhk = value; }
+			get { return _versionsDataTable; }
+			set { _versionsDataTable = value; }
 		}
 
 		/// <summary>
@@ -282,8 +282,8 @@ namespace BDocuments
 		/// </summary>
 		public RTShared.RTDataSets.dsDocumentAdditionalData.TagsDataTable TagsDataTable
 		{
-			get { return fhl; }
-			set { fhl = value; }
+			get { return _tagsDataTable; }
+			set { _tagsDataTable = value; }
 		}
 
 		/// <summary>
@@ -291,8 +291,8 @@ namespace BDocuments
 		/// </summary>
 		public bool HasPendingTagChanges
 		{
-			get { return fhm; }
-			set { fhm = value; }
+			get { return _hasPendingTagChanges; }
+			set { _hasPendingTagChanges = value; }
 		}
 
 		/// <summary>
@@ -300,8 +300,8 @@ namespace BDocuments
 		/// </summary>
 		public bool HasPendingPropertyChanges
 		{
-			get { return fhn; }
-			set { fhn = value; }
+			get { return _hasPendingPropertyChanges; }
+			set { _hasPendingPropertyChanges = value; }
 		}
 
 		/// <summary>
@@ -309,8 +309,8 @@ namespace BDocuments
 		/// </summary>
 		public bool HasPendingNoteChanges
 		{
-			get { return fho; }
-			set { fho = value; }
+			get { return _hasPendingNoteChanges; }
+			set { _hasPendingNoteChanges = value; }
 		}
 
 		/// <summary>
@@ -328,8 +328,8 @@ namespace BDocuments
 		/// </summary>
 		public BDocumentsUI.DocumentTags Tags
 		{
-			get { return fhp; }
-			set { fhp = value; }
+			get { return _tags; }
+			set { _tags = value; }
 		}
 
 		/// <summary>
@@ -338,8 +338,8 @@ namespace BDocuments
 		/// <value>The current viewer file.</value>
 		public string CurrentViewerFile
 		{
-			get { return fgr; }
-			set { fgr = value; }
+			get { return _currentViewerFile; }
+			set { _currentViewerFile = value; }
 		}
 
 		#endregion
