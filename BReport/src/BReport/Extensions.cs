@@ -96,10 +96,10 @@ namespace BReport
 				else if (owner.GetSourceCode() != null)
 				{
 					BSource.Domain domain = new BSource.Domain();
-					string fileName2 = System.IO.Path.Combine(ZalriLor.Functions.GetAppDataFolder(), "BExternalAssemblies");
+					string assembliesFolder = System.IO.Path.Combine(ZalriLor.Functions.GetAppDataFolder(), "BExternalAssemblies");
 					// The domain name is the data directory, then BExternalAssemblies, then
 					// fileName, with "BReportUserCode" appended directly.
-					domain.Name = string.Concat(System.IO.Path.Combine(fileName2, fileName), "BReportUserCode");
+					domain.Name = string.Concat(System.IO.Path.Combine(assembliesFolder, fileName), "BReportUserCode");
 					domain.SourceCodeManager = owner.GetSourceCode();
 					domain.SourceCodeManager.SetFileExtent(ZalriLor.FileExtValues.GetCSharp());
 					flag = domain.GenerateAssembly(domain.SourceCodeManager.FileExtent, recompile);
@@ -188,9 +188,9 @@ namespace BReport
 				edt.AddFormula(data.RelativeFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
 				edt.AddFormula(data.LocalFileName, false, ElleNex.ResolveTypes.BeforeClone, "");
 				edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
-				string text = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
-				string text2 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
-				string text3 = string.IsNullOrWhiteSpace(fileExtension) ? data.FileExtension : fileExtension;
+				string fileName = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
+				string directory = BDocuments.FormulaFormatter.FormatFileName(data.RelativeDirectory, edt);
+				string extension = string.IsNullOrWhiteSpace(fileExtension) ? data.FileExtension : fileExtension;
 				if (createNewFile)
 				{
 					bool forceExistingFileName = false;
@@ -212,16 +212,16 @@ namespace BReport
 					}
 					if (flag || data.DeliveryFileType == ElleNex.DeliveryFileTypes.ExternalUploadAutomaticNaming || tempFile)
 					{
-						result = ZalriLor.FilesGlobalDefinitions.BuildLocalDownloadFile2(text2, text3);
+						result = ZalriLor.FilesGlobalDefinitions.BuildLocalDownloadFile2(directory, extension);
 					}
 					else
 					{
-						result = ZalriLor.FilesGlobalDefinitions.BuildLocalDownloadFile(text, text2, text3, "", forceExistingFileName);
+						result = ZalriLor.FilesGlobalDefinitions.BuildLocalDownloadFile(fileName, directory, extension, "", forceExistingFileName);
 					}
 				}
 				else
 				{
-					result = ZalriLor.FilesGlobalDefinitions.BuildLocalUploadFile(text, text2, text3);
+					result = ZalriLor.FilesGlobalDefinitions.BuildLocalUploadFile(fileName, directory, extension);
 				}
 			}
 			catch (Exception ex)
@@ -250,18 +250,18 @@ namespace BReport
 						result = ZalriLor.FilesGlobalDefinitions.MoveDownloadedFileToUploadFile(existingFile, createdFileName, !moveExistingFile);
 						if (result)
 						{
-							string text = data.EvaluateFileName(app, true, true, ZalriLor.FileExtValues.ZIP, edt, true);
-							string text2 = createdFileName;
-							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.Password, createdFileName);
+							string zipFileName = data.EvaluateFileName(app, true, true, ZalriLor.FileExtValues.ZIP, edt, true);
+							string tempFile = createdFileName;
+							result = ZalriLor.FilesGlobalDefinitions.ZipFile(zipFileName, data.Compress.Password, createdFileName);
 							if (result)
 							{
-								existingFile = text;
+								existingFile = zipFileName;
 								// On a successful zip, both the upload source and the returned
 								// name become the zip file. On a failed zip, the original
 								// existingFile is still uploaded.
 								createdFileName = existingFile;
 							}
-							bool deleteTempFile = ZalriLor.FilesGlobalDefinitions.DeleteTempFile(text2);
+							bool deleteTempFile = ZalriLor.FilesGlobalDefinitions.DeleteTempFile(tempFile);
 						}
 					}
 				}
@@ -285,20 +285,20 @@ namespace BReport
 					}
 				}
 				edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
-				string text3 = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
+				string uploadFileName = BDocuments.FormulaFormatter.FormatFileName(data.RelativeFileName, edt);
 				// The upload name must contain "{0}". If it lacks one, it is prefixed, once before
 				// SubSite is added and checked again after.
-				if (!text3.Contains("{0}"))
+				if (!uploadFileName.Contains("{0}"))
 				{
-					text3 = string.Concat("{0}", text3);
+					uploadFileName = string.Concat("{0}", uploadFileName);
 				}
-				text3 = string.Concat(data.SubSite, text3);
-				if (!text3.Contains("{0}"))
+				uploadFileName = string.Concat(data.SubSite, uploadFileName);
+				if (!uploadFileName.Contains("{0}"))
 				{
-					text3 = string.Concat("{0}", text3);
+					uploadFileName = string.Concat("{0}", uploadFileName);
 				}
-				string text4 = BDocuments.FormulaFormatter.FormatFileName(data.FolderPath, edt);
-				BDataManager.FileProcess.UploadToSharePointServer(data, text3, text4, existingFile, dictionary, data.IfExist, data.KeepFileNameWhenUploading);
+				string folderPath = BDocuments.FormulaFormatter.FormatFileName(data.FolderPath, edt);
+				BDataManager.FileProcess.UploadToSharePointServer(data, uploadFileName, folderPath, existingFile, dictionary, data.IfExist, data.KeepFileNameWhenUploading);
 			}
 			catch (Exception ex)
 			{
@@ -347,18 +347,18 @@ namespace BReport
 					}
 					if (parameters != null)
 					{
-						string text = Convert.ToString(parameter.ValueSourceData);
-						if (!parameters.Contains(text))
+						string parameterName = Convert.ToString(parameter.ValueSourceData);
+						if (!parameters.Contains(parameterName))
 						{
-							throw new ApplicationException(BSystemsRS.S(23341) + text);
+							throw new ApplicationException(BSystemsRS.S(23341) + parameterName);
 						}
-						for (int i = 0; i < parameters[text].Values.Count; i++)
+						for (int i = 0; i < parameters[parameterName].Values.Count; i++)
 						{
-							parameter.Values.Add(parameters[text].Values[i]);
+							parameter.Values.Add(parameters[parameterName].Values[i]);
 						}
 						if (parameter.DefaultValue == null)
 						{
-							parameter.DefaultValue = parameters[text].DefaultValue;
+							parameter.DefaultValue = parameters[parameterName].DefaultValue;
 						}
 					}
 					break;
@@ -370,17 +370,17 @@ namespace BReport
 					// parameters must come from the owner. A parameter with no owning collection
 					// throws and is caught below.
 					parameters = parameter.ParentObject as FilterComponents.Parameters;
-					FilterComponents.Parameters parameters3 = parameters.GetParentParameters();
-					if (parameters3 != null)
+					FilterComponents.Parameters parentParameters = parameters.GetParentParameters();
+					if (parentParameters != null)
 					{
-						string text2 = Convert.ToString(parameter.ValueSourceData);
-						if (!parameters3.Contains(text2))
+						string parameterName = Convert.ToString(parameter.ValueSourceData);
+						if (!parentParameters.Contains(parameterName))
 						{
-							throw new ApplicationException(BSystemsRS.S(23341) + text2);
+							throw new ApplicationException(BSystemsRS.S(23341) + parameterName);
 						}
-						for (int j = 0; j < parameters3[text2].Values.Count; j++)
+						for (int j = 0; j < parentParameters[parameterName].Values.Count; j++)
 						{
-							parameter.Values.Add(parameters3[text2].Values[j]);
+							parameter.Values.Add(parentParameters[parameterName].Values[j]);
 						}
 					}
 					break;
@@ -461,12 +461,12 @@ namespace BReport
 							// The zip name is built as a non-temp file with the ZIP extension. It
 							// is what the caller receives in createdFileName and what is stored in
 							// LocalFileName.
-							string text = data.EvaluateFileName(app, true, false, ZalriLor.FileExtValues.ZIP, edt, true);
+							string zipFileName = data.EvaluateFileName(app, true, false, ZalriLor.FileExtValues.ZIP, edt, true);
 							string tempFile = createdFileName;
-							result = ZalriLor.FilesGlobalDefinitions.ZipFile(text, data.Compress.Password, createdFileName);
+							result = ZalriLor.FilesGlobalDefinitions.ZipFile(zipFileName, data.Compress.Password, createdFileName);
 							if (result)
 							{
-								createdFileName = text;
+								createdFileName = zipFileName;
 							}
 							// The unzipped intermediate file is deleted even when zipping fails.
 							// In that case createdFileName still names the deleted file and the
@@ -498,21 +498,21 @@ namespace BReport
 				{
 					if (vf.Type == FilterComponents.Parameter.ValueSourceTypes.ConstantValue)
 					{
-						string text = vf.Value;
+						string expression = vf.Value;
 						foreach (Col.BListItem current in Col.BExtensions.GetAsBListCollection(FilterComponents.Parameter.ValueSourceTypes.ConstantValue))
 						{
 							// Each constant value name has its '¬' characters swapped for soft
 							// hyphens before matching, so the separator regex does not match
 							// inside those names.
-							text = text.Replace(Convert.ToString(current.Value), ZalriLor.StringExtensions.Replace_Character(current.Value, '¬', '\u00AD', false));
+							expression = expression.Replace(Convert.ToString(current.Value), ZalriLor.StringExtensions.Replace_Character(current.Value, '¬', '\u00AD', false));
 						}
 						string pattern = ZalriLor.GlobalDefinitions.SeparationSymbol("«", '«', '»');
 						Regex regex = ZalriLor.GlobalDefinitions.CreateRegExForPlaceToSubstituteConstantParameters(pattern);
-						MatchCollection matchCollection = regex.Matches(text);
+						MatchCollection matchCollection = regex.Matches(expression);
 						// The matches were found in the escaped copy but are applied to the raw
 						// expression. This assumes the escaping swaps one character for one
 						// character, so offsets line up between the two strings.
-						text = vf.Value;
+						expression = vf.Value;
 						if (matchCollection != null && matchCollection.Count > 0)
 						{
 							// Matches are replaced from last to first so that replacing one match
@@ -520,19 +520,19 @@ namespace BReport
 							for (int i = matchCollection.Count - 1; i > -1; i--)
 							{
 								Match match = matchCollection[i];
-								string text2 = BDocuments.FormulaFormatter.RemoveSeparationSymbolsToSubstituteConstantParameters(text, match.Index, match.Length);
+								string placeholder = BDocuments.FormulaFormatter.RemoveSeparationSymbolsToSubstituteConstantParameters(expression, match.Index, match.Length);
 								// A placeholder is looked up in the table only when it is not
 								// cached yet. After this, ContainValues is expected to hold the
 								// key, because the indexer below is used without a check.
-								if (edt.ContainValues == null || !edt.ContainValues.Contains(text2))
+								if (edt.ContainValues == null || !edt.ContainValues.Contains(placeholder))
 								{
-									DataTableExtensions.GetParametersValues(edt, text2, false, ElleNex.ResolveTypes.BeforeClone, vf.DefaultValue);
+									DataTableExtensions.GetParametersValues(edt, placeholder, false, ElleNex.ResolveTypes.BeforeClone, vf.DefaultValue);
 								}
 								edt.DocumentFolder.Status = BDocuments.DocumentFolder.ReportDocStatusList.Pending;
-								BDataManager.ReplaceHelper.ReplaceAt(ref text, match.Index, match.Length, Convert.ToString(edt.ContainValues[text2].Value), "", "");
+								BDataManager.ReplaceHelper.ReplaceAt(ref expression, match.Index, match.Length, Convert.ToString(edt.ContainValues[placeholder].Value), "", "");
 							}
 						}
-						result = text;
+						result = expression;
 					}
 				}
 			}
