@@ -140,25 +140,23 @@ namespace BReport
 						ElleNex.FormulaHelper formulaHelper = new ElleNex.FormulaHelper();
 						formulaHelper.DocumentFolder = documentFolder;
 						formulaHelper.DataObject = documentFolder.GetDataObject();
-						ElleNex.FormulaHelper formulaHelper2 = formulaHelper;
 						// BeforeClone resolves through the HTML style resolver. Every other
 						// resolve type uses the formula helper directly.
 						if (resolveType == ElleNex.ResolveTypes.BeforeClone)
 						{
-							condition.Expression.ConditionsCodeResolved[i] = ElleNex.BHtmlStyles.Resolve(e, formulaHelper2.GetHtmlResolveData(), formulaHelper2.GetEvaluateData());
+							condition.Expression.ConditionsCodeResolved[i] = ElleNex.BHtmlStyles.Resolve(e, formulaHelper.GetHtmlResolveData(), formulaHelper.GetEvaluateData());
 						}
 						else
 						{
-							condition.Expression.ConditionsCodeResolved[i] = formulaHelper2.GetResolvedFormulaString(e, resolveType);
+							condition.Expression.ConditionsCodeResolved[i] = formulaHelper.GetResolvedFormulaString(e, resolveType);
 						}
-						formulaHelper2 = null;
 					}
 				}
 				if (condition.Conditions != null)
 				{
 					for (int j = 0; j < condition.Conditions.Count; j++)
 					{
-						bool flag = condition.Conditions[j].ResolveCondition(documentFolder, resolveType);
+						condition.Conditions[j].ResolveCondition(documentFolder, resolveType);
 					}
 				}
 			}
@@ -261,7 +259,7 @@ namespace BReport
 								// existingFile is still uploaded.
 								createdFileName = existingFile;
 							}
-							bool deleteTempFile = ZalriLor.FilesGlobalDefinitions.DeleteTempFile(tempFile);
+							ZalriLor.FilesGlobalDefinitions.DeleteTempFile(tempFile);
 						}
 					}
 				}
@@ -279,7 +277,7 @@ namespace BReport
 							// The CalculateValue result is ignored. Values[0] is read anyway, so a
 							// parameter whose value list ends up empty throws here and is caught
 							// and recorded below.
-							bool flag = CalculateValue(current, data.Parameters, app, edt.DataRow);
+							CalculateValue(current, data.Parameters, app, edt.DataRow);
 							dictionary[current.Name] = current.Values[0];
 						}
 					}
@@ -471,7 +469,7 @@ namespace BReport
 							// The unzipped intermediate file is deleted even when zipping fails.
 							// In that case createdFileName still names the deleted file and the
 							// method returns false.
-							bool deleteTempFile = ZalriLor.FilesGlobalDefinitions.DeleteTempFile(tempFile);
+							ZalriLor.FilesGlobalDefinitions.DeleteTempFile(tempFile);
 						}
 					}
 				}
