@@ -139,18 +139,17 @@ namespace BDocuments
                 string[] strArray = null;
                 if (e.Data.GetDataPresent(DataFormats.FileDrop, false))
                 {
-                    object obj2 = e.Data.GetData(StringLookup.Get(0x95c2), false);
+                    e.Data.GetData(StringLookup.Get(0x95c2), false);
                     strArray = (string[]) ((DataObject) e.Data).GetData(DataFormats.FileDrop);
                     if (strArray != null)
                     {
                         foreach (string str in strArray)
                         {
-                            DragedFiles files = this.Files;
                             DragedFile item = new DragedFile {
                                 FileName = str,
                                 KeepOriginal = true
                             };
-                            files.Add(item);
+                            this.Files.Add(item);
                         }
                     }
                 }
@@ -170,12 +169,11 @@ namespace BDocuments
                         source.WriteTo(destination);
                         // Disposing closes the file before listeners read it.
                         destination.Dispose();
-                        DragedFiles files2 = this.Files;
-                        DragedFile file4 = new DragedFile {
+                        DragedFile item = new DragedFile {
                             FileName = file,
                             KeepOriginal = false
                         };
-                        files2.Add(file4);
+                        this.Files.Add(item);
                     }
                 }
                 // The timer starts even when neither format matched, so the event depends only on

@@ -64,18 +64,18 @@ namespace ZalriLor
 
                 // These lines build the wrapper class Calculator with the method EvaluateIt. The
                 // names here must match the CreateInstance and GetMethod lookups below.
-                StringBuilder newcode1 = source.Append("imports System" + Environment.NewLine);
-                StringBuilder newcode2 = source.Append("imports System.Linq" + Environment.NewLine);
-                StringBuilder newcode3 = source.Append("imports System.Xml.Linq" + Environment.NewLine);
-                StringBuilder newcode4 = source.Append("imports System.Core" + Environment.NewLine);
-                StringBuilder newcode5 = source.Append("imports System.Data" + Environment.NewLine);
-                StringBuilder newcode6 = source.Append("imports System.Data.DataSetExtensions" + Environment.NewLine);
-                StringBuilder newcode7 = source.Append("imports System.Text" + Environment.NewLine);
-                StringBuilder newcode8 = source.Append("Public Class Calculator" + Environment.NewLine);
-                StringBuilder newcode9 = source.Append("Public Function EvaluateIt() As Object" + Environment.NewLine);
-                StringBuilder newcode10 = source.Append(code + Environment.NewLine);
-                StringBuilder newcode11 = source.Append("End Function" + Environment.NewLine);
-                StringBuilder newcode12 = source.Append("End Class" + Environment.NewLine);
+                source.Append("imports System" + Environment.NewLine);
+                source.Append("imports System.Linq" + Environment.NewLine);
+                source.Append("imports System.Xml.Linq" + Environment.NewLine);
+                source.Append("imports System.Core" + Environment.NewLine);
+                source.Append("imports System.Data" + Environment.NewLine);
+                source.Append("imports System.Data.DataSetExtensions" + Environment.NewLine);
+                source.Append("imports System.Text" + Environment.NewLine);
+                source.Append("Public Class Calculator" + Environment.NewLine);
+                source.Append("Public Function EvaluateIt() As Object" + Environment.NewLine);
+                source.Append(code + Environment.NewLine);
+                source.Append("End Function" + Environment.NewLine);
+                source.Append("End Class" + Environment.NewLine);
 
                 try
                 {
