@@ -147,7 +147,7 @@ namespace BDocumentsUI
         {
             // The search starts at row 0 in the TypeID column. If the type is no longer in the
             // list, the focus is left unchanged.
-            int rowHandle = this.gridView1.LocateByValue(0, this.gridView1.Columns["TypeID"], (object)typeID);
+            int rowHandle = this.gridView1.LocateByValue(0, this.gridView1.Columns["TypeID"], typeID);
 
             if (rowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
                 this.gridView1.FocusedRowHandle = rowHandle;

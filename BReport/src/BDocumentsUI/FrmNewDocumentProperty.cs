@@ -187,11 +187,11 @@ namespace BDocumentsUI
                     // Selecting the combo item raises its change events. LoadDataSource is still
                     // called explicitly below, so the grid or command is loaded even if the
                     // selection does not change.
-                    bool selected = DataSourceCombo.SelectItemByValue((object)DocumentProperty.Value.DataSourceType, true);
+                    bool selected = DataSourceCombo.SelectItemByValue(DocumentProperty.Value.DataSourceType, true);
                 }
                 else
                 {
-                    bool selected = DataSourceCombo.SelectItemByValue((object)Parameter.DataSourceTypes.None, true);
+                    bool selected = DataSourceCombo.SelectItemByValue(Parameter.DataSourceTypes.None, true);
                 }
                 EnableCheckBox.Checked = myFunctions.IsDocumentPropertyEnable(DocumentProperty);
                 LoadDataSource(GetDatasourceHit());
