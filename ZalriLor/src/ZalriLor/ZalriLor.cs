@@ -591,10 +591,8 @@ namespace ZalriLor
                 if (col is IList)
                 {
                     IList list = (IList)col;
-                    object item;
-                    foreach (object entry in list)
+                    foreach (object item in list)
                     {
-                        item = entry;
                         try
                         {
                             if (item is IDisposable)
