@@ -11,18 +11,18 @@ namespace BReport
 		/// <summary>
 		/// The report id, kept apart from the numeric journal id in ID.
 		/// </summary>
-		private Guid _gidid;
-		private int _iidid;
-		private string _strstrName;
-		private int _intintDocumentVersionID;
-		private DateTime _datdatStarted;
-		private DateTime _datdatCompleted;
-		private int _intintHasLinks;
+		private Guid _gid;
+		private int _id;
+		private string _strName;
+		private int _intDocumentVersionID;
+		private DateTime _datStarted;
+		private DateTime _datCompleted;
+		private int _intHasLinks;
 		private string _strError;
 		private string _strUserName;
 		private JournalStatus _journalstatusStatusID;
-		private short _shtshtObjectType;
-		private int _intintObjectID;
+		private short _shtObjectType;
+		private int _intObjectID;
 		
 		#region Constructors
 
@@ -39,12 +39,12 @@ namespace BReport
 		{
 			get
 			{
-				return _gidid;
+				return _gid;
 			}
 
 			set
 			{
-				_gidid = value;
+				_gid = value;
 			}
 		}
 
@@ -55,12 +55,12 @@ namespace BReport
 		{
 			get
 			{
-				return _iidid;
+				return _id;
 			}
 
 			set
 			{
-				_iidid = value;
+				_id = value;
 			}
 		}
 
@@ -71,12 +71,12 @@ namespace BReport
 		{
 			get
 			{
-				return _strstrName;
+				return _strName;
 			}
 
 			set
 			{
-				_strstrName = value;
+				_strName = value;
 			}
 		}
 
@@ -87,12 +87,12 @@ namespace BReport
 		{
 			get
 			{
-				return _intintDocumentVersionID;
+				return _intDocumentVersionID;
 			}
 
 			set
 			{
-				_intintDocumentVersionID = value;
+				_intDocumentVersionID = value;
 			}
 		}
 
@@ -103,12 +103,12 @@ namespace BReport
 		{
 			get
 			{
-				return _datdatStarted;
+				return _datStarted;
 			}
 
 			set
 			{
-				_datdatStarted = value;
+				_datStarted = value;
 			}
 		}
 
@@ -119,12 +119,12 @@ namespace BReport
 		{
 			get
 			{
-				return _datdatCompleted;
+				return _datCompleted;
 			}
 
 			set
 			{
-				_datdatCompleted = value;
+				_datCompleted = value;
 			}
 		}
 		
@@ -135,12 +135,12 @@ namespace BReport
 		{
 			get
 			{
-				return _intintHasLinks;
+				return _intHasLinks;
 			}
 
 			set
 			{
-				_intintHasLinks = value;
+				_intHasLinks = value;
 			}
 		}
 
@@ -201,12 +201,12 @@ namespace BReport
 			// Stored as a short, so values above 32767 cannot be stored here.
 			get
 			{
-				return _shtshtObjectType;
+				return _shtObjectType;
 			}
 
 			set
 			{
-				_shtshtObjectType = value;
+				_shtObjectType = value;
 			}
 		}
 
@@ -218,12 +218,12 @@ namespace BReport
 			get
 			{
 				// Read together with ObjectType to identify the item in the journal.
-				return _intintObjectID;
+				return _intObjectID;
 			}
 
 			set
 			{
-				_intintObjectID = value;
+				_intObjectID = value;
 			}
 		}
 	}
