@@ -148,8 +148,8 @@ namespace BDocumentsUI
         // key, then their brackets are trimmed.
         if (norAbsolutePartsSQL.Contains("RIMPSU_TRANSFER"))
         {
-            rimpsuTransferFrom = norAbsolutePartsSQL.Between("RIMPSU_TRANSFER", BData.Constants.cTransferBetween + Sql.Constants.mQ(BSource.ObjectRelations.cqlrRightObjectKey) + BData.Constants.RepiBr).Trim().Trim('(', ')');
-            rimpsuTransferTo = norAbsolutePartsSQL.Between("RIMPSU_TRANSFER", BData.Constants.cTransferBetween + Sql.Constants.mQ(BSource.ObjectRelations.cqlrLeftObjectKey) + BData.Constants.RepiBr).Trim().Trim('(', ')');
+            rimpsuTransferFrom = norAbsolutePartsSQL.Between("RIMPSU_TRANSFER", BData.Constants.cTransferBetween + Sql.Constants.QuoteName(BSource.ObjectRelations.cqlrRightObjectKey) + BData.Constants.RepiBr).Trim().Trim('(', ')');
+            rimpsuTransferTo = norAbsolutePartsSQL.Between("RIMPSU_TRANSFER", BData.Constants.cTransferBetween + Sql.Constants.QuoteName(BSource.ObjectRelations.cqlrLeftObjectKey) + BData.Constants.RepiBr).Trim().Trim('(', ')');
             isrimpsutransfer = true;
         }
 
@@ -528,9 +528,9 @@ namespace BDocumentsUI
           types = ZalriLor.Constants.cqlANDString;
 
         string sql = BData.Constants.cTransferSelect
-            + Sql.Constants.mQ(BDocuments.Setups.DocSQLFields.cqlDocument)
+            + Sql.Constants.QuoteName(BDocuments.Setups.DocSQLFields.cqlDocument)
             + BData.Constants.cEscapeFrom
-            + Sql.Constants.mQ(BDocuments.Setups.DocSQLFields.cqlEvent)
+            + Sql.Constants.QuoteName(BDocuments.Setups.DocSQLFields.cqlEvent)
             + BData.Constants.cTransferWhere;
 
         if (!this.AllDocumentVersions)
@@ -566,7 +566,7 @@ namespace BDocumentsUI
             throw new Exception(BData.Constants.cSqlPropertyTypeFolder);
           case (FilterComponents.ParameterTypes.Date):
             prefix = BData.Constants.cTransferSqlDate;
-            valueType = Sql.Constants.mQ(BData.Constants.cTransferNamePropDate);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cTransferNamePropDate);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cTransferJoinDate;
@@ -574,7 +574,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Decimal):
             prefix = BData.Constants.cTransferSqlDecimal;
-            valueType = Sql.Constants.mQ(BData.Constants.cTransferNamePropDecimal);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cTransferNamePropDecimal);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cTransferJoinDecimal;
@@ -582,7 +582,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Integer):
             prefix = BData.Constants.cTransferSqlInteger;
-            valueType = Sql.Constants.mQ(BData.Constants.cTransferNamePropInteger);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cTransferNamePropInteger);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cTransferJoinInteger;
@@ -590,7 +590,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Boolean):
             prefix = BData.Constants.cTransferSqlBoolean;
-            valueType = Sql.Constants.mQ(BData.Constants.cTransferNamePropBoolean);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cTransferNamePropBoolean);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cTransferJoinBoolean;
@@ -598,7 +598,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Text):
             prefix = BData.Constants.cTransferSqlText;
-            valueType = Sql.Constants.mQ(BData.Constants.cTransferNamePropText);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cTransferNamePropText);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cTransferJoinText;
@@ -631,11 +631,11 @@ namespace BDocumentsUI
           types = BData.Constants.cAndType;
 
         string sql = BData.Constants.cDirectSelect
-            + Sql.Constants.mQ(BDocuments.Setups.DocClassDefs.cqlDc_Nam)
+            + Sql.Constants.QuoteName(BDocuments.Setups.DocClassDefs.cqlDc_Nam)
             + BData.Constants.cEscapeFrom
-            + Sql.Constants.mQ(SqlFields.DocKey)
+            + Sql.Constants.QuoteName(SqlFields.DocKey)
             + BData.Constants.cDirectJoin
-            + Sql.Constants.mQ(BDocuments.Setups.DocSQLFields.cqlEvent)
+            + Sql.Constants.QuoteName(BDocuments.Setups.DocSQLFields.cqlEvent)
             + BData.Constants.cDirectWhere;
 
         if (!this.AllDocumentVersions)
@@ -668,7 +668,7 @@ namespace BDocumentsUI
             throw new Exception(BData.Constants.cSqlPropertyTypeFolder);
           case (FilterComponents.ParameterTypes.Date):
             prefix = BData.Constants.cSqlDate;
-            valueType = Sql.Constants.mQ(BData.Constants.cNamePropDate);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cNamePropDate);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cJoinDate;
@@ -676,7 +676,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Decimal):
             prefix = BData.Constants.cSqlDecimal;
-            valueType = Sql.Constants.mQ(BData.Constants.cNamePropDecimal);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cNamePropDecimal);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cJoinDecimal;
@@ -684,7 +684,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Integer):
             prefix = BData.Constants.cSqlInteger;
-            valueType = Sql.Constants.mQ(BData.Constants.cNamePropInteger);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cNamePropInteger);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cJoinInteger;
@@ -692,7 +692,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Boolean):
             prefix = BData.Constants.cSqlBoolean;
-            valueType = Sql.Constants.mQ(BData.Constants.cNamePropBoolean);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cNamePropBoolean);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cJoinBoolean;
@@ -700,7 +700,7 @@ namespace BDocumentsUI
             break;
           case (FilterComponents.ParameterTypes.Text):
             prefix = BData.Constants.cSqlText;
-            valueType = Sql.Constants.mQ(BData.Constants.cNamePropText);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cNamePropText);
             if (clauseValue.IndexOf(BSource.ObjectValues.cqlvSeparator + valueType + BData.Constants.RepiBr) == -1)
             {
                 clauseValue = clauseValue + ZalriLor.ControlData.csqlInnerJoin + valueType + BData.Constants.cJoinText;
@@ -734,13 +734,13 @@ namespace BDocumentsUI
           types = BData.Constants.cAndType;
 
         string sql = BData.Constants.cInheritedSelect;
-        sql = sql + BData.Constants.cInheritedFirstColumn + Sql.Constants.mQ(BSource.DocExplosions.cqlEs_Cla) + BData.Constants.cInheritedAliasClass;
-        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.mQ(BSource.DocExplosions.cqlEp_Pro) + BData.Constants.cInheritedAliasProperty;
-        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.mQ(BDocuments.Setups.DocPropsDefs.cqlDp_Nam) + BData.Constants.cInheritedAliasName;
-        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.mQ(BDocuments.Setups.DocPropsDefs.cqlDp_Typ) + BData.Constants.cInheritedAliasType;
-        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.mQ(BDocuments.Setups.DocExplosionsDefs.cqlEs_Pro) + BData.Constants.cInheritedAliasExplosion;
-        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.mQ(SqlFields.DocKey) + BData.Constants.cInheritedAliasKey;
-        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.mQ(BSource.ObjectRelations.cqlrRightObjectKey) + BData.Constants.cInheritedAliasRight;
+        sql = sql + BData.Constants.cInheritedFirstColumn + Sql.Constants.QuoteName(BSource.DocExplosions.cqlEs_Cla) + BData.Constants.cInheritedAliasClass;
+        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.QuoteName(BSource.DocExplosions.cqlEp_Pro) + BData.Constants.cInheritedAliasProperty;
+        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.QuoteName(BDocuments.Setups.DocPropsDefs.cqlDp_Nam) + BData.Constants.cInheritedAliasName;
+        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.QuoteName(BDocuments.Setups.DocPropsDefs.cqlDp_Typ) + BData.Constants.cInheritedAliasType;
+        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.QuoteName(BDocuments.Setups.DocExplosionsDefs.cqlEs_Pro) + BData.Constants.cInheritedAliasExplosion;
+        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.QuoteName(SqlFields.DocKey) + BData.Constants.cInheritedAliasKey;
+        sql = sql + BData.Constants.cInheritedColumn + Sql.Constants.QuoteName(BSource.ObjectRelations.cqlrRightObjectKey) + BData.Constants.cInheritedAliasRight;
 
         if (!this.AllDocumentVersions)
           sql = BSource.ObjectValues.cRdfObjectValueScopeValuesAny + sql;
@@ -772,27 +772,27 @@ namespace BDocumentsUI
         {
           case (FilterComponents.ParameterTypes.Date):
             prefix = BData.Constants.cInheritedSqlDate;
-            valueType = Sql.Constants.mQ(BData.Constants.cInheritedNamePropDate);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cInheritedNamePropDate);
             cast = BData.Constants.cInheritedCastDate;
             break;
           case (FilterComponents.ParameterTypes.Decimal):
             prefix = BData.Constants.cInheritedSqlDecimal;
-            valueType = Sql.Constants.mQ(BData.Constants.cInheritedNamePropDecimal);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cInheritedNamePropDecimal);
             cast = BData.Constants.cInheritedCastDecimal;
             break;
           case (FilterComponents.ParameterTypes.Integer):
             prefix = BData.Constants.cInheritedSqlInteger;
-            valueType = Sql.Constants.mQ(BData.Constants.cInheritedNamePropInteger);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cInheritedNamePropInteger);
             cast = BData.Constants.cInheritedCastInteger;
             break;
           case (FilterComponents.ParameterTypes.Boolean):
             prefix = BData.Constants.cInheritedSqlBoolean;
-            valueType = Sql.Constants.mQ(BData.Constants.cInheritedNamePropBoolean);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cInheritedNamePropBoolean);
             cast = BData.Constants.cInheritedCastBoolean;
             break;
           case (FilterComponents.ParameterTypes.Text):
             prefix = BData.Constants.cInheritedSqlText;
-            valueType = Sql.Constants.mQ(BData.Constants.cInheritedNamePropText);
+            valueType = Sql.Constants.QuoteName(BData.Constants.cInheritedNamePropText);
             cast = BData.Constants.cInheritedCastText;
             break;
           case (FilterComponents.ParameterTypes.Folder):

@@ -11,7 +11,7 @@ namespace BSql
             /// A column or table name quoted for SQL ([name]; a closing bracket in the name is
             /// doubled).
             /// </summary>
-            public static string mQ(string name)
+            public static string QuoteName(string name)
             {
                 return "[" + (name ?? "").Replace("]", "]]") + "]";
             }
