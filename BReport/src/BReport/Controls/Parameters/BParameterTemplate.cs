@@ -554,8 +554,8 @@ namespace BReport.Controls.Parameters
                         if (e.ButtonObject is ToolStripButton)
                         {
                             ToolStripButton _button = (ToolStripButton)e.ButtonObject;
-                            var with1 = _button.Name;
-                            if (with1 == Strings.Filter)
+                            var buttonName = _button.Name;
+                            if (buttonName == Strings.Filter)
                             {
                                 if (Functions.gfrmMetaDataFilter.SelectMetaTable(_Parameter, _iFormulaControl, ref _codeNamespace, Strings.ParameterFilter, "", this.Owner_Id(), this.fIsOpenedJob))
                                 {
@@ -569,11 +569,11 @@ namespace BReport.Controls.Parameters
                                     }
                                 }
                             }
-                            else if (with1 == Strings.CustomCode)
+                            else if (buttonName == Strings.CustomCode)
                             {
                                 ElleNex.Functions.ClearFormula(_Parameter, _iFormulaControl);
                             }
-                            else if (with1 == Strings.EnumCustomCode)
+                            else if (buttonName == Strings.EnumCustomCode)
                             {
                                 if (GlobalFunctions.EditFunction(ref _codeNamespace, this.Owner_Id(), GlobalFunctions.GetSourceCodeType(this.fIsOpenedJob)))
                                 {
