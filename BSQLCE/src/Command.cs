@@ -125,7 +125,7 @@ namespace BSQLCE
         public object Execute()
         {
             object data = null;
-            bool flag = this.ExecuteCommand(this, this._returns, ref data);
+            this.ExecuteCommand(this, this._returns, ref data);
             return data;
         }
 

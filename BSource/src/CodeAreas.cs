@@ -262,7 +262,7 @@ namespace BSource
                 foreach (XmlNode codeNode in node.ChildNodes)
                 {
                     CodeArea value = new CodeArea();
-                    bool r = value.XMLNodeSet(codeNode, password, options);
+                    value.XMLNodeSet(codeNode, password, options);
                     this.Add(value);
                 }
                 result = true;

@@ -124,7 +124,7 @@ namespace BSource
                     {
                         if (!string.IsNullOrEmpty(rae.Name))
                         {
-                            int pos = compilerOptions.ReferencedAssemblies.Add(rae.Name);
+                            compilerOptions.ReferencedAssemblies.Add(rae.Name);
                         }
 					}
                 }
@@ -324,7 +324,7 @@ namespace BSource
                     {
 						// Existing item areas are replaced only when the XML has an areas element.
 						this.ItemAreas = new CodeAreas();
-						bool r = _itemAreas.XMLNodeSet(namePropertiesNode, password, options);
+						_itemAreas.XMLNodeSet(namePropertiesNode, password, options);
                     }
                     result = true;
                 }

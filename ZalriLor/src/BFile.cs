@@ -329,7 +329,7 @@ public sealed partial class BFile
             {
                 // Creates the folder first. Its result is not checked, so a failure shows up as an
                 // exception from CreateText, which also overwrites any existing file.
-                bool dumit = CreatePath(fileName);
+                CreatePath(fileName);
                 System.IO.StreamWriter streamWriter = System.IO.File.CreateText(fileName);
                 streamWriter.Write(text);
                 streamWriter.Close();

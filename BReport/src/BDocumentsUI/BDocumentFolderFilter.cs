@@ -317,7 +317,7 @@ namespace BDocumentsUI {
                 }
 
                 if (getDescription) {
-                    string desc = Support.GetDescription(condition, Condition.DescriptionType.Simple, false, false);
+                    Support.GetDescription(condition, Condition.DescriptionType.Simple, false, false);
                 }
 
 

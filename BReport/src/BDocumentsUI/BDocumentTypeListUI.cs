@@ -241,7 +241,7 @@ namespace BDocumentsUI
                         gridView1.GetFocusedDataRow() as RTShared.RTDataSets.dsMiscData.DocumentTypesRow;
                     if (typeRow != null)
                     {
-                        bool created = prop.ReadType(typeRow.TypeID);
+                        prop.ReadType(typeRow.TypeID);
                     }
                 }
 

@@ -262,7 +262,7 @@ namespace BDocumentsUI
         void btnDocumentTags_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The result of DoItemSelect is not used here.
-            bool bOK = DoItemSelect();
+            DoItemSelect();
         }
 
         #endregion

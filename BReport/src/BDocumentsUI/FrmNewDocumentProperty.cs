@@ -94,9 +94,9 @@ namespace BDocumentsUI
             try
             {
                 DataSourceCombo.Properties.Items.Clear();
-                int intNone = DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.None));
-                int intDiscreteValues = DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.DiscreteValues));
-                int intSQL = DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.Command));
+                DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.None));
+                DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.DiscreteValues));
+                DataSourceCombo.Properties.Items.Add(new Col.BListItem(Parameter.DataSourceTypes.Command));
             }
             catch (Exception er) { ZalriLor.Errors.Handle(er, ErrorTypes.Unspecified, "", false, false); }
         }

@@ -212,7 +212,7 @@ namespace BDocumentsUI
                 // with a null EditValue and AllowGrayed, so they show as indeterminate.
                 if(null != this._editData)
                 {
-                    bool isSystem = BReport.DataObjects.Document.FileType.IsSystem(this._editData);
+                    BReport.DataObjects.Document.FileType.IsSystem(this._editData);
 
                     this.beSystemEditor.Text = BReport.DataObjects.Document.FileType.GetSystemEditorPath(this._editData);
                     this.beSystemViewer.Text = BReport.DataObjects.Document.FileType.GetSystemViewerPath(this._editData);

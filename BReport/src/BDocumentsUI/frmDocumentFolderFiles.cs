@@ -175,7 +175,7 @@ namespace BDocumentsUI
             this.dockPropertyFilter.Init(propertyFilterSource, propertyCondition, documentFolder);
             // Forced, so the permissions passed in are applied even if the grid already has roles
             // bound.
-            bool result = this.LoadRoles(true);
+            this.LoadRoles(true);
         }
 
         protected override void Dispose(bool disposing)

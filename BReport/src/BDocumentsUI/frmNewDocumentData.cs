@@ -346,7 +346,7 @@ namespace BDocumentsUI
                         componentContainer1.SuspendLayout();
                         bool b = FilterControl.CanShow(componentContainer1);
                         _reportProperties = new BDocumentProperties();
-                        bool bHasData = _reportProperties.ReadType(id);
+                        _reportProperties.ReadType(id);
                         //Add ReportProperties
                         foreach (IDocumentProperty item in _reportProperties)
                         {
@@ -385,7 +385,7 @@ namespace BDocumentsUI
                             else
                             {
                                 parameter.ParameterType = FilterComponents.ParameterTypes.List;
-                                bool bd = parameter.ListSource.SetSource(DocumentListSource.Table, DocumentListSource.Column, false);
+                                parameter.ListSource.SetSource(DocumentListSource.Table, DocumentListSource.Column, false);
                             }
                             parameter.ID = property.ID;
                             parameter.Direction = ParameterDirection.Input;

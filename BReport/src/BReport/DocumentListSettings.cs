@@ -192,7 +192,7 @@ namespace BReport
                 if (notesNode != null)
                 {
                     NoteSettings = new NotesSettings();
-                    bool boolRet = NoteSettings.XMLNodeSet(notesNode, password, options);
+                    NoteSettings.XMLNodeSet(notesNode, password, options);
                 }
 
                 // This is reached only when every read succeeded; any exception leaves ret false,

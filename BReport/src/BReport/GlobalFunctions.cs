@@ -1083,7 +1083,7 @@ namespace BReport
 
                 node.Tag = tag;
 
-                int index = nodes.Add(node);
+                nodes.Add(node);
             }
             catch (Exception)
             {

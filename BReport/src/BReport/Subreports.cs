@@ -55,7 +55,7 @@ namespace BReport
 					{
 						subreport = new Subreport();
 						// The result is ignored; Subreport.XMLNodeSet always returns false.
-						bool applyOK = subreport.XMLNodeSet(nSubreport, password, options);
+						subreport.XMLNodeSet(nSubreport, password, options);
 						this.Add(subreport);
 					}
 					catch (Exception ex)

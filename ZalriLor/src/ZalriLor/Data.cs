@@ -100,7 +100,7 @@ namespace ZalriLor
                     }
 
                     stllog = stllog + type.ToString().PadRight(7, ' ') + ", " + data;
-                    bool Iresult = _LogFile.WriteToLogFile(stllog, false);
+                    _LogFile.WriteToLogFile(stllog, false);
                 }
             }
             catch (Exception ex)

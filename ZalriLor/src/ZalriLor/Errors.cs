@@ -51,7 +51,7 @@ namespace ZalriLor
         public static void Handle(Exception ex, ErrorTypes type, string title, bool silenceMode, bool bubble)
         {
             Logger.Error(ex);
-            bool done = Errors.ErrorHandler.GetInstance("").Handle(ex, type, title, silenceMode, bubble);
+            Errors.ErrorHandler.GetInstance("").Handle(ex, type, title, silenceMode, bubble);
         }
 
         public class ErrorHandler
@@ -125,7 +125,7 @@ namespace ZalriLor
                     {
                         _LogFile = new Log(_LogFileName);
                     }
-                    bool logedToFile = _LogFile.WriteToLogFile(log, silentMode);
+                    _LogFile.WriteToLogFile(log, silentMode);
                     //handle alert which is to be displayed to the user
                     if (type != default(ErrorTypes))
                     {

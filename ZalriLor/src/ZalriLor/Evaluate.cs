@@ -53,10 +53,10 @@ namespace ZalriLor
             {
                 // These assemblies must match the imports written into the wrapper source, or the
                 // compile fails on the imports themselves.
-                int ireferencesystemlinq = param.ReferencedAssemblies.Add("System.Linq.dll");
-                int ireferencesystemxmllinq = param.ReferencedAssemblies.Add("System.Xml.Linq.dll");
-                int ireferencesystemcore = param.ReferencedAssemblies.Add("System.Core.dll");
-                int ireferencesystemdata = param.ReferencedAssemblies.Add("System.Data.dll");
+                param.ReferencedAssemblies.Add("System.Linq.dll");
+                param.ReferencedAssemblies.Add("System.Xml.Linq.dll");
+                param.ReferencedAssemblies.Add("System.Core.dll");
+                param.ReferencedAssemblies.Add("System.Data.dll");
                 param.CompilerOptions = "/Optimize";
                 param.GenerateInMemory = true;
 

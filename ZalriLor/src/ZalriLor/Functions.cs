@@ -1881,7 +1881,7 @@ namespace ZalriLor
 							result = ZalriLor.Functions.ToInt16(value);
 							break;
 						case SType.Int32:
-							bool converted = IsTrue(value, simpleTypeCode, ref tempResult);
+							IsTrue(value, simpleTypeCode, ref tempResult);
 							result = tempResult;
 							break;
 						case SType.Int64:
@@ -2172,7 +2172,7 @@ namespace ZalriLor
 
 				string subKey = Functions.GetPartOfString(ref registryEntry, @"\", false);
 
-				bool res = Functions.SetValue(Registry.CurrentUser, registryEntry, keyName, value);
+				Functions.SetValue(Registry.CurrentUser, registryEntry, keyName, value);
 
 				result = true;
 			}

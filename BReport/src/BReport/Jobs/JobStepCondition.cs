@@ -193,9 +193,9 @@ namespace BReport.Jobs
 
             try
             {
-                bool bXMLNodeSet = base.XMLNodeSet(node, password, options);
+                base.XMLNodeSet(node, password, options);
                 this.GotoStep = new GoToStepData();
-                bool bGotoStepSetted = this.GotoStep.XMLNodeSet(node, password, options);
+                this.GotoStep.XMLNodeSet(node, password, options);
                 // Reports success once both reads return without throwing, whatever each read
                 // returned.
                 bSetted = true;

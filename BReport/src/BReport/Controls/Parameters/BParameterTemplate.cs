@@ -383,13 +383,13 @@ namespace BReport.Controls.Parameters
                             // Saved variable values are loaded into the owner's parameters before
                             // the tab filter is built, so the filter shows the template's values
                             // and not the owner's defaults.
-                            bool _loaded = Globals.gfrmFormFunctions.LoadParameterVariables(_parameters, this.ParameterTemplate.Variables, true, false);
+                            Globals.gfrmFormFunctions.LoadParameterVariables(_parameters, this.ParameterTemplate.Variables, true, false);
                         }
                     }
 
                     // The filter is rebuilt even when the template has no variables, and then it
                     // shows the owner's current parameter values.
-                    bool _refreshed = Globals.gfrmFormFunctions.RefreshTabFilter(_parameters, this.forControlParameterFilter, null, Consts.CurrentScope, Consts.PredecessorScope, Consts.PredecessorScope, null);
+                    Globals.gfrmFormFunctions.RefreshTabFilter(_parameters, this.forControlParameterFilter, null, Consts.CurrentScope, Consts.PredecessorScope, Consts.PredecessorScope, null);
                 }
             }
             catch (Exception)
