@@ -10,7 +10,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace ZenveTro
 {
-    // The helpers the main window's trees, grid and layout code calls (frmMain.2-4): each does what its
+    // The helpers the main window's trees, grid and layout code calls (frmMain.Activities, .Runs, .ItemHandlers): each does what its
     // name and call sites say, over the existing BReport.TreeItem / BRepozenveTro row lookups.
 
     /// <summary>The item (folder or report/job) of a node of the report or job tree.</summary>

@@ -7,7 +7,7 @@ using Activities = RTShared.Activities;
 namespace ZenveTro
 {
     /// <summary>
-    /// The state the newer parts of the main window (frmMain.2-4) keep. Where they read a value the
+    /// The state the newer parts of the main window (frmMain.Activities, .Runs, .ItemHandlers) keep. Where they read a value the
     /// older part (frmMain.cs) declares under another name, the name is joined to that field.
     /// </summary>
     public sealed partial class frmMain
