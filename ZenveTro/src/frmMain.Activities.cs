@@ -227,7 +227,7 @@ namespace ZenveTro
         /// Hidden. Showing the panel restores that value and clears the Tag. If the panel was never
         /// hidden this way, a show request leaves it unchanged.
         /// </summary>
-        private void SetPanelVisibility2(DevExpress.XtraBars.Docking.DockPanel panel, bool visible)
+        private void SetPanelVisibility(DevExpress.XtraBars.Docking.DockPanel panel, bool visible)
         {
             isFirstLoad = true;
             if (!visible)
@@ -357,15 +357,15 @@ namespace ZenveTro
             }
         }
 
-        private void OnReloadItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnSettingsItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             OpenSettings();
         }
-        private void OnPlaceholderItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnCloseItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
 
         }
-        private void OnSecondPlaceholderClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnPrintPreviewItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
 
         }
@@ -377,7 +377,7 @@ namespace ZenveTro
         {
             RunActivityAction();
         }
-        private void OnUnusedItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnResetLayoutItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
 
         }

@@ -556,10 +556,10 @@ namespace ZenveTro {
 			}
 		}
 
-		private void OnIdleEventA(object sender, EventArgs e) {
+		private void OnLeftSplitterPositionChanged(object sender, EventArgs e) {
 		}
 
-		private void OnIdleEventB(object sender, EventArgs e) {
+		private void OnDetailSplitterPositionChanged(object sender, EventArgs e) {
 		}
 
 		private void ExportActivities(object sender, ItemClickEventArgs e) {
@@ -577,11 +577,11 @@ namespace ZenveTro {
 			}
 		}
 
-		private void OnRebuildClick(object sender, ItemClickEventArgs e) {
+		private void OnConfigureItemClick(object sender, ItemClickEventArgs e) {
 			OpenSettings();
 		}
 
-		private void OnPlaceholderClick(object sender, ItemClickEventArgs e) {
+		private void OnExecutionModeEditClick(object sender, ItemClickEventArgs e) {
 		}
 
         private void RefreshReportView(object sender, EventArgs e) {

@@ -403,7 +403,7 @@ namespace ZenveTro
             configureItem.Id = 83;
             configureItem.LargeImageIndex = 6;
             configureItem.Name = EmbeddedResources.GetString(21971);
-            configureItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnRebuildClick);
+            configureItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnConfigureItemClick);
             // 
             // helpSubItem
             // 
@@ -691,7 +691,7 @@ namespace ZenveTro
             closeItem.Id = 34;
             closeItem.ImageIndex = 13;
             closeItem.Name = EmbeddedResources.GetString(23470);
-            closeItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnPlaceholderItemClick);
+            closeItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnCloseItemClick);
             // 
             // printPreviewItem
             // 
@@ -699,7 +699,7 @@ namespace ZenveTro
             printPreviewItem.Id = 35;
             printPreviewItem.ImageIndex = 15;
             printPreviewItem.Name = EmbeddedResources.GetString(23510);
-            printPreviewItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnSecondPlaceholderClick);
+            printPreviewItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnPrintPreviewItemClick);
             // 
             // exitItem
             // 
@@ -715,7 +715,7 @@ namespace ZenveTro
             settingsItem.Id = 37;
             settingsItem.ImageIndex = 17;
             settingsItem.Name = EmbeddedResources.GetString(23581);
-            settingsItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnReloadItemClick);
+            settingsItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnSettingsItemClick);
             // 
             // logoutItem
             // 
@@ -739,7 +739,7 @@ namespace ZenveTro
             executionModeEdit.Id = 41;
             executionModeEdit.Name = EmbeddedResources.GetString(23664);
             executionModeEdit.Width = 80;
-            executionModeEdit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnPlaceholderClick);
+            executionModeEdit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnExecutionModeEditClick);
             // 
             // zoomComboEdit
             // 
@@ -773,7 +773,7 @@ namespace ZenveTro
             resetLayoutItem.ImageIndex = 17;
             resetLayoutItem.Name = EmbeddedResources.GetString(23777);
             resetLayoutItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-            resetLayoutItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnUnusedItemClick);
+            resetLayoutItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnResetLayoutItemClick);
             // 
             // gridCopyItem
             // 
@@ -1317,7 +1317,7 @@ namespace ZenveTro
             leftSplitter.TabIndex = 2;
             leftSplitter.Text = EmbeddedResources.GetString(26677);
             leftSplitter.Visible = false;
-            leftSplitter.SplitterPositionChanged += new System.EventHandler(OnIdleEventA);
+            leftSplitter.SplitterPositionChanged += new System.EventHandler(OnLeftSplitterPositionChanged);
             // 
             // reportTree
             // 
@@ -1488,7 +1488,7 @@ namespace ZenveTro
             detailSplitContainer.SplitterPosition = 107;
             detailSplitContainer.TabIndex = 1;
             detailSplitContainer.Visible = false;
-            detailSplitContainer.SplitterPositionChanged += new System.EventHandler(OnIdleEventB);
+            detailSplitContainer.SplitterPositionChanged += new System.EventHandler(OnDetailSplitterPositionChanged);
             // 
             // activityTree
             // 
