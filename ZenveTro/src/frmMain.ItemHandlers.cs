@@ -185,7 +185,7 @@ namespace ZenveTro {
 			DialogResult dr = fltr.ShowDialog();
 		}
 
-		private void ApplyStatusColor(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e) {
+		private void ApplyStatusImage(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e) {
 			// Only the fetch direction is handled here; values written back by the grid are
 			// ignored.
 			if (e.IsGetData) {
@@ -193,35 +193,35 @@ namespace ZenveTro {
 				// Rows that cannot be resolved to a DataRow are skipped so the cell stays empty.
 				if (dr == null) return;
 				JournalStatus stat = (JournalStatus)(int)dr[EmbeddedResources.GetString(20524)];
-				// formRegistry caches one value per status, so each image is built or looked up
+				// statusImages caches one value per status, so each image is built or looked up
 				// only once and then reused for every row.
-				if (!formRegistry.ContainsKey(stat)) {
+				if (!statusImages.ContainsKey(stat)) {
 					switch (stat) {
 						case JournalStatus.Inactive:
 							// For Inactive, the cached value is PNG bytes from a resource, not an
 							// Image taken from gridImages like the other statuses.
-							formRegistry.Add(stat, LoadLayoutBytes());
+							statusImages.Add(stat, LoadInactiveJournalImage());
 							break;
 						case JournalStatus.Active:
 							// Active rows show no image, so an empty value is cached; the lookup
 							// below throws KeyNotFoundException for any status the switch does
 							// not list.
-							formRegistry.Add(stat, null);
+							statusImages.Add(stat, null);
 							break;
 						case JournalStatus.Present:
-							formRegistry.Add(stat, gridImages.Images[EmbeddedResources.GetString(21032)]);
+							statusImages.Add(stat, gridImages.Images[EmbeddedResources.GetString(21032)]);
 							break;
 						case JournalStatus.Available:
-							formRegistry.Add(stat, gridImages.Images[EmbeddedResources.GetString(21043)]);
+							statusImages.Add(stat, gridImages.Images[EmbeddedResources.GetString(21043)]);
 							break;
 					}
 				}
 
-				e.Value = formRegistry[stat];
+				e.Value = statusImages[stat];
 			}
 		}
 
-		private byte[] LoadLayoutBytes() {
+		private byte[] LoadInactiveJournalImage() {
 			return ConversionSupport.GetByteArray(Properties.Resources.InactiveJournalEntry, ImageFormat.Png);
 		}
 

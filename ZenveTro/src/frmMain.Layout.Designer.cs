@@ -1636,7 +1636,7 @@ namespace ZenveTro
             activityGrid2.OptionsView.AnimationType = DevExpress.XtraGrid.Views.Base.GridAnimationType.AnimateAllContent;
             activityGrid2.OptionsView.ShowGroupPanel = false;
             activityGrid2.OptionsView.ShowIndicator = false;
-            activityGrid2.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(ApplyStatusColor);
+            activityGrid2.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(ApplyStatusImage);
             activityGrid2.CustomColumnDisplayText += new DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventHandler(FormatColumnText);
             activityGrid2.MouseUp += new System.Windows.Forms.MouseEventHandler(ShowGridContextMenu);
             activityGrid2.DoubleClick += new System.EventHandler(HandleActivityChanged);

@@ -38,7 +38,7 @@ namespace ZenveTro
         private string currentFilter = "";
         // Made and bound to the activity grid by the first run's entry (HandleJournalEntry).
         private RTShared.RTDataSets.dsMiscData.ActivityDataDataTable activityTable;
-        private Dictionary<JournalStatus, object> formRegistry = new Dictionary<JournalStatus, object>();
+        private Dictionary<JournalStatus, object> statusImages = new Dictionary<JournalStatus, object>();
         private frmDocuments documentListForm;
         private frmSchedule scheduleForm;
         private object jobState;
