@@ -48,7 +48,7 @@ namespace Tests
 
             using (frmNewDocumentData form = new frmNewDocumentData { DocumentName = "Čapek.pdf", DocumentFolderData = new DocumentFolderData() })
             {
-                Call(form, "Fill", (object)id);
+                Call(form, "Fill", id);
 
                 BFilter.Items items = Field<BFilter.BContainer>(form, "componentContainer1").Parameters;
                 Assert.Single(items);

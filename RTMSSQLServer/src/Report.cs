@@ -239,8 +239,7 @@ public sealed partial class Report
             }
             else if (_cache != null)
             {
-                // The cache field is typed as DataSet, so this cast always succeeds.
-                dsReturn = _cache as DataSet;
+                dsReturn = _cache;
             }
             else
             {

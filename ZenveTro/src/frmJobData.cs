@@ -1088,7 +1088,7 @@ namespace ZenveTro {
             switch (item.StepMajorType) {
                 case BReport.Jobs.StepMajorTypes.Step:
                     BReport.Jobs.JobStep objstep = (BReport.Jobs.JobStep)item.Node.Tag;
-                    list = (IList)objstep.Job.Steps;
+                    list = objstep.Job.Steps;
                     list.Remove(objstep);
                     TriggerList.Nodes.Remove(item.Node);
                     UpdateExternalExtension();
@@ -1183,7 +1183,7 @@ namespace ZenveTro {
                             string selected = "";
                             if (control != null) {
                                 if (control.ValueSource.Type != FilterComponents.Parameter.ValueSourceTypes.Constant) {
-                                    selected = string.Concat(Globals.Enclose((object)(int)control.ValueSource.Type, '»', '»', true), Convert.ToString(control.ValueSource.Data));
+                                    selected = string.Concat(Globals.Enclose((int)control.ValueSource.Type, '»', '»', true), Convert.ToString(control.ValueSource.Data));
                                 }
                             }
                             string root = EmbeddedResources.GetString(7629);

@@ -949,7 +949,7 @@ namespace ZenveTro
             {
                 FormHelper.SetWaitCursor(true, this);
 
-                BFilter.Item item = BReport.GlobalFunctions.GetParentFilterItem(sender as Control) as BFilter.Item;
+                BFilter.Item item = BReport.GlobalFunctions.GetParentFilterItem(sender as Control);
                 FilterComponents.Parameter parameter = GetParameterByName(item.SearchItem);
                 Job job = Data.Parent as Job;
 
@@ -1102,7 +1102,7 @@ namespace ZenveTro
             try
             {
                 Job job = Data.Parent as Job;
-                BFilter.Item item = BReport.GlobalFunctions.GetParentFilterItem(sender as Control) as BFilter.Item;
+                BFilter.Item item = BReport.GlobalFunctions.GetParentFilterItem(sender as Control);
                 PredefinedValuesList valuesList = PredefinedValuesList.FromVariable;
                 FilterComponents.Parameter parameter = null;
 

@@ -242,10 +242,8 @@ namespace ZenveTro
         {
             try
             {
-                // This path edits the parent's StepCondition rather than _stepCondition. It
-                // assumes Parent is a JobStepConditions; any other type throws and the error is
-                // logged.
-                JobStepConditions condition = (JobStepConditions)_stepCondition.ParentCollection;
+                // This path edits the parent's StepCondition rather than _stepCondition.
+                JobStepConditions condition = _stepCondition.ParentCollection;
                 JobStepCondition sCondition = condition.StepCondition;
                 Condition.LogicalOperators logicalOperator = sCondition.LogicalOperator;
                 sCondition.StepCondition = ParseFilterControlElement(ref logicalOperator);

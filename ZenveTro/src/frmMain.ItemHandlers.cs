@@ -514,7 +514,7 @@ namespace ZenveTro {
 			try {
 				// Permissions on the tree are applied first; the folder button then depends only
 				// on the folder type and the user's rights.
-				bool permitted = ApplyDataPermissions((TreeList)documentsTree, e.ReadOnly);
+				bool permitted = ApplyDataPermissions(documentsTree, e.ReadOnly);
 				BarButtonItem button = folderButton;
 				bool enabled;
 				// Virtual folders always disable the button, whatever permissions the user has.

@@ -36,7 +36,7 @@ namespace RTMSSQLServer.Functions
 
         public static string Export(PivotGridControl pivot, string path, string format, bool show, bool manageAutoWidth)
         {
-            return Export((IComponent)pivot, path, format, show);
+            return Export(pivot, path, format, show);
         }
 
         /// <summary>
