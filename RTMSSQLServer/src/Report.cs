@@ -334,7 +334,7 @@ public sealed partial class Report
         {
             // This calls an overload with two arguments that is not shown here; the return value
             // is ignored and the caller gets the structured output file name.
-            bool blnReturn = CreateFile(format, deliveryData);
+            CreateFile(format, deliveryData);
         }
         catch (Exception Exc)
         {
@@ -385,7 +385,7 @@ public sealed partial class Report
                     case ElleNex.DeliveryFileTypes.Local:
                         ElleNex.LocalFileData lfd = deliveryData as ElleNex.LocalFileData;
 
-                        bool blnProcessAdditionalFileNameArguments = _frmViewer.SetAdditionalFileNameArguments(lfd.AdditionalFileNameArguments);
+                        _frmViewer.SetAdditionalFileNameArguments(lfd.AdditionalFileNameArguments);
                         // A non-blank delivery file name overrides the extension passed to
                         // EvaluateFileName and ExportFile.
                         if (!String.IsNullOrWhiteSpace(lfd.FileExtension))
@@ -398,7 +398,7 @@ public sealed partial class Report
                     case ElleNex.DeliveryFileTypes.ECMS:
                         ElleNex.DMFileData dmfile = deliveryData as ElleNex.DMFileData;
 
-                        bool blnECMProcessAdditionalFileNameArguments = _frmViewer.SetAdditionalFileNameArguments(dmfile.AdditionalFileNameArguments);
+                        _frmViewer.SetAdditionalFileNameArguments(dmfile.AdditionalFileNameArguments);
                         if (!String.IsNullOrWhiteSpace(dmfile.FileExtension))
                             strEXT = dmfile.FileExtension;
 
@@ -408,7 +408,7 @@ public sealed partial class Report
 
                         // Other delivery types keep the default export path and clear any extra
                         // file name arguments.
-                        bool blnSetDefaultAdditionalFileNameArguments = _frmViewer.SetAdditionalFileNameArguments("");
+                        _frmViewer.SetAdditionalFileNameArguments("");
 
                         break;
                 }
@@ -417,7 +417,7 @@ public sealed partial class Report
             else
             {
 
-                bool blnSetDefaultAdditionalFileNameArgumentsDef = _frmViewer.SetAdditionalFileNameArguments("");
+                _frmViewer.SetAdditionalFileNameArguments("");
 
             }
             _logger.Debug(String.Format("ExportDSFile {0} to format {1}", exportServerPath, Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format))));
@@ -490,7 +490,7 @@ public sealed partial class Report
 
             // Execute always passes null delivery data, so the export goes to the default export
             // path.
-            bool boolReturn = CreateFile(_format, null);
+            CreateFile(_format, null);
 
 
             bool blnCompleted = false;
@@ -529,7 +529,7 @@ public sealed partial class Report
         // The data set is returned even when Execute reports failure, so callers can get an empty
         // DataSet rather than null.
         DataSet dataSource = new DataSet();
-        bool blnDataSource = DataManager.Execute(cmd, true, dataSource);
+        DataManager.Execute(cmd, true, dataSource);
 
         return dataSource;
     }
@@ -584,7 +584,7 @@ public sealed partial class Report
                         case ElleNex.DeliveryFileTypes.Local:
                             ElleNex.LocalFileData lfd = deliveryData as ElleNex.LocalFileData;
 
-                            bool blnSetAdditionalFileNameArguments = _frmViewer.SetAdditionalFileNameArguments(lfd.AdditionalFileNameArguments);
+                            _frmViewer.SetAdditionalFileNameArguments(lfd.AdditionalFileNameArguments);
 
                             break;
                         default:
@@ -673,7 +673,7 @@ public sealed partial class Report
 
                 _logger.Debug("build the exportServerPath");
 
-                bool blnSetAdditionalFileNameArgumentsDef = _frmViewer.SetAdditionalFileNameArguments("");
+                _frmViewer.SetAdditionalFileNameArguments("");
 
                 _logger.Debug(String.Format("ExportDSFile {0} to format {1}", _strExportFilePath, Globals.Trim(Globals.GetFileExtensionFromOutputFormat(format))));
 
@@ -699,7 +699,7 @@ public sealed partial class Report
                     p.StartInfo.Verb = "print";
                     p.StartInfo.Arguments = printerName;
                     p.StartInfo.CreateNoWindow = true;
-                    bool ret = p.Start();
+                    p.Start();
                     // Start does not wait for printing to finish; disposing the Process object
                     // releases only the handle.
                     p.Dispose();
@@ -774,7 +774,7 @@ public sealed partial class Report
                     {
                         strDataSource = GetConnectionStringValue(rData, "", "");
 
-                        bool blnInitializeConnection = InitializeConnection(strDataSource, ConnectionString, (BDataManager.Command.CommandTypes.StoredProcedure));
+                        InitializeConnection(strDataSource, ConnectionString, (BDataManager.Command.CommandTypes.StoredProcedure));
                     }
                     else
                     {
@@ -835,7 +835,7 @@ public sealed partial class Report
                 }
             }
             
-            bool blnSetAdditionalFileNameArguments = SetAdditionalFileNameArguments("");
+            SetAdditionalFileNameArguments("");
 
 
             blnReturn = true;

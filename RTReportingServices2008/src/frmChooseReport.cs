@@ -68,10 +68,10 @@ public sealed class frmChooseReport : XtraForm
         if (this.GetSelectedReport(out reportPath))
         {
             this.ReportAddress = Report.CreateCaptionReportAddress();
-            bool retValue = Report.SetDatabaseServer(this.ReportAddress, Report.GetServerAddress(this.txtServerName.Text), "");
-            bool flag2 = Report.SetDatabaseUser(this.ReportAddress, this.txtLoginName.Text, "");
-            bool flag3 = Report.SetDatabasePassword(this.ReportAddress, this.txtPassword.Text, "");
-            bool flag4 = Report.SetReportPath(this.ReportAddress, reportPath, "");
+            Report.SetDatabaseServer(this.ReportAddress, Report.GetServerAddress(this.txtServerName.Text), "");
+            Report.SetDatabaseUser(this.ReportAddress, this.txtLoginName.Text, "");
+            Report.SetDatabasePassword(this.ReportAddress, this.txtPassword.Text, "");
+            Report.SetReportPath(this.ReportAddress, reportPath, "");
         }
     }
 
@@ -91,7 +91,7 @@ public sealed class frmChooseReport : XtraForm
 
             ReportTree.TreePrepareCompleted += new ReportsTreeList.TreePrepareCompletedEventHandler(this.PrepareCompleted);
             logger.Trace("Calling Prepare()");
-            bool result = ReportTree.Prepare();
+            ReportTree.Prepare();
 
         }
         catch (Exception ex)

@@ -45,7 +45,7 @@ namespace ZenveTro
                     result = viewer.View(fileName);
                     if (!result)
                     {
-                        Process pr = Process.Start(fileName);
+                        Process.Start(fileName);
                         result = true;
                     }
                 }
@@ -146,7 +146,7 @@ namespace ZenveTro
                 {
                     // open with operation system associated process
                     //.
-                    Process pr = Process.Start(fileName);
+                    Process.Start(fileName);
                     result = true;
                 }
                 #endregion

@@ -65,7 +65,7 @@ namespace ZenveTro
                     XmlNode node = doc.SelectSingleNode("Filter");
                     // call node upload procedure
                     //
-                    bool result = XMLNodeSet(node, null, 0);
+                    XMLNodeSet(node, null, 0);
                 }
             }
 			catch(Exception ex)

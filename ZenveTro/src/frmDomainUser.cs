@@ -124,7 +124,7 @@ namespace ZenveTro
                 }
                 else
                 {
-                    DialogResult result = ProcessMessages.ShowUserInputError(text);
+                    ProcessMessages.ShowUserInputError(text);
                     return false;
                 }
             }

@@ -145,7 +145,7 @@ namespace ZenveTro {
                 if (_jobID != 0) {
                     DataToForm();
                 } else {
-                    bool obj = FormHelper.SelectCBItem(Types, 0, false);
+                    FormHelper.SelectCBItem(Types, 0, false);
                 }
                 SQLCommand_Query.ReportJob = _Job;
                 Parameters.ReportJob = _Job;
@@ -156,7 +156,7 @@ namespace ZenveTro {
         }
         private void LoadTypeInformations() {
             try {
-                bool obj = FormHelper.FillItems(Types, Localization.Utils.GetEnumNames(BReport.Jobs.JobTypes.NonSelect));
+                FormHelper.FillItems(Types, Localization.Utils.GetEnumNames(BReport.Jobs.JobTypes.NonSelect));
             } catch (Exception eErr) {
                 ZalriLor.Errors.Handle(eErr, ZalriLor.ErrorTypes.User, "", false, false);
             }
@@ -205,7 +205,7 @@ namespace ZenveTro {
                         case WizardPage.Settings:
                             ApplyConnection();
                             if (FormToData()) {
-                                bool obj = Functions.PreConfigureReportJob(Parameters);
+                                Functions.PreConfigureReportJob(Parameters);
                                 SetStepPanels(WizardPage.Type2);
                             }
                             break;
@@ -278,7 +278,7 @@ namespace ZenveTro {
                 }
 
                 if (sMsg.Length != 0) {
-                    DialogResult objres = XtraMessageBox.Show(sMsg, EmbeddedResources.GetString(6735));
+                    XtraMessageBox.Show(sMsg, EmbeddedResources.GetString(6735));
                 }
             } catch (Exception) {
             }
@@ -361,7 +361,7 @@ namespace ZenveTro {
                         break;
                 }
             } catch (Exception alErr) {
-                DialogResult objres = XtraMessageBox.Show(alErr.Message);
+                XtraMessageBox.Show(alErr.Message);
             }
         }
         private void SetButtons(ZalriLor.StepsTypes obj) {
@@ -531,7 +531,7 @@ namespace ZenveTro {
             if (sMsg.Length == 0) {
                 istepo = true;
             } else {
-                DialogResult objres = XtraMessageBox.Show(sMsg, EmbeddedResources.GetString(6735));
+                XtraMessageBox.Show(sMsg, EmbeddedResources.GetString(6735));
             }
             return istepo;
         }
@@ -547,7 +547,7 @@ namespace ZenveTro {
                     Parameters.Visible = false;
                     JobName.Text = _Job.Name;
                     Comment.Text = _Job.Description;
-                    bool ignore = FormHelper.SelectCBItem(Types, Convert.ToInt32(_Job.Type), true);
+                    FormHelper.SelectCBItem(Types, Convert.ToInt32(_Job.Type), true);
                     Category.Text = _Job.Category;
                     ConnectData_Query.ConnectionData = _Job.Connection;
                     // The SQL command control is set up only for report jobs, because only they
@@ -703,7 +703,7 @@ namespace ZenveTro {
                             extension = extension.Substring(1);
                         }
                         if (!string.IsNullOrEmpty(assembly) && string.Compare(extension, assembly, true) != 0) {
-                            DialogResult objres = XtraMessageBox.Show(string.Format(EmbeddedResources.GetString(7283), assembly.ToUpper(), extension.ToUpper()));
+                            XtraMessageBox.Show(string.Format(EmbeddedResources.GetString(7283), assembly.ToUpper(), extension.ToUpper()));
                         } else {
                             objStep.External = new BReport.Jobs.ExternalStepData();
                             objStep.External.Path = new FilterComponents.Parameter();

@@ -92,13 +92,13 @@ namespace ZenveTro
                  // Clearing first keeps the fixed-step indices stable, so a reload does not
                  // duplicate entries.
                  cbJobSteps.Properties.Items.Clear();
-                int previousLeaseInactivityStep = cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.PreviousLeaseInactivity, FixedSteps.PreviousLeaseInactivity, true));
-                int lastStatementJobStep = cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.LastPeriodStatement, FixedSteps.LastPeriodStatement, true));
-                int thisLeaseJobStep = cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.ThisLease, FixedSteps.ThisLease, true));
-                int templateEmailJobStep = cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.TemplateEmail, FixedSteps.TemplateEmail, true));
-                int clientInvoiceAndStatementJobStep = cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.ClientInvoiceAndStatement, FixedSteps.ClientInvoiceAndStatement, true));
-                int activityProcessingJobStep = cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.ActivityProcessing, FixedSteps.ActivityProcessing, true));
-                int invoicingJobStep = cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.Invoicing, FixedSteps.Invoicing, true));
+                cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.PreviousLeaseInactivity, FixedSteps.PreviousLeaseInactivity, true));
+                cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.LastPeriodStatement, FixedSteps.LastPeriodStatement, true));
+                cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.ThisLease, FixedSteps.ThisLease, true));
+                cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.TemplateEmail, FixedSteps.TemplateEmail, true));
+                cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.ClientInvoiceAndStatement, FixedSteps.ClientInvoiceAndStatement, true));
+                cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.ActivityProcessing, FixedSteps.ActivityProcessing, true));
+                cbJobSteps.Properties.Items.Add(new BListItem(Properties.Resources.Invoicing, FixedSteps.Invoicing, true));
 
                 Job currentJob = null;
 
@@ -122,10 +122,10 @@ namespace ZenveTro
                               // least one step other than the one being edited.
                               if (!newItemAdded)
                               {
-                                  int index = cbJobSteps.Properties.Items.Add(new BListItem("NEW", FixedSteps.None));
+                                  cbJobSteps.Properties.Items.Add(new BListItem("NEW", FixedSteps.None));
                                   newItemAdded = true;
                               }
-                              int index1 = cbJobSteps.Properties.Items.Add(new BListItem(step.Description, step.Key, false));
+                              cbJobSteps.Properties.Items.Add(new BListItem(step.Description, step.Key, false));
                           }
                     }     
                 }

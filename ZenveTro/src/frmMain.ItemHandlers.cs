@@ -62,7 +62,7 @@ namespace ZenveTro {
                     // strEID is filled by CreateInstance through ref and then handed to
                     // FillImageComboBox for each view, so the instance must be created before the
                     // combo boxes are built.
-                    bool initialized = FormSupport.InitWindow(frmViewer, CrossTabBOSupport.CreateInstance(RDBDefaultParameter.ReferenceDate(fltr.Filter), RTShared.RDB.Entity.EntryScheme(Session.CurrentUser), RDBDefaultParameter.Grouping(fltr.Filter), RDBDefaultParameter.GroupType(fltr.Filter), RDBDefaultParameter.DateTimeSelection(fltr.Filter), iID, RDBDefaultParameter.ActiveStati(fltr.Filter), ref strEID), new ElleNex.ExtensionsGrid.MissingLayoutEventHandler(ConfigureGridLayout));
+                    FormSupport.InitWindow(frmViewer, CrossTabBOSupport.CreateInstance(RDBDefaultParameter.ReferenceDate(fltr.Filter), RTShared.RDB.Entity.EntryScheme(Session.CurrentUser), RDBDefaultParameter.Grouping(fltr.Filter), RDBDefaultParameter.GroupType(fltr.Filter), RDBDefaultParameter.DateTimeSelection(fltr.Filter), iID, RDBDefaultParameter.ActiveStati(fltr.Filter), ref strEID), new ElleNex.ExtensionsGrid.MissingLayoutEventHandler(ConfigureGridLayout));
 
                     GridColumn filterCol;
 
@@ -182,7 +182,7 @@ namespace ZenveTro {
 		private void ShowFilterDialog(object sender, ItemClickEventArgs e) {
 			frmJournalDataFilter fltr = new frmJournalDataFilter();                         //						Show the filter window
 
-			DialogResult dr = fltr.ShowDialog();
+			fltr.ShowDialog();
 		}
 
 		private void ApplyStatusImage(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e) {
@@ -226,7 +226,7 @@ namespace ZenveTro {
 		}
 
 		private void OnTreeActionClick(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyTreeSelection(false);
+			ApplyTreeSelection(false);
 		}
 
 		private bool ApplyMenuSelection(bool flag) {
@@ -332,7 +332,7 @@ namespace ZenveTro {
 					int id = documentsTree.GetSelectedFolderId(null, -1);
 					if (id > -1) {
 						BDocumentsUI.Support docSupport = new BDocumentsUI.Support(DatabaseContext.GetConnection(), Functions.GetUserName());
-						bool generated = docSupport.Generate(id);
+						docSupport.Generate(id);
 						docSupport = null;
 					}
 				} catch (System.Exception exc) {
@@ -346,11 +346,11 @@ namespace ZenveTro {
 		}
 
 		private void OnTreeSelectionForced(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyTreeSelection(true);
+			ApplyTreeSelection(true);
 		}
 
 		private void OnRowSelectionClick(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyRowSelection();
+			ApplyRowSelection();
 		}
 
 		private void OnNodeChanged(object sender, NodeEventArgs e) {
@@ -379,11 +379,11 @@ namespace ZenveTro {
 									if (!Int32.TryParse(Convert.ToString(view.GetRowCellValue(hi.RowHandle, EmbeddedResources.GetString(20901))), out iID) || iID == 0 || !StorageLow.CreateEIDString(iID, out strEID)) {
 										return;
 									}
-									bool opened = Functions.DocumentView(strEID, "", this, Guid.Empty, true);
+									Functions.DocumentView(strEID, "", this, Guid.Empty, true);
 									return;
 								case 2:
 									// Form
-									DialogResult dr = MessageBox.Show(Convert.ToString(view.GetRowCellValue(hi.RowHandle, EmbeddedResources.GetString(13285))));
+									MessageBox.Show(Convert.ToString(view.GetRowCellValue(hi.RowHandle, EmbeddedResources.GetString(13285))));
 									return;
 								default:
 									return;
@@ -413,10 +413,10 @@ namespace ZenveTro {
 							}
 							// The EID string is passed straight to Process.Start, so the shell
 							// opens it with whatever application handles it.
-							Process proc = Process.Start(strEID);
+							Process.Start(strEID);
 							return;
 						case 2:
-							DialogResult dr = MessageBox.Show(journalRow.Text);
+							MessageBox.Show(journalRow.Text);
 							return;
 						default:
 							return;
@@ -429,7 +429,7 @@ namespace ZenveTro {
 				dsJournalData.DocumentDataRow documentRow = view.GetFocusedDataRow() as dsJournalData.DocumentDataRow;
 				if (documentRow != null) {
 					if (StorageLow.CreateEIDString(documentRow.DocumentID, out strDocEID)) {
-						bool opened = Functions.DocumentView(strDocEID, "", this, Guid.Empty, true);
+						Functions.DocumentView(strDocEID, "", this, Guid.Empty, true);
 					}
 				}
 			}
@@ -476,11 +476,11 @@ namespace ZenveTro {
 		}
 
 		private void OnTreeActionStandard(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyTreeSelection(false);
+			ApplyTreeSelection(false);
 		}
 
 		private void OnMenuActionStandard(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyMenuSelection(false);
+			ApplyMenuSelection(false);
 		}
 
 		private void OnPrimaryToggleClick(object sender, ItemClickEventArgs e) {
@@ -495,26 +495,26 @@ namespace ZenveTro {
 		}
 
 		private void OnTreeSelectionTrue(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyTreeSelection(true);
+			ApplyTreeSelection(true);
 		}
 
 		private void OnMenuSelectionTrue(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyMenuSelection(true);
+			ApplyMenuSelection(true);
 		}
 
 		private void OnRowSelectionAlt(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyRowSelection();
+			ApplyRowSelection();
 		}
 
 		private void OnMenuDefaultClick(object sender, ItemClickEventArgs e) {
-			bool activate = ApplyMenuDefault();
+			ApplyMenuDefault();
 		}
 
 		private void UpdateFolderButton(object sender, BDocumentsUI.DocumentFolderEventArgs e) {
 			try {
 				// Permissions on the tree are applied first; the folder button then depends only
 				// on the folder type and the user's rights.
-				bool permitted = ApplyDataPermissions(documentsTree, e.ReadOnly);
+				ApplyDataPermissions(documentsTree, e.ReadOnly);
 				BarButtonItem button = folderButton;
 				bool enabled;
 				// Virtual folders always disable the button, whatever permissions the user has.
@@ -603,16 +603,16 @@ namespace ZenveTro {
                 }
             }
             // Set Next Font
-            bool failed = FormSupport.SetFormulaFonts(currentReport, false, -1);
+            FormSupport.SetFormulaFonts(currentReport, false, -1);
             // Set current item
-            bool selected = FilterTree.SetSelectedNode(currentReport, filterContainer, selectedRow);
+            FilterTree.SetSelectedNode(currentReport, filterContainer, selectedRow);
             } catch (System.Exception exc){
             Errors.Handle(exc, ErrorTypes.Error, "", false, false);
             }
         }
 
 		private void OnScheduleClick(object sender, ItemClickEventArgs e) {
-			bool opened = OpenScheduleForm();
+			OpenScheduleForm();
 		}
 
 		private bool OpenScheduleForm() {
@@ -638,7 +638,7 @@ namespace ZenveTro {
 
 		private void OnVersionInfoClick(object sender, ItemClickEventArgs e) {
 			try {
-				DialogResult dr = MessageBox.Show(EmbeddedResources.GetString(21117), EmbeddedResources.GetString(5323));
+				MessageBox.Show(EmbeddedResources.GetString(21117), EmbeddedResources.GetString(5323));
 			} catch (System.Exception) {
 				throw;
 			}
@@ -753,7 +753,7 @@ namespace ZenveTro {
 			try {
 				switch (activeView) {
 					case Activities.Journal:
-						bool loaded = TryLoadFromFile();
+						TryLoadFromFile();
 						break;
 					case Activities.Jobs:
 						break;
@@ -767,7 +767,7 @@ namespace ZenveTro {
 			try {
 				switch (activeView) {
 					case Activities.Journal:
-						bool loaded = TryLoadFromTree();
+						TryLoadFromTree();
 						break;
 					case Activities.Jobs:
 						break;
@@ -835,7 +835,7 @@ namespace ZenveTro {
 						// Alerts for rows without a result window (handle 0) are ignored.
 						if (row.WindowHandle != 0L) {
 							string status = GetActivityStatusText(row, EmbeddedResources.GetString(21304)).Trim();
-							bool focused = FocusMatchingWindow(row.WindowHandle, "", String.Format(EmbeddedResources.GetString(21313), status, row.Name));
+							FocusMatchingWindow(row.WindowHandle, "", String.Format(EmbeddedResources.GetString(21313), status, row.Name));
 						}
 					}
 				}

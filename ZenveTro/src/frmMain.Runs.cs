@@ -62,7 +62,7 @@ namespace ZenveTro
 				{
 					if (tag.Type == TreeItem.Types.RT)
 					{
-						bool edited = EditTreeItem(trl, tag, true);
+						EditTreeItem(trl, tag, true);
 					}
 				}
 			}
@@ -115,12 +115,12 @@ namespace ZenveTro
 					// Executing handlers can set slot 0 to true to stop the run, and put the
 					// message to show in slot 1.
 					object[] eventInformation = { false, string.Empty };
-					bool shouldCancel = BEventManager.RaiseEvent(currentReport, ObjectEvents.OnBeforeRun, eventInformation);
+					BEventManager.RaiseEvent(currentReport, ObjectEvents.OnBeforeRun, eventInformation);
 					if ((bool)eventInformation[0] == false)
 					{
 						currentReport.Mode = GetExecutionMode();
 						log.Debug(string.Format(EmbeddedResources.GetString(19400), currentReport.Name, currentReport.Id));
-						bool loaded = currentReport.Load(false, -1);
+						currentReport.Load(false, -1);
 						BWorkersCollection workerCollection = workers;
 						Guid workerKey = Guid.NewGuid();
 						BackgroundWorker worker = workerCollection.CreateItem(workerKey.ToString(EmbeddedResources.GetString(2368)), EmbeddedResources.GetString(17889));
@@ -145,7 +145,7 @@ namespace ZenveTro
 					}
 					else
 					{
-						DialogResult result = MessageBox.Show(Convert.ToString(eventInformation[1]));
+						MessageBox.Show(Convert.ToString(eventInformation[1]));
 					}
 				}//end currentReport != null
 			}
@@ -180,7 +180,7 @@ namespace ZenveTro
 				if (job != null)
 				{
 					job.ExecutionMode = GetExecutionMode();
-					bool loaded = job.Load(false);
+					job.Load(false);
 					BWorkersCollection workerCollection = workers;
 					Guid workerKey = Guid.NewGuid();
 					BackgroundWorker worker = workerCollection.CreateItem(workerKey.ToString(EmbeddedResources.GetString(2368)), EmbeddedResources.GetString(19479));
@@ -369,7 +369,7 @@ namespace ZenveTro
 				{
 					// A local SQL CE database must exist before the report can connect to it. The
 					// same step runs before jobs.
-					bool created = BSQLCE.StoreSchema.CreateIfMissing(report.Connection.GetConnectionString(false));
+					BSQLCE.StoreSchema.CreateIfMissing(report.Connection.GetConnectionString(false));
 				}
 				string errDescription = string.Empty;
 				log.Debug(string.Format(EmbeddedResources.GetString(19884), reportBase.Name, reportBase.ReportType));
@@ -628,7 +628,7 @@ namespace ZenveTro
 			{
 				if (rtJob.Connection.OriginType == ConnectionData.enOriginType.LocalSQLCE)
 				{
-					bool created = BSQLCE.StoreSchema.CreateIfMissing(rtJob.Connection.GetConnectionString(false));
+					BSQLCE.StoreSchema.CreateIfMissing(rtJob.Connection.GetConnectionString(false));
 				}
 				rtJob.Culture = Thread.CurrentThread.CurrentCulture;
 				rtJob.StateObject = jobState;
@@ -679,7 +679,7 @@ namespace ZenveTro
 			}
 			catch (Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 		#endregion
@@ -697,12 +697,12 @@ namespace ZenveTro
 
 		private void OnRefreshClick(object sender, EventArgs e)
 		{
-			bool success = LayoutFiles.RestoreGridLayout(activityGrid2, LayoutFiles.GetPath(EmbeddedResources.GetString(20358)));
+			LayoutFiles.RestoreGridLayout(activityGrid2, LayoutFiles.GetPath(EmbeddedResources.GetString(20358)));
 		}
 
 		private void OnSchedulerRefresh(object sender, ItemClickEventArgs e)
 		{
-			bool wasDone = OpenScheduleForm();
+			OpenScheduleForm();
 			scheduleForm.schedulerControl.RefreshData();
 		}
 
@@ -712,7 +712,7 @@ namespace ZenveTro
 			{
 				if (e.Item.Tag is int)
 				{
-					bool wasDone = OpenScheduleForm();
+					OpenScheduleForm();
 					scheduleForm.schedulerControl.ActiveViewType = (SchedulerViewType)e.Item.Tag;
 				}
 			}
@@ -826,7 +826,7 @@ namespace ZenveTro
 					{
 						if (resolved)
 						{
-							bool updated = SetButtonStates(tag.Id);
+							SetButtonStates(tag.Id);
 						}
 					}
 				}
@@ -864,7 +864,7 @@ namespace ZenveTro
 					// suppressed; otherwise the filters and layout list are cleared.
 					if (!suppressOpen && resolved)
 					{
-						bool opened = OpenReportItem(tag.Id);
+						OpenReportItem(tag.Id);
 					}
 					else
 					{

@@ -726,7 +726,7 @@ namespace ZenveTro
             {
                 // The exception text is also attached to the name field, so the user sees why the
                 // save failed.
-                Boolean isOKTest = XtraEx.SetErrorProviderData(ref dxErrorProvider1, txtRoleName, ex.Message, ErrorTypes.Undefined);
+                XtraEx.SetErrorProviderData(ref dxErrorProvider1, txtRoleName, ex.Message, ErrorTypes.Undefined);
                 Errors.Handle(ex, ErrorTypes.Error, "", false, false);
             }
             // btnSave carries DialogResult.OK, which would close the dialog. Resetting it to None
@@ -751,7 +751,7 @@ namespace ZenveTro
                 // A name made only of spaces counts as empty.
                 if (string.IsNullOrEmpty(txtRoleName.Text.Trim()))
                 {
-                    Boolean isOKTest = XtraEx.SetErrorProviderData(ref dxErrorProvider1, txtRoleName, "RULE.VALIDATOR_REQUIRED_01", ErrorTypes.Undefined);
+                    XtraEx.SetErrorProviderData(ref dxErrorProvider1, txtRoleName, "RULE.VALIDATOR_REQUIRED_01", ErrorTypes.Undefined);
                 }
 
                 // The result reports whether any field holds an error after this check, so it
@@ -775,7 +775,7 @@ namespace ZenveTro
         {
             // The result is ignored and e.Cancel is never set. Focus can still leave the field,
             // and the error icon only marks it.
-            Boolean resultCheck = CheckData();
+            CheckData();
         }
         #endregion
 

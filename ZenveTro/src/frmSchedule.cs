@@ -145,7 +145,7 @@ public sealed class frmSchedule : Form
             // Exposes the ClientJobID column on each appointment as a custom field. It is mapped
             // as Boolean, while SaveToDB reads the same column as an int.
             AppointmentCustomFieldMapping CustomField1 = new AppointmentCustomFieldMapping("ClientJobID", "ClientJobID", FieldValueType.Boolean);
-            int CustomField1_ = schedulerStorage.Appointments.CustomFieldMappings.Add(CustomField1);
+            schedulerStorage.Appointments.CustomFieldMappings.Add(CustomField1);
         }
         #endregion Инициализация и загрузка формы
 
@@ -154,7 +154,7 @@ public sealed class frmSchedule : Form
         private void InitNewAppointment(object sender, AppointmentFormEventArgs e)
         {
             frmJobSchedule Frm = new frmJobSchedule(schedulerControl, e.Appointment, e.OpenRecurrenceForm);
-            DialogResult result = Frm.ShowDialog(this);
+            Frm.ShowDialog(this);
             // Marks the event handled so the scheduler does not also open its built-in appointment
             // editor after frmJobSchedule closes.
             e.Handled = true;
@@ -321,7 +321,7 @@ public sealed class frmSchedule : Form
                     // The server path lets the typed adapter issue the insert, update and delete
                     // commands. AcceptChanges follows, so a row that failed here is not retried
                     // later because the exception skips it.
-                    int updated = adapter.Update(ds.ScheduledJobs);
+                    adapter.Update(ds.ScheduledJobs);
                     ds.AcceptChanges();
                     adapter.Dispose();
                     #endregion Онлайн Connect

@@ -170,7 +170,7 @@ namespace ZenveTro {
                btnOk.Visible = false;
                _firstNavigationSet = true;
             } else {
-               bool encryptionsFilled = ElleNex.XtraEx.Combo.LoadBListCollection(popupEncryption, Enums.GetBListCol(EmailEncryptions.None));
+               ElleNex.XtraEx.Combo.LoadBListCollection(popupEncryption, Enums.GetBListCol(EmailEncryptions.None));
                GetFormValues();
                SetTree();
             }
@@ -286,8 +286,8 @@ namespace ZenveTro {
 
             memoLicense.Text = LicenseManager.GetInstance().GetLicenseInfo();
 
-            bool securityFilled = ElleNex.XtraEx.Combo.LoadBListCollection(cboUserAccessLevel, Enums.GetBListCol(SecurityModelTypes.Normal));
-            bool securitySelected = ElleNex.XtraEx.Combo.SelectBIListItemValue(cboUserAccessLevel, ZalriLor.Functions.Convert.ToInt(settings.SecurityModel), true);
+            ElleNex.XtraEx.Combo.LoadBListCollection(cboUserAccessLevel, Enums.GetBListCol(SecurityModelTypes.Normal));
+            ElleNex.XtraEx.Combo.SelectBIListItemValue(cboUserAccessLevel, ZalriLor.Functions.Convert.ToInt(settings.SecurityModel), true);
 
             if (settings.Email == null) {
                settings.Email = new EmailServerSettings();
@@ -300,7 +300,7 @@ namespace ZenveTro {
                settings.Email.Encryption.Value = "0";
             }
             popupPortno.Value = Convert.ToDecimal(ZalriLor.Functions.Convert.ToInt(settings.Email.Port.Value));
-            bool encryptionSelected = ElleNex.XtraEx.Combo.SelectBIListItemValue(popupEncryption, ZalriLor.Functions.Convert.ToInt(settings.Email.Encryption.Value), true);
+            ElleNex.XtraEx.Combo.SelectBIListItemValue(popupEncryption, ZalriLor.Functions.Convert.ToInt(settings.Email.Encryption.Value), true);
             popupDisplayname.Text = settings.Email.DisplayName.Value;
             popupUsername.Text = settings.Email.UserName.Value;
             popupPassword.Text = settings.Email.Password;
@@ -315,7 +315,7 @@ namespace ZenveTro {
             if (settings.Documents == null) {
                settings.Documents = new List<string>();
             }
-            bool documentsLoaded = documentListSettings1.LoadDocumentList(settings.Documents);
+            documentListSettings1.LoadDocumentList(settings.Documents);
          } catch (Exception ex) {
             Errors.Handle(ex, ErrorTypes.Warning, "", false, false);
          }
@@ -367,7 +367,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_SCHEDULECOLORLIST;
                   _dataSettings.DataSource = DatabaseContext.GetCategoryList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool categoriesRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -376,7 +376,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_SCHEDULECOLORLIST;
                   _dataSettings.DataSource = DatabaseContext.GetMarkerList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool markersRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -385,7 +385,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_USERLIST;
                   _dataSettings.DataSource = DatabaseContext.GetUserList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool usersRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -394,7 +394,7 @@ namespace ZenveTro {
                   gridView1.Name = TABLE_ROLELIST;
                   _dataSettings.DataSource = DatabaseContext.GetRoleList(0);
                   gridControl1.DataSource = _dataSettings;
-                  bool rolesRestored = gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
+                  gridView1.LayoutLoad(GlobalProperties.GetLayoutFileName(String.Concat("SettingsGrid", gridView1.Name)), new MissingLayoutEventHandler(gridView_MissingLayout));
                   popupLayoutSettings.Visible = true;
                   break;
 
@@ -477,19 +477,19 @@ namespace ZenveTro {
             // store the layout of the grid that is left
             switch (_settingsType) {
                case SettingsTypes.SchCategories:
-                  bool categoriesSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
+                  gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
                   break;
 
                case SettingsTypes.SchMarkers:
-                  bool markersSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
+                  gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_SCHEDULECOLORLIST));
                   break;
 
                case SettingsTypes.Users:
-                  bool usersSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_USERLIST));
+                  gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_USERLIST));
                   break;
 
                case SettingsTypes.Roles:
-                  bool rolesSaved = gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_ROLELIST));
+                  gridView1.LayoutSave(GlobalProperties.GetLayoutFileName("SettingsGrid" + TABLE_ROLELIST));
                   break;
             }
 
@@ -577,19 +577,19 @@ namespace ZenveTro {
          try {
             switch (_settingsType) {
                case SettingsTypes.SchCategories:
-                  bool categoryEdited = EditColorItem(addNew);
+                  EditColorItem(addNew);
                   break;
 
                case SettingsTypes.SchMarkers:
-                  bool markerEdited = EditColorItem(addNew);
+                  EditColorItem(addNew);
                   break;
 
                case SettingsTypes.Roles:
-                  bool roleEdited = EditRole(addNew);
+                  EditRole(addNew);
                   break;
 
                case SettingsTypes.Users:
-                  bool userEdited = EditUser(addNew);
+                  EditUser(addNew);
                   break;
             }
          } catch (Exception ex) {
@@ -729,7 +729,7 @@ namespace ZenveTro {
       /// comparison ignores case.
       /// </summary>
       private void btnOk_Click(Object sender, EventArgs e) {
-         bool saved = SaveSettings();
+         SaveSettings();
          if (String.Compare(_startingSettingsType, GetDatabaseLocation(), true) != 0) {
             SettingsResult = SettingsResults.NeedRestart;
             SettingsMessage = "The database location has changed. Please restart the application.";
@@ -896,7 +896,7 @@ namespace ZenveTro {
                   settings.UseLocalDatabase = frm.LocalDatabase;
                   ShowDatabaseLocation();
                   if (changed) {
-                     bool saved = SaveSettings();
+                     SaveSettings();
                      SettingsResult = SettingsResults.NeedRestart;
                      SettingsMessage = "";
                      DialogResult = DialogResult.OK;
