@@ -33,10 +33,10 @@ namespace Tests
 
         private long Scalar(string sql)
         {
-            return Convert.ToInt64(Scalar2(sql));
+            return Convert.ToInt64(RawScalar(sql));
         }
 
-        private object Scalar2(string sql)
+        private object RawScalar(string sql)
         {
             using (var cn = new SqlCeConnection(connection))
             {
@@ -119,7 +119,7 @@ namespace Tests
             int journalID = db.JournalRecordAdd(0, 9, 1, parameters, 0, 0, ref error);
             Assert.True(journalID > 0, error);
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM JobJournal WHERE UserID = 1"));
-            Assert.Equal(1.5, Convert.ToDouble(Scalar2("SELECT V.Value FROM JobJournalParameterToDouble V INNER JOIN JobJournalParameters P ON P.JobJournalParametersID = V.JobJournalParametersID WHERE P.JobJournalID = " + journalID)));
+            Assert.Equal(1.5, Convert.ToDouble(RawScalar("SELECT V.Value FROM JobJournalParameterToDouble V INNER JOIN JobJournalParameters P ON P.JobJournalParametersID = V.JobJournalParametersID WHERE P.JobJournalID = " + journalID)));
         }
 
         [Fact]
