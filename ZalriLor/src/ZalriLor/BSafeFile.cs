@@ -294,13 +294,9 @@ namespace ZalriLor
                 // The copy overwrites an existing target in place, so the target is only replaced
                 // once the source could be read.
                 bool dirCreated = BFile.BIO.CreateDirectory(destination);
-                if (keepSource)
-                    File.Copy(source, destination, true);
-                else
-                {
-                    File.Copy(source, destination, true);
+                File.Copy(source, destination, true);
+                if (!keepSource)
                     File.Delete(source);
-                }
 
                 wasDone = File.Exists(destination);
             }
