@@ -58,6 +58,13 @@ namespace Tests
             tree.SetFocusedNode(tree.FindNodeByKeyID(1000));
         }
 
+        /// <summary>Whether the layout list is still held in update mode, so its changes reach no editor.</summary>
+        private bool LayoutListUpdating()
+        {
+            var items = Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>("layoutComboEdit").Items;
+            return (int)typeof(DevExpress.XtraEditors.Controls.NotifyingCollection<object>).GetField("updating", Private).GetValue(items) > 0;
+        }
+
         [Fact]
         public void ASelectedReportOfTheStoreListsItsOutputFormatsItsPermissionsAndItsParameters()
         {
@@ -68,6 +75,7 @@ namespace Tests
             Assert.Equal(name, report.ReportName);
             Assert.Equal(15, report.Permissions);
             Assert.NotEmpty(Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>("layoutComboEdit").Items);
+            Assert.False(LayoutListUpdating());
             BFilter.ParameterBar bar = Field<BFilter.ParameterBar>("bottomParameterBar");
             Assert.Equal(new[] { "region" }, bar.Parameters.Cast<BFilter.Item>().Select(i => i.Parameter.Name).ToArray());
             Assert.Empty(seen);
@@ -113,6 +121,7 @@ namespace Tests
 
             Assert.Null(Field<ReportBase>("currentReport"));
             Assert.Empty(Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>("layoutComboEdit").Items);
+            Assert.False(LayoutListUpdating());
             // The store's lookup reports the id it does not know.
             Assert.Equal(new[] { "MessageBoxForm" }, seen);
         }

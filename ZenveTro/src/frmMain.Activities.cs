@@ -616,9 +616,9 @@ namespace ZenveTro
                 // If no format matches, the selection ends up null.
                 functionReturnValue = BReport.Report.Load(reportId, ref count, ref currentReport, BReport.Modes.View, false, new object[] { filterContainer });
 
-                // BeginUpdate runs for both the editor and its item list. EndUpdate runs on the
-                // success path, or in the catch after an error. When Load returns false, the list
-                // is left cleared.
+                // BeginUpdate runs for both the editor and its item list, and EndUpdate for both
+                // once the list is filled, or in the catch after an error. When Load returns false,
+                // the list is left cleared.
                 layoutComboEdit.BeginUpdate();
                 layoutComboEdit.Items.BeginUpdate();
                 layoutComboEdit.Items.Clear();
@@ -637,9 +637,10 @@ namespace ZenveTro
                     if (!layoutEditItem.Enabled)
                         layoutEditItem.Enabled = true;
 
-                    layoutComboEdit.EndUpdate();
                     layoutEditItem.EditValue = selected;
                 }
+                layoutComboEdit.Items.EndUpdate();
+                layoutComboEdit.EndUpdate();
 
                 // Permissions is a bit set. Bit 1 enables addItem and bit 2 enables reportsItem,
                 // and both stay disabled while isLoadingActivities is set. For example, rights 3
@@ -658,6 +659,7 @@ namespace ZenveTro
             catch (System.Exception ex)
             {
                 Errors.Handle(ex, ErrorTypes.Error, "", false, false);
+                layoutComboEdit.Items.EndUpdate();
                 layoutComboEdit.EndUpdate();
             }
             return functionReturnValue;
