@@ -1021,7 +1021,7 @@ namespace ZenveTro
                 _fmCustomStep++;
                 GoToStep(ReportStep.DataSource);
                 // The page is selected first, then asked to refresh its data.
-                _fmReport.SettingsControls[_fmCustomStep - 1].Control.RefreshData();
+                ((BReport.BReportSettingsControl)xtcSettings.SelectedTabPage.Controls[0]).RefreshData();
             }
         }
 
