@@ -366,9 +366,9 @@ namespace ZenveTro
                     CriteriaOperator opElement = fcDefinition.OperatorElement;
                     if (BUtility.ConditionCanBeAxtracted(BUtility.GetFilterElement(opElement, null)))                    
                     {
-                        // A single, ungrouped criterion reuses the existing source conditions
-                        // after clearing them, and is always treated as AND.
-                        conditions = _stepCondition.FindSource();
+                        // A single, ungrouped criterion goes into new conditions, as a group's
+                        // do, and is always treated as AND.
+                        conditions = BUtility.NewConditions(_stepCondition.FindSource());
                         BUtility.ClearConditions(conditions);
                         ParseFilterElements(ref conditions, opElement);
                         logicalOperator = Condition.LogicalOperators.And;
