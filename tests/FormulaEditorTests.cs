@@ -53,6 +53,25 @@ namespace Tests
         }
 
         [Fact]
+        public void SimpleLanguageReportsANumberTooLargeAsASyntaxError()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            using (SyntaxEditor editor = new SyntaxEditor())
+            {
+                editor.Document.Language = new SimpleSyntaxLanguage();
+                editor.Text = "function f(x) {\n  x = 3000000000;\n}";
+                SemanticParserService.WaitForParse(SemanticParserServiceRequest.GetParseHashKey(editor.Document, editor.Document));
+
+                CompilationUnit unit = Assert.IsType<CompilationUnit>(editor.Document.SemanticParseData);
+                Assert.Single(unit.Functions.ToArray());
+                SyntaxError error = Assert.IsType<SyntaxError>(Assert.Single(unit.SyntaxErrors.Cast<object>()));
+                Assert.Equal(new TextRange(22, 32), error.TextRange);
+                Assert.Equal("Integer literal is out of range.", error.Message);
+            }
+        }
+
+        [Fact]
         public void AWordPickedFromTheMemberListInsideACommentGoesInAtTheCaretAndKeepsTheComment()
         {
             GC.Collect();

@@ -8,5 +8,6 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 	internal static class LanguageResources {
 		public const string SD_ExpectedFunctionDeclaration_Text = "Function declaration expected.";
 		public const string SD_ExpectedStatementOrCloseCurlyBrace_Text = "Statement or '}' expected.";
+		public const string SD_IntegerLiteralOutOfRange_Text = "Integer literal is out of range.";
 	}
 }

@@ -627,10 +627,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 			// Match a literal, an identifier or a function call; no syntax errors if not present
 			if (this.TokenIs(this.LookAheadToken, (int)SimpleTokenId.Literal)) {
 				if (!this.Match((int)SimpleTokenId.Literal)) return false; // not necessary
-				// Convert.ToInt32 throws on text outside the Int32 range, for example
-				// "3000000000", so an oversized literal raises an exception instead of a syntax
-				// error.
-				expression = new NumberExpression(Convert.ToInt32(base.TokenText), base.Token.TextRange);
+				int number;
+				if (!int.TryParse(base.TokenText, out number)) { this.ReportSyntaxError(base.Token.TextRange, LanguageResources.SD_IntegerLiteralOutOfRange_Text); return false; }
+				expression = new NumberExpression(number, base.Token.TextRange);
 			}
 			else if (this.TokenIs(this.LookAheadToken, (int)SimpleTokenId.Identifier)) {
 				if (!this.Match((int)SimpleTokenId.Identifier)) return false; // not necessary
