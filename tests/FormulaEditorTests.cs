@@ -167,6 +167,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TheCodeAreasOfAParseKeepTheMethodsOfEveryClass()
+        {
+            CodeNamespace code = new CodeNamespace();
+            code.Text = "namespace N\r\n{\r\n    public class A\r\n    {\r\n        public int First()\r\n        {\r\n            return 1;\r\n        }\r\n    }\r\n" +
+                "    public class B\r\n    {\r\n        public int Second()\r\n        {\r\n            return 2;\r\n        }\r\n    }\r\n}";
+            SemanticParser.Parse(ref code);
+            Assert.NotNull(code.ItemAreas.FindItem("First", CodeAreaTypes.AllMethods));
+            Assert.NotNull(code.ItemAreas.FindItem("Second", CodeAreaTypes.AllMethods));
+        }
+
+        [Fact]
         public void FormulaEditorOpenedThroughFunctionsGivesBackTheEditedText()
         {
             CodeNamespace code = new CodeNamespace();

@@ -170,9 +170,6 @@ namespace LantaRio
                  switch ((CodeAreaTypes)(int)node.NodeType)
             {
                 case CodeAreaTypes.ClassDeclaration:
-                    // Each class declaration discards the areas gathered so far, so with several
-                    // classes in one unit only those from the last class onward remain.
-                    this.CodeAreaInit();
                     break;
                 case CodeAreaTypes.SetterDeclaration:
                     if (!string.IsNullOrEmpty(name))
