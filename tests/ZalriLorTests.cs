@@ -133,6 +133,33 @@ namespace Tests
         }
 
         [Fact]
+        public void RemovingARunningWorkerOnTheUIThreadWaitsForItAndEnds()
+        {
+            bool removed = false;
+            Thread ui = new Thread(() =>
+            {
+                // The worker's completion is posted to this thread, as it is to the program's UI thread.
+                SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
+                BackgroundWorker worker = BWorkersCollection.GetInstance().CreateItem("job2", "reports");
+                worker.DoWork += (s, e) => { while (!worker.CancellationPending) Thread.Sleep(10); };
+                worker.RunWorkerAsync();
+                removed = BWorkersCollection.GetInstance().RemoveItem("job2");
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(10000));
+            Assert.True(removed);
+        }
+
+        /// <summary>Posts to the thread that made it, through its message queue.</summary>
+        private sealed class ThisThreadContext : SynchronizationContext
+        {
+            private readonly System.Windows.Forms.Control control = new System.Windows.Forms.Control();
+            public ThisThreadContext() { control.CreateControl(); }
+            public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
+        }
+
+        [Fact]
         public void OutputFormatsReadTheirListAndDefault()
         {
             OutputFormats formats = new OutputFormats(

@@ -77,15 +77,15 @@ namespace ZalriLor
                     if (WillBeDestroyed != null)
                         WillBeDestroyed(item.Key.ToString(), ((BListItemExtendedProperties)item.OriginalItem).Group, backgroundWorker);
 
-                    // This blocks until the worker stops. Polling IsBusy while RunWorkerCompleted
-                    // has to run on this same UI thread may never end.
+                    // This waits until the worker stops, pumping messages so RunWorkerCompleted
+                    // can run when it has to run on this same UI thread.
                     if (backgroundWorker.IsBusy)
                     {
                         backgroundWorker.CancelAsync();
 
                         while (backgroundWorker.IsBusy)
                         {
-                            System.Threading.Thread.Sleep(200);
+                            Functions.Yield(200);
                         }
 
                     }
