@@ -76,6 +76,7 @@ namespace Tests
             Assert.Equal(7, XMLHelper.GetAttributeValue(elm, "Count", 0));
             Assert.False(elm.HasAttribute("Empty"));
             Assert.Equal(3, XMLHelper.GetAttributeValue(elm, "Missing", 3));
+            Assert.Equal("a&lt;b&amp;c&gt;", XMLHelper.CorrectXMLString("a^1b^c~"));
         }
 
         [Fact]

@@ -526,8 +526,8 @@ namespace ZalriLor
 
 
         /// <summary>
-        /// Replaces placeholder characters with XML entity references; because "^" is handled
-        /// before "^1", the "^1" rule never matches and "^1" becomes "&amp;amp;1".
+        /// Replaces placeholder characters with XML entity references; "^1" is handled before "^",
+        /// so "^1" becomes "&amp;lt;".
         /// </summary>
         public static string CorrectXMLString(string text)
         {
@@ -535,9 +535,9 @@ namespace ZalriLor
             {
                 if (text != null)
                 {
+                    text = text.Replace("^1", "&lt;");
                     text = text.Replace("^", "&amp;");
                     text = text.Replace("~", "&gt;");
-                    text = text.Replace("^1", "&lt;");
                     text = text.Replace("\"", "&quot;");
                     text = text.Replace("\'", "&apos;");
                 }
