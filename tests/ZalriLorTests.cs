@@ -62,6 +62,14 @@ namespace Tests
             Assert.Equal(2, week.DayWeek);
             Assert.Equal(1, week.Week);
             Assert.Equal("2v1w", week.GetRelativeValue());
+
+            // A day of a month, and the last day, are rebuilt as they were read.
+            foreach (string value in new[] { "5z2m", "-1z2m" })
+            {
+                RelativeDate month = new RelativeDate(value);
+                month.GetData();
+                Assert.Equal(value, month.GetRelativeValue());
+            }
         }
 
         [Fact]

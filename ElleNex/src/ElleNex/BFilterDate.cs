@@ -503,7 +503,7 @@ namespace ElleNex {
                 relDate.Date = this.Calendar1.DateTime;
                 relDate.CommonPeriodLast = lstRelCommonPeriodList.SelectedIndex;
                 relDate.CommonPeriodCount = Convert.ToInt32(this.spinRelativeCommonCount.Value);
-                relDate.PeriodLast = lstRelPeriodList.SelectedIndex;
+                relDate.PeriodLast = lstRelPeriodList.SelectedIndex == 30 ? -1 : lstRelPeriodList.SelectedIndex + 1;
                 relDate.CustomPeriodLast = lstCustomRelPeriodList.SelectedIndex;
                 relDate.CustomYearCount = Convert.ToInt32(this.spinRelativeYearCount.Value);
 

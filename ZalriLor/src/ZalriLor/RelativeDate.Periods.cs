@@ -3,8 +3,8 @@ namespace ZalriLor
     /// <summary>
     /// The names the date filter (ElleNex.BFilterDate) gives the fields: the period type is the
     /// relative date type; the common period is a day of a week (list index) some weeks away; the
-    /// calculated period a day of a month (list index, the last entry is the last day) some
-    /// months away; the free range a day and month of a year some years away.
+    /// calculated period a day of a month (1 to 31, or -1 for the last day) some months away;
+    /// the free range a day and month of a year some years away.
     /// </summary>
     public partial class RelativeDate
     {

@@ -415,8 +415,7 @@ namespace ZalriLor
 					break;
 
 				case RelativeDateTypes.Month:
-					// A zero-based day of 30 becomes day 31 and then -1, the "last day" marker.
-					int intDayMonth = MonthDayValue( 1 + this.DayMonth );
+					int intDayMonth = this.DayMonth;
 					string strDayMonth = intDayMonth.ToString();
 					string strDays2 = RelativeDate.Constants.DayMonth;
 					int intMonth = this.Month;
