@@ -212,6 +212,11 @@ namespace Tests
 
             report.ProcessDelivery(ReportBase.GetOutputFormat(report.AvailableOutputFormats, 107), data);
             Assert.Equal(File.ReadAllLines(report.OutputFileName), File.ReadAllLines(Path.Combine(site, "Reports", "Monthly", "Sales North.txt")));
+            // Uploaded once more (no compression set), the upload's outcome is the result.
+            File.Delete(Path.Combine(site, "Reports", "Monthly", "Sales North.txt"));
+            string uploaded;
+            Assert.True(BReport.Extensions.UploadFile(data, null, report.OutputFileName, false, null, out uploaded));
+            Assert.True(File.Exists(Path.Combine(site, "Reports", "Monthly", "Sales North.txt")));
             File.Delete(report.OutputFileName);
         }
     }

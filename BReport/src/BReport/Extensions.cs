@@ -296,14 +296,13 @@ namespace BReport
 					uploadFileName = string.Concat("{0}", uploadFileName);
 				}
 				string folderPath = BDocuments.FormulaFormatter.FormatFileName(data.FolderPath, edt);
-				BDataManager.FileProcess.UploadToSharePointServer(data, uploadFileName, folderPath, existingFile, dictionary, data.IfExist, data.KeepFileNameWhenUploading);
+				result = BDataManager.FileProcess.UploadToSharePointServer(data, uploadFileName, folderPath, existingFile, dictionary, data.IfExist, data.KeepFileNameWhenUploading);
 			}
 			catch (Exception ex)
 			{
 				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.ErrorInExecution, "", false, false);
+				result = false;
 			}
-			// The result reflects only the move and zip steps. It stays false when no compression
-			// is set, even if the upload runs.
 			return result;
 		}
 
