@@ -2195,9 +2195,8 @@ namespace BSQL
             BDataManager.Command oComm = Process_Data.CreateCommand(BDataManager.Command.CommandTypes.StoredProcedure, BDataDrawer.DataType.Else, BDataManager.SQLConnectionTypes.Internal);
             try
             {
-               // Here forReport true selects procedure 33. In the activity overload, procedure 33
-               // is the one chosen for JobsSave, and 38 is chosen for ReportsSave.
-               if (forReport)
+               // As in the activity overload: 33 for JobsSave, 38 for ReportsSave.
+               if (!forReport)
                {
                   Process_Comm.SetText(oComm, Process_Meta.GetStoredProcedureNameWithResursion(33));
                }
