@@ -2245,9 +2245,8 @@ namespace BSQL
             BDataManager.Command oComm = Process_Data.CreateCommand(BDataManager.Command.CommandTypes.StoredProcedure, BDataDrawer.DataType.Else, BDataManager.SQLConnectionTypes.Internal);
             try
             {
-               // Here forReport true selects procedure 34. In the activity overload, procedure 34
-               // is the one chosen for JobsSave, and 39 is chosen for ReportsSave.
-               if (forReport)
+               // As in the activity overload: 34 for JobsSave, 39 for ReportsSave.
+               if (!forReport)
                {
                   Process_Comm.SetText(oComm, Process_Meta.GetStoredProcedureNameWithResursion(34));
                }
