@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using BReport;
 using Xunit;
@@ -40,6 +41,25 @@ namespace Tests
             report.Execute(0, false);
             Assert.Equal("", document.RecordSelectionFormula);
             File.Delete(file);
+        }
+
+        [Fact]
+        public void APropertyPickedInTheRecordFormulaPanelGoesIntoTheFormulaAsItsName()
+        {
+            ReportBase report = BReport.Report.CreateInstance("RTCrystalReports2011.Report") as ReportBase;
+            using (BReportSettingsControl panel = report.SettingsControls["RecordFormula"].CreateControl())
+            {
+                panel.Report = report;
+                var formula = (System.Windows.Forms.TextBox)panel.GetType().GetField("txtFormula", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+                formula.Text = "{Orders.Region} = ";
+                formula.SelectionStart = formula.Text.Length;
+                // A click on the node of the property Region in the panel's properties tree.
+                object properties = panel.GetType().GetField("propertiesGridControl1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+                var node = new System.Windows.Forms.TreeNode("Region") { Name = "Region", Tag = "Region" };
+                properties.GetType().GetMethod("FunctionList_MouseClick_NotCreated", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(properties, new object[] { null, new System.Windows.Forms.TreeNodeMouseClickEventArgs(node, System.Windows.Forms.MouseButtons.Left, 1, 0, 0) });
+                Assert.Equal("{Orders.Region} = Region", formula.Text);
+            }
         }
     }
 }

@@ -278,7 +278,7 @@ namespace RTCrystalReports2011
 
                             // The text replaces the current selection in the editor, or is
                             // inserted at the caret when nothing is selected.
-                            this.txtFormula.SelectedText = string.Concat("Updating Formula Screen", propertyName, "DONE");
+                            this.txtFormula.SelectedText = propertyName;
                         }
 
                     }
