@@ -113,6 +113,9 @@ namespace Tests
                 DevExpress.XtraPivotGrid.PivotGridControl pivot = Descendants(viewer).OfType<DevExpress.XtraPivotGrid.PivotGridControl>().Single();
                 Assert.True(pivotItem.Checked && pivot.Visible && !grid.Visible);
                 Assert.Equal(new[] { "Region", "Amount" }, pivot.Fields.Select(f => f.FieldName).ToArray());
+                // No layout (the choice cleared): the grid is shown again.
+                ((ReportViewer)viewer).LayoutLoad((ReportLayout)null);
+                Assert.True(grid.Visible && !pivot.Visible);
                 viewer.Dispose();
             }
             // One error: the store's report lookup as the viewer opens (the report is not in the store).

@@ -216,7 +216,7 @@ public sealed class frmViewer : ReportViewer
 
     public override void LayoutLoad(ReportLayout layout)
     {
-        bool grid = false;
+        bool grid = layout == null;
         bool ctv = false;
         bool chart = false;
         try
@@ -345,7 +345,8 @@ public sealed class frmViewer : ReportViewer
         finally
         {
             SetViewMode(grid, ctv, chart);
-            m_dock_menu.EndUpdate();
+            if (layout != null)
+                m_dock_menu.EndUpdate();
         }
     }
 
