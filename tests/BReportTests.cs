@@ -128,6 +128,20 @@ namespace Tests
             Assert.Equal(2, version);
         }
 
+        [Fact]
+        public void AnExpressionTableThatCannotCalculateReportsTheError()
+        {
+            // No formula added yet: the calculation fails and the error is shown (the guard closes it).
+            var seen = new System.Collections.Generic.List<string>();
+            using (var guard = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                guard.Tick += (s, e) => { foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToArray()) { seen.Add(box.Text); box.Close(); } };
+                guard.Start();
+                new BReport.Expressions.DataTable().CalculateValues(false);
+            }
+            Assert.Equal(new[] { "Errors" }, seen);
+        }
+
         /// <summary>
         /// Loading a template back (ParameterTemplateDataGet) rests on the store's given T-SQL,
         /// which the local SQLite store does not run; the saved template is read from the list.

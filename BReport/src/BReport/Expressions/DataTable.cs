@@ -655,9 +655,10 @@ namespace BReport.Expressions
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-
+				// Log the exception
+				ZalriLor.Errors.Handle(ex, ZalriLor.ErrorTypes.Error, "", false, false);
 			}
 		}
 
