@@ -73,6 +73,15 @@ namespace Tests
                 lookup.EditValue = 3;
                 Assert.Null(lookup.GetSelectedRow());
 
+                // A result column with no width of its own (-1) keeps the lookup column's width,
+                // and that width counts in the popup's.
+                lookup.Properties.Columns.ColumnByFieldName("Name").Width = 80;
+                ColumnsCollection layout = new ColumnsCollection();
+                layout.Add(new ColumnData("ID", typeof(int)) { Width = 100, Visible = true });
+                layout.Add(new ColumnData("Name", typeof(string)) { Visible = true });
+                lookup.SetLayoutFromResultColumns(layout);
+                Assert.Equal(180, lookup.Properties.PopupWidth);
+
                 grid.SetDataSource(Codes().DefaultView, "Name", "ID");
                 grid.EditValue = 4;
                 Assert.Equal("Four", grid.Text);

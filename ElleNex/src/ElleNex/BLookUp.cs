@@ -305,14 +305,16 @@ namespace ElleNex
                             if (c != null)
                             {
                                 c.Visible = item.Visible;
-                                c.Width = item.Width;
+                                if (item.Width > -1)
+                                {
+                                    c.Width = item.Width;
+                                }
                                 c.AppearanceHeader.TextOptions.Alignment = item.Alignment;
                                 if (item.Visible)
                                 {
-                                    // A ControlWidth of -1 or less adds the lookup column's own
-                                    // width, as it stands after the assignment above. For example,
-                                    // visible columns of 100, -1 (where the grid column holds 80)
-                                    // and 50 give a popup width of 230.
+                                    // A width of -1 or less keeps the lookup column's own width
+                                    // and adds it. For example, visible columns of 100, -1 (where
+                                    // the lookup column holds 80) and 50 give a popup width of 230.
                                     if (item.Width > -1)
                                     {
                                         width += item.Width;
