@@ -197,7 +197,7 @@ namespace ElleNex
 								if (e.Node.Tag !=null)
 								{
 									//hide the toolbat first
-									((Component)this).Dispose ();
+									HideToolbar ();
 									if (FormulaButtonPrepareAction !=null)
 									{
 										FormulaButtonPrepareAction(this,PropertyActions.FunctionChosen, e.Node);
