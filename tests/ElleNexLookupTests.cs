@@ -220,6 +220,21 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFormulaMarkSitsAtTheRightEdgeOfTheEditorItIsAttachedTo()
+        {
+            using (Form form = new Form())
+            {
+                TextBox box = new TextBox { Width = 100 };
+                form.Controls.Add(box);
+                BFormulaToolbarExt toolbar = new BFormulaToolbarExt();
+                toolbar.SetFormulaEditor(box);
+                Control mark = (Control)typeof(BFormulaToolbarExt).GetField("_shape", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(toolbar);
+                // 100 less the 5 pixel mark and its 3 pixel offset.
+                Assert.Equal(92, mark.Left);
+            }
+        }
+
+        [Fact]
         public void AnEmptyRequiredFieldIsMarkedOnTheControl()
         {
             ZalriLor.ValidationError error = new ZalriLor.ValidationError();

@@ -669,10 +669,9 @@ namespace ElleNex
                     _controlType = enControlType.Unknown;
                 }
 
-                Size minSize = _cntrFormulaEditor.MinimumSize;
-                // The mark is positioned from the editor's MinimumSize width rather than its
-                // current width, and is anchored Top and Right so it follows later resizes.
-                intCaptionSize = minSize.Width;
+                // The mark is positioned from the editor's current width, and is anchored Top and
+                // Right so it follows later resizes.
+                intCaptionSize = _cntrFormulaEditor.Width;
                 switch ( _controlType )
                 {
                     case enControlType.TextBox:
