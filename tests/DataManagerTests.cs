@@ -59,6 +59,17 @@ namespace Tests
         }
 
         [Fact]
+        public void AValueSourceSetFromNothingIsMadeAndSetToNoDataIsCleared()
+        {
+            BValueSource source = null;
+            Assert.True(BValueSourceHelper.Set(ref source, "Today", FilterComponents.Parameter.ValueSourceTypes.Formula));
+            Assert.Equal("Today", source.FunctionData);
+            Assert.Equal(FilterComponents.Parameter.ValueSourceTypes.Formula, source.ValueSourceType);
+            Assert.True(BValueSourceHelper.Set(ref source, null, FilterComponents.Parameter.ValueSourceTypes.Formula));
+            Assert.Null(source);
+        }
+
+        [Fact]
         public void ConnectionWithoutServerIsInvalid()
         {
             ConnectionData connection = new ConnectionData("Initial Catalog=reports;Integrated Security=SSPI");

@@ -11,12 +11,11 @@ namespace BDataManager
         /// <summary>
         /// copy from copyFrom into valueSource
         /// </summary>
-        public static void CopyFromValueSource(this BValueSource valueSource, BValueSource copyFrom)
+        public static void CopyFromValueSource(ref BValueSource valueSource, BValueSource copyFrom)
         {
             try
             {
-                // Assigning a new instance here changes only the local parameter, so the caller
-                // still holds null and the copied data is lost.
+                // The source is passed by reference, so a new instance made here reaches the caller.
                 if (valueSource == null)
                     valueSource = new BValueSource();
                 valueSource.FunctionData = copyFrom.FunctionData;
@@ -34,11 +33,11 @@ namespace BDataManager
         /// <param name="data">the underlying data to be assigned</param>
         /// <param name="type">the type of the value, for example formula, tag, simple value</param>
         /// <returns></returns>
-        public static bool Set(this BValueSource valueSource, object data, ValueSourceTypes type)
+        public static bool Set(ref BValueSource valueSource, object data, ValueSourceTypes type)
         {
             bool result = false;
-            // The parameter is passed by value, so neither setting it to null nor creating a new
-            // instance reaches the caller; the method also always returns false.
+            // The source is passed by reference, so both setting it to null and creating a new
+            // instance reach the caller.
             if (data == null)
                 valueSource = null;
             else
@@ -48,6 +47,7 @@ namespace BDataManager
                 valueSource.FunctionData = data;
                 valueSource.ValueSourceType = type;
             }
+            result = true;
             return result;
         }
        
