@@ -70,6 +70,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ALabelWithNoTranslationIsShownAsItIsWithItsPrefix()
+        {
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+            System.Reflection.FieldInfo enabled = typeof(Translator).GetField("translationEnabled", flags);
+            System.Reflection.FieldInfo table = typeof(Translator).GetField("translations", flags);
+            enabled.SetValue(null, true);
+            table.SetValue(null, new System.Collections.Generic.Dictionary<string, string> { { "Total", "Sum" } });
+            try
+            {
+                Assert.Equal("+ Sum", Translator.GetTranslatedValue("[rp]Total"));
+                Assert.Equal("Region", Translator.GetTranslatedValue("Region"));
+                Assert.Equal("+ Region", Translator.GetTranslatedValue("*rp*Region"));
+            }
+            finally
+            {
+                enabled.SetValue(null, false);
+                table.SetValue(null, null);
+            }
+        }
+
+        [Fact]
         public void ConnectionWithoutServerIsInvalid()
         {
             ConnectionData connection = new ConnectionData("Initial Catalog=reports;Integrated Security=SSPI");

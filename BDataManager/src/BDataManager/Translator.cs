@@ -143,9 +143,8 @@ namespace BDataManager
                 }
                 else
                 {
-                    // A label with no entry comes back as an empty string, not the original text,
-                    // and it also loses the prefix.
-                    translatedValue = "";
+                    // A label with no entry comes back as it is, with its prefix.
+                    translatedValue = prefix + data;
                 }
             }
             else
