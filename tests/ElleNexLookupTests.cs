@@ -207,15 +207,17 @@ namespace Tests
             Assert.Equal(new object[] { "ACME" }, name.LowerValue.ToArray());
             Assert.Equal(2024, Convert.ToInt32(year.LowerValue[0]));
 
-            // The conditions keep their switched-on state through their XML.
+            // The conditions keep their switched-on state and their operator through their XML.
             Conditions conditions = new Conditions(null);
             conditions.Add(new Condition { Key = "c1", Element = "Customer", Comparison = Comparisons.Equals });
             conditions.Enabled = true;
+            conditions.LogicalOperator = Conditions.LogicalOperators.OR;
             XmlDocument doc = new XmlDocument();
             XmlElement xml = conditions.XMLNodeGet(doc, "Conditions", "", 0);
             Conditions loaded = new Conditions(null) { Enabled = false };
             Assert.True(loaded.XMLNodeSet(xml, "", 0));
             Assert.True(loaded.Enabled);
+            Assert.Equal(Conditions.LogicalOperators.OR, loaded.LogicalOperator);
             Assert.Equal("Customer", loaded["c1"].Element);
         }
 

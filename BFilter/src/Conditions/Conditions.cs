@@ -168,6 +168,7 @@ namespace BFilter.Conditions
                 xmlE = xmlDoc.CreateElement(name);
                 XMLHelper.IMIDAppendAttribute(xmlDoc, ref xmlE, this._imid);
                 XMLHelper.AppendAttribute(xmlDoc, ref xmlE, Zendenor.Constants.XML.Attributes.AttributeName.Enabled, this._enabled);
+                XMLHelper.AppendAttribute(xmlDoc, ref xmlE, Zendenor.Constants.XML.Attributes.AttributeName.LogicalOperator, (int)this._logicalOperator);
 
                 foreach (Condition c in this)
                 {
@@ -194,6 +195,7 @@ namespace BFilter.Conditions
             {
                 this._imid = XMLHelper.IMIDGetAttributeValue(node);
                 this._enabled = XMLHelper.GetAttributeValue(node, Zendenor.Constants.XML.Attributes.AttributeName.Enabled, false);
+                this._logicalOperator = (LogicalOperators)XMLHelper.GetAttributeValue(node, Zendenor.Constants.XML.Attributes.AttributeName.LogicalOperator, (int)LogicalOperators.AND);
 
                 foreach (XmlNode xmlN in node.ChildNodes)
                 {

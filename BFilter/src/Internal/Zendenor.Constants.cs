@@ -12,6 +12,7 @@ namespace Zendenor
                 public static class AttributeName
                 {
                     public const string Enabled = "Enabled";
+                    public const string LogicalOperator = "LogicalOperator";
                 }
             }
         }
