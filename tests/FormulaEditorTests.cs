@@ -49,23 +49,13 @@ namespace Tests
                 SyntaxError error = Assert.IsType<SyntaxError>(Assert.Single(unit.SyntaxErrors.Cast<object>()));
                 Assert.Equal(new TextRange(52, 53), error.TextRange);
                 Assert.Equal("Function declaration expected.", error.Message);
-            }
-        }
 
-        [Fact]
-        public void SimpleLanguageReportsANumberTooLargeAsASyntaxError()
-        {
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            using (SyntaxEditor editor = new SyntaxEditor())
-            {
-                editor.Document.Language = new SimpleSyntaxLanguage();
+                // A number too large for an int is a syntax error at the number, not an end of the parse.
                 editor.Text = "function f(x) {\n  x = 3000000000;\n}";
                 SemanticParserService.WaitForParse(SemanticParserServiceRequest.GetParseHashKey(editor.Document, editor.Document));
-
-                CompilationUnit unit = Assert.IsType<CompilationUnit>(editor.Document.SemanticParseData);
+                unit = Assert.IsType<CompilationUnit>(editor.Document.SemanticParseData);
                 Assert.Single(unit.Functions.ToArray());
-                SyntaxError error = Assert.IsType<SyntaxError>(Assert.Single(unit.SyntaxErrors.Cast<object>()));
+                error = Assert.IsType<SyntaxError>(Assert.Single(unit.SyntaxErrors.Cast<object>()));
                 Assert.Equal(new TextRange(22, 32), error.TextRange);
                 Assert.Equal("Integer literal is out of range.", error.Message);
             }

@@ -35,7 +35,7 @@ namespace BDataManager
         /// <returns></returns>
         public static bool Set(ref BValueSource valueSource, object data, ValueSourceTypes type)
         {
-            bool result = false;
+            bool result = true;
             // The source is passed by reference, so both setting it to null and creating a new
             // instance reach the caller.
             if (data == null)
@@ -47,7 +47,6 @@ namespace BDataManager
                 valueSource.FunctionData = data;
                 valueSource.ValueSourceType = type;
             }
-            result = true;
             return result;
         }
        
