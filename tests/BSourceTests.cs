@@ -60,9 +60,26 @@ namespace Tests
             Assert.NotNull(assembly);
             Assert.Equal(8, assembly.GetType("Calc").GetMethod("Twice").Invoke(null, new object[] { 4 }));
 
+            // A warning alone (a variable never used) still gives the assembly.
+            code.Text = "public class Warned { public static int One() { int unused; return 1; } }";
+            Assert.NotNull(code.Compile(null, null));
+            Assert.NotEmpty(code.CompilerErrors);
+
             code.Text = "public class Broken {";
             Assert.Null(code.Compile(null, null));
             Assert.NotEmpty(code.CompilerErrors);
+
+            // A source file given by its path is compiled in the language its extension names.
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".cs");
+            System.IO.File.WriteAllText(file, Code);
+            try
+            {
+                Assert.True(CodeNamespace.CompileExe(file));
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
         }
     }
 }

@@ -178,7 +178,8 @@ namespace Tests
             {
                 SyntaxEditor editor = form.editor;
                 shown = editor.Document.Text;
-                editor.Document.Text = editor.Document.Text.Replace("return 1;", "return 2;");
+                // A variable left unused is only a warning, which does not stop the save.
+                editor.Document.Text = editor.Document.Text.Replace("return 1;", "int unused; return 2;");
                 SemanticParserService.WaitForParse(SemanticParserServiceRequest.GetParseHashKey(editor.Document, editor.Document));
                 Application.DoEvents();
                 editor.Caret.Offset = editor.Document.Text.IndexOf("return 2;");

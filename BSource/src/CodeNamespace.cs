@@ -488,9 +488,9 @@ namespace BSource
 					// get and save errors
                     _errors = result1.Errors;
 
-                    // Any entry in Errors, warnings included, means no assembly is returned, even
-                    // with TreatWarningsAsErrors off.
-                    if (_errors == null || _errors.Count == 0)
+                    // Only errors mean no assembly is returned; warnings stay in Errors, as
+                    // TreatWarningsAsErrors is off.
+                    if (_errors == null || !_errors.HasErrors)
                     {
                         result = result1.CompiledAssembly;
                     }
@@ -506,12 +506,12 @@ namespace BSource
         /// <summary>
         /// Determines if the code is an an exe
         /// </summary>
-        /// <param name="code">Code string</param>
+        /// <param name="code">Path of the source file</param>
         /// <returns>True = exe.  False = dll.</returns>
         public static bool CompileExe(string code)
         {
-            // The argument is read both as a file path, to pick the language by extension, and as
-            // the source to compile.
+            // The argument is the path of a source file: its extension picks the language, and the
+            // file is compiled.
             FileInfo f = new FileInfo(code);
             CodeDomProvider compiler = null;
             bool Success = false;
@@ -541,8 +541,8 @@ namespace BSource
                 cp1.OutputAssembly = tempFile;
                 cp1.IncludeDebugInformation = false;
                 cp1.TreatWarningsAsErrors = false;
-                CompilerResults result2 = compiler.CompileAssemblyFromSource(cp1, code);
-                if (result2.Errors.Count == 0)
+                CompilerResults result2 = compiler.CompileAssemblyFromFile(cp1, code);
+                if (!result2.Errors.HasErrors)
                 {
                     Success = true;
                 }

@@ -316,12 +316,12 @@ namespace LantaRio
 
                     System.Reflection.Assembly asmNew;
                     asmNew = _namespace.Compile("", "");
-                    // Any compiler error fills the error grid, shows the errors panel and stops
-                    // the save by returning false. Nothing is written to the ini file in that
-                    // case.
+                    // Any compiler error fills the error grid (with the warnings), shows the errors
+                    // panel and stops the save by returning false. Nothing is written to the ini
+                    // file in that case; warnings alone do not stop it.
                     if (Namespace.CompilerErrors != null)
                     {
-                        if (Namespace.CompilerErrors.Count > 0)
+                        if (Namespace.CompilerErrors.HasErrors)
                         {
                             dtbErrors = SetErrorsDataSource();
                             // Row numbers shown in the grid start at 1. The image, file and
