@@ -28,6 +28,8 @@ namespace Tests
         {
             CodeNamespace code = new CodeNamespace { Text = Code, MainClassName = "Calc", Language = Language.CSharp };
             code.CompilerParameters.ReferencedAssemblies.Add("System.dll");
+            // An assembly of the working folder is kept by its name there.
+            code.CompilerParameters.ReferencedAssemblies.Add(System.IO.Path.Combine(Environment.CurrentDirectory, "Local.dll"));
             code.ItemAreas.AddItem("a1", "Twice", 20, 70, CodeAreaTypes.Function, "int", "int x");
             XmlDocument doc = new XmlDocument();
             XmlElement node = code.XMLNodeGet(doc, "Code", "", 0);
@@ -37,6 +39,7 @@ namespace Tests
             Assert.Equal(Code, read.Text);
             Assert.Equal("Calc", read.MainClassName);
             Assert.Equal("System.dll", read.CompilerParameters.ReferencedAssemblies[0]);
+            Assert.Equal("Local.dll", read.CompilerParameters.ReferencedAssemblies[1]);
             Assert.Equal(CodeAreaTypes.Function, read.ItemAreas.FindItem("Twice", CodeAreaTypes.Function).Type);
 
             read.Version = new Version(1, 0, 0, 1);

@@ -254,9 +254,10 @@ namespace BSource
                 for (int u = 0; u < this.compilerOptions.ReferencedAssemblies.Count; u++)
                 {
                     string assemblyName = this.compilerOptions.ReferencedAssemblies[u];
-                    // Removes the current directory from paths so that local assemblies are saved
-                    // relative. This depends on the working directory at the time of the save.
-                    assemblyName = assemblyName.Replace(System.Environment.CurrentDirectory, "");
+                    // Removes the current directory and its separator from paths so that local
+                    // assemblies are saved relative. This depends on the working directory at the
+                    // time of the save.
+                    assemblyName = assemblyName.Replace(System.Environment.CurrentDirectory + Path.DirectorySeparatorChar, "");
                     XmlElement usingNode = Global.CreateElementToken(
                         xmlDoc, ref usingsNode,
                         XMLTokens.Using + u.ToString(),
