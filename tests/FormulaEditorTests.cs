@@ -226,6 +226,8 @@ namespace Tests
             Assert.NotNull(shown);
             int method = shown.IndexOf("public System.Int32 Total()");
             Assert.True(method > shown.IndexOf("return 1;") && method < shown.LastIndexOf("    }\r\n}"));
+            // It starts by returning the type's default value.
+            Assert.Contains("return 0;", shown.Substring(method));
         }
     }
 }

@@ -367,8 +367,9 @@ namespace BSource
 
         public string FunctionDefaultValue(Type type)
         {
-			// Default values
-			string result = "return null;";
+			// Default values: the expression a starter method returns; callers write the
+			// "return" and the ";" around it.
+			string result = type.IsValueType ? "default(" + type.ToString() + ")" : "null";
 
 			string returnValue = "";
 			returnValue = type.Name;
@@ -378,22 +379,22 @@ namespace BSource
 				switch (returnValue)
 				{
 					case "Boolean":
-						result = "return null;";
+						result = "false";
 						break;
 					case "Char":
-						result = "return null;";
+						result = "'\\0'";
 						break;
 					case "Double":
-						result = "return null;";
+						result = "0";
 						break;
 					case "Int32":
-						result = "return null;";
+						result = "0";
 						break;
 					case "Int64":
-						result = "return null;";
+						result = "0";
 						break;
 					case "Int16":
-						result = "return null;";
+						result = "0";
 						break;
 				}
             }
