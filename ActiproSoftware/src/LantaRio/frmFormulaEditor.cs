@@ -782,14 +782,16 @@ namespace LantaRio
         }
 
         /// <summary>
-        /// The dialog result is set to OK before validation, so the dialog closes with OK even when
-        /// UpdateContent fails.
+        /// The dialog closes with OK only when UpdateContent succeeds; otherwise it stays open, so
+        /// the user can correct the errors.
         /// </summary>
         private void tcmdSave_Click(object sender, System.EventArgs e)
         {
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
-            UpdateContent();
-            this.Close();
+            if (UpdateContent())
+            {
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                this.Close();
+            }
         }
 
         private void tcmdClose_Click(object sender, System.EventArgs e)
