@@ -142,6 +142,23 @@ namespace Tests
             Assert.Equal(new[] { "Errors" }, seen);
         }
 
+        [Fact]
+        public void AnExpressionTableTakesAColumnForEachPropertyOfTheOwnersCode()
+        {
+            // The property's type is named as the code writes it, which the core library does not resolve.
+            Job job = new Job { SourceCode = new BSource.CodeNamespace() };
+            job.SourceCode.ItemAreas.AddItem("k1", "Twice", 0, 10, BSource.CodeAreaTypes.ClassProperty, "int", "");
+            BReport.Expressions.DataTable table = new BReport.Expressions.DataTable();
+            // An error would be shown: the guard closes it, and the test fails instead of waiting.
+            using (var guard = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                guard.Tick += (s, e) => { foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+                guard.Start();
+                Assert.True(table.AddSourceOwnerData(job, ElleNex.ResolveTypes.Source));
+            }
+            Assert.True(table.Columns.Contains(FilterComponents.Parameter.ValueSourceTypes.Property + "Twice"));
+        }
+
         /// <summary>
         /// Loading a template back (ParameterTemplateDataGet) rests on the store's given T-SQL,
         /// which the local SQLite store does not run; the saved template is read from the list.

@@ -489,8 +489,9 @@ namespace BReport.Expressions
 								// Process only class property code areas
 								if (codeArea.Type == BSource.CodeAreaTypes.ClassProperty)
 								{
-									// Get type
-									System.Type type = System.Type.GetType(codeArea.ReturnType);
+									// Get type; a type name the core library does not resolve
+									// (such as "int" or a type of another assembly) gives an object column.
+									System.Type type = System.Type.GetType(codeArea.ReturnType) ?? typeof(object);
 
 									// Process only properties which are not a formula property
 									if (type.Equals(typeof(BDataManager.ValueFromFunction)) == false)
