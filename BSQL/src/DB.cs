@@ -1060,6 +1060,7 @@ namespace BSQL
             Process_Comm.SetCacheType(oCom, Command.Cache.DontControl);
 
             object o = Process_Data.ExecuteScalar(oCom);
+            retVal = true;
          }
          catch (Exception ex)
          {
