@@ -411,9 +411,12 @@ namespace BSQLCE
                         this.SetOutputValue(Holders.ParameterByNameCall.GetParameter(Holders.CommandParametersCall.GetParameters(command), resultParameter), result);
                     }
                     // The identity is read with a second statement on the same command and
-                    // connection after the main run. This keeps it in the same session.
+                    // connection after the main run. This keeps it in the same session; it is a
+                    // text statement with no parameters.
                     if (!Holders.IsNullOrEmptyCall.IsNullOrEmpty(identityParameter))
                     {
+                        Holders.SetCommandTypeCall.SetCommandType(cmd, CommandType.Text);
+                        cmd.Parameters.Clear();
                         Holders.SetCommandTextCall.SetCommandText(cmd, Holders.EmbeddedResources.vq(182));
                         object identity = Holders.ExecuteScalarCall.ExecuteScalar(cmd);
                         this.SetOutputValue(Holders.ParameterByNameCall.GetParameter(Holders.CommandParametersCall.GetParameters(command), identityParameter), identity);
