@@ -206,6 +206,7 @@ namespace Tests
             Assert.True(parameters.SetParameterValues(container, false, -1));
             Assert.Equal(new object[] { "ACME" }, name.LowerValue.ToArray());
             Assert.Equal(2024, Convert.ToInt32(year.LowerValue[0]));
+            Assert.True(container.ApplyParameters(parameters));
 
             // The conditions keep their switched-on state and their operator through their XML.
             Conditions conditions = new Conditions(null);

@@ -187,6 +187,7 @@ namespace BFilter
                         }
                     }
                 }
+                blnResult = true;
             }
             catch (Exception ex)
             {
