@@ -238,6 +238,30 @@ namespace Tests
         }
 
         [Fact]
+        public void ANodeClickedInAPropertyTreeShownWithoutItsPopupIsReportedAsChosen()
+        {
+            BFormulaProperties properties = new BFormulaProperties();
+            TreeNode node = properties.Tree.Nodes.Add("Total", "Total");
+            node.Tag = "Total";
+            object chosen = null;
+            properties.FormulaButtonPrepareAction += (sender, action, value) => { if (action == BFormulaProperties.PropertyActions.FunctionChosen) chosen = value; };
+            typeof(TreeView).GetMethod("OnNodeMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(properties.Tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            Assert.Same(node, chosen);
+        }
+
+        [Fact]
+        public void TextEditedInOneKindOfNoteEditorGoesIntoTheNextKindChosen()
+        {
+            ElleNex.Controls.BText text = new ElleNex.Controls.BText();
+            text.ActiveEditor = ElleNex.Controls.BText.EditorTypes.HTML;
+            text.HTMLText = "<b>old</b>";
+            text.bHtmlEditor1.Html = "<b>new</b>";
+            text.ActiveEditor = ElleNex.Controls.BText.EditorTypes.RTF;
+            Assert.Equal("<b>new</b>", text.brtfEditor1.richEditControl.Text);
+        }
+
+        [Fact]
         public void AnEmptyRequiredFieldIsMarkedOnTheControl()
         {
             ZalriLor.ValidationError error = new ZalriLor.ValidationError();

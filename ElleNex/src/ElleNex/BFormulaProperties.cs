@@ -255,7 +255,7 @@ namespace ElleNex
 			this._tree.Size = new System.Drawing.Size(239, 142);
 			this._tree.TabIndex = 0;
 			this._tree.NodeMouseClick += new TreeNodeMouseClickEventHandler(FunctionList_MouseClick); 
-			this._tree.NodeMouseClick -= new TreeNodeMouseClickEventHandler(FunctionList_MouseClick_NotCreated); 
+			this._tree.NodeMouseClick += new TreeNodeMouseClickEventHandler(FunctionList_MouseClick_NotCreated); 
 
 			this.Controls.Add ( _tree );
 

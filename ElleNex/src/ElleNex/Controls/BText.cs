@@ -118,10 +118,13 @@ namespace ElleNex.Controls
             }
             set
             {
-                // Hides the old editor, then shows the new one, which gets the stored read-only
-                // state and text applied; setting the same value again does nothing.
+                // Keeps the text of the editor being left, hides it, then shows the new one,
+                // which gets the stored read-only state and text applied; setting the same value
+                // again does nothing.
                 if (_activeEditor != value)
                 {
+                    if (_activeEditor != EditorTypes.None)
+                        _HTMLText = HTMLText;
                     SetActiveControl(_activeEditor, false);
 
                     _activeEditor = value;
