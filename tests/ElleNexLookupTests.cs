@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using BDataManager;
@@ -36,6 +37,10 @@ namespace Tests
             // Nothing selected gives the default back.
             combo.SelectedIndex = -1;
             Assert.Equal(-1, XtraEx.Combo.GetSelectedBIListItemValue(combo, -1));
+            // A view's filter and order decide the items.
+            BComboBox filtered = new BComboBox();
+            Assert.True(XtraEx.Combo.LoadDataView(filtered, new DataView(Codes(), "ID > 1", "Name", DataViewRowState.CurrentRows), "ID", "Name", ""));
+            Assert.Equal(new[] { "Four", "Two" }, filtered.Properties.Items.Cast<Col.BListItem>().Select(i => i.Text).ToArray());
 
             BListBox list = new BListBox();
             list.DataSource = Codes();

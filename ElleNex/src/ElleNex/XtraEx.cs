@@ -235,12 +235,11 @@ namespace ElleNex
                     //Clear Selection
                     cbo.SelectedIndex = -1;
                     //Load Data
-                    DataTable table = dataView.Table;
-                    // Reads the underlying table's rows, not the view, so the view's sort order
-                    // and row filter do not affect what is loaded.
-                    for (int i = 0; i < table.Rows.Count; i++)
+                    // Reads the view's rows, so its sort order and row filter decide what is
+                    // loaded and in which order.
+                    for (int i = 0; i < dataView.Count; i++)
                     {
-                        DataRow row = table.Rows[i];
+                        DataRow row = dataView[i].Row;
                         Col.BListItem item = new Col.BListItem();
                         // An empty column name leaves that member at its default, so text-only
                         // lists are possible.
