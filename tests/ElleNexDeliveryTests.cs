@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DalviRex;
@@ -108,8 +109,22 @@ namespace Tests
                 Field<TextEdit>(form, "edtRecortSubject").Text = "Figures";
                 DevExpress.XtraWizard.WizardControl wizard = Field<DevExpress.XtraWizard.WizardControl>(form, "DIWizbrd_Email");
                 wizard.SelectedPageIndex = wizard.Pages.Count - 1;
+                // A password its confirmation does not repeat keeps the dialog open, the data as it was.
+                Field<CheckEdit>(form, "chkEncrypt").Checked = true;
+                Field<TextEdit>(form, "txtMAILDELIVERYOPTIONS_SCRIPTPARAMETERS").Text = "secret";
+                Field<TextEdit>(form, "txtMAILDELIVERYOPTIONS_PDF").Text = "secert";
+                using (Timer closer = new Timer { Interval = 50 })
+                {
+                    closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+                    closer.Start();
+                    FindButton(wizard, "Finish").PerformClick();
+                }
+                Assert.Equal("Monthly", form.Data.Name);
+                Assert.Null(form.Data.EmailSettings);
+                Field<TextEdit>(form, "txtMAILDELIVERYOPTIONS_PDF").Text = "secret";
                 FindButton(wizard, "Finish").PerformClick();
 
+                Assert.Equal("secret", form.Data.EmailSettings.Password);
                 Assert.Equal("Quarterly", form.Data.Name);
                 Assert.Equal("ann@example.org", form.Data.To);
                 Assert.True(form.Data.EmailSettings.Subject.Active);

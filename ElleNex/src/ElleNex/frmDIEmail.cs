@@ -271,8 +271,11 @@ namespace ElleNex
             {
                 string message = "";
                 // GetData reports problems through the message instead of throwing. Any non-empty
-                // text counts as a validation failure.
+                // text counts as a validation failure, as does a password that its confirmation
+                // box does not repeat.
                 this.Data = this.MailDeliveryOptionsDataSource.GetData(ref message);
+                if (string.IsNullOrEmpty(message) && this.txtMAILDELIVERYOPTIONS_SCRIPTPARAMETERS.Text != this.txtMAILDELIVERYOPTIONS_PDF.Text)
+                    message = ZenveTro.Properties.Resources.PasswordsDoNotMatch;
                 if (!string.IsNullOrEmpty(message))
                 {
                     XtraMessageBox.Show(message);
@@ -373,8 +376,8 @@ namespace ElleNex
                     key.Value = sourceData.ToString();
                     item.Encryption.SetActive(this.chkEncrypt.Checked, FilterComponents.Parameter.ValueSourceTypes.Constant, FilterComponents.Parameter.ValueSourceTypes.Field);
                     item.Encryption.Value = this.txtMAILDELIVERYOPTIONS_SCRIPTNAME.Text;
-                    // Only the first password box is stored. The second box is filled on load but
-                    // is not read here.
+                    // Only the first password box is stored; Finish has checked that the second
+                    // repeats it.
                     item.Password = this.txtMAILDELIVERYOPTIONS_SCRIPTPARAMETERS.Text;
                 }
             }
