@@ -50,6 +50,9 @@ namespace Tests
             using (BReportSettingsControl panel = report.SettingsControls["RecordFormula"].CreateControl())
             {
                 panel.Report = report;
+                // Given its settings again, the panel still inserts a pick once.
+                PropertyInfo parent = panel.GetType().GetProperty("ParentObject");
+                parent.SetValue(panel, parent.GetValue(panel));
                 var formula = (System.Windows.Forms.TextBox)panel.GetType().GetField("txtFormula", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
                 formula.Text = "{Orders.Region} = ";
                 formula.SelectionStart = formula.Text.Length;

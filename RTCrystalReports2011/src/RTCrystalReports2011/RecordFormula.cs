@@ -111,8 +111,8 @@ namespace RTCrystalReports2011
         #region "-- METHODS --"
 
         /// <summary>
-        /// Each call adds the two grid handlers again, so assigning ParentObject twice makes every
-        /// button click and populate request run more than once.
+        /// The two grid handlers are taken off before they are added, so assigning ParentObject
+        /// again leaves each subscribed once.
         /// </summary>
         private void ParentObjectChanged()
         {
@@ -120,6 +120,8 @@ namespace RTCrystalReports2011
 
             this.chkUseRecordSelectionFormula.Checked = this.m_ParentObject.UseFormula;
 
+            this.propertiesGridControl1.FormulaButtonClick -= new FormulaButtonEventHandler(frmButton_Click);
+            this.propertiesGridControl1.FormulaButtonPrepareAction -= new FormulaButtonPrepareActionEventHandler(frmButton_PopulateButtonNeeded);
             this.propertiesGridControl1.FormulaButtonClick += new FormulaButtonEventHandler(frmButton_Click);
             this.propertiesGridControl1.FormulaButtonPrepareAction += new FormulaButtonPrepareActionEventHandler(frmButton_PopulateButtonNeeded);
         }
