@@ -116,6 +116,27 @@ namespace Tests
                 // No layout (the choice cleared): the grid is shown again.
                 ((ReportViewer)viewer).LayoutLoad((ReportLayout)null);
                 Assert.True(grid.Visible && !pivot.Visible);
+                // The grid with its chart: the chart plots the table the grid shows.
+                DataTable totals = ((DataSet)grid.DataSource).Tables.Add("Totals");
+                totals.Columns.Add("Region");
+                totals.Columns.Add("Amount", typeof(long));
+                totals.Rows.Add("North", 15L);
+                grid.DataMember = "Totals";
+                ((DevExpress.XtraBars.BarCheckItem)viewer.GetType().GetField("m_chk_view_grid_chart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(viewer)).PerformClick();
+                Assert.Same(totals, Descendants(viewer).OfType<DevExpress.XtraCharts.ChartControl>().Single().DataSource);
+                // A layout whose grid was being customized opens the grid's customization window.
+                DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                view.OptionsBehavior.Editable = true;
+                Core.ItemLayout item = new Core.ItemLayout { ItemType = ReportLayoutItemTypes.GridControl, LayoutXML = view.SaveLayoutToString() };
+                view.OptionsBehavior.Editable = false;
+                // Saved on the table the grid shows, under the viewer's own key.
+                string key = (string)typeof(Core.ItemLayout).Assembly.GetType("Core.ResourceBlob").GetMethod("GetString").Invoke(null, new object[] { 2425 });
+                item.DataSourceMemberInfo.AddKeyValue(key, RTMSSQLServer.Functions.DataSourceInfo.Build(grid.DataSource, grid.DataMember));
+                ReportLayout layout = new ReportLayout("Customizing");
+                layout.ReportLayoutItems.Add(item);
+                ((ReportViewer)viewer).LayoutLoad(layout);
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "Customization");
+                view.HideCustomization();
                 viewer.Dispose();
             }
             // One error: the store's report lookup as the viewer opens (the report is not in the store).

@@ -244,7 +244,9 @@ public sealed class frmViewer : ReportViewer
                             switch (item.ItemType)
                             {
                                 case ReportLayoutItemTypes.GridControl:
-                                    grid = true;
+                                    // The view is the grid's already, so the customize check
+                                    // below works on the grid.
+                                    m_is_grid = grid = true;
                                     oldtablename = DataSourceInfo.Build(m_ctrl_grid.DataSource, m_ctrl_grid.DataMember);
                                     result_key = item.DataSourceMemberInfo.GetKeyValue(ResourceBlob.GetString(2425));
                                     if (GetDataSource(oldtablename, result_key, ref source, ref resultid, ref datasetname, ref newtablename))
@@ -684,9 +686,10 @@ public sealed class frmViewer : ReportViewer
                 }
                 i++;
             }
+            // The chart takes the table the grid shows: its data member, or the first table.
             DataTable table = null;
             if (m_ctrl_grid.DataSource is DataSet)
-                table = ((DataSet)m_ctrl_grid.DataSource).Tables[0];
+                table = string.IsNullOrEmpty(m_ctrl_grid.DataMember) ? ((DataSet)m_ctrl_grid.DataSource).Tables[0] : ((DataSet)m_ctrl_grid.DataSource).Tables[m_ctrl_grid.DataMember];
             m_ctrl_chart.DataSource = table;
         }
         catch (Exception ex)
@@ -1271,6 +1274,7 @@ public sealed class frmViewer : ReportViewer
         if (m_chk_view_grid_chart.Checked)
         {
             SetViewMode(true, false, true);
+            BindChartToGrid();
             return;
         }
         if (m_chk_view_pivot.Checked)
