@@ -930,15 +930,17 @@ public sealed class frmViewer : ReportViewer
                         {
                             m_s_grid = fieldname;
                             CreateTotalSummaryTable();
-                            foreach (DictionaryEntry entry in sa_grid)
-                            {
-                                GridSummaryItem sumitem = entry.Value as GridSummaryItem;
-                                if (sumitem != null)
-                                    if (sumitem.SummaryValue != null)
-                                        tblDecimalField.SetDataRowFieldValue(Convert.ToString(entry.Key), sumitem.SummaryValue);
-                            }
-                            tblDecimalField.CalculateValues(true);
                         }
+                        // The summaries' current values are taken and calculated on every pass,
+                        // so a filter or regrouping after the first one is reflected.
+                        foreach (DictionaryEntry entry in sa_grid)
+                        {
+                            GridSummaryItem sumitem = entry.Value as GridSummaryItem;
+                            if (sumitem != null)
+                                if (sumitem.SummaryValue != null)
+                                    tblDecimalField.SetDataRowFieldValue(Convert.ToString(entry.Key), sumitem.SummaryValue);
+                        }
+                        tblDecimalField.CalculateValues(true);
                         e.TotalValue = Convert.ToDecimal(tblDecimalField.DataRow[Convert.ToString(ht_grid_result[fieldname])]);
                     }
                 }
