@@ -1260,8 +1260,9 @@ public sealed class frmViewer : ReportViewer
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            Errors.Handle(ex, ErrorTypes.Application, "", false, false);
         }
         return result;
     }
