@@ -151,9 +151,9 @@ namespace Security
 
                 this.User = Impersonator.ImpersonateUser(this.DomainUser);
 
-                // Success is judged only by the user name, without the domain, compared
-                // case-sensitively.
-                IsImpersonated = (((Environment.UserName == this.DomainUser.UserName)));
+                // Success is judged only by the user name, without the domain, compared without
+                // regard to case, as Windows compares account names.
+                IsImpersonated = (String.Compare(Environment.UserName, this.DomainUser.UserName, true) == 0);
                 isStarted = IsImpersonated;
             }
             catch (Exception)
