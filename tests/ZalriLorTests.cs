@@ -54,6 +54,8 @@ namespace Tests
         {
             DateTime date = RelativeDate.GetAbsoluteValue("5d");
             Assert.Equal(DateTime.Now.AddDays(5).Date, date.Date);
+            // A planned time is the time of that day.
+            Assert.Equal(DateTime.Today.AddDays(5).AddHours(8).AddMinutes(30), RelativeDate.GetAbsoluteValue("5d8h30n"));
             Assert.Equal(new DateTime(1900, 1, 1), RelativeDate.GetAbsoluteValue(""));
 
             RelativeDate week = new RelativeDate("2v1w");

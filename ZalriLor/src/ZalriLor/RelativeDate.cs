@@ -213,9 +213,11 @@ namespace ZalriLor
 							}
 						}
 
-						// Time is added on top of the computed date rather than replacing it, so
-						// the current time of day is kept and the stored hours, minutes and
-						// seconds are added to it.
+						// A planned time sets the time of day: the day and week forms start from
+						// midnight of their day, as the month and year forms already do, and the
+						// stored hours, minutes and seconds are added to it.
+						if( strValue.IndexOf( RelativeDate.Constants.Hour ) > -1 )
+							dtm = dtm.Date;
 						dtm = dtm.AddSeconds( Functions.Convert.ToInt( arr[RelativeDate.Constants.Second] ) );
 						dtm = dtm.AddMinutes( Functions.Convert.ToInt( arr[RelativeDate.Constants.Minute] ) );
 						dtm = dtm.AddHours( Functions.Convert.ToInt( arr[RelativeDate.Constants.Hour] ) );
