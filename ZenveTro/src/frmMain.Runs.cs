@@ -129,10 +129,11 @@ namespace ZenveTro
 							ReportParameters.Load(currentReport.Id, ParametersOwnerTypeList.ReportRoot);
 							// The worker gets a clone, so later changes to the selection do not
 							// touch the running report. The combo's layout is used only when the
-							// report has none of its own.
+							// report has none of its own; with none chosen, the report's type
+							// takes its preferred output format.
 							IRtReport reportCopy = (IRtReport)currentReport.Clone();
 							Col.BListItem layoutItem = (Col.BListItem)layoutEditItem.EditValue;
-							if (reportCopy.Layout == null)
+							if (reportCopy.Layout == null && layoutItem != null)
 							{
 								reportCopy.Layout = Convert.ToInt32(layoutItem.Value);
 							}
@@ -140,7 +141,7 @@ namespace ZenveTro
 							worker.DoWork += new DoWorkEventHandler(RunBackgroundWork);
 							// The argument array is [report or job, int]. RunBackgroundWork tells
 							// the two apart by the type of the first element.
-							worker.RunWorkerAsync(new object[] { reportCopy, layoutItem.Value });
+							worker.RunWorkerAsync(new object[] { reportCopy, layoutItem == null ? null : layoutItem.Value });
 						}//end worker != null
 					}
 					else
