@@ -124,6 +124,9 @@ namespace Tests
                 grid.DataMember = "Totals";
                 ((DevExpress.XtraBars.BarCheckItem)viewer.GetType().GetField("m_chk_view_grid_chart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(viewer)).PerformClick();
                 Assert.Same(totals, Descendants(viewer).OfType<DevExpress.XtraCharts.ChartControl>().Single().DataSource);
+                // The pivot with its chart, chosen next: the chart plots the pivot again.
+                ((DevExpress.XtraBars.BarCheckItem)viewer.GetType().GetField("m_chk_view_pivot_chart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(viewer)).PerformClick();
+                Assert.Same(pivot, Descendants(viewer).OfType<DevExpress.XtraCharts.ChartControl>().Single().DataSource);
                 // A layout whose grid was being customized opens the grid's customization window.
                 DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
                 view.OptionsBehavior.Editable = true;

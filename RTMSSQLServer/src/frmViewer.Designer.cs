@@ -1286,6 +1286,7 @@ public sealed class frmViewer : ReportViewer
             return;
         }
         SetViewMode(false, true, true);
+        BindChartToPivot();
     }
 
     private void SetViewMode(bool grid, bool pivot, bool chart)
